@@ -1,0 +1,380 @@
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.EditorInput;
+using Autodesk.AutoCAD.Geometry;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using CalsaTra;
+using AppState;
+using gNvFacYhLdasC3sOxv;
+using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
+
+namespace CadInterop
+{
+    internal partial class AcadNativeMethods
+    {
+
+        static AcadNativeMethods()
+        {
+            lD6PirviBa = 0;
+            ReservedTwo = 0;
+            ReservedThree = 0;
+            ReservedFour = 0;
+        }
+
+        public static void ZoomToExtentsScaled(double i)
+        {
+            Document o = Application.DocumentManager.MdiActiveDocument;
+            var p  = o.Editor;
+            Database x = o.Database;
+            Point3d y, z;
+
+            // TileMode true reads the model space extents; otherwise the paper space extents are
+            // used.
+            if (x.TileMode)
+            {
+                y = x.Extmin;
+                z = x.Extmax;
+            }
+            else
+            {
+                y = x.Pextmin;
+                z = x.Pextmax;
+            }
+
+            Point2d k = new Point2d(y.X, y.Y);
+            Point2d l = new Point2d(z.X, z.Y);
+
+            ViewTableRecord a= new ViewTableRecord();
+            // The SessionState.ItemCount threshold picks between a native call and a reflection
+            // call. Both branches leave a in a usable state before its properties are set.
+            if (SessionState.ItemCount <=  162)
+                lrte0SoVau(a.UnmanagedObject, IntPtr.Zero);
+            else
+            {
+                // GetMethod returns null when no method matches, and the Invoke below would then
+                // throw NullReferenceException.
+                MethodInfo u = p.GetType().GetMethod(StringTable.gl3XEghVij(15072));
+                a = (ViewTableRecord)u.Invoke(p, null);
+            }
+            // Centre is the midpoint of the extents, and each side is scaled by i. For extents
+            // (0,0)-(100,50) and i = 1.1 the centre is (50,25), the height 55 and the width 110,
+            // so a value above 1 leaves a margin around the drawing.
+            a.CenterPoint = k + (l - k) / 2.0;
+            a.Height = (l.Y - k.Y) * i;
+            a.Width = (l.X - k.X) * i;
+            a.Target = new Point3d(0, 0, 0);
+
+            if (SessionState.ItemCount <= 162)
+                SetCurrentView(a.UnmanagedObject, IntPtr.Zero);
+            else
+            {
+                MethodInfo v = p.GetType().GetMethod(StringTable.gl3XEghVij(15104));
+                v.Invoke(p, new object[] { a });
+            }
+
+        }
+        public static Extents3d GetTrimmedTextExtents(DBText i)
+        {
+            DBText aa = new DBText();
+            aa.Normal = Vector3d.ZAxis;
+            aa.Position = Point3d.Origin;
+            // The first box is measured on a copy holding the trimmed text, at the origin with a Z
+            // normal, so the result is in the text's own local frame.
+            aa.TextString = i.TextString.Trim();
+
+            if (SessionState.ItemCount <= 172)
+            {
+                PropertyInfo ab = aa.GetType().GetProperty(StringTable.gl3XEghVij(16204));
+                PropertyInfo ac = i.GetType().GetProperty( StringTable.gl3XEghVij(16204));
+                ab.SetValue(aa, ab.GetValue(i, null), null);
+            }
+            else
+            {
+                PropertyInfo ab = aa.GetType().GetProperty(StringTable.gl3XEghVij(16226));
+                PropertyInfo ac = i.GetType().GetProperty(StringTable.gl3XEghVij(16226));
+                ab.SetValue(aa, ab.GetValue(i, null), null);
+            }
+
+            aa.LineWeight = i.LineWeight;
+            aa.Thickness = i.Thickness;
+            aa.HorizontalMode = i.HorizontalMode;
+            aa.VerticalMode = i.VerticalMode;
+            aa.Height = i.Height;
+            aa.WidthFactor = i.WidthFactor;
+            aa.IsMirroredInX = i.IsMirroredInX;
+            aa.IsMirroredInY = i.IsMirroredInY;
+            aa.Oblique = i.Oblique;
+            Extents3d af = new Extents3d();
+            if (SessionState.ItemCount <= 162)
+            {
+                PropertyInfo ar = aa.GetType().GetProperty(StringTable.gl3XEghVij(8894));
+                af = (Extents3d)(ar.GetValue(aa, null));
+            }
+            else if (SessionState.ItemCount <= 172)
+            {
+                PropertyInfo at = aa.GetType().GetProperty(StringTable.gl3XEghVij(8920));
+                af = (Extents3d)(at.GetValue(aa, null));
+            }
+            else
+            {
+
+                PropertyInfo au = aa.GetType().GetProperty(StringTable.gl3XEghVij(8956));
+                // This branch reads a nullable Extents3d, and .Value throws
+                // InvalidOperationException when it is null.
+                af = ((Extents3d?)(au.GetValue(aa, null))).Value;
+
+            }
+            Point3d ax = af.MinPoint;
+            Point3d ay = af.MaxPoint;
+
+            // Runs only when the text has leading whitespace; trailing whitespace alone never
+            // moves the box.
+            if (i.TextString != i.TextString.TrimStart())
+            {
+
+                aa.TextString = i.TextString.TrimEnd();
+
+
+                Extents3d ba = new Extents3d();
+                if (SessionState.ItemCount <= 162)
+                {
+                    PropertyInfo bc = aa.GetType().GetProperty(StringTable.gl3XEghVij(8894));
+                    ba = (Extents3d)(bc.GetValue(aa, null));
+
+                }
+                else if (SessionState.ItemCount <= 172)
+                {
+                    PropertyInfo bd = aa.GetType().GetProperty(StringTable.gl3XEghVij(8920));
+                    ba = (Extents3d)(bd.GetValue(aa, null));
+                }
+                else
+                {
+
+                    PropertyInfo be = aa.GetType().GetProperty(StringTable.gl3XEghVij(8956));
+                    ba = ((Extents3d?)(be.GetValue(aa, null))).Value;
+
+
+                }
+
+                // The extra width from the leading spaces shifts the trimmed box to the right. If
+                // the trimmed width is 10 and the width with leading spaces is 14, bb is 4 and
+                // both corners move 4 units in X.
+                double bb = ba.MaxPoint.X - ba.MinPoint.X - (af.MaxPoint.X - af.MinPoint.X);
+                ax = new Point3d(bb + af.MinPoint.X, af.MinPoint.Y, 0);
+                ay = new Point3d(bb + af.MaxPoint.X, af.MaxPoint.Y, 0);
+            }
+
+            // Corners are rotated by the text rotation about the local origin, placed on the
+            // text's plane at its position, then taken into the current UCS.
+            Plane bg = new Plane(i.Position, i.Normal);
+            ax = bg.EvaluatePoint(ax.Convert2d(new Plane()).RotateBy(i.Rotation, Point2d.Origin));
+            ay = bg.EvaluatePoint(ay.Convert2d(new Plane()).RotateBy(i.Rotation, Point2d.Origin));
+            var bh = Application.DocumentManager.MdiActiveDocument.Editor.CurrentUserCoordinateSystem;
+            ax = ax.TransformBy(bh.Inverse());    
+            ay = ay.TransformBy(Application.DocumentManager.MdiActiveDocument.Editor.CurrentUserCoordinateSystem.Inverse());
+            // Keeps the old ax, because ax is overwritten before the max corner is built.
+            Point3d bi = ax;
+            // Rotation can swap the corners, so min and max are rebuilt per axis, and Z is dropped
+            // to 0.
+            ax = new Point3d(Math.Min(ax.X, ay.X), Math.Min(bi.Y, ay.Y), 0);
+            ay = new Point3d(Math.Max(bi.X, ay.X), Math.Max(bi.Y, ay.Y), 0);
+            af = new Extents3d();
+            af.Set(ax, ay);
+            return af;
+
+
+        }
+
+        /// <summary>
+        /// Orders by TabOrder only. Equal keys compare as 0, and List.Sort is unstable, so ties may
+        /// come out in any order.
+        /// </summary>
+        class TabOrderComparer : IComparer<TkStruct>
+     {
+      public int Compare(TkStruct i, TkStruct o)
+            {
+                return i.TabOrder.CompareTo(o.TabOrder);
+            }
+
+         }
+
+
+        public class AscendingOrderComparer : IComparer<TkStruct>
+        {
+            public int Compare(TkStruct i, TkStruct o)
+            {
+                return i.MinX.CompareTo(o.MinX);
+            }
+
+
+        }
+        public class ChainEndComparer : IComparer<TkStruct>
+        {
+            public int Compare(TkStruct i, TkStruct o)
+            {
+                return i.MinY.CompareTo(o.MinY);
+            }
+
+
+        }
+        public class ChainStartComparer : IComparer<TkStruct>
+        {
+            public int Compare(TkStruct i, TkStruct o)
+            {
+                return i.MaxX.CompareTo(o.MaxX);
+            }
+
+
+        }
+        public class MaxYComparer : IComparer<TkStruct>
+        {
+            public int Compare(TkStruct i, TkStruct o)
+            {
+                return i.MaxY.CompareTo(o.MaxY);
+            }
+
+
+        }
+
+        private sealed class BlockNameFilter
+        {
+            public BlockTableRecord acBTableRecord;
+
+            public bool MatchesPathName(RefAttr p)
+            {
+                // The comparison ignores case through ToLower; a null name throws
+                // NullReferenceException.
+                return p.FileName.ToLower() == acBTableRecord.PathName.ToLower();
+            }
+
+            public bool MatchesBlockName(BlockAttr p)
+            {
+                return p.BlockName.ToLower() == acBTableRecord.Name.ToLower();
+            }
+        }
+
+        private sealed class TabOrderContext
+        {
+            public int TabOrderValue;
+
+            public bool HasTabOrder(TkStruct X)
+            {
+                return X.TabOrder == TabOrderValue;
+            }
+        }
+
+        private sealed class ChainStartContext
+        {
+            public TabOrderContext TabOrderFilter;
+            public TkStruct Target;
+
+            public bool MatchesRowCenter(TkStruct U)
+            {
+                // True when the two boxes overlap vertically by more than a 2% margin. With
+                // heights 2 and 2 and centres 1.9 apart, 3.8 < 3.92 holds; centres 2 apart (just
+                // touching) fail.
+                return Math.Abs(U.MinY + U.MaxY - (Target.MaxY + Target.MinY)) < 0.98 * (U.MaxY - U.MinY + (Target.MaxY - Target.MinY));
+            }
+
+            public bool MatchesRowCenterAlt(TkStruct U)
+            {
+                return Math.Abs(U.MinY + U.MaxY - (Target.MaxY + Target.MinY)) < 0.98 * (U.MaxY - U.MinY + (Target.MaxY - Target.MinY));
+            }
+
+            public bool ExtendsPastTargetBottom(TkStruct U)
+            {
+                return 0.98 * U.MaxY > Target.MinY;
+            }
+
+            public bool ExtendsPastTargetBottomAlt(TkStruct U)
+            {
+                return 0.98 * U.MaxY > Target.MinY;
+            }
+
+            public bool ExtendsPastTargetBottomSecond(TkStruct U)
+            {
+                return 0.98 * U.MaxY > Target.MinY;
+            }
+
+            public bool ExtendsPastTargetBottomThird(TkStruct U)
+            {
+                return 0.98 * U.MaxY > Target.MinY;
+            }
+        }
+
+        private sealed class ChainEndContext
+        {
+            public TabOrderContext ColumnFilter;
+            public TkStruct Target;
+
+            public bool MatchesColumnCenter(TkStruct U)
+            {
+                // The same overlap test as the row check, applied along X.
+                return Math.Abs(U.MinX + U.MaxX - (Target.MaxX + Target.MinX)) < 0.98 * (U.MaxX - U.MinX + (Target.MaxX - Target.MinX));
+            }
+
+            public bool MatchesColumnCenterAlt(TkStruct U)
+            {
+                return Math.Abs(U.MinX + U.MaxX - (Target.MaxX + Target.MinX)) < 0.98 * (U.MaxX - U.MinX + (Target.MaxX - Target.MinX));
+            }
+
+            public bool StartsBeforeTargetEnd(TkStruct U)
+            {
+                return U.MinX < 0.98 * Target.MaxX;
+            }
+
+            public bool StartsBeforeTargetEndAlt(TkStruct U)
+            {
+                return U.MinX < 0.98 * Target.MaxX;
+            }
+
+            public bool StartsBeforeTargetEndSecond(TkStruct U)
+            {
+                return U.MinX < 0.98 * Target.MaxX;
+            }
+
+            public bool StartsBeforeTargetEndThird(TkStruct U)
+            {
+                return U.MinX < 0.98 * Target.MaxX;
+            }
+        }
+
+
+        public static void RunCursorTracker()
+        {
+
+            // Created once before the loop, so every pass reuses the same bj.
+            int bj = NativeApi.ControlFlags.F19Lv9UpsY(10, 10, 0, 0, 8, 0, 0, 0, 1, 4, 32, 2, 0, new StringBuilder(StringTable.gl3XEghVij(16252)));
+         // This loop never exits, so the caller must run it on its own thread.
+         while(true)
+            {
+                if (SessionState.IsRunning)
+                {
+                IntPtr bk = Marshal.ReadIntPtr(GetAcadDrawingView(), 32);
+
+                IntPtr bl = NativeApi.ControlFlags.NbTegYsty2(bk);
+                NativeApi.ControlFlags.MhJLU35iKU(bl, bj);
+                NativeApi.ControlFlags.hEBL1ugOFE(bl, 0x888888);
+                NativeApi.ControlFlags.aMhL6yMVGx(bl, 1);
+                System.Drawing.Point bm = Cursor.Position;
+
+                NativeApi.ControlFlags.TxtLB2AR41(bk, ref bm);
+                NativeApi.ControlFlags.pBNLuVT7Yx(bl, bm.X, bm.Y, new StringBuilder(SessionState.StatusMessage), SessionState.StatusMessage.Length*2);
+                }
+
+                // Polls every 500 ms, also while SessionState.IsRunning is false.
+                Thread.Sleep(500);
+            }
+
+        }
+
+    }
+}

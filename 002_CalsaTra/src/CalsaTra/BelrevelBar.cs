@@ -1,0 +1,1361 @@
+using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
+using System;
+using System.IO;
+using System.Drawing;
+using System.Text;
+using System.Net;
+using System.Diagnostics;
+using System.Threading;
+using System.Collections;
+using System.Windows.Forms;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.Colors;
+using Autodesk.AutoCAD.DatabaseServices;
+using AppState;
+using CadInterop;
+
+namespace CalsaTra
+{
+	public class BelrevelBar : Form
+	{
+		private System.ComponentModel.IContainer components;
+		private ToolStrip Tool1;
+		private ContextMenuStrip contextMenuStrip1;
+		private System.Windows.Forms.Timer timer1;
+		private ToolStripMenuItem toolStripMenuItem15;
+		private ToolStripMenuItem ExCADProp;
+		private ToolStripMenuItem toolStripMenuItem17;
+		private ToolStripMenuItem toolStripMenuItem18;
+		private ToolStripMenuItem toolStripMenuItem19;
+		private ToolStripMenuItem toolStripMenuItem20;
+		private ToolStripMenuItem toolStripMenuItem21;
+		private ToolStripMenuItem toolStripMenuItem23;
+		private ToolStripMenuItem toolStripMenuItem24;
+		private ToolStripMenuItem toolStripMenuItem25;
+		private ToolStripMenuItem toolStripMenuItem26;
+		private ToolStripMenuItem toolStripMenuItem27;
+		private ToolStripMenuItem toolStripMenuItem28;
+		private ToolStripMenuItem toolStripMenuItem29;
+		private ToolStripMenuItem toolStripMenuItem2;
+		private ToolStripSeparator toolStripSeparator1;
+		private ToolStripSeparator toolStripSeparator2;
+		private ToolStripSeparator toolStripSeparator3;
+		private ToolStripSeparator toolStripSeparator4;
+		private System.Windows.Forms.Timer timer2;
+		private ToolStrip Tool2;
+		private ToolStripButton toolStripMenuItem1;
+		private ToolStripButton toolStripMenuItem3;
+		private ToolStripButton toolStripMenuItem5;
+		private ToolStripMenuItem toolStripMenuItem7;
+		private ToolStripMenuItem toolStripMenuItem11;
+		private ToolStripMenuItem toolStripMenuItem12;
+		private ToolStripMenuItem toolStripMenuItem13;
+		private ToolStripMenuItem toolStripMenuItem16;
+		private ToolStripLabel label1;
+		/// <summary>
+		/// Open documents, in the same order as the tab buttons in Tool1, so index i here is the
+		/// document of Tool1.Items[i]. Every add or remove must change both lists at the same
+		/// position, or clicks and menu commands act on the wrong drawing.
+		/// </summary>
+		private ArrayList DwgList;
+		private ToolStripMenuItem toolStripMenuItem4;
+		private ToolStripMenuItem toolStripMenuItem8;
+		private ToolStripMenuItem toolStripMenuItem9;
+		private ToolStripMenuItem toolStripMenuItem10;
+		private ToolStripSplitButton splitButton1;
+		private ToolStripSplitButton splitButton2;
+		private ToolStripMenuItem toolStripMenuItem22;
+		private ToolStripMenuItem toolStripMenuItem30;
+		private ToolStripMenuItem toolStripMenuItem31;
+		private ToolStripMenuItem toolStripMenuItem32;
+		private ToolStripMenuItem toolStripMenuItem33;
+		private ToolStripMenuItem toolStripMenuItem35;
+		private ToolStripMenuItem toolStripMenuItem36;
+		public ToolStripButton PollButton;
+		private ToolStripSplitButton splitButton3;
+		private ToolStripSplitButton splitButton4;
+
+		[MethodImpl(MethodImplOptions.NoInlining)] protected override void Dispose(bool disposing)
+		{
+			if(disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] private void InitializeComponent()
+		{
+			this.components     = new System.ComponentModel.Container();
+			System.ComponentModel.ComponentResourceManager resources
+			                    = new System.ComponentModel.ComponentResourceManager(typeof( BelrevelBar ));
+			this.Tool2    = new System.Windows.Forms.ToolStrip();
+			this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripButton();
+			this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripButton();
+			this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripButton();
+			this.PollButton = new System.Windows.Forms.ToolStripButton();
+			this.splitButton1 = new System.Windows.Forms.ToolStripSplitButton();
+			this.toolStripMenuItem16 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem8 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem9 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem10 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+			this.label1 = new System.Windows.Forms.ToolStripLabel();
+			this.splitButton2 = new System.Windows.Forms.ToolStripSplitButton();
+			this.toolStripMenuItem15 = new System.Windows.Forms.ToolStripMenuItem();
+			this.ExCADProp = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem17 = new System.Windows.Forms.ToolStripMenuItem();
+			this.splitButton3 = new System.Windows.Forms.ToolStripSplitButton();
+			this.toolStripMenuItem18 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem19 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem20 = new System.Windows.Forms.ToolStripMenuItem();
+			this.splitButton4 = new System.Windows.Forms.ToolStripSplitButton();
+			this.toolStripMenuItem22 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem35 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem36 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem23 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem30 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem31 = new System.Windows.Forms.ToolStripMenuItem();
+			this.Tool1 = new System.Windows.Forms.ToolStrip();
+			this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
+			this.toolStripMenuItem24 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem32 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem21 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem25 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+			this.toolStripMenuItem26 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem11 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+			this.toolStripMenuItem27 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem28 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
+			this.toolStripMenuItem12 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem29 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem13 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem33 = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripMenuItem7 = new System.Windows.Forms.ToolStripMenuItem();
+			this.timer1 = new System.Windows.Forms.Timer(this.components);
+			this.timer2 = new System.Windows.Forms.Timer(this.components);
+			this.Tool2.SuspendLayout();
+			this.contextMenuStrip1.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// Tool2
+			// 
+			this.Tool2.AutoSize = false;
+			this.Tool2.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
+			this.Tool2.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.Tool2.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+			this.Tool2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem1,
+            this.toolStripMenuItem3,
+            this.toolStripMenuItem5,
+            this.PollButton,
+            this.splitButton1,
+            this.toolStripSeparator3,
+            this.label1,
+            this.splitButton2,
+            this.splitButton3,
+            this.splitButton4});
+			this.Tool2.Location = new System.Drawing.Point(0, 0);
+			this.Tool2.Margin = new System.Windows.Forms.Padding(0, 0, 0, 1);
+			this.Tool2.Name = "Tool2";
+			this.Tool2.Padding = new System.Windows.Forms.Padding(0);
+			this.Tool2.Size = new System.Drawing.Size(923, 25);
+			this.Tool2.TabIndex = 0;
+			this.Tool2.Text = "Tool2";
+			// 
+			// toolStripMenuItem1
+			// 
+			this.toolStripMenuItem1.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+			this.toolStripMenuItem1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.toolStripMenuItem1.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.toolStripMenuItem1.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.toolStripMenuItem1.Name = "toolStripMenuItem1";
+			this.toolStripMenuItem1.Size = new System.Drawing.Size(23, 22);
+			this.toolStripMenuItem1.Text = "◀";
+			this.toolStripMenuItem1.TextDirection = System.Windows.Forms.ToolStripTextDirection.Vertical90;
+			this.toolStripMenuItem1.ToolTipText = "伸缩图纸标签栏";
+			this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+			// 
+			// toolStripMenuItem3
+			// 
+			this.toolStripMenuItem3.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.toolStripMenuItem3.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.toolStripMenuItem3.Name = "toolStripMenuItem3";
+			this.toolStripMenuItem3.Size = new System.Drawing.Size(57, 22);
+			this.toolStripMenuItem3.Text = "O&P &Bar";
+			this.toolStripMenuItem3.Click += new System.EventHandler(this.toolStripMenuItem3_Click);
+			// 
+			// toolStripMenuItem5
+			// 
+			this.toolStripMenuItem5.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+			this.toolStripMenuItem5.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.toolStripMenuItem5.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.toolStripMenuItem5.Name = "toolStripMenuItem5";
+			this.toolStripMenuItem5.Size = new System.Drawing.Size(69, 22);
+			this.toolStripMenuItem5.Text = "全系统运行";
+			this.toolStripMenuItem5.ToolTipText = "全系统运行";
+			this.toolStripMenuItem5.Click += new System.EventHandler(this.toolStripMenuItem5_Click);
+			// 
+			// PollButton
+			// 
+			this.PollButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+			this.PollButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.PollButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.PollButton.Name = "PollButton";
+			this.PollButton.Size = new System.Drawing.Size(33, 22);
+			this.PollButton.Text = "肥";
+			this.PollButton.Click += new System.EventHandler(this.PollButton_Click);
+			// 
+			// splitButton1
+			// 
+			this.splitButton1.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+			this.splitButton1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.splitButton1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem16,
+            this.toolStripMenuItem4,
+            this.toolStripMenuItem8,
+            this.toolStripMenuItem9,
+            this.toolStripMenuItem10,
+            this.toolStripMenuItem2});
+			this.splitButton1.Image = ((System.Drawing.Image)(resources.GetObject("splitButton1.Image")));
+			this.splitButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.splitButton1.Name = "splitButton1";
+			this.splitButton1.Size = new System.Drawing.Size(45, 22);
+			this.splitButton1.Text = "快捷";
+			this.splitButton1.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
+			this.splitButton1.ButtonClick += new System.EventHandler(this.splitButton1_ButtonClick);
+			// 
+			// toolStripMenuItem16
+			// 
+			this.toolStripMenuItem16.Name = "toolStripMenuItem16";
+			this.toolStripMenuItem16.Size = new System.Drawing.Size(166, 22);
+			this.toolStripMenuItem16.Text = "O.P.中心(&C)";
+			this.toolStripMenuItem16.Click += new System.EventHandler(this.toolStripMenuItem16_Click);
+			// 
+			// toolStripMenuItem4
+			// 
+			this.toolStripMenuItem4.Name = "toolStripMenuItem4";
+			this.toolStripMenuItem4.Size = new System.Drawing.Size(166, 22);
+			this.toolStripMenuItem4.Text = "选项(&O)";
+			this.toolStripMenuItem4.Click += new System.EventHandler(this.toolStripMenuItem4_Click);
+			// 
+			// toolStripMenuItem8
+			// 
+			this.toolStripMenuItem8.Name = "toolStripMenuItem8";
+			this.toolStripMenuItem8.Size = new System.Drawing.Size(166, 22);
+			this.toolStripMenuItem8.Text = "自定义快捷键(&Z)...";
+			this.toolStripMenuItem8.Click += new System.EventHandler(this.toolStripMenuItem8_Click);
+			// 
+			// toolStripMenuItem9
+			// 
+			this.toolStripMenuItem9.Name = "toolStripMenuItem9";
+			this.toolStripMenuItem9.Size = new System.Drawing.Size(166, 22);
+			this.toolStripMenuItem9.Text = "阅读帮助手册(&H)";
+			this.toolStripMenuItem9.Click += new System.EventHandler(this.toolStripMenuItem9_Click);
+			// 
+			// toolStripMenuItem10
+			// 
+			this.toolStripMenuItem10.Name = "toolStripMenuItem10";
+			this.toolStripMenuItem10.Size = new System.Drawing.Size(166, 22);
+			this.toolStripMenuItem10.Text = "插入块(&I)...";
+			this.toolStripMenuItem10.Click += new System.EventHandler(this.toolStripMenuItem10_Click);
+			// 
+			// toolStripMenuItem2
+			// 
+			this.toolStripMenuItem2.Name = "toolStripMenuItem2";
+			this.toolStripMenuItem2.Size = new System.Drawing.Size(166, 22);
+			this.toolStripMenuItem2.Text = "插入外部参照(&E)...";
+			// 
+			// toolStripSeparator3
+			// 
+			this.toolStripSeparator3.Name = "toolStripSeparator3";
+			this.toolStripSeparator3.Size = new System.Drawing.Size(6, 25);
+			// 
+			// label1
+			// 
+			this.label1.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+			this.label1.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
+			this.label1.Name = "label1";
+			this.label1.Size = new System.Drawing.Size(0, 22);
+			// 
+			// splitButton2
+			// 
+			this.splitButton2.AutoSize = false;
+			this.splitButton2.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.splitButton2.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem15,
+            this.ExCADProp,
+            this.toolStripMenuItem17});
+			this.splitButton2.Image = global::CalsaTra.Properties.Resources.GetFourthBitmap();
+			this.splitButton2.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.splitButton2.Name = "splitButton2";
+			this.splitButton2.Size = new System.Drawing.Size(32, 22);
+			this.splitButton2.ToolTipText = "文本增强编辑器";
+			this.splitButton2.ButtonClick += new System.EventHandler(this.splitButton2_ButtonClick);
+			// 
+			// toolStripMenuItem15
+			// 
+			this.toolStripMenuItem15.Image = global::CalsaTra.Properties.Resources.GetFourthBitmap();
+			this.toolStripMenuItem15.Name = "toolStripMenuItem15";
+			this.toolStripMenuItem15.Size = new System.Drawing.Size(118, 22);
+			this.toolStripMenuItem15.Text = "文本增强编辑器";
+			this.toolStripMenuItem15.Click += new System.EventHandler(this.toolStripMenuItem15_Click);
+			// 
+			// ExCADProp
+			// 
+			this.ExCADProp.Image = global::CalsaTra.Properties.Resources.GetSixthBitmap();
+			this.ExCADProp.Name = "ExCADProp";
+			this.ExCADProp.Size = new System.Drawing.Size(118, 22);
+			this.ExCADProp.Text = "图块编辑器";
+			this.ExCADProp.Click += new System.EventHandler(this.ExCADProp_Click);
+			// 
+			// toolStripMenuItem17
+			// 
+			this.toolStripMenuItem17.Image = global::CalsaTra.Properties.Resources.GetFifthBitmap();
+			this.toolStripMenuItem17.Name = "toolStripMenuItem17";
+			this.toolStripMenuItem17.Size = new System.Drawing.Size(118, 22);
+			this.toolStripMenuItem17.Text = "揽天监视器";
+			this.toolStripMenuItem17.Click += new System.EventHandler(this.toolStripMenuItem17_Click);
+			// 
+			// splitButton3
+			// 
+			this.splitButton3.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.splitButton3.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem18,
+            this.toolStripMenuItem19,
+            this.toolStripMenuItem20});
+			this.splitButton3.Image = ((System.Drawing.Image)(resources.GetObject("splitButton3.Image")));
+			this.splitButton3.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.splitButton3.Name = "splitButton3";
+			this.splitButton3.Size = new System.Drawing.Size(32, 22);
+			this.splitButton3.Text = "超级图块增强编辑器";
+			this.splitButton3.ToolTipText = "译码&分割";
+			this.splitButton3.ButtonClick += new System.EventHandler(this.splitButton3_ButtonClick);
+			// 
+			// toolStripMenuItem18
+			// 
+			this.toolStripMenuItem18.Image = global::CalsaTra.Properties.Resources.GetThirdBitmap();
+			this.toolStripMenuItem18.Name = "toolStripMenuItem18";
+			this.toolStripMenuItem18.Size = new System.Drawing.Size(118, 22);
+			this.toolStripMenuItem18.Text = "译码&分割";
+			this.toolStripMenuItem18.Click += new System.EventHandler(this.toolStripMenuItem18_Click);
+			// 
+			// toolStripMenuItem19
+			// 
+			this.toolStripMenuItem19.Image = global::CalsaTra.Properties.Resources.GetSecondBitmap();
+			this.toolStripMenuItem19.Name = "toolStripMenuItem19";
+			this.toolStripMenuItem19.Size = new System.Drawing.Size(118, 22);
+			this.toolStripMenuItem19.Text = "万全模具";
+			this.toolStripMenuItem19.Click += new System.EventHandler(this.toolStripMenuItem19_Click);
+			// 
+			// toolStripMenuItem20
+			// 
+			this.toolStripMenuItem20.Image = global::CalsaTra.Properties.Resources.GetFirstBitmap();
+			this.toolStripMenuItem20.Name = "toolStripMenuItem20";
+			this.toolStripMenuItem20.Size = new System.Drawing.Size(118, 22);
+			this.toolStripMenuItem20.Text = "仕组等分";
+			this.toolStripMenuItem20.Click += new System.EventHandler(this.toolStripMenuItem20_Click);
+			// 
+			// splitButton4
+			// 
+			this.splitButton4.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+			this.splitButton4.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.splitButton4.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem22,
+            this.toolStripMenuItem23});
+			this.splitButton4.Image = ((System.Drawing.Image)(resources.GetObject("splitButton4.Image")));
+			this.splitButton4.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.splitButton4.Name = "splitButton4";
+			this.splitButton4.Size = new System.Drawing.Size(57, 22);
+			this.splitButton4.Text = "设置";
+			this.splitButton4.Visible = false;
+			this.splitButton4.ButtonClick += new System.EventHandler(this.splitButton4_ButtonClick);
+			// 
+			// toolStripMenuItem22
+			// 
+			this.toolStripMenuItem22.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem35,
+            this.toolStripMenuItem36});
+			this.toolStripMenuItem22.Name = "toolStripMenuItem22";
+			this.toolStripMenuItem22.Size = new System.Drawing.Size(142, 22);
+			this.toolStripMenuItem22.Text = "工作目录设置";
+			// 
+			// toolStripMenuItem35
+			// 
+			this.toolStripMenuItem35.Checked = true;
+			this.toolStripMenuItem35.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.toolStripMenuItem35.Name = "toolStripMenuItem35";
+			this.toolStripMenuItem35.Size = new System.Drawing.Size(118, 22);
+			this.toolStripMenuItem35.Text = "选项默认目录";
+			// 
+			// toolStripMenuItem36
+			// 
+			this.toolStripMenuItem36.Name = "toolStripMenuItem36";
+			this.toolStripMenuItem36.Size = new System.Drawing.Size(118, 22);
+			this.toolStripMenuItem36.Text = "图纸原有目录";
+			// 
+			// toolStripMenuItem23
+			// 
+			this.toolStripMenuItem23.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem30,
+            this.toolStripMenuItem31});
+			this.toolStripMenuItem23.Name = "toolStripMenuItem23";
+			this.toolStripMenuItem23.Size = new System.Drawing.Size(142, 22);
+			this.toolStripMenuItem23.Text = "图纸保存设置";
+			this.toolStripMenuItem23.Click += new System.EventHandler(this.toolStripMenuItem23_Click);
+			// 
+			// toolStripMenuItem30
+			// 
+			this.toolStripMenuItem30.Checked = true;
+			this.toolStripMenuItem30.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.toolStripMenuItem30.Name = "toolStripMenuItem30";
+			this.toolStripMenuItem30.Size = new System.Drawing.Size(118, 22);
+			this.toolStripMenuItem30.Text = "选项默认目录";
+			// 
+			// toolStripMenuItem31
+			// 
+			this.toolStripMenuItem31.Name = "toolStripMenuItem31";
+			this.toolStripMenuItem31.Size = new System.Drawing.Size(118, 22);
+			this.toolStripMenuItem31.Text = "图纸原有目录";
+			this.toolStripMenuItem31.Click += new System.EventHandler(this.toolStripMenuItem31_Click);
+			// 
+			// Tool1
+			// 
+			this.Tool1.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
+			this.Tool1.ContextMenuStrip = this.contextMenuStrip1;
+			this.Tool1.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.Tool1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+			this.Tool1.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
+			this.Tool1.Location = new System.Drawing.Point(0, 25);
+			this.Tool1.MinimumSize = new System.Drawing.Size(0, 25);
+			this.Tool1.Name = "Tool1";
+			this.Tool1.Padding = new System.Windows.Forms.Padding(0);
+			this.Tool1.Size = new System.Drawing.Size(923, 25);
+			this.Tool1.TabIndex = 1;
+			this.Tool1.Text = "Tool1";
+			this.Tool1.Resize += new System.EventHandler(this.Tool1_Resize);
+			// 
+			// contextMenuStrip1
+			// 
+			this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem24,
+            this.toolStripMenuItem32,
+            this.toolStripMenuItem21,
+            this.toolStripMenuItem25,
+            this.toolStripSeparator1,
+            this.toolStripMenuItem26,
+            this.toolStripMenuItem11,
+            this.toolStripSeparator2,
+            this.toolStripMenuItem27,
+            this.toolStripMenuItem28,
+            this.toolStripSeparator4,
+            this.toolStripMenuItem12,
+            this.toolStripMenuItem29,
+            this.toolStripMenuItem13,
+            this.toolStripMenuItem33,
+            this.toolStripMenuItem7});
+			this.contextMenuStrip1.Name = "contextMenuStrip1";
+			this.contextMenuStrip1.Size = new System.Drawing.Size(161, 308);
+			this.contextMenuStrip1.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStrip1_Opening);
+			// 
+			// toolStripMenuItem24
+			// 
+			this.toolStripMenuItem24.Name = "toolStripMenuItem24";
+			this.toolStripMenuItem24.Size = new System.Drawing.Size(160, 22);
+			this.toolStripMenuItem24.Text = "关闭图纸(&C)";
+			this.toolStripMenuItem24.Click += new System.EventHandler(this.toolStripMenuItem24_Click);
+			// 
+			// toolStripMenuItem32
+			// 
+			this.toolStripMenuItem32.Name = "toolStripMenuItem32";
+			this.toolStripMenuItem32.Size = new System.Drawing.Size(160, 22);
+			this.toolStripMenuItem32.Text = "打开图纸目录";
+			this.toolStripMenuItem32.Click += new System.EventHandler(this.toolStripMenuItem32_Click);
+			// 
+			// toolStripMenuItem21
+			// 
+			this.toolStripMenuItem21.Name = "toolStripMenuItem21";
+			this.toolStripMenuItem21.Size = new System.Drawing.Size(160, 22);
+			this.toolStripMenuItem21.Text = "新建图纸(&N)";
+			this.toolStripMenuItem21.Click += new System.EventHandler(this.toolStripMenuItem21_Click);
+			// 
+			// toolStripMenuItem25
+			// 
+			this.toolStripMenuItem25.Name = "toolStripMenuItem25";
+			this.toolStripMenuItem25.Size = new System.Drawing.Size(160, 22);
+			this.toolStripMenuItem25.Text = "打开图纸目录...";
+			this.toolStripMenuItem25.Click += new System.EventHandler(this.toolStripMenuItem25_Click);
+			// 
+			// toolStripSeparator1
+			// 
+			this.toolStripSeparator1.Name = "toolStripSeparator1";
+			this.toolStripSeparator1.Size = new System.Drawing.Size(157, 6);
+			// 
+			// toolStripMenuItem26
+			// 
+			this.toolStripMenuItem26.Name = "toolStripMenuItem26";
+			this.toolStripMenuItem26.Size = new System.Drawing.Size(160, 22);
+			this.toolStripMenuItem26.Text = "保存当前图纸(&S)";
+			this.toolStripMenuItem26.Click += new System.EventHandler(this.toolStripMenuItem26_Click);
+			// 
+			// toolStripMenuItem11
+			// 
+			this.toolStripMenuItem11.Name = "toolStripMenuItem11";
+			this.toolStripMenuItem11.Size = new System.Drawing.Size(160, 22);
+			this.toolStripMenuItem11.Text = "另存为...(&Q)";
+			this.toolStripMenuItem11.Click += new System.EventHandler(this.toolStripMenuItem11_Click);
+			// 
+			// toolStripSeparator2
+			// 
+			this.toolStripSeparator2.Name = "toolStripSeparator2";
+			this.toolStripSeparator2.Size = new System.Drawing.Size(157, 6);
+			// 
+			// toolStripMenuItem27
+			// 
+			this.toolStripMenuItem27.Name = "toolStripMenuItem27";
+			this.toolStripMenuItem27.Size = new System.Drawing.Size(160, 22);
+			this.toolStripMenuItem27.Text = "保存并关闭";
+			this.toolStripMenuItem27.Click += new System.EventHandler(this.toolStripMenuItem27_Click);
+			// 
+			// toolStripMenuItem28
+			// 
+			this.toolStripMenuItem28.Name = "toolStripMenuItem28";
+			this.toolStripMenuItem28.Size = new System.Drawing.Size(160, 22);
+			this.toolStripMenuItem28.Text = "关闭不保存";
+			this.toolStripMenuItem28.Click += new System.EventHandler(this.toolStripMenuItem28_Click);
+			// 
+			// toolStripSeparator4
+			// 
+			this.toolStripSeparator4.Name = "toolStripSeparator4";
+			this.toolStripSeparator4.Size = new System.Drawing.Size(157, 6);
+			// 
+			// toolStripMenuItem12
+			// 
+			this.toolStripMenuItem12.Name = "toolStripMenuItem12";
+			this.toolStripMenuItem12.Size = new System.Drawing.Size(160, 22);
+			this.toolStripMenuItem12.Text = "菜单栏在此打开/关闭(&D)";
+			this.toolStripMenuItem12.Click += new System.EventHandler(this.toolStripMenuItem12_Click);
+			// 
+			// toolStripMenuItem29
+			// 
+			this.toolStripMenuItem29.Name = "toolStripMenuItem29";
+			this.toolStripMenuItem29.Size = new System.Drawing.Size(160, 22);
+			this.toolStripMenuItem29.Text = "全部保存";
+			this.toolStripMenuItem29.Click += new System.EventHandler(this.toolStripMenuItem29_Click);
+			// 
+			// toolStripMenuItem13
+			// 
+			this.toolStripMenuItem13.Name = "toolStripMenuItem13";
+			this.toolStripMenuItem13.Size = new System.Drawing.Size(160, 22);
+			this.toolStripMenuItem13.Text = "全部保存并关闭";
+			this.toolStripMenuItem13.Click += new System.EventHandler(this.toolStripMenuItem13_Click);
+			// 
+			// toolStripMenuItem33
+			// 
+			this.toolStripMenuItem33.Name = "toolStripMenuItem33";
+			this.toolStripMenuItem33.Size = new System.Drawing.Size(160, 22);
+			this.toolStripMenuItem33.Text = "全部关闭";
+			this.toolStripMenuItem33.Click += new System.EventHandler(this.toolStripMenuItem33_Click);
+			// 
+			// toolStripMenuItem7
+			// 
+			this.toolStripMenuItem7.Name = "toolStripMenuItem7";
+			this.toolStripMenuItem7.Size = new System.Drawing.Size(160, 22);
+			this.toolStripMenuItem7.Text = "全部保存并退出AutoCAD";
+			this.toolStripMenuItem7.Click += new System.EventHandler(this.toolStripMenuItem7_Click);
+			// 
+			// timer1
+			// 
+			this.timer1.Interval = 300000;
+			this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+			// 
+			// timer2
+			// 
+			this.timer2.Tick += new System.EventHandler(this.timer2_Tick);
+			// 
+			// BelrevelBar
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(923, 210);
+			this.Controls.Add(this.Tool1);
+			this.Controls.Add(this.Tool2);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+			this.Name = "BelrevelBar";
+			this.ShowInTaskbar = false;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+			this.Text = "BelrevelBar";
+			this.Activated += new System.EventHandler(this.BelrevelBar_Activated);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.BelrevelBar_FormClosing);
+			this.Tool2.ResumeLayout(false);
+			this.Tool2.PerformLayout();
+			this.contextMenuStrip1.ResumeLayout(false);
+			this.ResumeLayout(false);
+			this.PerformLayout();
+
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] public BelrevelBar()
+		{
+			DwgList    = new ArrayList();
+			InitializeComponent();
+
+			// The button is hidden from the start once the session is initialized. Otherwise it
+			// stays until the dialog behind it returns OK.
+			if(SessionState.IsInitialized == true)
+			{
+				this.PollButton.Visible = false;
+			}
+			if(SessionState.ItemCount >= 172)
+			{
+				this.BackColor = System.Drawing.Color.FromArgb(104, 104, 104);
+			}
+			else
+			{
+				this.BackColor = System.Drawing.Color.FromArgb(236, 233, 216);
+			}
+
+			this.Tool2.BackColor   = System.Drawing.Color.FromArgb( 57, 121, 185);
+			this.Tool2.ForeColor   = System.Drawing.Color.FromArgb(  0,  32,  96);
+
+			this.Tool1.BackColor   = System.Drawing.Color.FromArgb( 98, 160, 190);
+			this.Tool1.ForeColor   = System.Drawing.Color.FromArgb(  0,  32,  96);
+
+			// Fold state is read from the ini file and defaults to unfolded.
+			SessionState.IsVisible = SessionState.IniSettings.ReadBool("Tool","BarUnfold",true);
+			AddToolStripButton();
+
+			// Width matches the parent window's client area. Height is one strip when folded and
+			// two when unfolded.
+			RECT R = new RECT();
+			NativeApi.ControlFlags.GetClientRect(SessionState.ParentHandle, ref R);
+			this.Width = R.Right - R.Left;
+
+			if(SessionState.IsVisible == true)
+			{
+				this.Height                 = this.Tool2.Height + this.Tool1.Height;
+				this.toolStripMenuItem1.Text = "◀";
+				this.toolStripMenuItem1.ToolTipText
+							                = "缩闭图纸标签栏";
+			}
+			else
+			{
+				this.Height                 = this.Tool2.Height;
+				this.toolStripMenuItem1.Text = ">>";
+				this.toolStripMenuItem1.ToolTipText
+							                = "伸开图纸标签栏";
+			}
+
+			string[] ProductVersionNumber = this.ProductVersion.Split(new char[] {'.'});
+			toolStripMenuItem2.Text = "插入块(&I)... " + ProductVersionNumber[0] + ".."
+				                     + ProductVersionNumber[1] + " Build" + ProductVersionNumber[2]
+									 + ProductVersionNumber[3].PadLeft(4,'0');
+
+			// The location lookup runs on its own thread so the network request does not hold up
+			// construction. timer1 repeats it every 300000 ms, that is 5 minutes.
+			Thread thread = new Thread(new ThreadStart(Ad));
+			thread.Start();
+			timer1.Enabled = true;
+
+			if(this.splitButton1.Text.Contains("C#") == true)
+			{
+				SessionState.IsDirty = true;
+			}
+		}
+
+		/// <summary>
+		/// Fills label1 with a location text. Any failure, network or parsing, is swallowed and the
+		/// label keeps its previous text.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)] private void Ad()
+		{
+			try
+			{
+				object[]       s = new object[] {"0"};
+				
+				IntPtr        iP = AcadNativeMethods.InvokeBelrevelData(new StringBuilder("/#@#/"),ref s,s.Length);
+				String     s_ByIp = Marshal.PtrToStringUni(iP);
+
+				WebRequest wReq  = WebRequest.Create("http://tech.napion.com/history/ip/?action=query&ip=" + s_ByIp);
+				StreamReader sR  = new StreamReader(wReq.GetResponse().GetResponseStream(),UTF8Encoding.GetEncoding("utf-8"));
+				// The reply loses a fixed prefix and is cut at the first '#', so a reply of "A#B"
+				// becomes "A".
+				String   Address = sR.ReadToEnd().Replace("纯真IP库数据: ","").Split(new char[]{'#'})[0];
+
+		 		label1.Text      = Address;
+			}
+			catch
+			{
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] private void timer1_Tick(object sender, System.EventArgs e)
+		{
+			Ad();
+		}
+
+		/// <summary>
+		/// Shortens a tab caption to 32 bytes as measured in Encoding.Default, so double-byte names
+		/// are judged by width rather than by character count. Text of 32 bytes or fewer comes back
+		/// unchanged.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)] private string HzChar(string i)
+		{
+			int        Length = System.Text.Encoding.Default.GetBytes(i).Length;
+			string    NewText = i;
+
+			if(Length > 32)
+			{
+				// Keeps the first 4 characters and grows the tail from 11 characters up to half
+				// the length until the byte count is exactly 32. For a 60-character ASCII name
+				// this stops at a tail of 25, giving 4 + 3 + 25 = 32. If no tail reaches 32 or 33,
+				// the last candidate tried is returned: a 40-character ASCII name ends at a tail
+				// of 20, 27 characters in all.
+				for(int c=11; c<=i.Length/2; c++)
+				{
+					NewText = i.Substring(0,4) + "..." + i.Substring(i.Length-c);
+					if(System.Text.Encoding.Default.GetBytes(NewText).Length == 32)
+					{
+						break;
+					}
+					else
+					{
+						// 33 bytes means a double-byte character pushed the total one past 32.
+						// Dropping one dot brings it back to 32.
+						if(System.Text.Encoding.Default.GetBytes(NewText).Length == 33)
+						{
+							NewText = i.Substring(0,4) + ".." + i.Substring(i.Length-c);
+							break;
+						}
+					}
+				}
+			}
+			return NewText;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] private void AddToolStripButton()
+		{
+			// Creates one tab per document already open. Later documents arrive through
+			// DocumentCreated, and activation recolours the tabs through DocumentActivated.
+			DocumentCollection _Documents = Application.DocumentManager;
+			foreach(Document doc in _Documents)
+			{
+				ToolStripButton DwgButton = new ToolStripButton();
+				DwgButton.DisplayStyle    = ToolStripItemDisplayStyle.Text;
+				DwgButton.Margin          = new Padding(0,2,0,1);
+				DwgButton.Padding         = new Padding(0,3,0,3);
+				DwgButton.Text            = HzChar(Path.GetFileNameWithoutExtension(doc.Name));
+				DwgButton.ToolTipText     = doc.Name;
+				Tool1.Items.Add(DwgButton);
+				DwgButton.Click          += new EventHandler(this.DwgButton_Click);
+				DwgButton.Paint          += new PaintEventHandler(this.DwgButton_Paint);
+				DwgList.Add(doc);
+
+				// This is the same colour DwgButton_Activated uses, so the startup state matches
+				// later switches.
+				if(doc.IsActive == true)
+				{
+					DwgButton.BackColor  = System.Drawing.Color.FromArgb(194, 224, 255);
+				}
+                doc.BeginDocumentClose  += new DocumentBeginCloseEventHandler(this.DocManager_BeginClose);
+			    doc.Database.SaveComplete+= new DatabaseIOEventHandler(this.SaveComplete);
+			}
+			_Documents.DocumentCreated  += new DocumentCollectionEventHandler(this.DwgButton_Create);
+			_Documents.DocumentActivated+= new DocumentCollectionEventHandler(this.DwgButton_Activated);
+		}
+
+		/// <summary>
+		/// Draws a one-pixel line down the right edge of each tab as a divider, in the active-tab
+		/// colour.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)] private void DwgButton_Paint(object sender, PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			Graphics g = e.Graphics;
+			
+			g.DrawLine(new Pen(System.Drawing.Color.FromArgb(194, 224, 255)),
+					   new Point(((ToolStripButton)sender).Width-1,0),
+					   new Point(((ToolStripButton)sender).Width-1,((ToolStripButton)sender).Height));
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] private void DwgButton_Click(object sender, EventArgs e)
+		{
+			ToolStripButton tsb = (ToolStripButton)sender;
+			// The tab's position in Tool1 doubles as its index into DwgList.
+			int     ItemIndex   = Tool1.Items.IndexOf(tsb);
+
+			if(((Document)DwgList[ItemIndex]).IsActive == false)
+			{
+				Application.DocumentManager.MdiActiveDocument 
+				  = (Document)DwgList[ItemIndex];
+			}            
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] private void SaveComplete(object sender, DatabaseIOEventArgs e)
+		{
+			DocumentCollection _Documents = Application.DocumentManager;
+			Database _Database = (Database)sender;
+			Document _Document = _Documents.GetDocument(_Database);
+
+			// Save events arrive for every tracked database, and the tab is renamed from the
+			// document name, so a save under a new name shows up on the tab. When the saved file
+			// name equals the DWGNAME system variable, nothing is changed.
+			if(_Database.Filename == (string)Application.GetSystemVariable("DWGNAME"))
+			{
+				return;
+			}
+
+			int ItemIndex = DwgList.IndexOf(_Document);
+			if(ItemIndex < 0)
+			{
+				return;
+			}
+			Tool1.Items[ItemIndex].Text      = HzChar(Path.GetFileNameWithoutExtension(_Document.Name));
+			Tool1.Items[ItemIndex].ToolTipText
+				                             = _Document.Name;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] private void DocManager_BeginClose(object sender, DocumentBeginCloseEventArgs e)
+		{
+			DocumentCollection _Documents = Application.DocumentManager;
+			Document _Document = (Document)sender;
+			int ItemIndex = DwgList.IndexOf(_Document);
+
+			if(ItemIndex < 0)
+			{
+				return;
+			}
+			// Both lists drop the same index to stay in step. The handlers are then detached so
+			// the closing document no longer calls back.
+			DwgList.RemoveAt(ItemIndex);
+			Tool1.Items.RemoveAt(ItemIndex);
+			_Document.Database.SaveComplete      -= new Autodesk.AutoCAD.DatabaseServices.DatabaseIOEventHandler(this.SaveComplete);
+            _Document.BeginDocumentClose         -= new Autodesk.AutoCAD.ApplicationServices.DocumentBeginCloseEventHandler(this.DocManager_BeginClose);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] private void DwgButton_Create(object sender, DocumentCollectionEventArgs e)
+		{
+			// The new tab is built for whichever document is active when the event fires, and it
+			// starts with the active-tab colour.
+			Document doc = ((DocumentCollection)sender).MdiActiveDocument;
+
+			ToolStripButton DwgButton= new ToolStripButton();
+			DwgButton.DisplayStyle   = ToolStripItemDisplayStyle.Text;
+			DwgButton.Margin         = new Padding(0,2,0,1);
+			DwgButton.Padding        = new Padding(0,3,0,3);
+			DwgButton.Text           = HzChar(Path.GetFileNameWithoutExtension(doc.Name));
+			DwgButton.ToolTipText    = doc.Name;
+			DwgButton.BackColor      = System.Drawing.Color.FromArgb(194, 224, 255);
+			Tool1.Items.Add(DwgButton);
+			DwgButton.Click         += new EventHandler(this.DwgButton_Click);
+			DwgButton.Paint         += new PaintEventHandler(this.DwgButton_Paint);
+			doc.BeginDocumentClose  += new DocumentBeginCloseEventHandler(this.DocManager_BeginClose);
+			doc.Database.SaveComplete+= new DatabaseIOEventHandler(this.SaveComplete);
+			DwgList.Add(doc);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] private void DwgButton_Activated(object sender, DocumentCollectionEventArgs e)
+		{
+			Document doc = Application.DocumentManager.MdiActiveDocument;
+
+			// A document that has no tab, or no active document at all, leaves the colours
+			// untouched.
+			int ItemIndex = DwgList.IndexOf(doc);
+			if(ItemIndex < 0)
+			{
+				return;
+			}
+
+			// Inactive tabs take Tool1's own background so only the active one stands out. This
+			// foreach cast also relies on Tool1 holding only ToolStripButtons.
+			foreach(ToolStripButton DwgButton in Tool1.Items)
+			{
+				if(DwgButton == Tool1.Items[ItemIndex])
+				{
+					DwgButton.BackColor = System.Drawing.Color.FromArgb(194, 224, 255);
+				}
+				else
+				{
+					DwgButton.BackColor = System.Drawing.Color.FromArgb( 98, 160, 190);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Tool1 uses flow layout, so many tabs wrap onto extra rows and the strip grows. The form
+		/// height follows it when unfolded and stays at Tool2's height when folded.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)] private void Tool1_Resize(object sender, System.EventArgs e)
+		{
+			if(SessionState.IsVisible == false)
+			{
+				this.Height = this.Tool2.Height;
+			}
+			else
+			{
+				this.Height = this.Tool2.Height + this.Tool1.Height;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem1_Click(object sender, System.EventArgs e)
+		{
+			// The arrow text is the fold state itself. The constructor and this method must use
+			// the same literal "◀", and any other text counts as folded.
+			if(this.toolStripMenuItem1.Text == "◀")
+			{
+				this.Height                 = this.Tool2.Height;
+				this.toolStripMenuItem1.Text = ">>";
+				this.toolStripMenuItem1.ToolTipText
+					                        = "伸开图纸标签栏";
+				// Stored in the ini file so the next session starts in the same state.
+				SessionState.IniSettings.WriteBool("Tool","BarUnfold",false);
+				SessionState.IsVisible      = false;
+				NativeApi.ControlFlags.SetWindowPos(SessionState.ParentHandle,0,0,0,0,0,35);
+			}
+			else
+			{
+				this.Height                 = this.Tool2.Height + this.Tool1.Height;
+				this.toolStripMenuItem1.Text = "◀";
+				this.toolStripMenuItem1.ToolTipText
+					                        = "缩闭图纸标签栏";
+				SessionState.IniSettings.WriteBool("Tool","BarUnfold",true);
+				SessionState.IsVisible      = true;
+				NativeApi.ControlFlags.SetWindowPos(SessionState.ParentHandle,0,0,0,0,0,35);
+			}
+		}
+		
+		/// <summary>
+		/// Hands keyboard focus back to the main CAD window whenever this form is activated, so
+		/// clicking the bar leaves input with the drawing.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)] private void BelrevelBar_Activated(object sender, System.EventArgs e)
+		{
+			NativeApi.ControlFlags.SetFocus(Application.MainWindow.Handle);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem3_Click(object sender, System.EventArgs e)
+		{
+			Document doc = Application.DocumentManager.MdiActiveDocument;
+			if(doc !=null)
+			{
+				doc.SendStringToExecute("ExBar ",true,false,true);
+			}
+		}
+		
+		/// <summary>
+		/// The document manager and its documents outlive this form, so every handler added in
+		/// AddToolStripButton and DwgButton_Create is removed here.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)] private void BelrevelBar_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+		{
+			DocumentCollection _Documents = Application.DocumentManager;
+			foreach(Document doc in _Documents)
+			{
+                doc.BeginDocumentClose   -= new DocumentBeginCloseEventHandler(this.DocManager_BeginClose);
+			    doc.Database.SaveComplete-= new DatabaseIOEventHandler(this.SaveComplete);
+			}
+			_Documents.DocumentCreated  -= new DocumentCollectionEventHandler(this.DwgButton_Create);
+			_Documents.DocumentActivated-= new DocumentCollectionEventHandler(this.DwgButton_Activated);
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem5_Click(object sender, System.EventArgs e)
+		{
+			Document doc = Application.DocumentManager.MdiActiveDocument;
+			doc.SendStringToExecute("ExCADProp ",true,false,true);
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void contextMenuStrip1_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+		{
+			// The context menu's top-left corner, converted to Tool1 coordinates, marks where the
+			// right click happened, and the item there is the tab the menu refers to. The cast
+			// holds only because Tool1 contains nothing but ToolStripButtons.
+			ToolStripButton curButton = (ToolStripButton)Tool1.GetItemAt(Tool1.PointToClient(new Point(this.contextMenuStrip1.Left,this.contextMenuStrip1.Top)));
+
+			// On empty strip area only commands that need no particular drawing are shown. With no
+			// tabs at all, only new, open and quit remain.
+			if(curButton == null)
+			{
+				if(Tool1.Items.Count > 0)
+				{
+					toolStripMenuItem24.Visible = false;
+					toolStripMenuItem32.Visible = false;
+					toolStripMenuItem21.Visible = true;
+					toolStripMenuItem25.Visible = true;
+					toolStripSeparator1.Visible = true;
+					toolStripMenuItem26.Visible = false;
+					toolStripMenuItem11.Visible = false;
+					toolStripSeparator2.Visible = false;
+					toolStripMenuItem27.Visible = false;
+					toolStripMenuItem28.Visible = false;
+					toolStripSeparator4.Visible = false;
+					toolStripMenuItem12.Visible = true;
+					toolStripMenuItem29.Visible = true;
+					toolStripMenuItem13.Visible = true;
+					toolStripMenuItem33.Visible = true;
+					toolStripMenuItem7.Visible  = true;
+				}
+				else
+				{
+					toolStripMenuItem24.Visible = false;
+					toolStripMenuItem32.Visible = false;
+					toolStripMenuItem21.Visible = true;
+					toolStripMenuItem25.Visible = true;
+					toolStripSeparator1.Visible = true;
+					toolStripMenuItem26.Visible = false;
+					toolStripMenuItem11.Visible = false;
+					toolStripSeparator2.Visible = false;
+					toolStripMenuItem27.Visible = false;
+					toolStripMenuItem28.Visible = false;
+					toolStripSeparator4.Visible = false;
+					toolStripMenuItem12.Visible = false;
+					toolStripMenuItem29.Visible = false;
+					toolStripMenuItem13.Visible = false;
+					toolStripMenuItem33.Visible = false;
+					toolStripMenuItem7.Visible  = true;
+				}
+			}
+			else
+			{
+					toolStripMenuItem24.Visible = true;
+					toolStripMenuItem32.Visible = true;
+					toolStripMenuItem21.Visible = true;
+					toolStripMenuItem25.Visible = true;
+					toolStripSeparator1.Visible = true;
+					toolStripMenuItem26.Visible = true;
+					toolStripMenuItem11.Visible = true;
+					toolStripSeparator2.Visible = true;
+					toolStripMenuItem27.Visible = true;
+					toolStripMenuItem28.Visible = true;
+					toolStripSeparator4.Visible = true;
+					toolStripMenuItem12.Visible = true;
+					toolStripMenuItem29.Visible = true;
+					toolStripMenuItem13.Visible = true;
+					toolStripMenuItem33.Visible = true;
+					toolStripMenuItem7.Visible  = true;
+			}
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem24_Click(object sender, System.EventArgs e)
+		{
+			// The menu still sits where it opened, so the same lookup finds the tab it was opened
+			// on. That tab's drawing is made active first because the posted command works on the
+			// active document.
+			ToolStripButton curButton = (ToolStripButton)Tool1.GetItemAt(Tool1.PointToClient(new Point(this.contextMenuStrip1.Left,this.contextMenuStrip1.Top)));
+			if(curButton != null)
+			{
+				int tItemIndex         = Tool1.Items.IndexOf(curButton);
+				if(((Document)DwgList[tItemIndex]).IsActive == false)
+				{
+					Application.DocumentManager.MdiActiveDocument 
+						= (Document)DwgList[tItemIndex];
+				}
+				AcadNativeMethods.PostAcadCommand("_CLOSE ");
+			}
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem32_Click(object sender, System.EventArgs e)
+		{
+			ToolStripButton curButton = (ToolStripButton)Tool1.GetItemAt(Tool1.PointToClient(new Point(this.contextMenuStrip1.Left,this.contextMenuStrip1.Top)));
+			if(curButton != null)
+			{
+				int tItemIndex         = Tool1.Items.IndexOf(curButton);
+				Document doc = (Document)DwgList[tItemIndex];
+				// The folder opens only for drawings that exist on disk. A new, never-saved
+				// drawing does nothing.
+				if(File.Exists(doc.Name) == true)
+				{
+					Process.Start("explorer","\"" + System.IO.Path.GetDirectoryName(doc.Name) + "\"");
+				}
+			}
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem21_Click(object sender, System.EventArgs e)
+		{
+			Application.DocumentManager.Add("");
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem25_Click(object sender, System.EventArgs e)
+		{
+			AcadNativeMethods.PostAcadCommand("_OPEN ");
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem26_Click(object sender, System.EventArgs e)
+		{
+			ToolStripButton curButton = (ToolStripButton)Tool1.GetItemAt(Tool1.PointToClient(new Point(this.contextMenuStrip1.Left,this.contextMenuStrip1.Top)));
+			if(curButton != null)
+			{
+				int tItemIndex         = Tool1.Items.IndexOf(curButton);
+				if(((Document)DwgList[tItemIndex]).IsActive == false)
+				{
+					Application.DocumentManager.MdiActiveDocument 
+						= (Document)DwgList[tItemIndex];
+				}
+				AcadNativeMethods.PostAcadCommand("QSAVE ");
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem11_Click(object sender, System.EventArgs e)
+		{
+			ToolStripButton curButton = (ToolStripButton)Tool1.GetItemAt(Tool1.PointToClient(new Point(this.contextMenuStrip1.Left,this.contextMenuStrip1.Top)));
+			if(curButton != null)
+			{
+				int tItemIndex         = Tool1.Items.IndexOf(curButton);
+				if(((Document)DwgList[tItemIndex]).IsActive == false)
+				{
+					Application.DocumentManager.MdiActiveDocument 
+						= (Document)DwgList[tItemIndex];
+				}
+				AcadNativeMethods.PostAcadCommand("_SAVEAS ");
+			}
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem27_Click(object sender, System.EventArgs e)
+		{
+			ToolStripButton curButton = (ToolStripButton)Tool1.GetItemAt(Tool1.PointToClient(new Point(this.contextMenuStrip1.Left,this.contextMenuStrip1.Top)));
+			if(curButton != null)
+			{
+				int tItemIndex         = Tool1.Items.IndexOf(curButton);
+				Document doc = (Document)DwgList[tItemIndex];
+				// A drawing with a file on disk is saved to that same path while closing. One
+				// without a file is made active and sent through QSAVE instead.
+				if(File.Exists(doc.Name) == true)
+				{
+					doc.CloseAndSave(doc.Name);
+				}
+				else
+				{
+					if(doc.IsActive == false)
+					{
+						Application.DocumentManager.MdiActiveDocument 
+							= doc;
+					}
+					AcadNativeMethods.PostAcadCommand("QSAVE ");
+					doc.CloseAndDiscard();
+				}
+			}
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem28_Click(object sender, System.EventArgs e)
+		{
+			ToolStripButton curButton = (ToolStripButton)Tool1.GetItemAt(Tool1.PointToClient(new Point(this.contextMenuStrip1.Left,this.contextMenuStrip1.Top)));
+			if(curButton != null)
+			{
+				int tItemIndex         = Tool1.Items.IndexOf(curButton);
+				Document doc = (Document)DwgList[tItemIndex];
+				doc.CloseAndDiscard();
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem12_Click(object sender, System.EventArgs e)
+		{
+			Application.DocumentManager.MdiActiveDocument.SendStringToExecute("ExCADF ",
+				true,false,false);
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem29_Click(object sender, System.EventArgs e)
+		{
+			// Each drawing is made active before QSAVE is posted, because the posted command
+			// applies to the active document.
+			foreach(Document doc in Application.DocumentManager)
+			{
+				if(doc.IsActive == false)
+				{
+					Application.DocumentManager.MdiActiveDocument 
+						= doc;
+				}
+				AcadNativeMethods.PostAcadCommand("QSAVE ");
+			}
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem13_Click(object sender, System.EventArgs e)
+		{
+			// Each pass handles the active document, so the loop counts on a close removing that
+			// document from the collection and activating another.
+			while (Application.DocumentManager.Count > 0)
+			{
+				Document doc = Application.DocumentManager.MdiActiveDocument;
+				// With FILEDIA at 1 the drawing is saved to its current name while closing.
+				// Otherwise QSAVE is posted before it is discarded.
+				if((short)Application.GetSystemVariable("FILEDIA") == 1)
+				{
+					doc.CloseAndSave(doc.Name);
+				}
+				else
+				{
+					AcadNativeMethods.PostAcadCommand("QSAVE ");
+					doc.CloseAndDiscard();
+				}
+			}
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem33_Click(object sender, System.EventArgs e)
+		{
+			Application.DocumentManager.CloseAll();
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem7_Click(object sender, System.EventArgs e)
+		{
+			Application.Quit();
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem16_Click(object sender, System.EventArgs e)
+		{
+			System.Diagnostics.Process.Start ("http://wenku.baidu.com/view/cc962d66f18583d049645901.html");
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem4_Click(object sender, System.EventArgs e)
+		{
+			System.Diagnostics.Process.Start ("http://space.example/user/infocenter");
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem8_Click(object sender, System.EventArgs e)
+		{
+			System.Diagnostics.Process.Start ("http://blog.example/cad-toolbar/shortcuts");
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem9_Click(object sender, System.EventArgs e)
+		{
+			System.Diagnostics.Process.Start ("https://wiki.example/cad-toolbar/guide");
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem10_Click(object sender, System.EventArgs e)
+		{
+			System.Diagnostics.Process.Start ("http://help.example/cad-toolbar");
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void splitButton1_ButtonClick(object sender, EventArgs e)
+		{
+			// The main part of this split button only opens its drop-down.
+			splitButton1.ShowDropDown();
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void splitButton2_ButtonClick(object sender, EventArgs e)
+		{
+			// The main button repeats whichever tool was last picked from the drop-down, found by
+			// its tooltip. These literals must match the ones set in the item handlers exactly, or
+			// the click does nothing.
+			if(splitButton2.ToolTipText == "文本增强编辑器")
+			{
+				ViewModeService.TextEditor();
+			}
+			else
+			{
+				if(splitButton2.ToolTipText == "图块编辑器")
+				{
+					ViewModeService.BlockEditor();
+				}
+				else
+				{
+					if(splitButton2.ToolTipText == "揽天监视器")
+					{
+						ViewModeService.LanTian();
+					}
+				}
+			}
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void splitButton3_ButtonClick(object sender, EventArgs e)
+		{
+			// Uses the same tooltip scheme as splitButton2.
+			if(splitButton3.ToolTipText == "译码&分割")
+			{
+				ViewModeService.TransBlock();
+			}
+			else
+			{
+				if(splitButton3.ToolTipText == "万全模具")
+				{
+					ViewModeService.MoldBlock();
+				}
+				else
+				{
+					if(splitButton3.ToolTipText == "仕组等分")
+					{
+						ViewModeService.DivideBlock();
+					}
+				}
+			}
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem15_Click(object sender, EventArgs e)
+		{
+			// Picking an item also makes it the split button's default by swapping in its image
+			// and tooltip.
+			this.splitButton2.Image               = global::CalsaTra.Properties.Resources.GetFourthBitmap();
+			this.splitButton2.ToolTipText         = "文本增强编辑器";
+			ViewModeService.TextEditor();
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void ExCADProp_Click(object sender, EventArgs e)
+		{
+			this.splitButton2.Image               = global::CalsaTra.Properties.Resources.GetSixthBitmap();
+			this.splitButton2.ToolTipText         = "图块编辑器";
+			ViewModeService.BlockEditor();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem17_Click(object sender, EventArgs e)
+		{
+			this.splitButton2.Image               = global::CalsaTra.Properties.Resources.GetFifthBitmap();
+			this.splitButton2.ToolTipText         = "揽天监视器";
+			ViewModeService.LanTian();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem18_Click(object sender, EventArgs e)
+		{
+			// Picking an item also makes it the split button's default by swapping in its image
+			// and tooltip.
+			this.splitButton3.Image               = global::CalsaTra.Properties.Resources.GetThirdBitmap();
+			this.splitButton3.ToolTipText         = "译码&分割";
+			ViewModeService.TransBlock();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem19_Click(object sender, EventArgs e)
+		{
+			this.splitButton3.Image               = global::CalsaTra.Properties.Resources.GetSecondBitmap();
+			this.splitButton3.ToolTipText         = "万全模具";
+			ViewModeService.MoldBlock();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem20_Click(object sender, EventArgs e)
+		{
+			this.splitButton3.Image               = global::CalsaTra.Properties.Resources.GetFirstBitmap();
+			this.splitButton3.ToolTipText         = "仕组等分";
+			ViewModeService.DivideBlock();
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void PollButton_Click(object sender, EventArgs e)
+		{
+			if(Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(new ProReg()) == DialogResult.OK)
+			{
+				PollButton.Visible = false;
+			}
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem23_Click(object sender, EventArgs e)
+		{
+			Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(new ImeReatorSet());
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void timer2_Tick(object sender, EventArgs e)
+		{
+		}
+		
+		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem31_Click(object sender, EventArgs e)
+		{
+			Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(new LayReatorSet());
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)] private void splitButton4_ButtonClick(object sender, EventArgs e)
+		{
+			object[] args = new object[] { true, "CalsaTra Setup", 8 };
+			AcadNativeMethods.InvokeBelrevelData(new StringBuilder("/#$#/"), ref args, args.Length).ToInt32();
+		}
+	}
+}

@@ -1,0 +1,1120 @@
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.EditorInput;
+using Autodesk.AutoCAD.Geometry;
+using Autodesk.AutoCAD.PlottingServices;
+using Autodesk.AutoCAD.Runtime;
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using AppState;
+using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
+using Exception = System.Exception;
+
+namespace CalsaTra
+{
+    public partial class Print : Form
+    {
+        /// <summary>
+        /// Collects frames the user picks in the drawing: block references, four-corner polylines
+        /// and four-line regions. It checks each against the active type flags and the rectangle
+        /// rules, builds a TkStruct per frame, reads the paper size for the chosen device and
+        /// media, and hands the frames to PlotSelection.
+        /// </summary>
+        private void OnCollectButtonClick(object sender, EventArgs args)
+        {
+            // The extents caches and the ready flag are reset on every run, so boxes from an
+            // earlier drawing or an edited block are never reused.
+            SessionState.ReferenceAttributes.Clear();
+            SessionState.BlockAttributes.Clear();
+            SessionState.IsReady = false;
+            // LayerName is used as the plot device at 949, and UserName is matched against media
+            // names below. Both must be set before picking starts.
+            if (SessionState.LayerName == "" || SessionState.UserName.Trim() == "" || SessionState.OutputFolder.Trim() == "")
+            {
+                MessageBox.Show("请指定打印机、纸张、打印比例", "提示", MessageBoxButtons.OK,
+                MessageBoxIcon.Warning);
+                return;
+            }
+            // Each flag enables one entity kind: SnapToGrid for block references, ShowLabels for
+            // polylines, AutoSave for regions. At least one must be set.
+            if (!SessionState.SnapToGrid && !SessionState.ShowLabels && !SessionState.AutoSave)
+            {
+                MessageBox.Show("请选择图纸标的类型", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            // The form is hidden so the user can pick in the drawing. Only the no-frame path shows
+            // it again.
+            Hide();
+            // 获取当前文档及数据库 
+            Document acDoc = Application.DocumentManager.MdiActiveDocument;
+            Editor acDocEd = acDoc.Editor;
+            Database acCurDb = acDoc.Database;
+            // 在事务中开始与数据库的“交互” 
+            var acTrans = acCurDb.TransactionManager.StartTransaction();
+
+
+            //实例化&添加元素到选择集合
+            List<Entity> selected = new List<Entity>();
+            // The prompt lists only the enabled kinds, in the same order as the flags, joined by
+            // '、'.
+            string msg = "";
+            if (SessionState.SnapToGrid) msg += "图幅标号、";
+            if (SessionState.ShowLabels) msg += "文字、";
+            if (SessionState.AutoSave) msg += "图框、";
+            msg = msg.TrimEnd('、');
+            int selectedCount = 0;
+            while (true)
+            {
+                PromptEntityOptions peo = new PromptEntityOptions(
+                    string.Format("\n请选择[{0}]中包含水印标记的矩形框(当前已选中{1}个图元):", msg, selectedCount));
+                // Frames on locked layers may still be picked, since they are only read until the
+                // type conversion.
+                peo.AllowObjectOnLockedLayer = true;
+                PromptEntityResult per = acDocEd.GetEntity(peo);
+                // Any status other than OK, such as cancel or an empty Enter, ends picking and
+                // keeps what has been collected.
+                if (per.Status != PromptStatus.OK) break;
+                var acEnt = (Entity)acTrans.GetObject(per.ObjectId, OpenMode.ForRead);
+
+                // A repeat pick with key 16 flagged removes the entity and clears its highlight.
+                // Without it, the repeat pick is only reported and the set is unchanged.
+                if (selected.Contains(acEnt))
+                {
+                    if ((NativeApi.ControlFlags.GetKeyState(16) & 32768) != 0)
+                    {
+                        ObjectId[] removeIds = { acEnt.ObjectId };
+                        FullSubentityPath fullSubentityPath = new FullSubentityPath(removeIds, new SubentityId());
+                        acEnt.Unhighlight(fullSubentityPath, true);
+                        selected.Remove(acEnt);
+                        acDocEd.WriteMessage("\n图元已移除. ");
+                        acEnt = null;
+                        selectedCount--;
+                    }
+                    else
+                    {
+                        acDocEd.WriteMessage("\n该图元已指定为打印范围.");
+                        acEnt = null;
+                    }
+                }
+                else
+                {
+                    if (!(acEnt is BlockReference || acEnt is Polyline || acEnt is Polyline2d || acEnt is Polyline3d || acEnt is Region))
+                    {
+                        acDocEd.WriteMessage("\n该图元不符合规则.");
+                        acEnt = null;
+                        continue;
+                    }
+                    if (acEnt is Polyline || acEnt is Polyline2d || acEnt is Polyline3d)
+                    {
+                        if (!SessionState.ShowLabels)
+                        {
+                            acDocEd.WriteMessage("\n该图元类型未被选中.");
+                            acEnt = null;
+                            continue;
+                        }
+                        Point2dCollection points = new Point2dCollection();
+                        if (acEnt is Polyline3d)
+                        {
+                            try
+                            {
+                                var polyline3d = (Polyline3d)acEnt;
+                                var oldType3d = polyline3d.PolyType;
+                                // The polyline is opened for write so it can be read as a simple
+                                // polyline, then its type is restored. The transaction is disposed
+                                // without Commit, so the conversion is rolled back anyway. A
+                                // failure skips the pick without any message.
+                                polyline3d.UpgradeOpen();
+                                polyline3d.ConvertToPolyType(Poly3dType.SimplePoly);
+                                PolylineVertex3d polylineVertex3d = null;
+                                foreach (ObjectId vertexId in polyline3d)
+                                {
+                                    polylineVertex3d =
+                                        (PolylineVertex3d)acTrans.GetObject(vertexId, OpenMode.ForRead);
+                                    points.Add(new Point2d(polylineVertex3d.Position.X, polylineVertex3d.Position.Y));
+                                }
+                                polyline3d.ConvertToPolyType(oldType3d);
+                            }
+                            catch
+                            {
+                                continue;
+
+                            }
+                        }
+                        else if (acEnt is Polyline2d)
+                        {
+                            try
+                            {
+                                var polyline2d = (Polyline2d)acEnt;
+                                var oldType2d = polyline2d.PolyType;
+                                polyline2d.UpgradeOpen();
+                                polyline2d.ConvertToPolyType(Poly2dType.SimplePoly);
+                                Vertex2d vertex2d = null;
+                                foreach (ObjectId vertexId in polyline2d)
+                                {
+                                    vertex2d = (Vertex2d)acTrans.GetObject(vertexId, OpenMode.ForRead);
+                                    points.Add(new Point2d(vertex2d.Position.X, vertex2d.Position.Y));
+                                }
+                                polyline2d.ConvertToPolyType(oldType2d);
+                            }
+                            catch
+                            {
+                                continue;
+                            }
+                        }
+                        else
+                        {
+                            var polyline = (Polyline)acEnt;
+                            for (int i = 0; i < polyline.NumberOfVertices; i++)
+                            {
+                                points.Add(polyline.GetPoint2dAt(i));
+                            }
+                        }
+                        // Accepts 4 vertices, or 5 where the last repeats the first within 0.01.
+                        // The Closed flag is not read. The fourth edge is always taken from the
+                        // last corner back to the first.
+                        if (points.Count < 4 || points.Count > 5)
+                        {
+                            acDocEd.WriteMessage("\n该图元不符合规则.");
+                            acEnt = null;
+                            continue;
+                        }
+                        else if (points.Count == 5)
+                        {
+                            if (points[0].GetDistanceTo(points[4]) > 0.01)
+                            {
+                                acDocEd.WriteMessage("\n该图元不符合规则.");
+                                acEnt = null;
+                                continue;
+                            }
+                        }
+                        // All four corners must be right angles, within the default Vector2d
+                        // tolerance. A parallelogram or a trapezoid fails.
+                        var edge1 = points[1] - points[0];
+                        var edge2 = points[2] - points[1];
+                        var edge3 = points[3] - points[2];
+                        var edge4 = points[0] - points[3];
+                        if (!edge1.IsPerpendicularTo(edge2))
+                        {
+                            acDocEd.WriteMessage("\n该图元不符合规则.");
+                            acEnt = null;
+                            continue;
+                        }
+                        if (!edge2.IsPerpendicularTo(edge3))
+                        {
+                            acDocEd.WriteMessage("\n该图元不符合规则.");
+                            acEnt = null;
+                            continue;
+                        }
+                        if (!edge3.IsPerpendicularTo(edge4))
+                        {
+                            acDocEd.WriteMessage("\n该图元不符合规则.");
+                            acEnt = null;
+                            continue;
+                        }
+                        if (!edge4.IsPerpendicularTo(edge1))
+                        {
+                            acDocEd.WriteMessage("\n该图元不符合规则.");
+                            acEnt = null;
+                            continue;
+                        }
+                        // The owning layout decides whether the orientation rule below applies.
+                        var btr = (BlockTableRecord)acTrans.GetObject(acEnt.BlockId, OpenMode.ForRead);
+                        var acLayout = (Layout)acTrans.GetObject(btr.LayoutId, OpenMode.ForRead);
+                        var vector1 = new Vector2d(1, 0);
+                        var vector2 = new Vector2d(0, 1);
+                        // TabOrder is 0 for the model layout. In paper-space layouts the frame
+                        // must be axis-aligned, with its first edge perpendicular to the X or Y
+                        // axis. In model space any rotation is accepted.
+                        if (acLayout.TabOrder > 0 && (!edge1.IsPerpendicularTo(vector1) && !edge1.IsPerpendicularTo(vector2)))
+                        {
+                            acDocEd.WriteMessage("\n该图元不符合规则.");
+                            acEnt = null;
+                            continue;
+                        }
+                    }
+                    if (acEnt is Region)
+                    {
+                        if (!SessionState.AutoSave)
+                        {
+                            acDocEd.WriteMessage("\n该图元类型未被选中.");
+                            acEnt = null;
+                            continue;
+                        }
+                        Region region = (Region)acEnt;
+                        DBObjectCollection col = new DBObjectCollection();
+                        // The region's boundary must explode into exactly four straight Lines. Any
+                        // arc or extra segment rejects it.
+                        region.Explode(col);
+                        if (col.Count != 4)
+                        {
+                            acDocEd.WriteMessage("\n该图元不符合规则.");
+                            acEnt = null;
+                            continue;
+                        }
+                        if (!(col[0] is Line))
+                        {
+                            acDocEd.WriteMessage("\n该图元不符合规则.");
+                            acEnt = null;
+                            continue;
+                        }
+                        if (!(col[1] is Line))
+                        {
+                            acDocEd.WriteMessage("\n该图元不符合规则.");
+                            acEnt = null;
+                            continue;
+                        }
+                        if (!(col[2] is Line))
+                        {
+                            acDocEd.WriteMessage("\n该图元不符合规则.");
+                            acEnt = null;
+                            continue;
+                        }
+                        if (!(col[3] is Line))
+                        {
+                            acDocEd.WriteMessage("\n该图元不符合规则.");
+                            acEnt = null;
+                            continue;
+                        }
+                        var line1 = (Line)col[0];
+                        var line2 = (Line)col[1];
+                        var line3 = (Line)col[2];
+                        var _ = (Line)col[3];
+                        var corner1 = line1.StartPoint.Convert2d(new Plane());
+                        var corner2 = line1.EndPoint.Convert2d(new Plane());
+                        var corner3 = line2.StartPoint.Convert2d(new Plane());
+                        var corner4 = line2.EndPoint.Convert2d(new Plane());
+                        var otherStart = line3.StartPoint.Convert2d(new Plane());
+                        var otherEnd = line3.EndPoint.Convert2d(new Plane());
+                        // Explode gives no order between the four lines, so corners are chained
+                        // through shared endpoints, matched within 0.01. If line1 and line2 touch,
+                        // they are laid out as corner1-corner2-corner3, and corner4 becomes the
+                        // end of line3 that does not touch corner1 or corner3. If they are
+                        // opposite sides, line3 shows which of their ends are joined.
+                        if (corner1.GetDistanceTo(corner3) < 0.01)
+                        {
+                            corner3 = corner2;
+                            corner2 = corner1;
+                            corner1 = corner4;
+                            if (otherStart.GetDistanceTo(corner1) < 0.01 || otherStart.GetDistanceTo(corner3) < 0.01)
+                            {
+                                corner4 = otherEnd;
+                            }
+                            else if (otherEnd.GetDistanceTo(corner1) < 0.01 || otherEnd.GetDistanceTo(corner3) < 0.01)
+                            {
+                                corner4 = otherStart;
+                            }
+                        }
+                        else if (corner1.GetDistanceTo(corner4) < 0.01)
+                        {
+                            corner1 = corner3;
+                            corner3 = corner2;
+                            corner2 = corner4;
+                            if (otherStart.GetDistanceTo(corner1) < 0.01 || otherStart.GetDistanceTo(corner3) < 0.01)
+                            {
+                                corner4 = otherEnd;
+                            }
+                            else if (otherEnd.GetDistanceTo(corner1) < 0.01 || otherEnd.GetDistanceTo(corner3) < 0.01)
+                            {
+                                corner4 = otherStart;
+                            }
+                        }
+                        else if (corner2.GetDistanceTo(corner3) < 0.01)
+                        {
+                            corner3 = corner4;
+                            if (otherStart.GetDistanceTo(corner1) < 0.01 || otherStart.GetDistanceTo(corner3) < 0.01)
+                            {
+                                corner4 = otherEnd;
+                            }
+                            else if (otherEnd.GetDistanceTo(corner1) < 0.01 || otherEnd.GetDistanceTo(corner3) < 0.01)
+                            {
+                                corner4 = otherStart;
+                            }
+                        }
+                        else if (corner2.GetDistanceTo(corner4) < 0.01)
+                        {
+                            if (otherStart.GetDistanceTo(corner1) < 0.01 || otherStart.GetDistanceTo(corner3) < 0.01)
+                            {
+                                corner4 = otherEnd;
+                            }
+                            else if (otherEnd.GetDistanceTo(corner1) < 0.01 || otherEnd.GetDistanceTo(corner3) < 0.01)
+                            {
+                                corner4 = otherStart;
+                            }
+                        }
+                        else if (corner1.GetDistanceTo(otherStart) < 0.01)
+                        {
+                            if (corner3.GetDistanceTo(otherEnd) < 0.01)
+                            {
+                                otherStart = corner3;
+                                corner3 = corner4;
+                                corner4 = otherStart;
+                            }
+                        }
+                        else if (corner1.GetDistanceTo(otherEnd) < 0.01)
+                        {
+                            if (corner3.GetDistanceTo(otherStart) < 0.01)
+                            {
+                                otherStart = corner3;
+                                corner3 = corner4;
+                                corner4 = otherStart;
+                            }
+                        }
+                        else if (corner2.GetDistanceTo(otherStart) < 0.01)
+                        {
+                            if (corner4.GetDistanceTo(otherEnd) < 0.01)
+                            {
+                                otherStart = corner3;
+                                corner3 = corner4;
+                                corner4 = otherStart;
+                            }
+                        }
+                        else if (corner2.GetDistanceTo(otherEnd) < 0.01 && corner4.GetDistanceTo(otherStart) < 0.01)
+                        {
+                            otherStart = corner3;
+                            corner3 = corner4;
+                            corner4 = otherStart;
+                        }
+                        var side1 = corner2 - corner1;
+                        var side2 = corner3 - corner2;
+                        var side3 = corner4 - corner3;
+                        var side4 = corner1 - corner4;
+                        // These checks also catch a chain the matching above could not build. In
+                        // that case the corners are not consecutive and the angles fail.
+                        if (!side1.IsPerpendicularTo(side2))
+                        {
+                            acDocEd.WriteMessage("\n该图元不符合规则.");
+                            acEnt = null;
+                            continue;
+                        }
+                        if (!side2.IsPerpendicularTo(side3))
+                        {
+                            acDocEd.WriteMessage("\n该图元不符合规则.");
+                            acEnt = null;
+                            continue;
+                        }
+                        if (!side3.IsPerpendicularTo(side4))
+                        {
+                            acDocEd.WriteMessage("\n该图元不符合规则.");
+                            acEnt = null;
+                            continue;
+                        }
+                        if (!side4.IsPerpendicularTo(side1))
+                        {
+                            acDocEd.WriteMessage("\n该图元不符合规则.");
+                            acEnt = null;
+                            continue;
+                        }
+                        var btr = (BlockTableRecord)acTrans.GetObject(acEnt.BlockId, OpenMode.ForRead);
+                        var acLayout = (Layout)acTrans.GetObject(btr.LayoutId, OpenMode.ForRead);
+                        var vector1 = new Vector2d(1, 0);
+                        var vector2 = new Vector2d(0, 1);
+                        if (acLayout.TabOrder > 0 && (!side1.IsPerpendicularTo(vector1) && !side1.IsPerpendicularTo(vector2)))
+                        {
+                            acDocEd.WriteMessage("\n该图元不符合规则.");
+                            acEnt = null;
+                            continue;
+                        }
+                    }
+                    if (acEnt is BlockReference)
+                    {
+                        if (!SessionState.SnapToGrid)
+                        {
+                            acDocEd.WriteMessage("\n该图元类型未被选中.");
+                            acEnt = null;
+                            continue;
+                        }
+                        BlockReference blockReference = (BlockReference)acEnt;
+                        var rotation = blockReference.Rotation;
+                        var ownerRecord = (BlockTableRecord)acTrans.GetObject(blockReference.BlockId, OpenMode.ForRead);
+                        var acLayout = (Layout)acTrans.GetObject(ownerRecord.LayoutId, OpenMode.ForRead);
+                        // In paper-space layouts a block reference must be unrotated, within 0.01
+                        // rad of 0 or 2π. Model space accepts any rotation. The same rule is
+                        // applied again at 906 when frames are built.
+                        if (acLayout.TabOrder > 0 && rotation > 0.01 && rotation < 2 * Math.PI - 0.01)
+                        {
+                            acDocEd.WriteMessage("\n该图元不符合规则.");
+                            acEnt = null;
+                            continue;
+                        }
+                    }
+
+                    // With key 16 flagged, a new pick that passed every check is still not added,
+                    // so the flag can only remove entities.
+                    if ((NativeApi.ControlFlags.GetKeyState(16) & 32768) != 0)
+                    {
+                        acEnt = null;
+                        continue;
+                    }
+                    //如果还没有选择过该元素，实例化成功后highlight，并将其放入选择集
+                    ObjectId[] ids = { acEnt.ObjectId };
+                    FullSubentityPath path = new FullSubentityPath(ids, new SubentityId());
+                    acEnt.Highlight(path, true);
+                    selected.Add(acEnt);
+                    selectedCount++;
+                }
+            }
+            // The key-27 flag, read after picking ends, throws away the whole selection. frames
+            // then stays empty and the no-frame path below runs.
+            if ((NativeApi.ControlFlags.GetKeyState(27) & 32768) != 0)
+            {
+                foreach (Entity item in selected)
+                {
+                    ObjectId[] ids = { item.ObjectId };
+                    FullSubentityPath path = new FullSubentityPath(ids, new SubentityId());
+                    item.Unhighlight(path, true);
+                }
+                selected.Clear();
+            }
+            acDocEd.WriteMessage("\n文档标的面积总计:");
+            // The highlight is only for feedback while picking and is cleared for every entity
+            // that remains before the frames are built.
+            foreach (Entity item in selected)
+            {
+                ObjectId[] ids = { item.ObjectId };
+                FullSubentityPath path = new FullSubentityPath(ids, new SubentityId());
+                item.Unhighlight(path, true);
+            }
+
+            var frames = new List<TkStruct>();
+
+            // 获取图元Extents属性的值
+            {
+                //从选择集中获取图元
+                for (var i = 0; i <= selected.Count - 1; i++)
+                {
+                    var entity = selected[i];
+                    //图框处理
+                    if (entity is Polyline)
+                    {
+                        Point2dCollection points = new Point2dCollection();
+                        if (entity is Polyline3d)
+                        {
+                            try
+                            {
+                                var polyline3d = (Polyline3d)entity;
+                                var oldType3d = polyline3d.PolyType;
+                                polyline3d.UpgradeOpen();
+                                polyline3d.ConvertToPolyType(Poly3dType.SimplePoly);
+                                PolylineVertex3d polylineVertex3d = null;
+                                foreach (ObjectId vertexId in polyline3d)
+                                {
+                                    polylineVertex3d =
+                                        (PolylineVertex3d)acTrans.GetObject(vertexId, OpenMode.ForRead);
+                                    points.Add(new Point2d(polylineVertex3d.Position.X, polylineVertex3d.Position.Y));
+                                }
+                                polyline3d.ConvertToPolyType(oldType3d);
+                            }
+                            catch
+                            {
+                                continue;
+                            }
+                        }
+                        else if (entity is Polyline2d)
+                        {
+                            try
+                            {
+                                var polyline2d = (Polyline2d)entity;
+                                var oldType2d = polyline2d.PolyType;
+                                polyline2d.UpgradeOpen();
+                                polyline2d.ConvertToPolyType(Poly2dType.SimplePoly);
+                                Vertex2d vertex2d = null;
+                                foreach (ObjectId vertexId in polyline2d)
+                                {
+                                    vertex2d = (Vertex2d)acTrans.GetObject(vertexId, OpenMode.ForRead);
+                                    points.Add(new Point2d(vertex2d.Position.X, vertex2d.Position.Y));
+                                }
+                                polyline2d.ConvertToPolyType(oldType2d);
+                            }
+                            catch
+                            {
+                                continue;
+                            }
+                        }
+                        else
+                        {
+                            var polyline = (Polyline)entity;
+                            for (int v = 0; v < polyline.NumberOfVertices; v++)
+                            {
+                                points.Add(polyline.GetPoint2dAt(v));
+                            }
+                        }
+                        var pt1 = points[0];
+                        var pt2 = points[1];
+                        var pt3 = points[2];
+                        var pt4 = points[3];
+
+                        var firstEdge = pt2 - pt1;
+                        var secondEdge = pt3 - pt2;
+
+                        // Vector angles lie in [0, 2π). Both tests catch a clockwise traversal,
+                        // where the second edge turns clockwise from the first by about π/2
+                        // (tolerance 0.1 rad). Swapping pt1↔pt4 and pt2↔pt3 reverses the order to
+                        // counter-clockwise. Example: (0,0),(10,0),(10,-5),(0,-5) has a first edge
+                        // at angle 0 and a second at 3π/2, so it becomes
+                        // (0,-5),(10,-5),(10,0),(0,0).
+                        if (firstEdge.Angle - Math.PI / 2 <= 0.1 && 3 * Math.PI / 2 - secondEdge.Angle <= 0.1)
+                        {
+                            var swap = pt1;
+                            pt1 = pt4;
+                            pt4 = swap;
+                            swap = pt2;
+                            pt2 = pt3;
+                            pt3 = swap;
+                        }
+                        else if (firstEdge.Angle >= Math.PI / 2 && secondEdge.Angle <= 3 * Math.PI / 2 && Math.Abs(firstEdge.Angle - secondEdge.Angle - Math.PI / 2) < 0.1)
+                        {
+                            var swap = pt1;
+                            pt1 = pt4;
+                            pt4 = swap;
+                            swap = pt2;
+                            pt2 = pt3;
+                            pt3 = swap;
+                        }
+                        // After this step pt1→pt2 is the longer side (or an equal one), and it
+                        // points to the right, with an angle outside [π/2, 3π/2). Both branches
+                        // rotate the corner order, by one position or by two, and keep it
+                        // counter-clockwise. Continuing the example above, 10 is not less than 5
+                        // and (pt2-pt1) has angle 0, so nothing moves: Length 10, Width 5, with
+                        // pt1 at the lower left.
+                        if (pt1.GetDistanceTo(pt2) < pt1.GetDistanceTo(pt4))
+                        {
+                            var beta = (pt1 - pt4).Angle;
+                            if (beta >= Math.PI / 2 && beta < 3 * Math.PI / 2)
+                            {
+                                var temp = pt1;
+                                pt1 = pt2;
+                                pt2 = pt3;
+                                pt3 = pt4;
+                                pt4 = temp;
+                            }
+                            else
+                            {
+                                var temp = pt1;
+                                pt1 = pt4;
+                                pt4 = pt3;
+                                pt3 = pt2;
+                                pt2 = temp;
+                            }
+                        }
+                        else
+                        {
+                            var beta = (pt2 - pt1).Angle;
+                            if (beta >= Math.PI / 2 && beta < 3 * Math.PI / 2)
+                            {
+                                var temp = pt1;
+                                pt1 = pt3;
+                                pt3 = temp;
+                                temp = pt2;
+                                pt2 = pt4;
+                                pt4 = temp;
+                            }
+                        }
+                        // Bounds are the axis-aligned box of the four corners. Length is pt1→pt2
+                        // and Width is pt2→pt3, so for polylines Length ≥ Width.
+                        var polylineFrame = new TkStruct
+                        {
+                            PP1 = pt1,
+                            PP2 = pt2,
+                            PP3 = pt3,
+                            PP4 = pt4,
+                            MaxX = Math.Max(Math.Max(pt1.X, pt2.X), Math.Max(pt3.X, pt4.X)),
+                            MaxY = Math.Max(Math.Max(pt1.Y, pt2.Y), Math.Max(pt3.Y, pt4.Y)),
+                            MinX = Math.Min(Math.Min(pt1.X, pt2.X), Math.Min(pt3.X, pt4.X)),
+                            MinY = Math.Min(Math.Min(pt1.Y, pt2.Y), Math.Min(pt3.Y, pt4.Y)),
+                            Length = pt1.GetDistanceTo(pt2),
+                            Width = pt2.GetDistanceTo(pt3)
+                        };
+                        var layoutOwner = (BlockTableRecord)acTrans.GetObject(entity.BlockId, OpenMode.ForRead);
+                        var acLayout = (Layout)acTrans.GetObject(layoutOwner.LayoutId, OpenMode.ForRead);
+                        polylineFrame.TabOrder = acLayout.TabOrder;
+                        polylineFrame.TkLayout = acLayout.LayoutName;
+                        frames.Add(polylineFrame);
+                    }
+                    //图框处理
+                    else if (entity is Region)
+                    {
+                        Region region = (Region)entity;
+                        DBObjectCollection col = new DBObjectCollection();
+                        region.Explode(col);
+                        var line1 = (Line)col[0];
+                        var line2 = (Line)col[1];
+                        var line3 = (Line)col[2];
+                        var _ = (Line)col[3];
+                        var corner1 = line1.StartPoint.Convert2d(new Plane());
+                        var corner2 = line1.EndPoint.Convert2d(new Plane());
+                        var corner3 = line2.StartPoint.Convert2d(new Plane());
+                        var corner4 = line2.EndPoint.Convert2d(new Plane());
+                        var otherStart = line3.StartPoint.Convert2d(new Plane());
+                        var otherEnd = line3.EndPoint.Convert2d(new Plane());
+                        if (corner1.GetDistanceTo(corner3) < 0.01)
+                        {
+                            corner3 = corner2;
+                            corner2 = corner1;
+                            corner1 = corner4;
+                            if (otherStart.GetDistanceTo(corner1) < 0.01 || otherStart.GetDistanceTo(corner3) < 0.01)
+                            {
+                                corner4 = otherEnd;
+                            }
+                            else if (otherEnd.GetDistanceTo(corner1) < 0.01 || otherEnd.GetDistanceTo(corner3) < 0.01)
+                            {
+                                corner4 = otherStart;
+                            }
+                        }
+                        else if (corner1.GetDistanceTo(corner4) < 0.01)
+                        {
+                            corner1 = corner3;
+                            corner3 = corner2;
+                            corner2 = corner4;
+                            if (otherStart.GetDistanceTo(corner1) < 0.01 || otherStart.GetDistanceTo(corner3) < 0.01)
+                            {
+                                corner4 = otherEnd;
+                            }
+                            else if (otherEnd.GetDistanceTo(corner1) < 0.01 || otherEnd.GetDistanceTo(corner3) < 0.01)
+                            {
+                                corner4 = otherStart;
+                            }
+                        }
+                        else if (corner2.GetDistanceTo(corner3) < 0.01)
+                        {
+                            corner3 = corner4;
+                            if (otherStart.GetDistanceTo(corner1) < 0.01 || otherStart.GetDistanceTo(corner3) < 0.01)
+                            {
+                                corner4 = otherEnd;
+                            }
+                            else if (otherEnd.GetDistanceTo(corner1) < 0.01 || otherEnd.GetDistanceTo(corner3) < 0.01)
+                            {
+                                corner4 = otherStart;
+                            }
+                        }
+                        else if (corner2.GetDistanceTo(corner4) < 0.01)
+                        {
+                            if (otherStart.GetDistanceTo(corner1) < 0.01 || otherStart.GetDistanceTo(corner3) < 0.01)
+                            {
+                                corner4 = otherEnd;
+                            }
+                            else if (otherEnd.GetDistanceTo(corner1) < 0.01 || otherEnd.GetDistanceTo(corner3) < 0.01)
+                            {
+                                corner4 = otherStart;
+                            }
+                        }
+                        else if (corner1.GetDistanceTo(otherStart) < 0.01)
+                        {
+                            if (corner3.GetDistanceTo(otherEnd) < 0.01)
+                            {
+                                otherStart = corner3;
+                                corner3 = corner4;
+                                corner4 = otherStart;
+                            }
+                        }
+                        else if (corner1.GetDistanceTo(otherEnd) < 0.01)
+                        {
+                            if (corner3.GetDistanceTo(otherStart) < 0.01)
+                            {
+                                otherStart = corner3;
+                                corner3 = corner4;
+                                corner4 = otherStart;
+                            }
+                        }
+                        else if (corner2.GetDistanceTo(otherStart) < 0.01)
+                        {
+                            if (corner4.GetDistanceTo(otherEnd) < 0.01)
+                            {
+                                otherStart = corner3;
+                                corner3 = corner4;
+                                corner4 = otherStart;
+                            }
+                        }
+                        else if (corner2.GetDistanceTo(otherEnd) < 0.01 && corner4.GetDistanceTo(otherStart) < 0.01)
+                        {
+                            otherStart = corner3;
+                            corner3 = corner4;
+                            corner4 = otherStart;
+                        }
+                        // Region frames keep the chained order from above without the orientation
+                        // step used for polylines. Length is corner1→corner2 and Width is
+                        // corner2→corner3.
+                        var regionFrame = new TkStruct
+                        {
+                            PP1 = corner1,
+                            PP2 = corner2,
+                            PP3 = corner3,
+                            PP4 = corner4,
+                            MaxX = Math.Max(Math.Max(corner1.X, corner2.X), Math.Max(corner3.X, corner4.X)),
+                            MaxY = Math.Max(Math.Max(corner1.Y, corner2.Y), Math.Max(corner3.Y, corner4.Y)),
+                            MinX = Math.Min(Math.Min(corner1.X, corner2.X), Math.Min(corner3.X, corner4.X)),
+                            MinY = Math.Min(Math.Min(corner1.Y, corner2.Y), Math.Min(corner3.Y, corner4.Y)),
+                            Length = corner1.GetDistanceTo(corner2),
+                            Width = corner2.GetDistanceTo(corner3)
+                        };
+                        var layoutOwner = (BlockTableRecord)acTrans.GetObject(region.BlockId, OpenMode.ForRead);
+                        var acLayout = (Layout)acTrans.GetObject(layoutOwner.LayoutId, OpenMode.ForRead);
+                        regionFrame.TabOrder = acLayout.TabOrder;
+                        regionFrame.TkLayout = acLayout.LayoutName;
+                        frames.Add(regionFrame);
+                    }
+                    else if (entity is BlockReference)
+                    {
+                        Point2d point2dMin = default(Point2d);
+                        Point2d point2dMax = default(Point2d);
+
+                        var blockReference = (BlockReference)entity;
+                        var blockRecord = (BlockTableRecord)acTrans.GetObject(blockReference.BlockTableRecord, OpenMode.ForRead);
+                        // List.Find returns default(RefAttr) when nothing matches. The null
+                        // FileName test depends on that, so RefAttr, like BlockAttr below, must
+                        // stay a value type, or a miss would throw here.
+                        var refAttr =
+                            SessionState.ReferenceAttributes.Find(r => r.FileName == blockRecord.PathName);
+                        // A cache hit reuses the box from an earlier pick of the same xref path or
+                        // block name in this run. The caches are cleared at the start of each run.
+                        if (refAttr.FileName != null)
+                        {
+                            point2dMin = refAttr.MinPt;
+                            point2dMax = refAttr.MaxPt;
+                        }
+                        else
+                        {
+                            var blockAttr =
+                                SessionState.BlockAttributes.Find(r => r.BlockName == blockRecord.Name);
+                            if (blockAttr.BlockName != null)
+                            {
+                                point2dMin = blockAttr.MinPt;
+                                point2dMax = blockAttr.MaxPt;
+                            }
+                            else
+                            {
+                                // flag stays true until the first visible Polyline, Line or
+                                // Region, or the first usable nested box, seeds the bounds. That
+                                // keeps the default (0,0) out of the union. If nothing qualifies,
+                                // the area test below is zero and the pick is dropped.
+                                bool flag = true;
+                                foreach (ObjectId objectId in blockRecord)
+                                {
+                                    DBObject dBObject = acTrans.GetObject(objectId, OpenMode.ForRead);
+                                    if (dBObject is BlockReference)
+                                    {
+                                        if (SessionState.ScanNestedReferences)
+                                        {
+                                            BlockReference blockReference2 = (BlockReference)dBObject;
+                                            // Nested references count only when their rotation is
+                                            // within 0.01 of 0, π/2, 3π/2 or 2π. Any other
+                                            // rotation is ignored.
+                                            if (Math.Abs(blockReference2.Rotation) < 0.01 || Math.Abs(blockReference2.Rotation - Math.PI / 2) < 0.01 || Math.Abs(blockReference2.Rotation - 3 * Math.PI / 2) < 0.01 || Math.Abs(blockReference2.Rotation - 2 * Math.PI) < 0.01)
+                                            {
+                                                try
+                                                {
+                                                    // This only probes whether the extents property can
+                                                    // be read. The value is discarded, and a nested
+                                                    // reference that throws is skipped. ItemCount picks
+                                                    // the property name in the same three ranges (≤162,
+                                                    // ≤172, above) at every reflection site in this
+                                                    // method. Keep them identical.
+                                                    if (SessionState.ItemCount <= 162)
+                                                    {
+                                                        PropertyInfo property = dBObject.GetType().GetProperty("GeometricExtents");
+                                                        property.GetValue(dBObject, null);
+                                                    }
+                                                    else if (SessionState.ItemCount <= 172)
+                                                    {
+                                                        PropertyInfo property2 = dBObject.GetType().GetProperty("Bounds");
+                                                        property2.GetValue(dBObject, null);
+                                                    }
+                                                    else
+                                                    {
+                                                        PropertyInfo property3 = dBObject.GetType().GetProperty("GeometricExtents");
+                                                        property3.GetValue(dBObject, null);
+                                                    }
+                                                }
+                                                catch
+                                                {
+                                                    continue;
+                                                }
+                                                BlockTableRecord blockTableRecord = (BlockTableRecord)acTrans.GetObject(blockReference2.BlockTableRecord, OpenMode.ForRead);
+                                                // Only ordinary blocks and resolved xrefs are
+                                                // walked. Unresolved xrefs have no geometry to
+                                                // measure.
+                                                if (blockTableRecord.XrefStatus == XrefStatus.Resolved || blockTableRecord.XrefStatus == XrefStatus.NotAnXref)
+                                                {
+                                                    bool flag2 = true;
+                                                    Point2d point2d = default(Point2d);
+                                                    Point2d point2d2 = default(Point2d);
+                                                    foreach (ObjectId objectId2 in blockTableRecord)
+                                                    {
+                                                        DBObject dBObject2 = acTrans.GetObject(objectId2, OpenMode.ForRead);
+                                                        // Only Polyline, Line and Region entities on layers
+                                                        // that are neither off nor frozen contribute to the
+                                                        // extents.
+                                                        if (dBObject2 is Polyline || dBObject2 is Line || dBObject2 is Region)
+                                                        {
+                                                            LayerTableRecord layerTableRecord = (LayerTableRecord)acTrans.GetObject(((Entity)dBObject2).LayerId, OpenMode.ForRead);
+                                                            if (!layerTableRecord.IsOff && !layerTableRecord.IsFrozen)
+                                                            {
+                                                                Extents3d entityExtents = new Extents3d();
+                                                                if (SessionState.ItemCount <= 162)
+                                                                {
+                                                                    PropertyInfo property4 = dBObject2.GetType().GetProperty("GeometricExtents");
+                                                                    entityExtents = (Extents3d)property4.GetValue(dBObject2, null);
+                                                                }
+                                                                else if (SessionState.ItemCount <= 172)
+                                                                {
+                                                                    PropertyInfo property5 = dBObject2.GetType().GetProperty("Bounds");
+                                                                    entityExtents = (Extents3d)property5.GetValue(dBObject2, null);
+                                                                }
+                                                                else
+                                                                {
+                                                                    PropertyInfo property6 = dBObject2.GetType().GetProperty("GeometricExtents");
+                                                                    entityExtents = ((Extents3d?)property6.GetValue(dBObject2, null)).Value;
+                                                                }
+                                                                if (flag2)
+                                                                {
+                                                                    flag2 = false;
+                                                                    point2d = entityExtents.MinPoint.Convert2d(new Plane());
+                                                                    point2d2 = entityExtents.MaxPoint.Convert2d(new Plane());
+                                                                }
+                                                                else
+                                                                {
+                                                                    point2d = new Point2d(Math.Min(point2d.X, entityExtents.MinPoint.X), Math.Min(point2d.Y, entityExtents.MinPoint.Y));
+                                                                    point2d2 = new Point2d(Math.Max(point2d2.X, entityExtents.MaxPoint.X), Math.Max(point2d2.Y, entityExtents.MaxPoint.Y));
+                                                                }
+                                                            }
+                                                        }
+                                                    }
+                                                    // Nested boxes whose area is under 0.01 are dropped
+                                                    // before merging.
+                                                    if (Math.Abs((point2d2.X - point2d.X) * (point2d2.Y - point2d.Y)) >= 0.01)
+                                                    {
+                                                        // The nested block's local box is mapped into the
+                                                        // outer block's space the same way as the outer
+                                                        // reference at 886. Subtract the definition origin,
+                                                        // scale each axis, rotate the four corners about the
+                                                        // insertion point, and then take their axis-aligned
+                                                        // bounds. Example: box (0,0)-(10,5), origin (0,0),
+                                                        // insertion (100,50), scale 1, rotation π/2 turns
+                                                        // the corners into
+                                                        // (100,50),(100,60),(95,60),(95,50), giving bounds
+                                                        // (95,50)-(100,60).
+                                                        point2d = new Point2d(point2d.X - blockTableRecord.Origin.X, point2d.Y - blockTableRecord.Origin.Y);
+                                                        point2d2 = new Point2d(point2d2.X - blockTableRecord.Origin.X, point2d2.Y - blockTableRecord.Origin.Y);
+                                                        double rotation = blockReference2.Rotation;
+                                                        Point2d point2d3 = blockReference2.Position.Convert2d(new Plane());
+                                                        Point2d point2d4 = new Point2d(point2d3.X + point2d.X * blockReference2.ScaleFactors.X, point2d3.Y + point2d.Y * blockReference2.ScaleFactors.Y).RotateBy(rotation, point2d3);
+                                                        Point2d point2d5 = new Point2d(point2d3.X + point2d2.X * blockReference2.ScaleFactors.X, point2d3.Y + point2d.Y * blockReference2.ScaleFactors.Y).RotateBy(rotation, point2d3);
+                                                        Point2d point2d6 = new Point2d(point2d3.X + point2d2.X * blockReference2.ScaleFactors.X, point2d3.Y + point2d2.Y * blockReference2.ScaleFactors.Y).RotateBy(rotation, point2d3);
+                                                        Point2d point2d7 = new Point2d(point2d3.X + point2d.X * blockReference2.ScaleFactors.X, point2d3.Y + point2d2.Y * blockReference2.ScaleFactors.Y).RotateBy(rotation, point2d3);
+                                                        point2d = new Point2d(Math.Min(Math.Min(point2d4.X, point2d5.X), Math.Min(point2d6.X, point2d7.X)), Math.Min(Math.Min(point2d4.Y, point2d5.Y), Math.Min(point2d6.Y, point2d7.Y)));
+                                                        point2d2 = new Point2d(Math.Max(Math.Max(point2d4.X, point2d5.X), Math.Max(point2d6.X, point2d7.X)), Math.Max(Math.Max(point2d4.Y, point2d5.Y), Math.Max(point2d6.Y, point2d7.Y)));
+                                                        if (flag)
+                                                        {
+                                                            flag = false;
+                                                            point2dMin = point2d;
+                                                            point2dMax = point2d2;
+                                                        }
+                                                        else
+                                                        {
+                                                            point2dMin = new Point2d(Math.Min(point2dMin.X, point2d.X), Math.Min(point2dMin.Y, point2d.Y));
+                                                            point2dMax = new Point2d(Math.Max(point2dMax.X, point2d2.X), Math.Max(point2dMax.Y, point2d2.Y));
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                    else if (dBObject is Polyline || dBObject is Line || dBObject is Region)
+                                    {
+                                        LayerTableRecord layerTableRecord2 = (LayerTableRecord)acTrans.GetObject(((Entity)dBObject).LayerId, OpenMode.ForRead);
+                                        if (!layerTableRecord2.IsOff && !layerTableRecord2.IsFrozen)
+                                        {
+                                            Extents3d extents3d3 = new Extents3d();
+                                            if (SessionState.ItemCount <= 162)
+                                            {
+                                                PropertyInfo property7 = dBObject.GetType().GetProperty("GeometricExtents");
+                                                extents3d3 = (Extents3d)property7.GetValue(dBObject, null);
+                                            }
+                                            else if (SessionState.ItemCount <= 172)
+                                            {
+                                                PropertyInfo property8 = dBObject.GetType().GetProperty("Bounds");
+                                                extents3d3 = (Extents3d)property8.GetValue(dBObject, null);
+                                            }
+                                            else
+                                            {
+                                                PropertyInfo property9 = dBObject.GetType().GetProperty("GeometricExtents");
+                                                extents3d3 = ((Extents3d?)property9.GetValue(dBObject, null)).Value;
+                                            }
+                                            if (flag)
+                                            {
+                                                flag = false;
+                                                point2dMin = extents3d3.MinPoint.Convert2d(new Plane());
+                                                point2dMax = extents3d3.MaxPoint.Convert2d(new Plane());
+                                            }
+                                            else
+                                            {
+                                                point2dMin = new Point2d(Math.Min(point2dMin.X, extents3d3.MinPoint.X), Math.Min(point2dMin.Y, extents3d3.MinPoint.Y));
+                                                point2dMax = new Point2d(Math.Max(point2dMax.X, extents3d3.MaxPoint.X), Math.Max(point2dMax.Y, extents3d3.MaxPoint.Y));
+                                            }
+                                        }
+                                    }
+                                }
+
+                                //如果数值过小，放弃写入字典
+                                if (Math.Abs((point2dMax.X - point2dMin.X) * (point2dMax.Y - point2dMin.Y)) < 0.0001)
+                                {
+                                    continue;
+                                }
+
+                                // An xref has a non-empty PathName and is cached by path. An
+                                // ordinary block is cached by name, so later references to the
+                                // same definition skip the walk.
+                                if (blockRecord.PathName != "")
+                                {
+                                    var newRefAttr = new RefAttr
+                                    {
+                                        FileName = blockRecord.PathName,
+                                        MinPt = point2dMin,
+                                        MaxPt = point2dMax
+                                    };
+                                    SessionState.ReferenceAttributes.Add(newRefAttr);
+                                }
+                                else
+                                {
+                                    var newBlockAttr = new BlockAttr
+                                    {
+                                        BlockName = blockRecord.Name,
+                                        MinPt = point2dMin,
+                                        MaxPt = point2dMax
+                                    };
+                                    SessionState.BlockAttributes.Add(newBlockAttr);
+                                }
+                            }
+                        }
+
+                        // The cached box is in block-definition coordinates. Subtracting the block
+                        // origin, scaling per axis and rotating about the insertion point maps it
+                        // into the owning space. Example: box (0,0)-(400,300), origin (0,0),
+                        // insertion (1000,0), scale 1, rotation 0 gives PP1 (1000,0), PP2
+                        // (1400,0), PP3 (1400,300), PP4 (1000,300), Length 400, Width 300. Length
+                        // here always runs along the block's own X axis, so it is not forced to be
+                        // the longer side.
+                        point2dMin = new Point2d(point2dMin.X - blockRecord.Origin.X,
+                                                   point2dMin.Y - blockRecord.Origin.Y);
+                        point2dMax = new Point2d(point2dMax.X - blockRecord.Origin.X,
+                                                   point2dMax.Y - blockRecord.Origin.Y);
+
+                        var beta = blockReference.Rotation;
+                        var _acPt3dCoordOld = blockReference.Position.Convert2d(new Plane());
+                        var _acPt3dCoordNew = new Point2d(_acPt3dCoordOld.X + point2dMin.X * blockReference.ScaleFactors.X, _acPt3dCoordOld.Y + point2dMin.Y * blockReference.ScaleFactors.Y)
+                            .RotateBy(beta, _acPt3dCoordOld);
+                        var _acPt3dCoordNew1 = new Point2d(_acPt3dCoordOld.X + point2dMax.X * blockReference.ScaleFactors.X, _acPt3dCoordOld.Y + point2dMin.Y * blockReference.ScaleFactors.Y)
+                            .RotateBy(beta, _acPt3dCoordOld);
+                        var _acPt3dCoordNew2 = new Point2d(_acPt3dCoordOld.X + point2dMax.X * blockReference.ScaleFactors.X, _acPt3dCoordOld.Y + point2dMax.Y * blockReference.ScaleFactors.Y)
+                            .RotateBy(beta, _acPt3dCoordOld);
+                        var _acPt3dCoordNew3 = new Point2d(_acPt3dCoordOld.X + point2dMin.X * blockReference.ScaleFactors.X, _acPt3dCoordOld.Y + point2dMax.Y * blockReference.ScaleFactors.Y)
+                            .RotateBy(beta, _acPt3dCoordOld);
+
+                        var btr = (BlockTableRecord)acTrans.GetObject(blockReference.BlockId, OpenMode.ForRead);
+                        var acLayout = (Layout)acTrans.GetObject(btr.LayoutId, OpenMode.ForRead);
+                        Vector2d vector1 = new Vector2d(1, 0);
+                        Vector2d vector2 = new Vector2d(0, 1);
+                        // Mirrors the pick filter: frames are only produced in model space or for
+                        // near-zero rotation.
+                        if (acLayout.TabOrder <= 0 || !(beta > 0.01) || !(beta < 2 * Math.PI - 0.01))
+                        {
+
+                            var blockFrame = new TkStruct
+                            {
+                                PP1 = _acPt3dCoordNew,
+                                PP2 = _acPt3dCoordNew1,
+                                PP3 = _acPt3dCoordNew2,
+                                PP4 = _acPt3dCoordNew3,
+                                MaxX = Math.Max(Math.Max(_acPt3dCoordNew.X, _acPt3dCoordNew1.X), Math.Max(_acPt3dCoordNew2.X, _acPt3dCoordNew3.X)),
+                                MaxY = Math.Max(Math.Max(_acPt3dCoordNew.Y, _acPt3dCoordNew1.Y), Math.Max(_acPt3dCoordNew2.Y, _acPt3dCoordNew3.Y)),
+                                MinX = Math.Min(Math.Min(_acPt3dCoordNew.X, _acPt3dCoordNew1.X), Math.Min(_acPt3dCoordNew2.X, _acPt3dCoordNew3.X)),
+                                MinY = Math.Min(Math.Min(_acPt3dCoordNew.Y, _acPt3dCoordNew1.Y), Math.Min(_acPt3dCoordNew2.Y, _acPt3dCoordNew3.Y)),
+                                Length = _acPt3dCoordNew.GetDistanceTo(_acPt3dCoordNew1),
+                                Width = _acPt3dCoordNew1.GetDistanceTo(_acPt3dCoordNew2),
+                                TabOrder = acLayout.TabOrder,
+                                TkLayout = acLayout.LayoutName
+                            };
+                            frames.Add(blockFrame);
+                        }
+                    }
+                }
+
+                // With nothing to plot, the form comes back and the transaction is released before
+                // the message.
+                if (frames.Count == 0)
+                {
+                    Show();
+                    acTrans.Dispose();
+                    MessageBox.Show("未发现可打印图元。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+
+
+                //声明实物DBDictionary
+                DBDictionary acLyDict = (DBDictionary)acTrans.GetObject(Application.DocumentManager.MdiActiveDocument.Database.LayoutDictionaryId, OpenMode.ForRead); ;
+
+                //和指定的布局名称获取布局
+                var acLayout1 = (Layout)acTrans.GetObject(acLyDict.GetAt(LayoutManager.Current.CurrentLayout), OpenMode.ForRead);
+
+                var plSvr = PlotSettingsValidator.Current;
+
+                //配置打印机和布局配置，比如页面大小，以使用它们配置页面
+                var plSetting = new PlotSettings(acLayout1.ModelType);
+                // Settings start as a copy of the current layout and are then pointed at the
+                // chosen device. RefreshLists reloads the media names for that device.
+                plSetting.CopyFrom(acLayout1);
+                plSvr.SetPlotConfigurationName(plSetting, SessionState.LayerName, null);
+                plSvr.RefreshLists(plSetting);
+
+                //设置详细内容以及如何有效替代“绘图设置”，根据该布局相匹配一个可得到的媒介名称
+                foreach (string m_stringMediaSize in plSvr.GetCanonicalMediaNameList(plSetting))
+                {
+                    string str1 = plSvr.GetLocaleMediaName(plSetting, m_stringMediaSize);
+                    if (SessionState.UserName.Contains(@"(自定义)"))
+                    {
+                        if (str1.ToLower() == @"(自定义)")
+                        {
+                            SessionState.DrawingTitle = m_stringMediaSize;
+                            break;
+                        }
+                    }
+                    else
+                    {
+                        if (str1.ToLower() == SessionState.UserName.ToLower())
+                        {
+                            SessionState.DrawingTitle = m_stringMediaSize;
+                            break;
+                        }
+                    }
+                }
+
+                if (SessionState.UserName.Contains(@"(自定义)"))
+                {
+                    // For the custom case, the text between the first '(' and the next ')' must be
+                    // an integer, or Convert.ToInt32 throws. Example: "W(600)(自定义)" gives
+                    // UndoCount 600 and MaxUndo 0.
+                    var str1 = SessionState.UserName.Split('(')[1];
+                    SessionState.UndoCount = Convert.ToInt32(str1.Split(')')[0]);
+                    SessionState.MaxUndo = 0;
+                }
+                else
+                {
+                    plSvr.SetCanonicalMediaName(plSetting, SessionState.DrawingTitle);
+                    plSvr.RefreshLists(plSetting);
+                    // Paper sides are rounded, with UndoCount taking the shorter and MaxUndo the
+                    // longer. Example: a 297.0 × 210.0 paper size gives UndoCount 210 and MaxUndo
+                    // 297.
+                    SessionState.UndoCount = Math.Min((int)Math.Round(plSetting.PlotPaperSize.X), (int)Math.Round(plSetting.PlotPaperSize.Y));
+                    SessionState.MaxUndo = Math.Max((int)Math.Round(plSetting.PlotPaperSize.X), (int)Math.Round(plSetting.PlotPaperSize.Y));
+                }
+                // The validator, settings and transaction are all released before PlotSelection
+                // runs. What it gets is frames and the values set in SessionState.
+                plSvr.Dispose();
+                plSetting.Dispose();
+                acTrans.Dispose();
+                CadInterop.AcadNativeMethods.PlotSelection(frames, true);
+            }
+        }
+    }
+}

@@ -1,0 +1,390 @@
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.EditorInput;
+using Autodesk.AutoCAD.Geometry;
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using AppState;
+using CadInterop;
+using StringResources;
+using CoreApp = Autodesk.AutoCAD.ApplicationServices.Core.Application;
+using AcadApp = Autodesk.AutoCAD.ApplicationServices.Application;
+
+namespace CalsaTra
+{
+public partial class Print
+{
+	private void OnSelectAreaClick(object sender, EventArgs e)
+	{
+		// The flag is cleared on each pick; OnProcessTick ends the run early when it is true.
+		SessionState.IsReady = false;
+		// The printer, the media and the output folder must all be set before a window can be
+		// picked.
+		if (SessionState.LayerName == "" || SessionState.UserName.Trim() == "" || SessionState.OutputFolder.Trim() == "")
+		{
+			MessageBox.Show("\u7EB8张范围选择窗口内必须包含所有纸张！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+		}
+		else
+		{
+			Hide();
+			Document mdiActiveDocument = CoreApp.DocumentManager.MdiActiveDocument;
+			Editor editor = mdiActiveDocument.Editor;
+			PromptPointResult promptPointResult = editor.GetPoint("\u8bf7指定出图范围的一角\u2506");
+			if (promptPointResult.Status != PromptStatus.OK)
+			{
+				Show();
+				MessageBox.Show("出图定位点不能为空！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
+			else
+			{
+				Point3d value = promptPointResult.Value;
+				promptPointResult = editor.GetCorner("请指定出图范围的另一角：", value);
+				if (promptPointResult.Status != PromptStatus.OK)
+				{
+					Show();
+					MessageBox.Show("出图定位点不能为空！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				}
+				else
+				{
+					Point3d point3d = promptPointResult.Value;
+					editor.WriteMessage("\r\n【出图范围为】");
+					Transaction transaction = mdiActiveDocument.Database.TransactionManager.StartTransaction();
+					TkStruct item = default(TkStruct);
+					item.MaxX = Math.Max(value.X, point3d.X);
+					item.MaxY = Math.Max(value.Y, point3d.Y);
+					item.MinX = Math.Min(value.X, point3d.X);
+					item.MinY = Math.Min(value.Y, point3d.Y);
+					// A window taller than wide starts PP1 at the bottom-right and makes Length
+					// the vertical extent. Corners (0,0) and (100,300) give Length 300, Width 100
+					// and PP1 (100,0); otherwise PP1 is the bottom-left corner and Length is the
+					// horizontal extent.
+					if (item.MaxY - item.MinY > item.MaxX - item.MinX)
+					{
+						item.PP1 = new Point2d(item.MaxX, item.MinY);
+						item.PP2 = new Point2d(item.MaxX, item.MaxY);
+						item.PP3 = new Point2d(item.MinX, item.MaxY);
+						item.PP4 = new Point2d(item.MinX, item.MinY);
+						item.Length = item.MaxY - item.MinY;
+						item.Width = item.MaxX - item.MinX;
+					}
+					else
+					{
+						item.PP1 = new Point2d(item.MinX, item.MinY);
+						item.PP2 = new Point2d(item.MaxX, item.MinY);
+						item.PP3 = new Point2d(item.MaxX, item.MaxY);
+						item.PP4 = new Point2d(item.MinX, item.MaxY);
+						item.Width = item.MaxY - item.MinY;
+						item.Length = item.MaxX - item.MinX;
+					}
+					// The picked corners are in the current UCS. Each corner is moved to world
+					// coordinates and reduced to its X and Y.
+					Matrix3d currentUserCoordinateSystem = editor.CurrentUserCoordinateSystem;
+					Point3d point3d2 = new Point3d(item.PP1.X, item.PP1.Y, 0.0);
+					item.PP1 = point3d2.TransformBy(currentUserCoordinateSystem).Convert2d(new Plane());
+					point3d2 = new Point3d(item.PP2.X, item.PP2.Y, 0.0);
+					item.PP2 = point3d2.TransformBy(currentUserCoordinateSystem).Convert2d(new Plane());
+					point3d2 = new Point3d(item.PP3.X, item.PP3.Y, 0.0);
+					item.PP3 = point3d2.TransformBy(currentUserCoordinateSystem).Convert2d(new Plane());
+					point3d2 = new Point3d(item.PP4.X, item.PP4.Y, 0.0);
+					item.PP4 = point3d2.TransformBy(currentUserCoordinateSystem).Convert2d(new Plane());
+					LayoutManager current = LayoutManager.Current;
+					Layout layout = (Layout)transaction.GetObject(current.GetLayoutId(current.CurrentLayout), OpenMode.ForRead);
+					item.TabOrder = layout.TabOrder;
+					item.TkLayout = layout.LayoutName;
+					List<TkStruct> selection = new List<TkStruct>();
+					selection.Add(item);
+					DBDictionary layoutDictionary = (DBDictionary)transaction.GetObject(CoreApp.DocumentManager.MdiActiveDocument.Database.LayoutDictionaryId, OpenMode.ForRead);
+					Layout currentLayout = (Layout)transaction.GetObject(layoutDictionary.GetAt(LayoutManager.Current.CurrentLayout), OpenMode.ForRead);
+					PlotSettingsValidator validator = PlotSettingsValidator.Current;
+					PlotSettings plotSettings = new PlotSettings(currentLayout.ModelType);
+					plotSettings.CopyFrom(currentLayout);
+					validator.SetPlotConfigurationName(plotSettings, SessionState.LayerName, null);
+					validator.RefreshLists(plotSettings);
+					// The first matching media wins. When nothing matches, DrawingTitle keeps its
+					// earlier value.
+					foreach (string canonicalName in validator.GetCanonicalMediaNameList(plotSettings))
+					{
+						string localeName = validator.GetLocaleMediaName(plotSettings, canonicalName);
+						if (SessionState.UserName.Contains(StringTable.GetString(9002)))
+						{
+							if (localeName.ToLower() == StringTable.GetString(3000))
+							{
+								SessionState.DrawingTitle = canonicalName;
+								break;
+							}
+						}
+						else if (localeName.ToLower() == SessionState.UserName.ToLower())
+						{
+							SessionState.DrawingTitle = canonicalName;
+							break;
+						}
+					}
+					if (SessionState.UserName.Contains(StringTable.GetString(9002)))
+					{
+						// The size is read from the text between the first '(' and the next ')',
+						// so "X(420)" gives UndoCount 420 and MaxUndo 0. The conversion throws
+						// when there is no '(' or the text is not an integer.
+						string sizeText = SessionState.UserName.Split('(')[1];
+						SessionState.UndoCount = Convert.ToInt32(sizeText.Split(')')[0]);
+						SessionState.MaxUndo = 0;
+					}
+					else
+					{
+						validator.SetCanonicalMediaName(plotSettings, SessionState.DrawingTitle);
+						validator.RefreshLists(plotSettings);
+						Point2d paperSize = plotSettings.PlotPaperSize;
+						// Sizes are rounded and then ordered, so a 297.0 x 210.0 paper gives
+						// UndoCount 210 and MaxUndo 297.
+						SessionState.UndoCount = Math.Min((int)Math.Round(paperSize.X), (int)Math.Round(paperSize.Y));
+						SessionState.MaxUndo = Math.Max((int)Math.Round(paperSize.X), (int)Math.Round(paperSize.Y));
+					}
+					validator.Dispose();
+					plotSettings.Dispose();
+					// Disposing without Commit aborts the transaction; only reads were made
+					// through it.
+					transaction.Dispose();
+					AcadNativeMethods.PlotSelection(selection, true);
+				}
+			}
+		}
+	}
+
+	private void OnFileSelected(object sender, EventArgs e)
+	{
+		// The timer is stopped first so it does not fire again while the dialog is open. An empty
+		// result leaves the combo box unchanged.
+		fileDialogTimer.Enabled = false;
+		string text = AcadNativeMethods.ShowSettingsDialog(openFileDialog.FileName);
+		if (text != "")
+		{
+			if (!comboBox6.Items.Contains(text))
+			{
+				comboBox6.Items.Add(text);
+			}
+			comboBox6.Text = text;
+		}
+		// The command string is queued and runs after this handler returns.
+		CoreApp.DocumentManager.MdiActiveDocument.SendStringToExecute("window\n-PLOT\n", true, false, false);
+	}
+
+	/// <summary>
+	/// This resets the counters and the queue before the timer starts. In plotting mode,
+	/// openDocuments and RecentFiles are filled in the same order, so index 0 of each refers to the
+	/// same drawing.
+	/// </summary>
+	private void PrepareQueue()
+	{
+		Hide();
+		SessionState.TkHistory.Clear();
+		SessionState.PrintedCount = 0;
+		SessionState.PendingCount = 0;
+		isInitialized = false;
+		if (SessionState.IsPlotting)
+		{
+			foreach (Document item in CoreApp.DocumentManager)
+			{
+				openDocuments.Add(item);
+				SessionState.RecentFiles.Add(item.Name);
+			}
+		}
+		else if (CoreApp.DocumentManager.MdiActiveDocument.Name.ToLower() == "drawing1.dwg" && CoreApp.GetSystemVariable("FILEDIA").ToString() == "1")
+		{
+			Database workingDatabase = HostApplicationServices.WorkingDatabase;
+			AcadNativeMethods.SetDatabaseModified(ref workingDatabase, 1);
+		}
+		L7TART3Pp0.Enabled = true;
+	}
+
+	private void OnProcessTick(object sender, EventArgs e)
+	{
+		L7TART3Pp0.Enabled = false;
+		// The first tick replaces any earlier progress window with one that lists the queued file
+		// names.
+		if (!isInitialized)
+		{
+			StringCollection stringCollection = new StringCollection();
+			for (int i = 0; i <= SessionState.RecentFiles.Count - 1; i++)
+			{
+				stringCollection.Add(System.IO.Path.GetFileName(SessionState.RecentFiles[i]));
+			}
+			if (printResources != null)
+			{
+				printResources.Close();
+				printResources.Dispose();
+			}
+			printResources = new PrintRes(stringCollection);
+			Autodesk.AutoCAD.Windows.Window window = CoreApp.DocumentManager.MdiActiveDocument.Window;
+			AcadApp.ShowModelessDialog(printResources);
+			// These members are looked up by reflection. Only the pair used by the branch taken
+			// has to exist.
+			PropertyInfo propertyInfo = window.GetType().GetProperty("X");
+			PropertyInfo propertyInfo2 = window.GetType().GetProperty("Y");
+			MethodInfo methodInfo = window.GetType().GetMethod("GetWindowSize");
+			MethodInfo methodInfo2 = window.GetType().GetMethod("GetWindowTopLeft");
+			Size size = default(Size);
+			Point point = default(Point);
+			if (SessionState.ItemCount <= 182)
+			{
+				size = (Size)propertyInfo.GetValue(window, null);
+				point = (Point)propertyInfo2.GetValue(window, null);
+			}
+			else
+			{
+				size = (Size)methodInfo.Invoke(window, null);
+				point = (Point)methodInfo2.Invoke(window, null);
+			}
+			// The window sits at the document window's top-right: width 1600, dialog 300 and X 0
+			// give Left 1300.
+			printResources.Left = size.Width - printResources.Width + point.X;
+			printResources.Top = point.Y;
+			isInitialized = true;
+			// The parent window stays disabled until one of the finishing paths enables it again.
+			NativeApi.ControlFlags.EnableWindow(SessionState.ParentHandle, false);
+		}
+		// One file is handled per tick. The timer is re-armed only while IsReady stays false;
+		// IsReady being true ends the run early.
+		if (SessionState.RecentFiles.Count > 0)
+		{
+			if (SessionState.IsPlotting)
+			{
+				CoreApp.DocumentManager.MdiActiveDocument = openDocuments[0];
+				openDocuments.RemoveAt(0);
+			}
+			PrintRes.PrintResLst.Add(SWndProc.Belrevel_OutPrint(SessionState.RecentFiles[0]));
+			SessionState.RecentFiles.RemoveAt(0);
+			if (!SessionState.IsReady)
+			{
+				L7TART3Pp0.Enabled = true;
+				return;
+			}
+			SessionState.LayerCount = 0;
+			SessionState.RecentFiles.Clear();
+			NativeApi.ControlFlags.EnableWindow(SessionState.ParentHandle, true);
+			MessageBox.Show(StringTable.GetString(9164), "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			return;
+		}
+		// Once every file has been handled, entries are sorted and plotted one per tick by
+		// documentTimer.
+		if (SessionState.IsLocked && SessionState.ColumnCount == 1)
+		{
+			string sortOrder = SessionState.DefaultIni.ReadString(SessionState.ClipboardText, StringTable.GetString(2056), StringTable.GetString(2170));
+			// The keys are applied from index 3 down to 0, so sortOrder[0] is applied last.
+			// sortOrder needs at least four characters, and any character other than '0'-'3' is
+			// skipped.
+			for (int i = 3; i >= 0; i--)
+			{
+				switch (sortOrder[i])
+				{
+					case '0':
+						AcadNativeMethods.SortBySetOneKey(ref SessionState.TkHistory);
+						break;
+					case '1':
+						AcadNativeMethods.SortBySetTwoKey(ref SessionState.TkHistory);
+						break;
+					case '2':
+						AcadNativeMethods.SortBySetThreeKey(ref SessionState.TkHistory);
+						break;
+					case '3':
+						AcadNativeMethods.SortBySetFourKey(ref SessionState.TkHistory);
+						break;
+				}
+			}
+			documentTimer.Enabled = true;
+			return;
+		}
+		SessionState.LayerCount = 0;
+		SessionState.RecentFiles.Clear();
+		NativeApi.ControlFlags.EnableWindow(SessionState.ParentHandle, true);
+		MessageBox.Show(string.Concat("共成功打印图纸", SessionState.PrintedCount, "张！"), "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+	}
+
+	private void OnDocumentTick(object sender, EventArgs e)
+	{
+		documentTimer.Enabled = false;
+		if (SessionState.TkHistory.Count > 0)
+		{
+			TkStruct tkStruct = SessionState.TkHistory[0];
+			Document document = CoreApp.DocumentManager.MdiActiveDocument;
+			if (!SessionState.IsPlotting)
+			{
+				if (tkStruct.FileName.ToLower() != document.Name.ToLower())
+				{
+					try
+					{
+						// The file is opened read-only.
+						document = CoreApp.DocumentManager.Open(tkStruct.FileName, true);
+						if (!document.IsActive)
+						{
+							CoreApp.DocumentManager.MdiActiveDocument = document;
+						}
+					}
+					catch
+					{
+						// The entry is not removed, so the same file is tried again on the next
+						// tick.
+						documentTimer.Enabled = true;
+						return;
+					}
+				}
+			}
+			else if (tkStruct.Doc != document)
+			{
+				CoreApp.DocumentManager.MdiActiveDocument = tkStruct.Doc;
+				document = tkStruct.Doc;
+				document.LockDocument();
+			}
+			AcadNativeMethods.PlotSelection(new List<TkStruct>() { tkStruct }, false);
+			SessionState.TkHistory.RemoveAt(0);
+			if (SessionState.TkHistory.Count > 0)
+			{
+				if (!SessionState.IsPlotting && SessionState.TkHistory[0].FileName.ToLower() != document.Name.ToLower())
+				{
+					HostApplicationServices.WorkingDatabase = document.Database;
+					try
+					{
+						Database database = document.Database;
+						AcadNativeMethods.SetDatabaseModified(ref database, 0);
+						// 16 is WM_CLOSE. A document is closed only when the next entry belongs to
+						// another file, so consecutive entries from one file share one open.
+						NativeApi.ControlFlags.SendMessage(document.Window.Handle, 16, IntPtr.Zero, IntPtr.Zero);
+					}
+					catch
+					{
+						document.CloseAndDiscard();
+					}
+				}
+				documentTimer.Enabled = true;
+			}
+			else
+			{
+				HostApplicationServices.WorkingDatabase = document.Database;
+				try
+				{
+					Database database = document.Database;
+					AcadNativeMethods.SetDatabaseModified(ref database, 0);
+					NativeApi.ControlFlags.SendMessage(document.Window.Handle, 16, IntPtr.Zero, IntPtr.Zero);
+				}
+				catch
+				{
+					document.CloseAndDiscard();
+				}
+				SessionState.LayerCount = 0;
+				SessionState.RecentFiles.Clear();
+				NativeApi.ControlFlags.EnableWindow(SessionState.ParentHandle, true);
+				MessageBox.Show(string.Concat("共成功打印图纸", SessionState.PrintedCount, "张！"), "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
+		}
+	}
+
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && components != null)
+			components.Dispose();
+		base.Dispose(disposing);
+	}
+}
+}
