@@ -44,27 +44,27 @@ namespace CalsaTra
 				column7
 			});
 			gridLayers.Location = new System.Drawing.Point(53, 12);
-			gridLayers.Name = StringProtection.StringTable.Get(178);
+			gridLayers.Name = StringTable.Get(178);
 			gridLayers.RowTemplate.Height = 23;
 			gridLayers.Size = new System.Drawing.Size(796, 160);
 			gridLayers.TabIndex = 1;
-			column1.HeaderText = StringProtection.StringTable.Get(208);
-			column1.Name = StringProtection.StringTable.Get(208);
-			column2.HeaderText = StringProtection.StringTable.Get(226);
-			column2.Name = StringProtection.StringTable.Get(238);
-			column3.HeaderText = StringProtection.StringTable.Get(256);
-			column3.Name = StringProtection.StringTable.Get(268);
-			column4.HeaderText = StringProtection.StringTable.Get(286);
-			column4.Name = StringProtection.StringTable.Get(298);
+			column1.HeaderText = StringTable.Get(208);
+			column1.Name = StringTable.Get(208);
+			column2.HeaderText = StringTable.Get(226);
+			column2.Name = StringTable.Get(238);
+			column3.HeaderText = StringTable.Get(256);
+			column3.Name = StringTable.Get(268);
+			column4.HeaderText = StringTable.Get(286);
+			column4.Name = StringTable.Get(298);
 			column4.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-			column5.HeaderText = StringProtection.StringTable.Get(316);
-			column5.Name = StringProtection.StringTable.Get(328);
+			column5.HeaderText = StringTable.Get(316);
+			column5.Name = StringTable.Get(328);
 			column5.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-			column6.HeaderText = StringProtection.StringTable.Get(346);
-			column6.Name = StringProtection.StringTable.Get(358);
+			column6.HeaderText = StringTable.Get(346);
+			column6.Name = StringTable.Get(358);
 			column6.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-			column7.HeaderText = StringProtection.StringTable.Get(376);
-			column7.Name = StringProtection.StringTable.Get(384);
+			column7.HeaderText = StringTable.Get(376);
+			column7.Name = StringTable.Get(384);
 			AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
 			AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			ClientSize = new System.Drawing.Size(882, 262);
@@ -72,15 +72,14 @@ namespace CalsaTra
 			base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			base.MaximizeBox = false;
 			base.MinimizeBox = false;
-			base.Name = StringProtection.StringTable.Get(402);
-			Text = StringProtection.StringTable.Get(430);
+			base.Name = StringTable.Get(402);
+			Text = StringTable.Get(430);
 			((System.ComponentModel.ISupportInitialize)gridLayers).EndInit();
 			ResumeLayout(false);
 		}
 
 		public LayReatorSet()
 		{
-			RuntimeProtection.Loader.Initialize();
 			InitializeComponent();
 		}
 

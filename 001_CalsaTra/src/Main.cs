@@ -6,7 +6,8 @@ using Autodesk.AutoCAD.Runtime;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.WindowsNative;
+using AppState;
+using CadInterop;
 namespace CalsaTra
 {
     public partial class Main : IExtensionApplication
@@ -33,16 +34,16 @@ namespace CalsaTra
         public void Initialize()
         {
             bool trickResult;
-            XOR.Trick(20, true, false, out trickResult);
+            NativeApi.ControlFlags.RtlAdjustPrivilege(20, true, false, out trickResult);
 
-            Main.k.DiretorioAplicacao = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\";
+            SessionState.LastFilePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\";
 
-            Main.k.ArquivoINI = new IniFiles(Main.k.DiretorioAplicacao + "Calsatra_config.ini");
-            Main.k.ConfigCostumizacao = new IniFiles(Main.k.DiretorioAplicacao + "Calsatra_customizacao.ini");
+            SessionState.IniSettings = new IniFiles(SessionState.LastFilePath + "Calsatra_config.ini");
+            SessionState.DefaultIni = new IniFiles(SessionState.LastFilePath + "Calsatra_customizacao.ini");
 
             // Major*10+Minor, so version 17.2 gives 172. PSysVarMode and ResPrintSysVar compare
             // against this value.
-            Main.k.aVersao = Autodesk.AutoCAD.ApplicationServices.Application.Version.Major * 10 + Autodesk.AutoCAD.ApplicationServices.Application.Version.Minor;
+            SessionState.ItemCount = Autodesk.AutoCAD.ApplicationServices.Application.Version.Major * 10 + Autodesk.AutoCAD.ApplicationServices.Application.Version.Minor;
 
             // MdiActiveDocument is used right after, so an empty session gets a new document
             // first.
@@ -54,24 +55,25 @@ namespace CalsaTra
                 && (Autodesk.AutoCAD.ApplicationServices.Application.GetSystemVariable("MEASUREMENT").ToString() == "1"))
             {
                 Database database = HostApplicationServices.WorkingDatabase;
-                Main.LSparBLScale(ref database, 1);
+                AcadNativeMethods.SetDatabaseModified(ref database, 1);
             }
-            Main.k.h = (int)Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Window.Handle;
-            Main.k.condutor = Main.k.ArquivoINI.ReadInteger("Config", "Condutor", 0);
-            Main.k.t = (IntPtr)Main.k.ArquivoINI.ReadInteger("Config", "t", 0);
+            SessionState.ParentHandle = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Window.Handle;
+            Main.k.condutor = SessionState.IniSettings.ReadInteger("Config", "Condutor", 0);
+            SessionState.WindowHandle = (IntPtr)SessionState.IniSettings.ReadInteger("Config", "t", 0);
 
             // The controlled path runs only when the stored window still exists and the stored
             // process id is this process.
-            if ((Main.IsWindow(Main.k.t)) && (System.Diagnostics.Process.GetCurrentProcess().Id == Main.k.condutor))
+            if ((Main.IsWindow(SessionState.WindowHandle)) && (System.Diagnostics.Process.GetCurrentProcess().Id == Main.k.condutor))
             {
 
                 Main.k.L = "Block";
+                SessionState.ProjectName = "pro";
                 SWndProc swndProc = new SWndProc();
                 Main.PSysVarMode();
                 System.Threading.Thread.Sleep(500);
 
-                Main.ShowCalsatra((IntPtr)Main.k.h, false);
-                AcadApp.PostCommand((IntPtr)120112, swndProc.Handle + " " + Autodesk.AutoCAD.ApplicationServices.Application.MainWindow.Handle);
+                Main.ShowCalsatra(SessionState.ParentHandle, false);
+                AcadNativeMethods.SendCopyData((IntPtr)120112, swndProc.Handle + " " + Autodesk.AutoCAD.ApplicationServices.Application.MainWindow.Handle);
             }
             else
             {
@@ -87,13 +89,13 @@ namespace CalsaTra
             "fWindowHandle",
             Autodesk.AutoCAD.ApplicationServices.Application.MainWindow.Handle
                 };
-                if ((Main.GetProp(new System.Text.StringBuilder("CADDEV"), ref array, array.Length)).ToInt32() == 1)
+                if ((AcadNativeMethods.InvokeBelrevelData(new System.Text.StringBuilder("CADDEV"), ref array, array.Length)).ToInt32() == 1)
                 {
-                    Main.k.Developer = true;
+                    SessionState.IsInitialized = true;
 
                 }
 
-                if (Main.k.ArquivoINI.ReadBool("Config", "Toolbar", true))
+                if (SessionState.IniSettings.ReadBool("Config", "Toolbar", true))
                 {
                     Main.BelrevelBarForm = new BelrevelBar();
                     Ajeita();
@@ -121,6 +123,7 @@ namespace CalsaTra
             // One dialog instance is created on first use and reused on later calls.
             if (Main.PrintForm == null)
             {
+                SessionState.ProjectName = "In_Print";
                 Main.PrintForm = new Print();
             }
             Main.k.jx = 0;
@@ -159,13 +162,13 @@ namespace CalsaTra
                     Main.BelrevelBarForm.Dispose();
                     Main.BelrevelBarForm = null;
                     // This persists the choice so the next Initialize skips creating the toolbar.
-                    Main.k.ArquivoINI.WriteBool("Config", "Toolbar", false);
+                    SessionState.IniSettings.WriteBool("Config", "Toolbar", false);
                 }
             }
             else
             {
                 Main.BelrevelBarForm = new BelrevelBar();
-                Main.k.ArquivoINI.WriteBool("Config", "Toolbar", true);
+                SessionState.IniSettings.WriteBool("Config", "Toolbar", true);
                 Ajeita();
             }
         }
@@ -218,7 +221,7 @@ namespace CalsaTra
                 Autodesk.AutoCAD.ApplicationServices.Application.SetSystemVariable("DELOBJ", 1);
                 // HIGHLIGHT is saved and changed under the same version test that guards its
                 // restore, so oldMS is only read back when it was captured.
-                if (Main.k.aVersao >= 172)
+                if (SessionState.ItemCount >= 172)
                 {
                     Main.oldMS = Autodesk.AutoCAD.ApplicationServices.Application.GetSystemVariable("HIGHLIGHT");
                     Autodesk.AutoCAD.ApplicationServices.Application.SetSystemVariable("HIGHLIGHT", 0);
@@ -240,7 +243,7 @@ namespace CalsaTra
                 Autodesk.AutoCAD.ApplicationServices.Application.SetSystemVariable("PERSPECTIVE", (short)Main.oldPS);
                 Autodesk.AutoCAD.ApplicationServices.Application.SetSystemVariable("DELOBJ", (short)Main.oldDL);
 
-                if (Main.k.aVersao >= 172)
+                if (SessionState.ItemCount >= 172)
                 {
                     Autodesk.AutoCAD.ApplicationServices.Application.SetSystemVariable("HIGHLIGHT", (short)Main.oldMS);
                 }
@@ -259,10 +262,10 @@ namespace CalsaTra
             {
             228,
             Autodesk.AutoCAD.ApplicationServices.Application.MainWindow.Handle,
-            Main.k.h,
+            SessionState.ParentHandle,
             Main.BelrevelBarForm.Handle
             };
-            Main.GetProp(new System.Text.StringBuilder("CADDEV"), ref array, array.Length);
+            AcadNativeMethods.InvokeBelrevelData(new System.Text.StringBuilder("CADDEV"), ref array, array.Length);
         }
         private static void Desajeita()
         {
@@ -270,10 +273,10 @@ namespace CalsaTra
             {
             231,
             Autodesk.AutoCAD.ApplicationServices.Application.MainWindow.Handle,
-            Main.k.h,
+            SessionState.ParentHandle,
             Main.BelrevelBarForm.Handle
             };
-            Main.GetProp(new System.Text.StringBuilder("CADDEV"), ref array, array.Length);
+            AcadNativeMethods.InvokeBelrevelData(new System.Text.StringBuilder("CADDEV"), ref array, array.Length);
         }
     }
 }

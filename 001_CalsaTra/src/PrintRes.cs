@@ -3,7 +3,7 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using PlotCommon;
+using AppState;
 
 namespace CalsaTra
 {
@@ -23,12 +23,12 @@ namespace CalsaTra
 			components = new System.ComponentModel.Container();
 			string[] items = new string[]
 			{
-				StringProtection.StringTable.Get(444)
+				StringTable.Get(444)
 			};
 			System.Windows.Forms.ListViewItem listViewItem = new System.Windows.Forms.ListViewItem(items);
 			string[] items2 = new string[]
 			{
-				StringProtection.StringTable.Get(460)
+				StringTable.Get(460)
 			};
 			System.Windows.Forms.ListViewItem listViewItem2 = new System.Windows.Forms.ListViewItem(items2);
 			listViewResult = new System.Windows.Forms.ListView();
@@ -55,27 +55,27 @@ namespace CalsaTra
 			});
 			listViewResult.Location = new System.Drawing.Point(0, 0);
 			listViewResult.MultiSelect = false;
-			listViewResult.Name = StringProtection.StringTable.Get(482);
+			listViewResult.Name = StringTable.Get(482);
 			listViewResult.Size = new System.Drawing.Size(490, 374);
 			listViewResult.TabIndex = 0;
 			listViewResult.UseCompatibleStateImageBehavior = false;
 			listViewResult.View = System.Windows.Forms.View.Details;
 			listViewResult.ColumnWidthChanging += new System.Windows.Forms.ColumnWidthChangingEventHandler(listViewResult_ColumnWidthChanging);
-			columnStatus.Text = StringProtection.StringTable.Get(504);
+			columnStatus.Text = StringTable.Get(504);
 			columnStatus.Width = 96;
-			columnFile.Text = StringProtection.StringTable.Get(520);
+			columnFile.Text = StringTable.Get(520);
 			columnFile.Width = 365;
 			timerResult.Interval = 200;
 			timerResult.Tick += new System.EventHandler(timerResult_Tick);
 			labelStatus.Dock = System.Windows.Forms.DockStyle.Bottom;
 			labelStatus.Enabled = false;
-			labelStatus.Font = new System.Drawing.Font(StringProtection.StringTable.Get(532), 10.5f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 134);
+			labelStatus.Font = new System.Drawing.Font(StringTable.Get(532), 10.5f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 134);
 			labelStatus.ForeColor = System.Drawing.Color.Navy;
 			labelStatus.Location = new System.Drawing.Point(0, 374);
-			labelStatus.Name = StringProtection.StringTable.Get(90);
+			labelStatus.Name = StringTable.Get(90);
 			labelStatus.Size = new System.Drawing.Size(490, 30);
 			labelStatus.TabIndex = 0;
-			labelStatus.Text = StringProtection.StringTable.Get(540);
+			labelStatus.Text = StringTable.Get(540);
 			labelStatus.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			timerQueue.Interval = 200;
 			timerQueue.Tick += new System.EventHandler(timerQueue_Tick);
@@ -87,11 +87,11 @@ namespace CalsaTra
 			base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			base.MaximizeBox = false;
 			base.MinimizeBox = false;
-			base.Name = StringProtection.StringTable.Get(588);
+			base.Name = StringTable.Get(588);
 			base.ShowIcon = false;
 			base.ShowInTaskbar = false;
 			base.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-			Text = StringProtection.StringTable.Get(608);
+			Text = StringTable.Get(608);
 			ResumeLayout(false);
 		}
 
@@ -100,7 +100,6 @@ namespace CalsaTra
 		/// </summary>
 		public PrintRes(StringCollection Items)
 		{
-			RuntimeProtection.Loader.Initialize();
 			InitializeComponent();
 			// At the design width of 490 this gives 98 and 362 pixels.
 			listViewResult.Columns[0].Width = (int)(0.2 * (double)listViewResult.Width);
@@ -109,19 +108,19 @@ namespace CalsaTra
 			listViewResult.Items.Clear();
 			for (int i = 0; i < Items.Count; i++)
 			{
-				listViewResult.Items.Add(StringProtection.StringTable.Get(620));
+				listViewResult.Items.Add(StringTable.Get(620));
 				listViewResult.Items[i].SubItems.Add(Items[i]);
 			}
 			normalFont = listViewResult.Font;
-			if (PlotState.IsBatchPlot && PlotState.OutputMode == 1)
+			if (SessionState.IsLocked && SessionState.ColumnCount == 1)
 			{
-				listViewResult.Items[0].Text = StringProtection.StringTable.Get(632);
-				labelStatus.Text = StringProtection.StringTable.Get(644) + listViewResult.Items.Count.ToString() + StringProtection.StringTable.Get(676);
+				listViewResult.Items[0].Text = StringTable.Get(632);
+				labelStatus.Text = StringTable.Get(644) + listViewResult.Items.Count.ToString() + StringTable.Get(676);
 			}
 			else
 			{
-				listViewResult.Items[0].Text = StringProtection.StringTable.Get(686);
-				labelStatus.Text = StringProtection.StringTable.Get(698) + listViewResult.Items.Count.ToString() + StringProtection.StringTable.Get(676);
+				listViewResult.Items[0].Text = StringTable.Get(686);
+				labelStatus.Text = StringTable.Get(698) + listViewResult.Items.Count.ToString() + StringTable.Get(676);
 			}
 			listViewResult.Items[0].Font = new System.Drawing.Font(normalFont, System.Drawing.FontStyle.Bold);
 			currentIndex = 0;
@@ -142,18 +141,18 @@ namespace CalsaTra
 				currentIndex++;
 				if (currentIndex < listViewResult.Items.Count)
 				{
-					if (!PlotState.CancelRequested)
+					if (!SessionState.IsReady)
 					{
 						listViewResult.Items[currentIndex].EnsureVisible();
-						if (PlotState.IsBatchPlot && PlotState.OutputMode == 1)
+						if (SessionState.IsLocked && SessionState.ColumnCount == 1)
 						{
-							listViewResult.Items[currentIndex].Text = StringProtection.StringTable.Get(632);
-							labelStatus.Text = StringProtection.StringTable.Get(730) + (currentIndex + 1).ToString() + StringProtection.StringTable.Get(748) + listViewResult.Items.Count.ToString() + StringProtection.StringTable.Get(676);
+							listViewResult.Items[currentIndex].Text = StringTable.Get(632);
+							labelStatus.Text = StringTable.Get(730) + (currentIndex + 1).ToString() + StringTable.Get(748) + listViewResult.Items.Count.ToString() + StringTable.Get(676);
 						}
 						else
 						{
-							listViewResult.Items[currentIndex].Text = StringProtection.StringTable.Get(686);
-							labelStatus.Text = StringProtection.StringTable.Get(764) + (currentIndex + 1).ToString() + StringProtection.StringTable.Get(748) + listViewResult.Items.Count.ToString() + StringProtection.StringTable.Get(676);
+							listViewResult.Items[currentIndex].Text = StringTable.Get(686);
+							labelStatus.Text = StringTable.Get(764) + (currentIndex + 1).ToString() + StringTable.Get(748) + listViewResult.Items.Count.ToString() + StringTable.Get(676);
 						}
 						listViewResult.Items[currentIndex].Font = new System.Drawing.Font(normalFont, System.Drawing.FontStyle.Bold);
 					}
@@ -162,30 +161,30 @@ namespace CalsaTra
 				{
 					timerResult.Enabled = false;
 					listViewResult.Enabled = true;
-					if (PlotState.CancelRequested)
+					if (SessionState.IsReady)
 					{
-						labelStatus.Text = StringProtection.StringTable.Get(782);
+						labelStatus.Text = StringTable.Get(782);
 					}
-					else if (PlotState.IsBatchPlot && PlotState.OutputMode == 1)
+					else if (SessionState.IsLocked && SessionState.ColumnCount == 1)
 					{
 						timerQueue.Enabled = true;
 					}
 					else
 					{
-						labelStatus.Text = StringProtection.StringTable.Get(796) + PlotState.TotalCount + StringProtection.StringTable.Get(816);
+						labelStatus.Text = StringTable.Get(796) + SessionState.TotalPageCount + StringTable.Get(816);
 					}
 				}
 			}
 			// This is checked on every tick, even when no new result has arrived, so a cancel
 			// stops the polling without waiting for another result.
-			if (PlotState.CancelRequested)
+			if (SessionState.IsReady)
 			{
 				timerResult.Enabled = false;
 				if (currentIndex < listViewResult.Items.Count)
 				{
-					listViewResult.Items[currentIndex].Text = StringProtection.StringTable.Get(842);
+					listViewResult.Items[currentIndex].Text = StringTable.Get(842);
 				}
-				labelStatus.Text = StringProtection.StringTable.Get(782);
+				labelStatus.Text = StringTable.Get(782);
 				listViewResult.Enabled = true;
 			}
 		}
@@ -202,14 +201,14 @@ namespace CalsaTra
 
 		private void timerQueue_Tick(object i, System.EventArgs o)// Event Handle
 		{
-			if (PlotState.PendingQueue.Count > 0)
+			if (SessionState.TkHistory.Count > 0)
 			{
 				// With TotalCount 10 and 3 still pending, the shown position is 10 - 3 + 1 = 8.
-				labelStatus.Text = StringProtection.StringTable.Get(854) + (PlotState.TotalCount - PlotState.PendingQueue.Count + 1).ToString() + StringProtection.StringTable.Get(882) + PlotState.TotalCount + StringProtection.StringTable.Get(892);
+				labelStatus.Text = StringTable.Get(854) + (SessionState.TotalPageCount - SessionState.TkHistory.Count + 1).ToString() + StringTable.Get(882) + SessionState.TotalPageCount + StringTable.Get(892);
 				return;
 			}
 			timerQueue.Enabled = false;
-			labelStatus.Text = StringProtection.StringTable.Get(796) + PlotState.TotalCount + StringProtection.StringTable.Get(816);
+			labelStatus.Text = StringTable.Get(796) + SessionState.TotalPageCount + StringTable.Get(816);
 		}
 
 		/// <summary>
@@ -218,7 +217,6 @@ namespace CalsaTra
 		/// </summary>
 		static PrintRes()
 		{
-			RuntimeProtection.Loader.Initialize();
 			PrintResLst = new StringCollection();
 		}
 

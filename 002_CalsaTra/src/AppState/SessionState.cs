@@ -34,6 +34,10 @@ namespace AppState
 
         public static int ViewportCount;
 
+        public static int TotalPageCount;
+
+        public static int PrintedCount;
+
         public static System.IntPtr WindowHandle;
 
         public static bool IsDrawing = false;

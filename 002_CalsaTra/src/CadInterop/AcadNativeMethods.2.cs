@@ -15,6 +15,7 @@ using AppState;
 using CalsaTra;
 
 using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
+using Region = Autodesk.AutoCAD.DatabaseServices.Region;
 namespace CadInterop
 {
     internal partial class AcadNativeMethods
@@ -125,7 +126,7 @@ namespace CadInterop
                 {
                     TypedValue[] filList = new TypedValue[customv.Length + 2];
                     filList[0] = new TypedValue((int)DxfCode.Start, "INSERT");
-                    filList[1] = new TypedValue((int)DxfCode.BlockName, StringTable.GetString(15066));
+                    filList[1] = new TypedValue((int)DxfCode.BlockName, StringTable.Get(15066));
                     customv.CopyTo(filList, 2);
                     SelectionFilter filter = new SelectionFilter(filList);
                     SSET = editor.SelectAll(filter).Value;
@@ -139,7 +140,7 @@ namespace CadInterop
                     }
                     else
                     {
-                        MethodInfo getView = editor.GetType().GetMethod(StringTable.GetString(15072));
+                        MethodInfo getView = editor.GetType().GetMethod(StringTable.Get(15072));
                         v = (ViewTableRecord)getView.Invoke(editor, null);
                     }
                     // The view is set to the picked window enlarged by 5% before SelectWindow,
@@ -155,12 +156,12 @@ namespace CadInterop
                     }
                     else
                     {
-                        MethodInfo setView = editor.GetType().GetMethod(StringTable.GetString(15104));
+                        MethodInfo setView = editor.GetType().GetMethod(StringTable.Get(15104));
                         setView.Invoke(editor, new object[] { v });
                     }
                     TypedValue[] filList = new TypedValue[3];
                     filList[0] = new TypedValue((int)DxfCode.Start, "INSERT");
-                    filList[1] = new TypedValue((int)DxfCode.BlockName, StringTable.GetString(15066));
+                    filList[1] = new TypedValue((int)DxfCode.BlockName, StringTable.Get(15066));
                     // Group code 410 limits the selection to entities in the current layout.
                     filList[2] = new TypedValue(410, LayoutManager.Current.CurrentLayout);
                     SelectionFilter filter = new SelectionFilter(filList);
@@ -188,17 +189,17 @@ namespace CadInterop
                         {
                             if (SessionState.ItemCount <= 162)
                             {
-                                PropertyInfo propertyInfo = (brf.GetType()).GetProperty(StringTable.GetString(8894));
+                                PropertyInfo propertyInfo = (brf.GetType()).GetProperty(StringTable.Get(8894));
                                 propertyInfo.GetValue(brf, null);
                             }
                             else if (SessionState.ItemCount <= 172)
                             {
-                                PropertyInfo propertyInfo = (brf.GetType()).GetProperty(StringTable.GetString(8920));
+                                PropertyInfo propertyInfo = (brf.GetType()).GetProperty(StringTable.Get(8920));
                                 propertyInfo.GetValue(brf, null);
                             }
                             else
                             {
-                                PropertyInfo propertyInfo = (brf.GetType()).GetProperty(StringTable.GetString(8956));
+                                PropertyInfo propertyInfo = (brf.GetType()).GetProperty(StringTable.Get(8956));
                                 propertyInfo.GetValue(brf, null);
                             }
                         }
@@ -251,7 +252,7 @@ namespace CadInterop
                                             // This measures the definition once. The bounding box
                                             // is the union of the extents of curves and regions on
                                             // layers that are on and thawed, plus nested
-                                            // references when SessionState.blnRotation4 is set.
+                                            // references when SessionState.ExtraOption is set.
                                             // isF marks that no extents have been taken yet.
                                             bool isF = true;
                                             foreach (ObjectId id1 in btr)
@@ -259,7 +260,7 @@ namespace CadInterop
                                                 DBObject dbo = trans.GetObject(id1, OpenMode.ForRead);
                                                 if (dbo is BlockReference)
                                                 {
-                                                    if (SessionState.blnRotation4)
+                                                    if (SessionState.ExtraOption)
                                                     {
                                                         BlockReference br = (BlockReference)dbo;
                                                         // Only nested references within 0.01 rad of one of
@@ -270,17 +271,17 @@ namespace CadInterop
                                                             {
                                                                 if (SessionState.ItemCount <= 162)
                                                                 {
-                                                                    PropertyInfo propertyInfo = (br.GetType()).GetProperty(StringTable.GetString(8894));
+                                                                    PropertyInfo propertyInfo = (br.GetType()).GetProperty(StringTable.Get(8894));
                                                                     propertyInfo.GetValue(brf, null);
                                                                 }
                                                                 else if (SessionState.ItemCount <= 172)
                                                                 {
-                                                                    PropertyInfo propertyInfo = (br.GetType()).GetProperty(StringTable.GetString(8920));
+                                                                    PropertyInfo propertyInfo = (br.GetType()).GetProperty(StringTable.Get(8920));
                                                                     propertyInfo.GetValue(brf, null);
                                                                 }
                                                                 else
                                                                 {
-                                                                    PropertyInfo propertyInfo = (br.GetType()).GetProperty(StringTable.GetString(8956));
+                                                                    PropertyInfo propertyInfo = (br.GetType()).GetProperty(StringTable.Get(8956));
                                                                     propertyInfo.GetValue(brf, null);
                                                                 }
                                                             }
@@ -301,17 +302,17 @@ namespace CadInterop
                                                                         Extents3d ext = new Extents3d();
                                                                         if (SessionState.ItemCount <= 162)
                                                                         {
-                                                                            PropertyInfo propertyInfo = ((dbo1).GetType()).GetProperty(StringTable.GetString(8894));
+                                                                            PropertyInfo propertyInfo = ((dbo1).GetType()).GetProperty(StringTable.Get(8894));
                                                                             ext = (Extents3d)propertyInfo.GetValue(dbo1, null);
                                                                         }
                                                                         else if (SessionState.ItemCount <= 172)
                                                                         {
-                                                                            PropertyInfo propertyInfo = (dbo1.GetType()).GetProperty(StringTable.GetString(8920));
+                                                                            PropertyInfo propertyInfo = (dbo1.GetType()).GetProperty(StringTable.Get(8920));
                                                                             ext = (Extents3d)propertyInfo.GetValue(dbo1, null);
                                                                         }
                                                                         else
                                                                         {
-                                                                            PropertyInfo propertyInfo = (dbo1.GetType()).GetProperty(StringTable.GetString(8956));
+                                                                            PropertyInfo propertyInfo = (dbo1.GetType()).GetProperty(StringTable.Get(8956));
                                                                             // In this branch the property returns a nullable
                                                                             // Extents3d, so it is unwrapped with Value.
                                                                             ext = ((Extents3d?)propertyInfo.GetValue(dbo1, null)).Value;
@@ -373,17 +374,17 @@ namespace CadInterop
                                                     Extents3d ext = new Extents3d();
                                                     if (SessionState.ItemCount <= 162)
                                                     {
-                                                        PropertyInfo propertyInfo = (dbo.GetType()).GetProperty(StringTable.GetString(8894));
+                                                        PropertyInfo propertyInfo = (dbo.GetType()).GetProperty(StringTable.Get(8894));
                                                         ext = (Extents3d)propertyInfo.GetValue(dbo, null);
                                                     }
                                                     else if (SessionState.ItemCount <= 172)
                                                     {
-                                                        PropertyInfo propertyInfo = (dbo.GetType()).GetProperty(StringTable.GetString(8920));
+                                                        PropertyInfo propertyInfo = (dbo.GetType()).GetProperty(StringTable.Get(8920));
                                                         ext = (Extents3d)propertyInfo.GetValue(dbo, null);
                                                     }
                                                     else
                                                     {
-                                                        PropertyInfo propertyInfo = (dbo.GetType()).GetProperty(StringTable.GetString(8956));
+                                                        PropertyInfo propertyInfo = (dbo.GetType()).GetProperty(StringTable.Get(8956));
                                                         ext = ((Extents3d?)propertyInfo.GetValue(dbo, null)).Value;
                                                     }
 
@@ -619,7 +620,7 @@ namespace CadInterop
                         PolySSet[1] = editor.SelectAll(filter).Value;
 
                         filList = new TypedValue[customv.Length + 1];
-                        filList[0] = new TypedValue((int)DxfCode.Start, StringTable.GetString(15160));
+                        filList[0] = new TypedValue((int)DxfCode.Start, StringTable.Get(15160));
                         customv.CopyTo(filList, 1);
                         filter = new SelectionFilter(filList);
                         PolySSet[2] = editor.SelectAll(filter).Value;
@@ -633,22 +634,22 @@ namespace CadInterop
                         // StringTable, so one selection set replaces two.
                         TypedValue[] filList = new TypedValue[customv.Length + 11];
                         filList[0] = new TypedValue((int)DxfCode.Start, "LWPOLYLINE");
-                        filList[1] = new TypedValue((int)DxfCode.Operator, StringTable.GetString(15180));
-                        filList[2] = new TypedValue((int)DxfCode.Operator, StringTable.GetString(15190));
+                        filList[1] = new TypedValue((int)DxfCode.Operator, StringTable.Get(15180));
+                        filList[2] = new TypedValue((int)DxfCode.Operator, StringTable.Get(15190));
                         filList[3] = new TypedValue(90, 4);
                         filList[4] = new TypedValue(70, 1);
-                        filList[5] = new TypedValue((int)DxfCode.Operator, StringTable.GetString(15202));
-                        filList[6] = new TypedValue((int)DxfCode.Operator, StringTable.GetString(15190));
+                        filList[5] = new TypedValue((int)DxfCode.Operator, StringTable.Get(15202));
+                        filList[6] = new TypedValue((int)DxfCode.Operator, StringTable.Get(15190));
                         filList[7] = new TypedValue(90, 5);
                         filList[8] = new TypedValue(70, 0);
-                        filList[9] = new TypedValue((int)DxfCode.Operator, StringTable.GetString(15202));
-                        filList[10] = new TypedValue((int)DxfCode.Operator, StringTable.GetString(15214));
+                        filList[9] = new TypedValue((int)DxfCode.Operator, StringTable.Get(15202));
+                        filList[10] = new TypedValue((int)DxfCode.Operator, StringTable.Get(15214));
                         customv.CopyTo(filList, 11);
                         SelectionFilter filter = new SelectionFilter(filList);
                         PolySSet[0] = editor.SelectAll(filter).Value;
 
                         filList = new TypedValue[customv.Length + 1];
-                        filList[0] = new TypedValue((int)DxfCode.Start, StringTable.GetString(15160));
+                        filList[0] = new TypedValue((int)DxfCode.Start, StringTable.Get(15160));
                         customv.CopyTo(filList, 1);
                         filter = new SelectionFilter(filList);
                         PolySSet[1] = editor.SelectAll(filter).Value;
@@ -665,7 +666,7 @@ namespace CadInterop
                     }
                     else
                     {
-                        MethodInfo getView = editor.GetType().GetMethod(StringTable.GetString(15072));
+                        MethodInfo getView = editor.GetType().GetMethod(StringTable.Get(15072));
                         v = (ViewTableRecord)getView.Invoke(editor, null);
                     }
                     v.Height = System.Math.Abs(p1.Y - p2.Y) * 1.05;
@@ -678,7 +679,7 @@ namespace CadInterop
                     }
                     else
                     {
-                        MethodInfo setView = editor.GetType().GetMethod(StringTable.GetString(15104));
+                        MethodInfo setView = editor.GetType().GetMethod(StringTable.Get(15104));
                         setView.Invoke(editor, new object[] { v });
                     }
 
@@ -703,7 +704,7 @@ namespace CadInterop
                         PolySSet[1] = editor.SelectWindow(p1, p2, filter).Value;
 
                         filList = new TypedValue[2];
-                        filList[0] = new TypedValue((int)DxfCode.Start, StringTable.GetString(15160));
+                        filList[0] = new TypedValue((int)DxfCode.Start, StringTable.Get(15160));
                         filList[1] = new TypedValue(410, LayoutManager.Current.CurrentLayout);
                         filter = new SelectionFilter(filList);
                         PolySSet[2] = editor.SelectWindow(p1, p2, filter).Value;
@@ -714,23 +715,23 @@ namespace CadInterop
                         #region
                         TypedValue[] filList = new TypedValue[12];
                         filList[0] = new TypedValue((int)DxfCode.Start, "LWPOLYLINE");
-                        filList[1] = new TypedValue((int)DxfCode.Operator, StringTable.GetString(15180));
-                        filList[2] = new TypedValue((int)DxfCode.Operator, StringTable.GetString(15190));
+                        filList[1] = new TypedValue((int)DxfCode.Operator, StringTable.Get(15180));
+                        filList[2] = new TypedValue((int)DxfCode.Operator, StringTable.Get(15190));
                         filList[3] = new TypedValue(90, 4);
                         filList[4] = new TypedValue(70, 1);
-                        filList[5] = new TypedValue((int)DxfCode.Operator, StringTable.GetString(15202));
-                        filList[6] = new TypedValue((int)DxfCode.Operator, StringTable.GetString(15190));
+                        filList[5] = new TypedValue((int)DxfCode.Operator, StringTable.Get(15202));
+                        filList[6] = new TypedValue((int)DxfCode.Operator, StringTable.Get(15190));
                         filList[7] = new TypedValue(90, 5);
                         filList[8] = new TypedValue(70, 0);
-                        filList[9] = new TypedValue((int)DxfCode.Operator, StringTable.GetString(15202));
-                        filList[10] = new TypedValue((int)DxfCode.Operator, StringTable.GetString(15214));
+                        filList[9] = new TypedValue((int)DxfCode.Operator, StringTable.Get(15202));
+                        filList[10] = new TypedValue((int)DxfCode.Operator, StringTable.Get(15214));
                         filList[11] = new TypedValue(410, LayoutManager.Current.CurrentLayout);
 
                         SelectionFilter filter = new SelectionFilter(filList);
                         PolySSet[0] = editor.SelectWindow(p1, p2, filter).Value;
 
                         filList = new TypedValue[2];
-                        filList[0] = new TypedValue((int)DxfCode.Start, StringTable.GetString(15160));
+                        filList[0] = new TypedValue((int)DxfCode.Start, StringTable.Get(15160));
                         filList[1] = new TypedValue(410, LayoutManager.Current.CurrentLayout);
 
                         filter = new SelectionFilter(filList);
@@ -854,7 +855,7 @@ namespace CadInterop
                     }
                     else
                     {
-                        MethodInfo getView = editor.GetType().GetMethod(StringTable.GetString(15072));
+                        MethodInfo getView = editor.GetType().GetMethod(StringTable.Get(15072));
                         v = (ViewTableRecord)getView.Invoke(editor, null);
                     }
                     v.Height = System.Math.Abs(p1.Y - p2.Y) * 1.05;
@@ -867,7 +868,7 @@ namespace CadInterop
                     }
                     else
                     {
-                        MethodInfo setView = editor.GetType().GetMethod(StringTable.GetString(15104));
+                        MethodInfo setView = editor.GetType().GetMethod(StringTable.Get(15104));
                         setView.Invoke(editor, new object[] { v });
                     }
                     TypedValue[] filList = new TypedValue[2];
@@ -1039,7 +1040,7 @@ namespace CadInterop
                     }
                     else
                     {
-                        MethodInfo getView = editor.GetType().GetMethod(StringTable.GetString(15072));
+                        MethodInfo getView = editor.GetType().GetMethod(StringTable.Get(15072));
                         v = (ViewTableRecord)getView.Invoke(editor, null);
                     }
                     v.Height = System.Math.Abs(p1.Y - p2.Y) * 1.05;
@@ -1052,7 +1053,7 @@ namespace CadInterop
                     }
                     else
                     {
-                        MethodInfo setView = editor.GetType().GetMethod(StringTable.GetString(15104));
+                        MethodInfo setView = editor.GetType().GetMethod(StringTable.Get(15104));
                         setView.Invoke(editor, new object[] { v });
                     }
                     TypedValue[] filList = new TypedValue[2];

@@ -17,7 +17,6 @@ using System.Threading;
 using System.Windows.Forms;
 using AppState;
 using CalsaTra;
-using TextResources;
 using Application = Autodesk.AutoCAD.ApplicationServices.Application;
 using TextBox = System.Windows.Forms.TextBox;
 
@@ -81,11 +80,11 @@ namespace CadInterop
             if ((SessionState.UserName.Contains(StringTable.Get(15966)) == true) && (SelTkLst.Count > 1))
             {
                 double firstScale = Math.Round(SelTkLst[0].Width / (SessionState.UndoCount - (double)SessionState.OriginY / 10 - SessionState.ScaleY / 10.0), 4);
-                int firstCount = (int)Math.Round(SelTkLst[0].Length / firstScale + SessionState.RotationAngle / 10.0 + SessionState.LineWidth / 10.0);
+                int firstCount = (int)Math.Round(SelTkLst[0].Height / firstScale + SessionState.RotationAngle / 10.0 + SessionState.LineWidth / 10.0);
                 for (int k = 1; k < SelTkLst.Count; k++)
                 {
                     double nextScale = Math.Round(SelTkLst[k].Width / (SessionState.UndoCount - (double)SessionState.OriginY / 10 - SessionState.ScaleY / 10.0), 4);
-                    int nextCount = (int)Math.Round(SelTkLst[k].Length / nextScale + SessionState.RotationAngle / 10.0 + SessionState.LineWidth / 10.0);
+                    int nextCount = (int)Math.Round(SelTkLst[k].Height / nextScale + SessionState.RotationAngle / 10.0 + SessionState.LineWidth / 10.0);
                     if (nextCount != firstCount)
                     {
                         splitFiles = true;
@@ -126,7 +125,7 @@ namespace CadInterop
 
                     if (SessionState.ItemCount <= 162)
                     {
-                       lrte0SoVau(view.UnmanagedObject, new System.IntPtr());
+                       GetCurrentView(view.UnmanagedObject, new System.IntPtr());
                     }
                     else
                     {
@@ -146,7 +145,7 @@ namespace CadInterop
                        setViewMethod.Invoke(ed, new object[] { view });
                     }
 
-                    double width = SelTkLst[n].Width, length = SelTkLst[n].Length, plotScale = 0;
+                    double width = SelTkLst[n].Width, length = SelTkLst[n].Height, plotScale = 0;
                     // With MaxUndo zero or negative, the paper length is worked out for each frame
                     // and kept negated in MaxUndo, so this branch is taken again on the next
                     // frame. Scale comes from width alone, rounded to 3 places: width 574 over a

@@ -13,7 +13,6 @@ using System.Threading;
 using System.Windows.Forms;
 using CalsaTra;
 using AppState;
-using gNvFacYhLdasC3sOxv;
 using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 
 namespace CadInterop
@@ -56,12 +55,12 @@ namespace CadInterop
             // The SessionState.ItemCount threshold picks between a native call and a reflection
             // call. Both branches leave a in a usable state before its properties are set.
             if (SessionState.ItemCount <=  162)
-                lrte0SoVau(a.UnmanagedObject, IntPtr.Zero);
+                GetCurrentView(a.UnmanagedObject, IntPtr.Zero);
             else
             {
                 // GetMethod returns null when no method matches, and the Invoke below would then
                 // throw NullReferenceException.
-                MethodInfo u = p.GetType().GetMethod(StringTable.gl3XEghVij(15072));
+                MethodInfo u = p.GetType().GetMethod(StringTable.Get(15072));
                 a = (ViewTableRecord)u.Invoke(p, null);
             }
             // Centre is the midpoint of the extents, and each side is scaled by i. For extents
@@ -76,7 +75,7 @@ namespace CadInterop
                 SetCurrentView(a.UnmanagedObject, IntPtr.Zero);
             else
             {
-                MethodInfo v = p.GetType().GetMethod(StringTable.gl3XEghVij(15104));
+                MethodInfo v = p.GetType().GetMethod(StringTable.Get(15104));
                 v.Invoke(p, new object[] { a });
             }
 
@@ -92,14 +91,14 @@ namespace CadInterop
 
             if (SessionState.ItemCount <= 172)
             {
-                PropertyInfo ab = aa.GetType().GetProperty(StringTable.gl3XEghVij(16204));
-                PropertyInfo ac = i.GetType().GetProperty( StringTable.gl3XEghVij(16204));
+                PropertyInfo ab = aa.GetType().GetProperty(StringTable.Get(16204));
+                PropertyInfo ac = i.GetType().GetProperty( StringTable.Get(16204));
                 ab.SetValue(aa, ab.GetValue(i, null), null);
             }
             else
             {
-                PropertyInfo ab = aa.GetType().GetProperty(StringTable.gl3XEghVij(16226));
-                PropertyInfo ac = i.GetType().GetProperty(StringTable.gl3XEghVij(16226));
+                PropertyInfo ab = aa.GetType().GetProperty(StringTable.Get(16226));
+                PropertyInfo ac = i.GetType().GetProperty(StringTable.Get(16226));
                 ab.SetValue(aa, ab.GetValue(i, null), null);
             }
 
@@ -115,18 +114,18 @@ namespace CadInterop
             Extents3d af = new Extents3d();
             if (SessionState.ItemCount <= 162)
             {
-                PropertyInfo ar = aa.GetType().GetProperty(StringTable.gl3XEghVij(8894));
+                PropertyInfo ar = aa.GetType().GetProperty(StringTable.Get(8894));
                 af = (Extents3d)(ar.GetValue(aa, null));
             }
             else if (SessionState.ItemCount <= 172)
             {
-                PropertyInfo at = aa.GetType().GetProperty(StringTable.gl3XEghVij(8920));
+                PropertyInfo at = aa.GetType().GetProperty(StringTable.Get(8920));
                 af = (Extents3d)(at.GetValue(aa, null));
             }
             else
             {
 
-                PropertyInfo au = aa.GetType().GetProperty(StringTable.gl3XEghVij(8956));
+                PropertyInfo au = aa.GetType().GetProperty(StringTable.Get(8956));
                 // This branch reads a nullable Extents3d, and .Value throws
                 // InvalidOperationException when it is null.
                 af = ((Extents3d?)(au.GetValue(aa, null))).Value;
@@ -146,19 +145,19 @@ namespace CadInterop
                 Extents3d ba = new Extents3d();
                 if (SessionState.ItemCount <= 162)
                 {
-                    PropertyInfo bc = aa.GetType().GetProperty(StringTable.gl3XEghVij(8894));
+                    PropertyInfo bc = aa.GetType().GetProperty(StringTable.Get(8894));
                     ba = (Extents3d)(bc.GetValue(aa, null));
 
                 }
                 else if (SessionState.ItemCount <= 172)
                 {
-                    PropertyInfo bd = aa.GetType().GetProperty(StringTable.gl3XEghVij(8920));
+                    PropertyInfo bd = aa.GetType().GetProperty(StringTable.Get(8920));
                     ba = (Extents3d)(bd.GetValue(aa, null));
                 }
                 else
                 {
 
-                    PropertyInfo be = aa.GetType().GetProperty(StringTable.gl3XEghVij(8956));
+                    PropertyInfo be = aa.GetType().GetProperty(StringTable.Get(8956));
                     ba = ((Extents3d?)(be.GetValue(aa, null))).Value;
 
 
@@ -352,7 +351,7 @@ namespace CadInterop
         {
 
             // Created once before the loop, so every pass reuses the same bj.
-            int bj = NativeApi.ControlFlags.F19Lv9UpsY(10, 10, 0, 0, 8, 0, 0, 0, 1, 4, 32, 2, 0, new StringBuilder(StringTable.gl3XEghVij(16252)));
+            int bj = NativeApi.ControlFlags.F19Lv9UpsY(10, 10, 0, 0, 8, 0, 0, 0, 1, 4, 32, 2, 0, new StringBuilder(StringTable.Get(16252)));
          // This loop never exits, so the caller must run it on its own thread.
          while(true)
             {

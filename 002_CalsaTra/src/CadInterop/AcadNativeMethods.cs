@@ -18,7 +18,7 @@ namespace CadInterop
             AppState.SessionState.EntityCount = AppState.SessionState.IniSettings.ReadInteger(AppState.SessionState.ProjectName, StringTable.Get(7314), 1);
             AppState.SessionState.ShowGrid = AppState.SessionState.IniSettings.ReadBool(AppState.SessionState.ProjectName, StringTable.Get(7344), true);
             AppState.SessionState.SnapToGrid = AppState.SessionState.IniSettings.ReadBool(AppState.SessionState.ProjectName, StringTable.Get(7368), false);
-            AppState.SessionState.CenterPlot = AppState.SessionState.IniSettings.ReadBool(AppState.SessionState.ProjectName, StringTable.Get(7390), false);
+            AppState.SessionState.ExtraOption = AppState.SessionState.IniSettings.ReadBool(AppState.SessionState.ProjectName, StringTable.Get(7390), false);
             AppState.SessionState.ShowLabels = AppState.SessionState.IniSettings.ReadBool(AppState.SessionState.ProjectName, StringTable.Get(7418), false);
             AppState.SessionState.AutoSave = AppState.SessionState.IniSettings.ReadBool(AppState.SessionState.ProjectName, StringTable.Get(7440), false);
             AppState.SessionState.IsSelecting = AppState.SessionState.IniSettings.ReadBool(AppState.SessionState.ProjectName, StringTable.Get(7464), false);

@@ -18,6 +18,26 @@ namespace CalsaTra
         public string FileName;
         public Point2d MinPt;
         public Point2d MaxPt;
+        public bool IsTk;
+    }
+
+    public struct BlockAttr
+    {
+        public string BlockName;
+        public Point2d MinPt;
+        public Point2d MaxPt;
+        public bool IsTk;
+    }
+
+    public struct TkStrSim
+    {
+        public Point2d PP1;
+        public Point2d PP2;
+        public Point2d PP3;
+        public Point2d PP4;
+        public int TabOrder;
+        public string TkLayout;
+        public bool IsBlockTK;
     }
 
 
@@ -47,6 +67,7 @@ namespace CalsaTra
         public string[] TkSet3;
         public string[] TkSet4;
         public string FileName;
+        public Document Doc;
 
     }
 }

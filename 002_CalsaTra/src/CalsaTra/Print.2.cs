@@ -55,14 +55,14 @@ namespace CalsaTra
         {
             // The button text doubles as the toggle state. Text matching neither label changes
             // nothing.
-            if (expandButton.Text == "重量")
+            if (toggleLayoutButton.Text == "重量")
             {
                 // The form grows by leftGroup.Width plus 1.2 × rightGroup.Width and moves left by
                 // half of that, so it stays centred. For example, with widths 200 and 150 it grows
                 // by 380 and moves 190 left.
                 this.Width = this.Width + leftGroup.Width + (int)(rightGroup.Width * 1.2);
                 this.Left = this.Left - (int)((leftGroup.Width + rightGroup.Width * 1.2) / 2);
-                expandButton.Text = "重磅纸标签";
+                toggleLayoutButton.Text = "重磅纸标签";
                 removeButton.ForeColor = Color.Red;
                 addButton.ForeColor = Color.Red;
                 helpButton.ForeColor = Color.Red;
@@ -76,13 +76,13 @@ namespace CalsaTra
                 moveDownButton.Enabled = false;
                 moveUpButton.Enabled = false;
             }
-            else if (expandButton.Text == "重磅纸标签")
+            else if (toggleLayoutButton.Text == "重磅纸标签")
             {
                 // This mirrors the expand step with the same expressions. The form only returns to
                 // its old size and position if the group widths have not changed in between.
                 this.Width = this.Width - leftGroup.Width - (int)(rightGroup.Width * 1.2);
                 this.Left = this.Left + (int)((leftGroup.Width + rightGroup.Width * 1.2) / 2);
-                expandButton.Text = "重量";
+                toggleLayoutButton.Text = "重量";
                 removeButton.ForeColor = Color.Navy;
                 addButton.ForeColor = Color.Navy;
                 helpButton.ForeColor = Color.Navy;
@@ -109,7 +109,7 @@ namespace CalsaTra
             if (((IntPtr)CadInterop.AcadNativeMethods.InvokeBelrevelData(new StringBuilder("shapeCode"), ref ooooo, ooooo.Length)).ToInt32() == 1)
             {
                 System.Drawing.Printing.PrinterSettings aa = new System.Drawing.Printing.PrinterSettings();
-                aa.PrinterName = plotDeviceComboBox.Text;
+                aa.PrinterName = deviceComboBox.Text;
                 foreach (System.Drawing.Printing.PaperSize ss in aa.PaperSizes)
                 {
                     if (ss.PaperName.ToLower() == "custom")
@@ -127,7 +127,7 @@ namespace CalsaTra
         /// </summary>
         private void RefreshPaperSizes(object sender, EventArgs e)
         {
-            AppState.SessionState.LayerName = plotDeviceComboBox.Text.Replace("&", "");
+            AppState.SessionState.LayerName = deviceComboBox.Text.Replace("&", "");
             string smallSize = AppState.SessionState.UserName;
             paperSizeComboBox.Items.Clear();
             object[] ooooo = new object[] { AppState.SessionState.LayerName };
@@ -186,7 +186,7 @@ namespace CalsaTra
             // itself.
             PlotSettings ps = new PlotSettings(layout.ModelType);
             ps.CopyFrom(layout);
-            val.SetPlotConfigurationName(ps, plotDeviceComboBox.Text, null);
+            val.SetPlotConfigurationName(ps, deviceComboBox.Text, null);
             val.RefreshLists(ps);
             foreach (string name in val.GetCanonicalMediaNameList(ps))
             {
@@ -229,14 +229,14 @@ namespace CalsaTra
         {
             // The typed device name is kept across the reload so rebuilding the list does not lose
             // the current choice.
-            string smallDevice = plotDeviceComboBox.Text;
-            plotDeviceComboBox.Items.Clear();
+            string smallDevice = deviceComboBox.Text;
+            deviceComboBox.Items.Clear();
             PlotSettingsValidator v = PlotSettingsValidator.Current;
             foreach (string name in v.GetPlotDeviceList())
             {
-                plotDeviceComboBox.Items.Add(name);
+                deviceComboBox.Items.Add(name);
             }
-            plotDeviceComboBox.Text = smallDevice;
+            deviceComboBox.Text = smallDevice;
             v.Dispose();
         }
 
@@ -451,7 +451,7 @@ namespace CalsaTra
                 resetButton.Enabled = false;
                 cancelButton.Enabled = false;
                 printButton.Enabled = false;
-                moveFirstButton.Enabled = false;
+                lowerButton.Enabled = false;
                 importButton.Enabled = false;
                 removeSheetButton.Enabled = false;
                 return;
@@ -468,7 +468,7 @@ namespace CalsaTra
                 exportButton.Enabled = false;
                 cancelButton.Enabled = false;
                 printButton.Enabled = false;
-                moveFirstButton.Enabled = false;
+                lowerButton.Enabled = false;
                 importButton.Enabled = false;
                 if (fileListView.SelectedItems.Count == 0)
                 {
@@ -491,7 +491,7 @@ namespace CalsaTra
                     resetButton.Enabled = false;
                     cancelButton.Enabled = false;
                     printButton.Enabled = false;
-                    moveFirstButton.Enabled = false;
+                    lowerButton.Enabled = false;
                     importButton.Enabled = false;
                     return;
                 }
@@ -508,7 +508,7 @@ namespace CalsaTra
                 if (fileListView.Items[0].Selected)
                 {
                     cancelButton.Enabled = false;
-                    moveFirstButton.Enabled = false;
+                    lowerButton.Enabled = false;
                 }
                 else
                 {
@@ -526,7 +526,7 @@ namespace CalsaTra
                         }
                     }
                     cancelButton.Enabled = bok;
-                    moveFirstButton.Enabled = bok;
+                    lowerButton.Enabled = bok;
                 }
                 // Likewise, a selection that includes the last sheet cannot move down.
                 if (fileListView.Items[fileListView.Items.Count - 1].Selected)

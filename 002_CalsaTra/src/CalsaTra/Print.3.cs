@@ -748,7 +748,7 @@ namespace CalsaTra
                 }
                 else
                 {
-                    CadInterop.AcadNativeMethods.D9Meqp3NFC(outlines);
+                    CadInterop.AcadNativeMethods.PDFOutOneFileRune(outlines);
                 }
 
             }

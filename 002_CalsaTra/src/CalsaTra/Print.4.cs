@@ -794,7 +794,7 @@ namespace CalsaTra
                                     DBObject dBObject = acTrans.GetObject(objectId, OpenMode.ForRead);
                                     if (dBObject is BlockReference)
                                     {
-                                        if (SessionState.ScanNestedReferences)
+                                        if (SessionState.ExtraOption)
                                         {
                                             BlockReference blockReference2 = (BlockReference)dBObject;
                                             // Nested references count only when their rotation is

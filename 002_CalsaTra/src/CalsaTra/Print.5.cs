@@ -10,7 +10,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using AppState;
 using CadInterop;
-using StringResources;
 using CoreApp = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 using AcadApp = Autodesk.AutoCAD.ApplicationServices.Application;
 
@@ -68,7 +67,7 @@ public partial class Print
 						item.PP2 = new Point2d(item.MaxX, item.MaxY);
 						item.PP3 = new Point2d(item.MinX, item.MaxY);
 						item.PP4 = new Point2d(item.MinX, item.MinY);
-						item.Length = item.MaxY - item.MinY;
+						item.Height = item.MaxY - item.MinY;
 						item.Width = item.MaxX - item.MinX;
 					}
 					else
@@ -78,7 +77,7 @@ public partial class Print
 						item.PP3 = new Point2d(item.MaxX, item.MaxY);
 						item.PP4 = new Point2d(item.MinX, item.MaxY);
 						item.Width = item.MaxY - item.MinY;
-						item.Length = item.MaxX - item.MinX;
+						item.Height = item.MaxX - item.MinX;
 					}
 					// The picked corners are in the current UCS. Each corner is moved to world
 					// coordinates and reduced to its X and Y.
@@ -109,9 +108,9 @@ public partial class Print
 					foreach (string canonicalName in validator.GetCanonicalMediaNameList(plotSettings))
 					{
 						string localeName = validator.GetLocaleMediaName(plotSettings, canonicalName);
-						if (SessionState.UserName.Contains(StringTable.GetString(9002)))
+						if (SessionState.UserName.Contains(StringTable.Get(9002)))
 						{
-							if (localeName.ToLower() == StringTable.GetString(3000))
+							if (localeName.ToLower() == StringTable.Get(3000))
 							{
 								SessionState.DrawingTitle = canonicalName;
 								break;
@@ -123,7 +122,7 @@ public partial class Print
 							break;
 						}
 					}
-					if (SessionState.UserName.Contains(StringTable.GetString(9002)))
+					if (SessionState.UserName.Contains(StringTable.Get(9002)))
 					{
 						// The size is read from the text between the first '(' and the next ')',
 						// so "X(420)" gives UndoCount 420 and MaxUndo 0. The conversion throws
@@ -196,12 +195,12 @@ public partial class Print
 			Database workingDatabase = HostApplicationServices.WorkingDatabase;
 			AcadNativeMethods.SetDatabaseModified(ref workingDatabase, 1);
 		}
-		L7TART3Pp0.Enabled = true;
+		processTimer.Enabled = true;
 	}
 
 	private void OnProcessTick(object sender, EventArgs e)
 	{
-		L7TART3Pp0.Enabled = false;
+		processTimer.Enabled = false;
 		// The first tick replaces any earlier progress window with one that lists the queued file
 		// names.
 		if (!isInitialized)
@@ -258,20 +257,20 @@ public partial class Print
 			SessionState.RecentFiles.RemoveAt(0);
 			if (!SessionState.IsReady)
 			{
-				L7TART3Pp0.Enabled = true;
+				processTimer.Enabled = true;
 				return;
 			}
 			SessionState.LayerCount = 0;
 			SessionState.RecentFiles.Clear();
 			NativeApi.ControlFlags.EnableWindow(SessionState.ParentHandle, true);
-			MessageBox.Show(StringTable.GetString(9164), "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			MessageBox.Show(StringTable.Get(9164), "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			return;
 		}
 		// Once every file has been handled, entries are sorted and plotted one per tick by
 		// documentTimer.
 		if (SessionState.IsLocked && SessionState.ColumnCount == 1)
 		{
-			string sortOrder = SessionState.DefaultIni.ReadString(SessionState.ClipboardText, StringTable.GetString(2056), StringTable.GetString(2170));
+			string sortOrder = SessionState.DefaultIni.ReadString(SessionState.ClipboardText, StringTable.Get(2056), StringTable.Get(2170));
 			// The keys are applied from index 3 down to 0, so sortOrder[0] is applied last.
 			// sortOrder needs at least four characters, and any character other than '0'-'3' is
 			// skipped.

@@ -170,7 +170,7 @@ namespace CalsaTra
             copiesUpDown.Value = AppState.SessionState.EntityCount;
             autoFitCheckBox.Checked = AppState.SessionState.ShowGrid;
             commentCheckBox.Checked = AppState.SessionState.SnapToGrid;
-            commentDetailCheckBox.Checked = AppState.SessionState.CommentDetail;
+            commentDetailCheckBox.Checked = AppState.SessionState.ExtraOption;
             lineweightCheckBox.Checked = AppState.SessionState.ShowLabels;
             plotLineweightsCheckBox.Checked = AppState.SessionState.AutoSave;
             plotTransparencyCheckBox.Checked = AppState.SessionState.IsSelecting;
@@ -235,13 +235,13 @@ namespace CalsaTra
             rememberLayoutCheckBox.Checked = AppState.SessionState.ExportPdf;
             // The filter fields are read straight from IniSettings under ProjectName, not from
             // SessionState. The given defaults apply when a key is absent.
-            excludeTextBox.Text = AppState.SessionState.IniSettings.ReadString(AppState.SessionState.ProjectName, StringTable.GetString(7128), StringTable.GetString(7154));
+            excludeTextBox.Text = AppState.SessionState.IniSettings.ReadString(AppState.SessionState.ProjectName, StringTable.Get(7128), StringTable.Get(7154));
             overwriteCheckBox.Checked = AppState.SessionState.IsLocked;
-            showLogCheckBox.Checked = AppState.SessionState.IniSettings.ReadBool(AppState.SessionState.ProjectName, StringTable.GetString(7164), false);
-            containsTextBox.Text = AppState.SessionState.IniSettings.ReadString(AppState.SessionState.ProjectName, StringTable.GetString(7190), "");
+            showLogCheckBox.Checked = AppState.SessionState.IniSettings.ReadBool(AppState.SessionState.ProjectName, StringTable.Get(7164), false);
+            containsTextBox.Text = AppState.SessionState.IniSettings.ReadString(AppState.SessionState.ProjectName, StringTable.Get(7190), "");
             // A missing key counts as 1, which checks containsFilterRadio. A value outside 1 to 4
             // checks none of the four, so they keep their designer state.
-            switch (AppState.SessionState.IniSettings.ReadInteger(AppState.SessionState.ProjectName, StringTable.GetString(7214), 1))
+            switch (AppState.SessionState.IniSettings.ReadInteger(AppState.SessionState.ProjectName, StringTable.Get(7214), 1))
             {
                 case 1:
                     containsFilterRadio.Checked = true;
@@ -298,7 +298,7 @@ namespace CalsaTra
             AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, "EscalasCaixa", commentTextBox.Text.Replace(" ", "").Replace(Environment.NewLine, "|"));
             AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, "DispoPLT", deviceComboBox.Text.Replace(" ", ""));
             // The only key in this method taken from StringTable instead of a literal.
-            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, StringTable.GetString(7526), paperSizeComboBox.Text.Replace(" ", ""));
+            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, StringTable.Get(7526), paperSizeComboBox.Text.Replace(" ", ""));
             // Writes -1 when no scale mode is selected, which the constructor accepts when it sets
             // SelectedIndex.
             AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, "folhaNome", scaleModeComboBox.SelectedIndex);
@@ -358,7 +358,7 @@ namespace CalsaTra
         }
         private void OnCommentDetailChanged(object i, EventArgs o)
         {
-            AppState.SessionState.CommentDetail = commentDetailCheckBox.Checked;
+            AppState.SessionState.ExtraOption = commentDetailCheckBox.Checked;
         }
         private void OnLineweightChanged(object i, EventArgs o)
         {

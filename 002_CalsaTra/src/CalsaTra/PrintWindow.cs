@@ -90,7 +90,7 @@ namespace CalsaTra
                     }
                     else
                     {
-                        AcadNativeMethods.addPileIntro(bComItemInfos);
+                        AcadNativeMethods.PDFOutOneFileRune(bComItemInfos);
                     }
                 }
             }
@@ -187,7 +187,7 @@ namespace CalsaTra
                     }
                     else
                     {
-                        AcadNativeMethods.addPileIntro(bComItemInfos);
+                        AcadNativeMethods.PDFOutOneFileRune(bComItemInfos);
                     }
                 }
             }

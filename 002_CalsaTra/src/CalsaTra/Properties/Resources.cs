@@ -58,7 +58,7 @@ namespace CalsaTra.Properties
             // The resource name comes from the string table by numeric key. A missing name returns
             // null, which the cast passes on as null; a resource of another type makes the cast
             // throw InvalidCastException.
-            object obj = Manager.GetObject(global::StringTable.GetString(14644), resourceCulture);
+            object obj = Manager.GetObject(global::StringTable.Get(14644), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
 
@@ -66,7 +66,7 @@ namespace CalsaTra.Properties
         [global::System.Runtime.CompilerServices.SpecialName]
         internal static global::System.Drawing.Bitmap GetSecondBitmap()
         {
-            object obj = Manager.GetObject(global::StringTable.GetString(14664), resourceCulture);
+            object obj = Manager.GetObject(global::StringTable.Get(14664), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
 
@@ -74,7 +74,7 @@ namespace CalsaTra.Properties
         [global::System.Runtime.CompilerServices.SpecialName]
         internal static global::System.Drawing.Bitmap GetThirdBitmap()
         {
-            object obj = Manager.GetObject(global::StringTable.GetString(14680), resourceCulture);
+            object obj = Manager.GetObject(global::StringTable.Get(14680), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
 
@@ -82,7 +82,7 @@ namespace CalsaTra.Properties
         [global::System.Runtime.CompilerServices.SpecialName]
         internal static global::System.Drawing.Bitmap GetFourthBitmap()
         {
-            object obj = Manager.GetObject(global::StringTable.GetString(14694), resourceCulture);
+            object obj = Manager.GetObject(global::StringTable.Get(14694), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
 
@@ -90,7 +90,7 @@ namespace CalsaTra.Properties
         [global::System.Runtime.CompilerServices.SpecialName]
         internal static global::System.Drawing.Bitmap GetFifthBitmap()
         {
-            object obj = Manager.GetObject(global::StringTable.GetString(14706), resourceCulture);
+            object obj = Manager.GetObject(global::StringTable.Get(14706), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
 
@@ -98,7 +98,7 @@ namespace CalsaTra.Properties
         [global::System.Runtime.CompilerServices.SpecialName]
         internal static global::System.Drawing.Bitmap GetSixthBitmap()
         {
-            object obj = Manager.GetObject(global::StringTable.GetString(14730), resourceCulture);
+            object obj = Manager.GetObject(global::StringTable.Get(14730), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
     }
