@@ -7,6 +7,8 @@ using System.Drawing;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
 
 namespace AcadHost
 {
@@ -57,6 +59,24 @@ namespace AcadHost
                 return (IntPtr)1;
             }));
             Add("StrCmpLogicalW", new StrCmpFn(CompareLogical));
+            // The host's exports: the current view copied into / from a ViewTableRecord, DBMOD, a posted command.
+            Add("GetCurrentView", new PtrPtrFn((v, vp) => View(v, (r, ed) => r.CopyFrom(ed.GetCurrentView()))));
+            Add("SetCurrentView", new PtrPtrFn((v, vp) => View(v, (r, ed) => ed.SetCurrentView(r))));
+            Add("acdbSetDbmod", new HwndIntFn((db, value) =>
+            {
+                Database d = Database.FromUnmanaged(db);
+                if (d == null) return 0;
+                int was = d.Dbmod;
+                d.Dbmod = (short)value;
+                return was;
+            }));
+            Add("acedPostCommand", new StrFn(command =>
+            {
+                Document doc = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument;
+                if (doc == null) return 0;
+                doc.SendStringToExecute(command, false, false, false);
+                return 1;
+            }));
         }
 
         static int On(IntPtr h, Func<Control, int> f)
@@ -64,6 +84,14 @@ namespace AcadHost
             Control c = Control.FromHandle(h);
             if (c == null) return 0;
             return c.InvokeRequired ? (int)c.Invoke(f, c) : f(c);
+        }
+
+        static int View(IntPtr view, Action<ViewTableRecord, Autodesk.AutoCAD.EditorInput.Editor> f)
+        {
+            Document doc = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument;
+            if (!(DBObject.FromUnmanaged(view) is ViewTableRecord r) || doc == null) return 1;
+            f(r, doc.Editor);
+            return 0;
         }
 
         static int Rect(IntPtr r, Rectangle b)
