@@ -62,21 +62,8 @@ namespace AcadHost
             // The host's exports: the current view copied into / from a ViewTableRecord, DBMOD, a posted command.
             Add("GetCurrentView", new PtrPtrFn((v, vp) => View(v, (r, ed) => r.CopyFrom(ed.GetCurrentView()))));
             Add("SetCurrentView", new PtrPtrFn((v, vp) => View(v, (r, ed) => ed.SetCurrentView(r))));
-            Add("acdbSetDbmod", new HwndIntFn((db, value) =>
-            {
-                Database d = Database.FromUnmanaged(db);
-                if (d == null) return 0;
-                int was = d.Dbmod;
-                d.Dbmod = (short)value;
-                return was;
-            }));
-            Add("acedPostCommand", new StrFn(command =>
-            {
-                Document doc = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument;
-                if (doc == null) return 0;
-                doc.SendStringToExecute(command, false, false, false);
-                return 1;
-            }));
+            Add("acdbSetDbmod", new HwndIntFn((db, value) => Database.FromUnmanaged(db) is Database d ? Host.SetDbmod(d, value) : 0));
+            Add("acedPostCommand", new StrFn(command => { Host.PostCommand(command); return 1; }));
         }
 
         static int On(IntPtr h, Func<Control, int> f)
