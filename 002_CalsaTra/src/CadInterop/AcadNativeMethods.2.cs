@@ -1723,7 +1723,7 @@ namespace CadInterop
                     ts.MaxY = Math.Max(Math.Max(tp1.Y, tp2.Y), Math.Max(tp3.Y, tp4.Y));
                     ts.MinX = Math.Min(Math.Min(tp1.X, tp2.X), Math.Min(tp3.X, tp4.X));
                     ts.MinY = Math.Min(Math.Min(tp1.Y, tp2.Y), Math.Min(tp3.Y, tp4.Y));
-                    ts.Length = tp1.GetDistanceTo(tp2);
+                    ts.Height = tp1.GetDistanceTo(tp2);
                     ts.Width = tp2.GetDistanceTo(tp3);
                     ts.TabOrder = tkstrings[0].TabOrder;
                     ts.TkLayout = tkstrings[0].TkLayout;

@@ -19,6 +19,7 @@ namespace CadInterop
 {
     internal partial class AcadNativeMethods
     {
+        private static int lD6PirviBa, ReservedTwo, ReservedThree, ReservedFour;
 
         static AcadNativeMethods()
         {

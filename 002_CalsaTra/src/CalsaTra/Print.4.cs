@@ -623,7 +623,7 @@ namespace CalsaTra
                             MaxY = Math.Max(Math.Max(pt1.Y, pt2.Y), Math.Max(pt3.Y, pt4.Y)),
                             MinX = Math.Min(Math.Min(pt1.X, pt2.X), Math.Min(pt3.X, pt4.X)),
                             MinY = Math.Min(Math.Min(pt1.Y, pt2.Y), Math.Min(pt3.Y, pt4.Y)),
-                            Length = pt1.GetDistanceTo(pt2),
+                            Height = pt1.GetDistanceTo(pt2),
                             Width = pt2.GetDistanceTo(pt3)
                         };
                         var layoutOwner = (BlockTableRecord)acTrans.GetObject(entity.BlockId, OpenMode.ForRead);
@@ -745,7 +745,7 @@ namespace CalsaTra
                             MaxY = Math.Max(Math.Max(corner1.Y, corner2.Y), Math.Max(corner3.Y, corner4.Y)),
                             MinX = Math.Min(Math.Min(corner1.X, corner2.X), Math.Min(corner3.X, corner4.X)),
                             MinY = Math.Min(Math.Min(corner1.Y, corner2.Y), Math.Min(corner3.Y, corner4.Y)),
-                            Length = corner1.GetDistanceTo(corner2),
+                            Height = corner1.GetDistanceTo(corner2),
                             Width = corner2.GetDistanceTo(corner3)
                         };
                         var layoutOwner = (BlockTableRecord)acTrans.GetObject(region.BlockId, OpenMode.ForRead);
@@ -1030,7 +1030,7 @@ namespace CalsaTra
                                 MaxY = Math.Max(Math.Max(_acPt3dCoordNew.Y, _acPt3dCoordNew1.Y), Math.Max(_acPt3dCoordNew2.Y, _acPt3dCoordNew3.Y)),
                                 MinX = Math.Min(Math.Min(_acPt3dCoordNew.X, _acPt3dCoordNew1.X), Math.Min(_acPt3dCoordNew2.X, _acPt3dCoordNew3.X)),
                                 MinY = Math.Min(Math.Min(_acPt3dCoordNew.Y, _acPt3dCoordNew1.Y), Math.Min(_acPt3dCoordNew2.Y, _acPt3dCoordNew3.Y)),
-                                Length = _acPt3dCoordNew.GetDistanceTo(_acPt3dCoordNew1),
+                                Height = _acPt3dCoordNew.GetDistanceTo(_acPt3dCoordNew1),
                                 Width = _acPt3dCoordNew1.GetDistanceTo(_acPt3dCoordNew2),
                                 TabOrder = acLayout.TabOrder,
                                 TkLayout = acLayout.LayoutName

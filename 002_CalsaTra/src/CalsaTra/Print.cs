@@ -30,7 +30,7 @@ namespace CalsaTra
         private System.Windows.Forms.Panel previewPanel;
         private System.Windows.Forms.Button selectAllButton;
         private System.Windows.Forms.Button clearAllButton;
-        private System.Windows.Forms.Panel scaleSectionPanel;
+        private System.Windows.Forms.Panel profilePanel;
         private System.Windows.Forms.Label scaleLabel;
         private System.Windows.Forms.Panel scalePanel;
         private System.Windows.Forms.Panel devicePanel;
@@ -68,7 +68,7 @@ namespace CalsaTra
         public System.Windows.Forms.ComboBox comboBox6;
         private System.Windows.Forms.Timer fileDialogTimer;
         private System.Windows.Forms.GroupBox orientationGroup;
-        private System.Windows.Forms.Panel filterPanel;
+        private System.Windows.Forms.Panel titlePanel;
         private System.Windows.Forms.TextBox containsTextBox;
         private System.Windows.Forms.RadioButton rotation270RadioButton;
         private System.Windows.Forms.RadioButton lettersOnlyRadio;
@@ -79,12 +79,12 @@ namespace CalsaTra
         private System.Windows.Forms.Button applyButton;
         private System.Windows.Forms.Button closeButton;
         private System.Windows.Forms.Button saveButton;
-        private System.Windows.Forms.Button loadButton;
+        private System.Windows.Forms.Button toggleLayoutButton;
         private System.Windows.Forms.Panel actionPanel;
         private System.Windows.Forms.Panel bottomPanel;
         private System.Windows.Forms.Button exportButton;
         private System.Windows.Forms.Button importButton;
-        private System.Windows.Forms.Button previewButton;
+        private System.Windows.Forms.Button lowerButton;
         private System.Windows.Forms.Button printButton;
         private System.Windows.Forms.Button cancelButton;
         private System.Windows.Forms.Button resetButton;
@@ -104,7 +104,7 @@ namespace CalsaTra
         private System.Windows.Forms.Panel sectionListPanel;
         private System.Windows.Forms.Button upButton;
         private System.Windows.Forms.Button downButton;
-        private System.Windows.Forms.Button deleteButton;
+        private System.Windows.Forms.Button topSpacerButton;
         private System.Windows.Forms.CheckBox overwriteCheckBox;
         private System.Windows.Forms.Panel checkPanel;
         private System.Windows.Forms.Panel layoutPanel;
@@ -115,7 +115,7 @@ namespace CalsaTra
         private System.Windows.Forms.Panel settingPanel;
         private System.Windows.Forms.Panel rowPanel;
         private System.Windows.Forms.Panel columnPanel;
-        private System.Windows.Forms.Timer refreshTimer;
+        private System.Windows.Forms.Timer processTimer;
         private System.Windows.Forms.Panel scrollPanel;
         private System.Windows.Forms.CheckBox showLogCheckBox;
         private System.Windows.Forms.Timer documentTimer;
