@@ -140,7 +140,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
     public sealed class Document
     {
         readonly DocumentCollection owner;
-        internal bool Titled, ReadOnly;
+        internal bool Titled, ReadOnly, Closed;
         internal readonly ViewTableRecord View = new ViewTableRecord();
 
         internal Document(DocumentCollection owner, Database db, string name, bool titled, bool readOnly)
@@ -169,7 +169,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public void SendStringToExecute(string command, bool activate, bool wrapUpInactiveDoc, bool echoCommand)
         {
             if (activate) owner.MdiActiveDocument = this;
-            Host.PostCommand(command);
+            Host.Post(command, this);
         }
 
         internal void Redraw() => Window.Control.Invalidate();
@@ -210,6 +210,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
         internal void Destroy()
         {
+            Closed = true;
             BeginDocumentClose?.Invoke(this, new DocumentBeginCloseEventArgs());
             owner.Remove(this);
             Window.Control.Dispose();
