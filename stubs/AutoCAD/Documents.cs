@@ -66,9 +66,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public static object GetSystemVariable(string name) => Core.Application.GetSystemVariable(name);
         public static void SetSystemVariable(string name, object value) => Core.Application.SetSystemVariable(name, value);
 
-        // A dialog shown from another thread than the host's gets no owner.
-        public static DialogResult ShowModalDialog(Form formToShow) =>
-            Host.Frame.InvokeRequired ? formToShow.ShowDialog() : formToShow.ShowDialog(Host.Frame);
+        public static DialogResult ShowModalDialog(Form formToShow) => Host.ShowModal(formToShow);
 
         public static void ShowModelessDialog(Form formToShow)
         {

@@ -77,8 +77,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class Line : Entity
     {
         public Line(Point3d pointer1, Point3d pointer2) { StartPoint = pointer1; EndPoint = pointer2; }
-        public Point3d StartPoint { get; set; }
-        public Point3d EndPoint { get; set; }
+        public Point3d StartPoint { get; }
+        public Point3d EndPoint { get; }
         internal override string DxfName => "LINE";
         internal override IEnumerable<Tuple<Point3d, Point3d>> Edges() { yield return Tuple.Create(StartPoint, EndPoint); }
     }
@@ -106,7 +106,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public abstract class VertexPolyline : Entity, IEnumerable
     {
         internal readonly List<DBObject> Vertices = new List<DBObject>();
-        public bool Closed { get; set; }
+        internal bool Closed;
         public IEnumerator GetEnumerator() => Vertices.Select(v => v.ObjectId).ToList().GetEnumerator();
         internal abstract Point3d PositionOf(DBObject vertex);
         internal override string DxfName => "POLYLINE";
@@ -237,9 +237,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public sealed class BlockReference : Entity
     {
         internal BlockTableRecord Definition;
-        public Point3d Position { get; set; }
-        public double Rotation { get; set; }
-        public Scale3d ScaleFactors { get; set; } = new Scale3d(1, 1, 1);
+        public Point3d Position { get; internal set; }
+        public double Rotation { get; internal set; }
+        public Scale3d ScaleFactors { get; internal set; } = new Scale3d(1, 1, 1);
         public ObjectId BlockTableRecord => Definition?.ObjectId ?? ObjectId.Null;
         internal override string DxfName => "INSERT";
         internal override object Dxf(int code) => code == 2 ? Definition?.Name : base.Dxf(code);

@@ -18,7 +18,6 @@ namespace Autodesk.AutoCAD.Geometry
         }
         public static Vector2d operator -(Point2d a, Point2d b) => new Vector2d(a.X - b.X, a.Y - b.Y);
         public static Point2d operator +(Point2d a, Vector2d v) => new Point2d(a.X + v.X, a.Y + v.Y);
-        public override string ToString() => FormattableString.Invariant($"({X},{Y})");
     }
 
     public struct Vector2d
@@ -26,7 +25,7 @@ namespace Autodesk.AutoCAD.Geometry
         public Vector2d(double x, double y) { X = x; Y = y; }
         public double X { get; }
         public double Y { get; }
-        public double Length => Math.Sqrt(X * X + Y * Y);
+        internal double Length => Math.Sqrt(X * X + Y * Y);
         // Angle from the X axis, counter-clockwise, in [0, 2π).
         public double Angle { get { double a = Math.Atan2(Y, X); return a < 0 ? a + 2 * Math.PI : a; } }
         public bool IsPerpendicularTo(Vector2d v)
@@ -57,7 +56,6 @@ namespace Autodesk.AutoCAD.Geometry
             m[2, 0] * X + m[2, 1] * Y + m[2, 2] * Z + m[2, 3]);
         public static Vector3d operator -(Point3d a, Point3d b) => new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static Point3d operator +(Point3d a, Vector3d v) => new Point3d(a.X + v.X, a.Y + v.Y, a.Z + v.Z);
-        public override string ToString() => FormattableString.Invariant($"({X},{Y},{Z})");
     }
 
     public struct Vector3d
@@ -68,10 +66,10 @@ namespace Autodesk.AutoCAD.Geometry
         public double Z { get; }
         public static Vector3d YAxis => new Vector3d(0, 1, 0);
         public static Vector3d ZAxis => new Vector3d(0, 0, 1);
-        public double Length => Math.Sqrt(DotProduct(this));
-        public double DotProduct(Vector3d v) => X * v.X + Y * v.Y + Z * v.Z;
-        public Vector3d CrossProduct(Vector3d v) => new Vector3d(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X);
-        public Vector3d GetNormal() { double l = Length; return new Vector3d(X / l, Y / l, Z / l); }
+        internal double Length => Math.Sqrt(DotProduct(this));
+        internal double DotProduct(Vector3d v) => X * v.X + Y * v.Y + Z * v.Z;
+        internal Vector3d CrossProduct(Vector3d v) => new Vector3d(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X);
+        internal Vector3d GetNormal() { double l = Length; return new Vector3d(X / l, Y / l, Z / l); }
         public bool IsPerpendicularTo(Vector3d v)
         {
             double l = Length * v.Length;
@@ -94,7 +92,7 @@ namespace Autodesk.AutoCAD.Geometry
     {
         readonly double[] m;
         Matrix3d(double[] values) { m = values; }
-        public double this[int row, int column] => m == null ? (row == column ? 1 : 0) : m[row * 4 + column];
+        internal double this[int row, int column] => m == null ? (row == column ? 1 : 0) : m[row * 4 + column];
 
         public static Matrix3d operator *(Matrix3d a, Matrix3d b)
         {
@@ -168,7 +166,7 @@ namespace Autodesk.AutoCAD.Geometry
 
     public struct Extents3d
     {
-        public Extents3d(Point3d min, Point3d max) { MinPoint = min; MaxPoint = max; }
+        internal Extents3d(Point3d min, Point3d max) { MinPoint = min; MaxPoint = max; }
         public Point3d MinPoint { get; private set; }
         public Point3d MaxPoint { get; private set; }
         public void Set(Point3d min, Point3d max) { MinPoint = min; MaxPoint = max; }
@@ -185,7 +183,7 @@ namespace Autodesk.AutoCAD.Geometry
 
     public struct Scale3d
     {
-        public Scale3d(double x, double y, double z) { X = x; Y = y; Z = z; }
+        internal Scale3d(double x, double y, double z) { X = x; Y = y; Z = z; }
         public double X { get; }
         public double Y { get; }
         public double Z { get; }
