@@ -41,10 +41,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public TransactionManager TransactionManager => new TransactionManager();
         public ObjectId LayoutDictionaryId => layoutDictionary.ObjectId;
         public bool TileMode => Current.ModelType;
-        public Point3d Extmin => Extents(Layouts[0]).MinPoint;
-        public Point3d Extmax => Extents(Layouts[0]).MaxPoint;
-        public Point3d Pextmin => Extents(PaperLayout).MinPoint;
-        public Point3d Pextmax => Extents(PaperLayout).MaxPoint;
+        public Point3d Extmin => (ExtentsOf(Layouts[0]) ?? None).MinPoint;
+        public Point3d Extmax => (ExtentsOf(Layouts[0]) ?? None).MaxPoint;
+        public Point3d Pextmin => (ExtentsOf(PaperLayout) ?? None).MinPoint;
+        public Point3d Pextmax => (ExtentsOf(PaperLayout) ?? None).MaxPoint;
         public event DatabaseIOEventHandler SaveComplete;
 
         public static Database FromUnmanaged(IntPtr pointer) => Lookup(pointer) as Database;
@@ -52,9 +52,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         Layout PaperLayout => Current.ModelType ? Layouts.FirstOrDefault(l => !l.ModelType) : Current;
 
         // Like the CAD system, an empty space has the extents (1e20,1e20,1e20)-(-1e20,-1e20,-1e20).
-        static Extents3d Extents(Layout layout) =>
-            Extents3d.Of(layout?.Block.Entities.SelectMany(e => e.Points()) ?? Enumerable.Empty<Point3d>())
-            ?? new Extents3d(new Point3d(1e20, 1e20, 1e20), new Point3d(-1e20, -1e20, -1e20));
+        static readonly Extents3d None = new Extents3d(new Point3d(1e20, 1e20, 1e20), new Point3d(-1e20, -1e20, -1e20));
+
+        internal static Extents3d? ExtentsOf(Layout layout) => layout == null ? null : Extents3d.Of(layout.Block.Entities.SelectMany(e => e.Points()));
 
         internal T Own<T>(T o) where T : DBObject { o.Db = this; return o; }
 

@@ -150,7 +150,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
             ReadOnly = readOnly;
             Editor = new Editor(this);
             Window = new Windows.Window(Host.NewDocumentWindow(this));
-            Extents3d? e = Extents3d.Of(db.Current.Block.Entities.SelectMany(x => x.Points()));
+            Extents3d? e = Database.ExtentsOf(db.Current);
             View.CenterPoint = e == null ? new Point2d(210, 148.5) : new Point2d((e.Value.MinPoint.X + e.Value.MaxPoint.X) / 2, (e.Value.MinPoint.Y + e.Value.MaxPoint.Y) / 2);
             View.Height = e == null ? 297 : Math.Max((e.Value.MaxPoint.Y - e.Value.MinPoint.Y) * 1.05, 1e-6);
             View.Width = e == null ? 420 : Math.Max((e.Value.MaxPoint.X - e.Value.MinPoint.X) * 1.05, 1e-6);
