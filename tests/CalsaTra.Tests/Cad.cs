@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Autodesk.AutoCAD.ApplicationServices;
+
+namespace CalsaTra.Tests
+{
+    /// <summary>
+    /// Runs the host stand-in with CalsaTra.dll loaded, as `acad.exe /ld CalsaTra.dll` does, on one STA
+    /// thread that every test shares: Mono's Windows Forms keeps a window on the thread that made it.
+    /// </summary>
+    public static class Cad
+    {
+        static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+        static Cad()
+        {
+            var thread = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        /// <summary>What the host printed on its command line since the last Start.</summary>
+        public static StringWriter Log;
+
+        public static string Dir => Path.GetDirectoryName(typeof(Main).Assembly.Location);
+
+        public static string Samples => Path.GetFullPath(Path.Combine(Dir, "../../../../../samples"));
+
+        /// <summary>Runs the action on the host's thread and hands back what it throws.</summary>
+        public static void Run(Action action)
+        {
+            ExceptionDispatchInfo failure = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                work.Add(() =>
+                {
+                    try { action(); } catch (Exception e) { failure = ExceptionDispatchInfo.Capture(e); }
+                    finally { done.Set(); }
+                });
+                done.Wait();
+            }
+            failure?.Throw();
+        }
+
+        /// <summary>
+        /// Starts the host afresh with the plug-in and these drawings, after removing the ini files that
+        /// an earlier start left.
+        /// </summary>
+        public static void Start(params string[] drawings)
+        {
+            if (Host.IsRunning) Host.Quit();
+            foreach (string ini in Directory.GetFiles(Dir, "*.ini", SearchOption.AllDirectories)) File.Delete(ini);
+            foreach (string ini in Directory.GetFiles(Path.GetDirectoryName(Dir), "*.ini")) File.Delete(ini);
+            var args = new string[drawings.Length + 2];
+            args[0] = "/ld";
+            args[1] = typeof(Main).Assembly.Location;
+            drawings.CopyTo(args, 2);
+            Host.Output = Log = new StringWriter();
+            Host.Start(args);
+        }
+
+        /// <summary>A form's own field, such as a control the designer code made private.</summary>
+        public static T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        /// <summary>Calls a form's own handler, as its control's event would.</summary>
+        public static void Click(object owner, string handler)
+        {
+            owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Invoke(owner, new object[] { owner, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Gives the next message box that opens this answer, the way a user's click would.
+        /// </summary>
+        public static void Answer(DialogResult answer)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in System.Windows.Forms.Application.OpenForms)
+                    if (form.GetType().Name == "MessageBoxForm")
+                    {
+                        timer.Dispose();
+                        form.DialogResult = answer;
+                        return;
+                    }
+            };
+            timer.Start();
+        }
+    }
+}
