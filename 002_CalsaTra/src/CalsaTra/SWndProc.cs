@@ -355,7 +355,7 @@ namespace CalsaTra
                         // The transaction is disposed without a commit, because nothing was
                         // changed.
                         tr.Dispose();
-                        paperList = paperList.Substring(6);
+                        paperList = paperList.TrimStart('|');
                         AcadNativeMethods.SendCopyData((IntPtr)127112, paperList);
                         break;
 
@@ -381,9 +381,9 @@ namespace CalsaTra
                         }
                         //..-----------
                         PSV.Dispose();
-                        stPaperSize = stPaperSize.Substring(6);
+                        stPaperSize = stPaperSize.TrimStart('|');
 
-                        stStyleSheet = stStyleSheet.Substring(6);
+                        stStyleSheet = stStyleSheet.TrimStart('|');
                         AcadNativeMethods.SendCopyData((IntPtr)128112, stPaperSize);
                         AcadNativeMethods.SendCopyData((IntPtr)128212, stStyleSheet);
                         break;
