@@ -6,6 +6,7 @@ using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.ApplicationServices;
+using Application = Autodesk.AutoCAD.ApplicationServices.Application;
 
 namespace CalsaTra.Tests
 {
@@ -53,7 +54,11 @@ namespace CalsaTra.Tests
         /// </summary>
         public static void Start(params string[] drawings)
         {
-            if (Host.IsRunning) Host.Quit();
+            if (Host.IsRunning)
+            {
+                foreach (Document doc in Application.DocumentManager) Host.SetDbmod(doc.Database, 0);
+                Host.Quit();
+            }
             foreach (string ini in Directory.GetFiles(Dir, "*.ini", SearchOption.AllDirectories)) File.Delete(ini);
             foreach (string ini in Directory.GetFiles(Path.GetDirectoryName(Dir), "*.ini")) File.Delete(ini);
             var args = new string[drawings.Length + 2];
@@ -62,6 +67,29 @@ namespace CalsaTra.Tests
             drawings.CopyTo(args, 2);
             Host.Output = Log = new StringWriter();
             Host.Start(args);
+        }
+
+        /// <summary>Lets windows and timers work until the condition holds; false after the time given.</summary>
+        public static bool Until(Func<bool> done, int seconds = 20)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done())
+            {
+                if (DateTime.Now > end) return false;
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Starts the host as the companion program does, with these request lines for it to send.
+        /// </summary>
+        public static void Companion(params string[] requests)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "calsatra-requests.txt");
+            File.WriteAllLines(file, requests);
+            Start("/companion", file);
         }
 
         /// <summary>A form's own field, such as a control the designer code made private.</summary>
