@@ -41,11 +41,10 @@ namespace CadInterop
             AppState.SessionState.ShowDimensions = AppState.SessionState.IniSettings.ReadBool(AppState.SessionState.ProjectName, StringTable.Get(7618), true);
             AppState.SessionState.UseColor = AppState.SessionState.IniSettings.ReadBool(AppState.SessionState.ProjectName, StringTable.Get(7642), false);
             AppState.SessionState.ShowHidden = AppState.SessionState.IniSettings.ReadBool(AppState.SessionState.ProjectName, StringTable.Get(7666), false);
-            // With no stored value, the template path falls back to LastFilePath.
-            AppState.SessionState.TemplatePath = AppState.SessionState.IniSettings.ReadString(AppState.SessionState.ProjectName, StringTable.Get(7688), AppState.SessionState.LastFilePath);
-            // Trailing backslashes are trimmed before the suffix is appended, so repeated loads
-            // never stack them. For example, C:\Plots\\ becomes C:\Plots plus the suffix.
-            AppState.SessionState.TemplatePath = AppState.SessionState.TemplatePath.TrimEnd(new char[]{'\\'}) + StringTable.Get(6400);
+            // With no stored value, the template path falls back to LastFilePath plus the suffix.
+            // Trailing backslashes are trimmed before the suffix is appended. The stored value
+            // already has its suffix, so it is read back as it is.
+            AppState.SessionState.TemplatePath = AppState.SessionState.IniSettings.ReadString(AppState.SessionState.ProjectName, StringTable.Get(7688), AppState.SessionState.LastFilePath.TrimEnd(new char[]{'\\'}) + StringTable.Get(6400));
             AppState.SessionState.ColumnCount = AppState.SessionState.IniSettings.ReadInteger(AppState.SessionState.ProjectName, StringTable.Get(7710), 0);
             // ZoomLevel defaults to 1 rather than 0, like the counts on the first lines.
             AppState.SessionState.ZoomLevel = AppState.SessionState.IniSettings.ReadInteger(AppState.SessionState.ProjectName, StringTable.Get(7738), 1);

@@ -36,7 +36,7 @@ namespace CalsaTra
         /// <summary>
         /// The loop walks the lines backwards and the list is reversed afterwards, so the original
         /// order is kept and only blank lines are dropped. The session value gets "&amp;" removed
-        /// and the lines joined with ";". For example, " a ", "", "b" becomes "a;b".
+        /// and the lines joined with "%%%". For example, " a ", "", "b" becomes "a%%%b".
         /// </summary>
         private void OnTrimAndReverseLines(object sender, EventArgs e)
         {
@@ -47,7 +47,7 @@ namespace CalsaTra
             }
             li.Reverse();
             commentTextBox.Lines = li.ToArray();
-            AppState.SessionState.DefaultFont = commentTextBox.Text.Replace("&", "").Replace(System.Environment.NewLine, ";");
+            AppState.SessionState.DefaultFont = commentTextBox.Text.Replace("&", "").Replace(System.Environment.NewLine, "%%%");
 
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -371,7 +371,7 @@ namespace CalsaTra
 
         private void SaveTitleText(object sender, EventArgs e)
         {
-            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, "InfoTitle", excludeTextBox.Text.Trim());
+            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, StringTable.Get(7128), excludeTextBox.Text.Trim());
         }
 
         private void OnOverwriteChanged(object sender, EventArgs e)
@@ -391,7 +391,7 @@ namespace CalsaTra
         {
 
 
-            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, "GGName", containsTextBox.Text.Trim());
+            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, StringTable.Get(7190), containsTextBox.Text.Trim());
 
         }
 
@@ -404,7 +404,7 @@ namespace CalsaTra
         {
             if (containsFilterRadio.Checked)
             {
-                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, "Type", 1);
+                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, StringTable.Get(7214), 1);
             }
             // The filter text box is usable only with its own radio selected.
             containsTextBox.Enabled = containsFilterRadio.Checked;
@@ -414,7 +414,7 @@ namespace CalsaTra
         {
             if (digitsOnlyRadio.Checked)
             {
-                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, "Type", 2);
+                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, StringTable.Get(7214), 2);
             }
         }
 
@@ -422,7 +422,7 @@ namespace CalsaTra
         {
             if (lettersOnlyRadio.Checked)
             {
-                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, "Type", 3);
+                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, StringTable.Get(7214), 3);
 
             }
         }
@@ -432,7 +432,7 @@ namespace CalsaTra
 
             if (rotation270RadioButton.Checked)
             {
-                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, "Type", 4);
+                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, StringTable.Get(7214), 4);
 
             }
         }

@@ -174,9 +174,9 @@ namespace CalsaTra
             lineweightCheckBox.Checked = AppState.SessionState.ShowLabels;
             plotLineweightsCheckBox.Checked = AppState.SessionState.AutoSave;
             plotTransparencyCheckBox.Checked = AppState.SessionState.IsSelecting;
-            // The comment text is stored on one line with "|" as the line separator. SaveSettings
-            // turns new lines back into "|", so the two steps must keep using the same separator.
-            commentTextBox.Text = AppState.SessionState.DefaultFont.Replace("|", Environment.NewLine);
+            // The comment text is stored on one line with "%%%" as the line separator, the one the
+            // title-block detector splits on. SaveSettings turns new lines back into "%%%".
+            commentTextBox.Text = AppState.SessionState.DefaultFont.Replace("%%%", Environment.NewLine);
             deviceComboBox.Items.Clear();
             PlotSettingsValidator psv = PlotSettingsValidator.Current;
             System.Collections.Specialized.StringCollection strCollec1 = psv.GetPlotDeviceList();
@@ -285,42 +285,41 @@ namespace CalsaTra
         {
             // Spaces are removed from every text value before it is written, so no value read back
             // at the next opening contains spaces.
-            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, "EscalaTexto", scaleTextBox.Text.Replace(" ", ""));
-            AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, "ValorInicial", System.Convert.ToInt32(copiesUpDown.Value));
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, "IdentificarEscala", autoFitCheckBox.Checked);
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, "ediarBlocoBelreVel", commentCheckBox.Checked);
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, "Rad2Hatch", commentDetailCheckBox.Checked);
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, "CabeleTodos", lineweightCheckBox.Checked);
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, "Sobreescrever", plotLineweightsCheckBox.Checked);
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, "ReCad", plotTransparencyCheckBox.Checked);
-            // Spaces are removed first, then line breaks are stored as "|", which the constructor
+            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, StringTable.Get(7274), scaleTextBox.Text.Replace(" ", ""));
+            AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, StringTable.Get(7314), System.Convert.ToInt32(copiesUpDown.Value));
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7344), autoFitCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7368), commentCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7390), commentDetailCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7418), lineweightCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7440), plotLineweightsCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7464), plotTransparencyCheckBox.Checked);
+            // Spaces are removed first, then line breaks are stored as "%%%", which the constructor
             // splits back into lines.
-            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, "EscalasCaixa", commentTextBox.Text.Replace(" ", "").Replace(Environment.NewLine, "|"));
-            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, "DispoPLT", deviceComboBox.Text.Replace(" ", ""));
-            // The only key in this method taken from StringTable instead of a literal.
+            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, StringTable.Get(7484), commentTextBox.Text.Replace(" ", "").Replace(Environment.NewLine, "%%%"));
+            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, StringTable.Get(7504), deviceComboBox.Text.Replace(" ", ""));
             AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, StringTable.Get(7526), paperSizeComboBox.Text.Replace(" ", ""));
             // Writes -1 when no scale mode is selected, which the constructor accepts when it sets
             // SelectedIndex.
-            AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, "folhaNome", scaleModeComboBox.SelectedIndex);
-            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, "EstiloPLT", plotStyleComboBox.Text.Replace(" ", ""));
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, "SecaoLocal", centerPlotCheckBox.Checked);
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, "AutoMostraTodos", plotStampCheckBox.Checked);
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, "acabaTodasAuto", plotHiddenCheckBox.Checked);
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, "Mot3Ponto", openAfterPlotCheckBox.Checked);
-            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, "Mot3PontoPasta", fileNameTextBox.Text.Replace(" ", ""));
-            AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, "AlgoritimoProdut", shadePlotComboBox.SelectedIndex);
+            AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, StringTable.Get(7544), scaleModeComboBox.SelectedIndex);
+            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, StringTable.Get(7566), plotStyleComboBox.Text.Replace(" ", ""));
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7592), centerPlotCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7618), plotStampCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7642), plotHiddenCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7666), openAfterPlotCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, StringTable.Get(7688), fileNameTextBox.Text.Replace(" ", ""));
+            AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, StringTable.Get(7710), shadePlotComboBox.SelectedIndex);
             // Only 1 is read back as landscape, so any value other than 1 loads as portrait.
             if (landscapeRadioButton.Checked)
             {
-                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, "TipoImpressao", 1);
+                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, StringTable.Get(7738), 1);
             }
             else
             {
-                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, "TipoImpressao", 2);
+                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, StringTable.Get(7738), 2);
             }
-            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, "NomeImpSec", comboBox6.Text.Replace(" ", ""));
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, "UsarNomeImpSec", rememberLayoutCheckBox.Checked);
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, "IdentifCADsTodos", overwriteCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, StringTable.Get(7764), comboBox6.Text.Replace(" ", ""));
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7782), rememberLayoutCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7808), overwriteCheckBox.Checked);
             // Uses the same path as LoadListFile in the constructor.
             SaveListFile(AppState.SessionState.LastFilePath + @"\CalsaTra");
         }
