@@ -1,6 +1,7 @@
 // Part of the CAD host stand-in: plot settings, their validator, and the plot engine. Plot devices are the
-// machine's printers, media their paper sizes, style sheets the .ctb files of the PlotStyles folder beside
-// acad.exe. The engine plots to a text record instead of paper (see PlotEngine).
+// machine's printers, media their paper sizes, style sheets the plot style tables of the PlotStyles folder
+// beside acad.exe (.ctb and .stb files in any letter case: a CAD host lists both kinds). The engine plots to
+// a text record instead of paper (see PlotEngine).
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -86,7 +87,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             var list = new StringCollection();
             if (Directory.Exists(StyleFolder))
-                foreach (string f in Directory.GetFiles(StyleFolder, "*.ctb").OrderBy(f => f, StringComparer.OrdinalIgnoreCase)) list.Add(Path.GetFileName(f));
+                foreach (string f in Directory.GetFiles(StyleFolder).Where(f => new[] { ".ctb", ".stb" }.Contains(Path.GetExtension(f).ToLowerInvariant())).OrderBy(f => f, StringComparer.OrdinalIgnoreCase)) list.Add(Path.GetFileName(f));
             return list;
         }
 
