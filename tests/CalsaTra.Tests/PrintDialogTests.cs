@@ -1,0 +1,182 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+using AppState;
+using Autodesk.AutoCAD.ApplicationServices;
+using Xunit;
+
+namespace CalsaTra.Tests
+{
+    public class PrintDialogTests
+    {
+        static readonly string[] Args = { "/ld", typeof(Main).Assembly.Location, Path.Combine(Cad.Samples, "Sample.dwg") };
+
+        // Starts the host afresh, or quits and starts it again keeping the ini files. Main.PrintForm outlives
+        // the host in this process (a real host ends with its process), so each start begins without it.
+        static void Start(bool keepSettings = false)
+        {
+            if (keepSettings) { Host.Quit(); Host.Start(Args); } else Cad.Start(Args[2]);
+            Main.PrintForm = null;
+        }
+
+        // Runs Belrevel_InPrint, acts on the dialog from inside its modal loop, then closes it.
+        static void InPrint(Action<Print> act)
+        {
+            ExceptionDispatchInfo failure = null;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Dispose();
+                try { act(Main.PrintForm); } catch (Exception x) { failure = ExceptionDispatchInfo.Capture(x); }
+                Main.PrintForm.Close();
+            };
+            timer.Start();
+            Host.Execute("Belrevel_InPrint");
+            failure?.Throw();
+        }
+
+        static string[] Items(Print p, string combo) => Cad.Get<ComboBox>(p, combo).Items.Cast<object>().Select(i => i.ToString()).ToArray();
+
+        static string[] PaperNames(string printer) => new PrinterSettings { PrinterName = printer }.PaperSizes.Cast<PaperSize>().Select(s => s.PaperName).ToArray();
+
+        // The SessionState values the options' handlers set, in LoadSettings' order.
+        static string Session() => string.Join("|", SessionState.GridSpacing, SessionState.EntityCount, SessionState.ShowGrid, SessionState.SnapToGrid,
+            SessionState.ExtraOption, SessionState.ShowLabels, SessionState.AutoSave, SessionState.IsSelecting, SessionState.DefaultFont, SessionState.LayerName,
+            SessionState.UserName, SessionState.RowCount, SessionState.OutputFolder, SessionState.IsDragging, SessionState.ShowDimensions, SessionState.UseColor,
+            SessionState.ShowHidden, SessionState.TemplatePath, SessionState.ColumnCount, SessionState.ZoomLevel, SessionState.ClipboardText, SessionState.ExportPdf,
+            SessionState.IsLocked);
+
+        // Every option control's value, then the session's.
+        static string State(Print p) => string.Join("|", p.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .Select(f => f.GetValue(p)).Select(c => c is CheckBox b ? b.Name + b.Checked : c is RadioButton r ? r.Name + r.Checked : c is ComboBox x ? x.Name + x.Text
+                : c is NumericUpDown n ? n.Name + n.Value : c is TextBoxBase t ? t.Name + t.Text : null).Where(s => s != null)) + p.comboBox6.Text + Session();
+
+        [Fact]
+        public void OpensCentredOnTheCadWindowWithDevicesStyleSheetsKitsAndTheDeviceMedia()
+        {
+            Cad.Run(() =>
+            {
+                Start();
+                SessionState.DefaultIni.WriteString("KitA", "Row1Col1X", "10");
+                InPrint(p =>
+                {
+                    Control cad = Control.FromHandle(SessionState.ParentHandle);
+                    Rectangle r = cad.Parent.RectangleToScreen(cad.Bounds);
+                    Assert.InRange(2 * p.Left + p.Width - (2 * r.Left + r.Width), -1, 1);
+                    Assert.InRange(2 * p.Top + p.Height - (2 * r.Top + r.Height), -1, 1);
+                    Assert.Contains("Plotter", Items(p, "deviceComboBox"));
+                    Assert.Equal(new[] { "acad.ctb", "monochrome.ctb" }, Items(p, "plotStyleComboBox"));
+                    Assert.Equal(new[] { "KitA" }, Items(p, "comboBox6"));
+                    Cad.Get<ComboBox>(p, "deviceComboBox").SelectedItem = "Plotter";
+                    Assert.Contains("A4", Items(p, "paperSizeComboBox"));
+                });
+                Host.Quit();
+            });
+        }
+
+        [Fact]
+        public void EveryOptionIsKeptAcrossClosingAndARestart()
+        {
+            Cad.Run(() =>
+            {
+                Start();
+                SessionState.DefaultIni.WriteString("KitA", "Row1Col1X", "10");
+                string before = null;
+                InPrint(p =>
+                {
+                    Cad.Get<MaskedTextBox>(p, "scaleTextBox").Text = "5";
+                    Cad.Get<NumericUpDown>(p, "copiesUpDown").Value = 3;
+                    foreach (string box in new[] { "commentCheckBox", "commentDetailCheckBox", "lineweightCheckBox", "plotLineweightsCheckBox", "plotTransparencyCheckBox",
+                        "centerPlotCheckBox", "plotHiddenCheckBox", "openAfterPlotCheckBox", "rememberLayoutCheckBox", "overwriteCheckBox" })
+                        Cad.Get<CheckBox>(p, box).Checked = true;
+                    Cad.Get<CheckBox>(p, "autoFitCheckBox").Checked = false;
+                    Cad.Get<CheckBox>(p, "plotStampCheckBox").Checked = false;
+                    Cad.Get<TextBox>(p, "commentTextBox").Lines = new[] { " TB1 ", "", "TB2" };
+                    Cad.Click(p, "OnTrimAndReverseLines");
+                    Cad.Get<ComboBox>(p, "deviceComboBox").SelectedItem = "Plotter";
+                    Cad.Get<ComboBox>(p, "paperSizeComboBox").SelectedItem = "A4";
+                    Cad.Get<ComboBox>(p, "plotStyleComboBox").SelectedItem = "monochrome.ctb";
+                    Cad.Get<TextBox>(p, "fileNameTextBox").Text = "/tmp/plots";
+                    Cad.Get<RadioButton>(p, "portraitRadioButton").Checked = true;
+                    Cad.Get<ComboBox>(p, "scaleModeComboBox").SelectedIndex = 2;
+                    Cad.Get<ComboBox>(p, "shadePlotComboBox").SelectedIndex = 1;
+                    p.comboBox6.SelectedItem = "KitA";
+                    Cad.Get<TextBox>(p, "excludeTextBox").Text = "X1";
+                    Cad.Get<TextBox>(p, "containsTextBox").Text = "C2";
+                    Cad.Get<RadioButton>(p, "lettersOnlyRadio").Checked = true;
+                    // The scale text passes the box's hidden mask ("9462"); the comment lines are joined with the
+                    // title-block detector's "%%%".
+                    Assert.Equal("5462|3|False|True|True|True|True|True|TB1%%%TB2|Plotter|A4|2|monochrome.ctb|True|False|True|True|/tmp/plots|1|2|KitA|True|True", Session());
+                    before = State(p);
+                });
+                Start(keepSettings: true);
+                InPrint(p => Assert.Equal(before, State(p)));
+                Host.Quit();
+            });
+        }
+
+        [Fact]
+        public void PageMarginsAreKeptAcrossARestart()
+        {
+            Cad.Run(() =>
+            {
+                Start();
+                decimal[] margins = { 1, 2, 3, 4, -5, 6, 7, 8 }, shown = null;
+                string[] boxes = { "leftNumeric1", "leftNumeric2", "leftNumeric3", "leftNumeric4", "rightNumeric1", "rightNumeric2", "rightNumeric3", "rightNumeric4" };
+                Action<Action<Form>> inMargins = act => InPrint(p =>
+                {
+                    var timer = new Timer { Interval = 50 };
+                    timer.Tick += (s, e) =>
+                    {
+                        timer.Dispose();
+                        Form m = System.Windows.Forms.Application.OpenForms.OfType<PageMargin>().Single();
+                        act(m);
+                        m.Close();
+                    };
+                    timer.Start();
+                    Cad.Click(p, "OnPageMarginClick");
+                });
+                inMargins(m => { for (int i = 0; i < 8; i++) Cad.Get<NumericUpDown>(m, boxes[i]).Value = margins[i]; });
+                Assert.Equal(new double[] { 1, 2, 3, 4, -5, 6, 7, 8 }, new[] { SessionState.OriginX, SessionState.ScaleX, SessionState.RotationAngle, SessionState.LineWidth,
+                    SessionState.OriginY, SessionState.ScaleY, SessionState.TextHeight, SessionState.Tolerance });
+                Start(keepSettings: true);
+                inMargins(m => shown = boxes.Select(b => Cad.Get<NumericUpDown>(m, b).Value).ToArray());
+                Assert.Equal(margins, shown);
+                Host.Quit();
+            });
+        }
+
+        [Fact]
+        public void StyleSheetsAreTheCtbTablesInAnyCase()
+        {
+            string folder = Path.Combine(Cad.Dir, "PlotStyles");
+            string[] added = { Path.Combine(folder, "Grey.CTB"), Path.Combine(folder, "named.stb") };
+            Cad.Run(() =>
+            {
+                Start();
+                foreach (string f in added) File.WriteAllText(f, "");
+                try { InPrint(p => Assert.Equal(new[] { "acad.ctb", "Grey.CTB", "monochrome.ctb" }, Items(p, "plotStyleComboBox"))); }
+                finally { foreach (string f in added) File.Delete(f); }
+                Host.Quit();
+            });
+        }
+
+        [Theory]
+        [InlineData("Plotter")]
+        [InlineData("NoSuchPlotter")]
+        public void TheMediaAreThoseOfTheSavedDeviceOnly(string device)
+        {
+            Cad.Run(() =>
+            {
+                Start();
+                SessionState.IniSettings.WriteString("In_Print", StringTable.Get(7504), device);
+                InPrint(p => Assert.Equal(device == "Plotter" ? PaperNames(device) : new string[0], Items(p, "paperSizeComboBox")));
+                Host.Quit();
+            });
+        }
+    }
+}
