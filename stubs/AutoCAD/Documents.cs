@@ -38,6 +38,7 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
                 case "DWGTITLED": return (short)(d != null && d.Titled ? 1 : 0);
                 case "DBMOD": return d?.Database.Dbmod ?? (short)0;
                 case "CTAB": return d?.Database.Current.LayoutName ?? "";
+                case "SAVEFILE": return ""; // the automatic save file: this host makes none
             }
             lock (variables)
                 return variables.TryGetValue(name, out object v) ? v : throw new ArgumentException("eInvalidInput: no system variable " + name);

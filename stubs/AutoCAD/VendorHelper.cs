@@ -1,5 +1,6 @@
 // Part of the CAD host stand-in: the vendor's helper library, with its one entry point, as the plug-in uses it.
 using System;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 
@@ -7,11 +8,16 @@ namespace VendorHelper
 {
     public static class CadDevHelper
     {
+        // No registration code: an empty UTF-16 string, kept for the life of the process.
+        static readonly IntPtr noCode = Marshal.StringToHGlobalUni("");
+
         // CADDEV 228 docks the toolbar window args[3] at the top of the main window args[1], above the document
-        // area; CADDEV 231 takes it out again. Everything else answers 0: the developer check, the registration
-        // and licence queries (always refused) and the other helper calls.
+        // area; CADDEV 231 takes it out again. The registration dialog's query for its pending code ("fo" U+0D29)
+        // is refused with an empty code. Everything else answers 0: the developer check, the other registration
+        // and licence calls (always refused) and the other helper calls.
         public static IntPtr Invoke(StringBuilder command, ref object[] args, int count)
         {
+            if (command.ToString() == "fo\u0D29") return noCode;
             if (command.ToString() != "CADDEV" || count < 4 || !(args[0] is int code) || code != 228 && code != 231) return IntPtr.Zero;
             Control main = Control.FromHandle(Handle(args[1])), bar = Control.FromHandle(Handle(args[3]));
             if (main == null || bar == null) return IntPtr.Zero;
