@@ -805,9 +805,9 @@ namespace CalsaTra
 			Document _Document = _Documents.GetDocument(_Database);
 
 			// Save events arrive for every tracked database, and the tab is renamed from the
-			// document name, so a save under a new name shows up on the tab. When the saved file
-			// name equals the DWGNAME system variable, nothing is changed.
-			if(_Database.Filename == (string)Application.GetSystemVariable("DWGNAME"))
+			// document name, so a save under a new name shows up on the tab. A save to the
+			// automatic save file named by the SAVEFILE system variable changes nothing.
+			if(_Database.Filename == (string)Application.GetSystemVariable("SAVEFILE"))
 			{
 				return;
 			}
@@ -1124,7 +1124,9 @@ namespace CalsaTra
 				int tItemIndex         = Tool1.Items.IndexOf(curButton);
 				Document doc = (Document)DwgList[tItemIndex];
 				// A drawing with a file on disk is saved to that same path while closing. One
-				// without a file is made active and sent through QSAVE instead.
+				// without a file is made active and closed by the posted CLOSE, which asks whether
+				// to save its changes and under which name; a QSAVE posted before discarding it
+				// straight away would be dropped with the drawing.
 				if(File.Exists(doc.Name) == true)
 				{
 					doc.CloseAndSave(doc.Name);
@@ -1136,8 +1138,7 @@ namespace CalsaTra
 						Application.DocumentManager.MdiActiveDocument 
 							= doc;
 					}
-					AcadNativeMethods.PostAcadCommand("QSAVE ");
-					doc.CloseAndDiscard();
+					AcadNativeMethods.PostAcadCommand("_CLOSE ");
 				}
 			}
 		}
@@ -1176,21 +1177,24 @@ namespace CalsaTra
 		
 		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem13_Click(object sender, System.EventArgs e)
 		{
-			// Each pass handles the active document, so the loop counts on a close removing that
-			// document from the collection and activating another.
-			while (Application.DocumentManager.Count > 0)
+			// Each drawing is made active in turn, because DWGTITLED and the posted command
+			// apply to the active document.
+			foreach(Document doc in Application.DocumentManager)
 			{
-				Document doc = Application.DocumentManager.MdiActiveDocument;
-				// With FILEDIA at 1 the drawing is saved to its current name while closing.
-				// Otherwise QSAVE is posted before it is discarded.
-				if((short)Application.GetSystemVariable("FILEDIA") == 1)
+				if(doc.IsActive == false)
+				{
+					Application.DocumentManager.MdiActiveDocument 
+						= doc;
+				}
+				// With DWGTITLED at 1 the drawing has a name and is saved to it while closing.
+				// Otherwise CLOSE is posted, which asks whether to save and under which name.
+				if((short)Application.GetSystemVariable("DWGTITLED") == 1)
 				{
 					doc.CloseAndSave(doc.Name);
 				}
 				else
 				{
-					AcadNativeMethods.PostAcadCommand("QSAVE ");
-					doc.CloseAndDiscard();
+					AcadNativeMethods.PostAcadCommand("_CLOSE ");
 				}
 			}
 		}
