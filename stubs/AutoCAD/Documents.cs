@@ -20,6 +20,7 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
         {
             ["MEASUREMENT"] = (short)1, ["FILEDIA"] = (short)1, ["OSMODE"] = (short)4133, ["ORTHOMODE"] = (short)0,
             ["POLARMODE"] = (short)0, ["PERSPECTIVE"] = (short)0, ["DELOBJ"] = (short)1, ["HIGHLIGHT"] = (short)1,
+            ["BACKGROUNDPLOT"] = (short)2,
         };
 
         public static DocumentCollection DocumentManager { get; internal set; }

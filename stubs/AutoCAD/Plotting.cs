@@ -179,12 +179,15 @@ namespace Autodesk.AutoCAD.PlottingServices
     public enum MatchingPolicy { MatchDisabled, MatchEnabled }
     public sealed class PlotPageInfo { }
 
+    // A disposed plot info has lost its native object: the validator and the engine refuse it.
     public sealed class PlotInfo : IDisposable
     {
         internal PlotSettings Validated;
+        bool disposed;
         public ObjectId Layout { get; set; }
         public PlotSettings OverrideSettings { get; set; }
-        public void Dispose() { }
+        public void Dispose() => disposed = true;
+        internal PlotInfo Live => disposed ? throw new ObjectDisposedException("PlotInfo") : this;
     }
 
     // Checks the settings against the device: the device must exist; an unknown medium is replaced by the
@@ -196,7 +199,7 @@ namespace Autodesk.AutoCAD.PlottingServices
         public void Validate(PlotInfo info)
         {
             var s = new PlotSettings(false);
-            s.CopyFrom(info.OverrideSettings ?? (PlotSettings)info.Layout.Object ?? throw new ArgumentException("eInvalidInput: no layout"));
+            s.CopyFrom(info.Live.OverrideSettings ?? (PlotSettings)info.Layout.Object ?? throw new ArgumentException("eInvalidInput: no layout"));
             List<PlotSettingsValidator.Medium> media = PlotSettingsValidator.Media(s.V.Device);
             if (!PlotSettingsValidator.Current.GetPlotDeviceList().Contains(s.V.Device)) throw new ArgumentException("eInvalidInput: no plot device " + s.V.Device);
             if (media.All(m => m.Canonical != s.V.Media))
@@ -251,7 +254,7 @@ namespace Autodesk.AutoCAD.PlottingServices
         public void BeginPage(PlotPageInfo pageInfo, PlotInfo plotInfo, bool lastPage, object parameters)
         {
             Step(Stage.Document, Stage.Page);
-            PlotSettings s = plotInfo.Validated ?? throw new InvalidOperationException("plot engine: the plot info is not validated");
+            PlotSettings s = plotInfo.Live.Validated ?? throw new InvalidOperationException("plot engine: the plot info is not validated");
             PlotSettings.Values v = s.V;
             Add("page", ++pages);
             Add("  layout", (plotInfo.Layout.Object as Layout)?.LayoutName ?? "");
