@@ -272,17 +272,17 @@ namespace CadInterop
                                                                 if (SessionState.ItemCount <= 162)
                                                                 {
                                                                     PropertyInfo propertyInfo = (br.GetType()).GetProperty(StringTable.Get(8894));
-                                                                    propertyInfo.GetValue(brf, null);
+                                                                    propertyInfo.GetValue(br, null);
                                                                 }
                                                                 else if (SessionState.ItemCount <= 172)
                                                                 {
                                                                     PropertyInfo propertyInfo = (br.GetType()).GetProperty(StringTable.Get(8920));
-                                                                    propertyInfo.GetValue(brf, null);
+                                                                    propertyInfo.GetValue(br, null);
                                                                 }
                                                                 else
                                                                 {
                                                                     PropertyInfo propertyInfo = (br.GetType()).GetProperty(StringTable.Get(8956));
-                                                                    propertyInfo.GetValue(brf, null);
+                                                                    propertyInfo.GetValue(br, null);
                                                                 }
                                                             }
                                                             catch { continue; }
@@ -1358,8 +1358,8 @@ namespace CadInterop
                                             }
                                         }
                                     }
-                                    line5[f30].Remove(line5[f3][j30]);
-                                    line6[f30].Remove(line5[f3][j30]);
+                                    line5[f30].Remove(line6[i3][j3]);
+                                    line6[f30].Remove(line6[i3][j3]);
                                 }
                             }
                             else if (end.DistanceTo(end1) < 0.001)
@@ -1439,8 +1439,8 @@ namespace CadInterop
                                             }
                                         }
                                     }
-                                    line5[f30].Remove(line5[f3][j30]);
-                                    line6[f30].Remove(line5[f3][j30]);
+                                    line5[f30].Remove(line6[i3][j3]);
+                                    line6[f30].Remove(line6[i3][j3]);
                                 }
                             }
                             // After its walks, line i3 is unlinked from every neighbour, so later

@@ -332,15 +332,16 @@ namespace CadInterop
                         }
 
                         plotIndex++;
-                        plotInfo.Dispose();
-                        settings.Dispose();
-                        validator.Dispose();
+                        SessionState.PrintedCount++;
                         // Pending window messages are processed between plots so the progress form
                         // and other windows can update.
                         System.Windows.Forms.Application.DoEvents();
                         args = new object[] { (SessionState.ProjectName.ToLower() == StringTable.Get(15282)) ? StringTable.Get(16140) : StringTable.Get(6584), SessionState.WindowHandle };
                         InvokeBelrevelData(new StringBuilder(StringTable.Get(16154)), ref args, args.Length);
                     }
+                    plotInfo.Dispose();
+                    settings.Dispose();
+                    validator.Dispose();
                 }
             }
             // plotIndex above 1 means a document was begun, so it is closed only in that case.

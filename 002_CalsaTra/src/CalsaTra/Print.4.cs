@@ -486,7 +486,7 @@ namespace CalsaTra
                 {
                     var entity = selected[i];
                     //图框处理
-                    if (entity is Polyline)
+                    if (entity is Polyline || entity is Polyline2d || entity is Polyline3d)
                     {
                         Point2dCollection points = new Point2dCollection();
                         if (entity is Polyline3d)
