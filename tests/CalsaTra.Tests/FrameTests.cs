@@ -1,0 +1,355 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+using AppState;
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+using CadInterop;
+using Xunit;
+using Application = Autodesk.AutoCAD.ApplicationServices.Application;
+using WinApp = System.Windows.Forms.Application;
+
+namespace CalsaTra.Tests
+{
+    public class FrameTests
+    {
+        // The sample's frames as pages on A3 paper: layout, window, scale (GridSpacing 1).
+        const string A3a = "Model 0,0 420,297 1", A3b = "Model 500,0 920,297 1", A4lines = "Model 1000,0 1297,210 0.707143",
+            A4region = "Model 0,-400 297,-190 0.707143", A4paper = "Layout1 0,0 297,210 0.707143";
+
+        // Starts the host on a copy of the drawing in a new folder, where the plot record will be written.
+        static string Start(string drawing)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "calsatra-frames-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string copy = Path.Combine(dir, "Sample.dwg");
+            if (drawing.Contains("\n")) File.WriteAllText(copy, drawing); else File.Copy(drawing, copy);
+            Cad.Start(copy);
+            Main.PrintForm = null;
+            return dir;
+        }
+
+        // Belrevel_InPrint; inside its modal loop the dialog is set as a user would (plotter, A3, monochrome.ctb,
+        // the A/B series sizes, polylines, regions and loose lines, reading order, one copy, no margins), the
+        // typed lines are queued and the button's handler runs. GridSpacing is set as OnScaleChanged would: the
+        // scale box's mask is a hidden text and lets no typed value through.
+        static void Click(string handler, Action<Print> more = null, params string[] typed)
+        {
+            ExceptionDispatchInfo failure = null;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Dispose();
+                Print p = Main.PrintForm;
+                try
+                {
+                    Cad.Get<ComboBox>(p, "deviceComboBox").SelectedItem = "Plotter";
+                    Cad.Get<ComboBox>(p, "paperSizeComboBox").SelectedItem = "A3";
+                    Cad.Get<ComboBox>(p, "plotStyleComboBox").SelectedItem = "monochrome.ctb";
+                    Cad.Get<ComboBox>(p, "scaleModeComboBox").SelectedIndex = 1;
+                    Cad.Get<ComboBox>(p, "shadePlotComboBox").SelectedIndex = 0;
+                    Cad.Get<RadioButton>(p, "landscapeRadioButton").Checked = true;
+                    Cad.Get<NumericUpDown>(p, "copiesUpDown").Value = 1;
+                    foreach (string box in new[] { "commentCheckBox", "autoFitCheckBox", "rememberLayoutCheckBox", "centerPlotCheckBox" })
+                        Cad.Get<CheckBox>(p, box).Checked = false;
+                    foreach (string box in new[] { "lineweightCheckBox", "plotLineweightsCheckBox", "plotTransparencyCheckBox" })
+                        Cad.Get<CheckBox>(p, box).Checked = true;
+                    SessionState.GridSpacing = 1;
+                    SessionState.OriginX = SessionState.ScaleX = SessionState.RotationAngle = SessionState.LineWidth = 0;
+                    SessionState.OriginY = SessionState.ScaleY = SessionState.TextHeight = SessionState.Tolerance = 0;
+                    more?.Invoke(p);
+                    Host.Execute(string.Join("\n", typed.Concat(new[] { "" })));
+                    Cad.Click(p, handler);
+                }
+                catch (Exception x) { failure = ExceptionDispatchInfo.Capture(x is System.Reflection.TargetInvocationException ? x.InnerException : x); }
+                if (p.Visible) p.Close();
+            };
+            timer.Start();
+            Host.Execute("Belrevel_InPrint");
+            failure?.Throw();
+        }
+
+        // The pages of the plot record in the folder: layout, window and scale of each.
+        static string[] Pages(string dir)
+        {
+            var pages = new List<string>();
+            foreach (string line in File.ReadAllLines(Directory.GetFiles(dir, "*.plot.txt").Single()).Select(l => l.Trim()))
+                if (line.StartsWith("layout ")) pages.Add(line.Substring(7));
+                else if (line.StartsWith("window ")) pages[pages.Count - 1] += " " + line.Substring(7);
+                else if (line.StartsWith("scale ")) pages[pages.Count - 1] += " " + line.Substring(6).Replace("1 mm = ", "").Replace(" units", "");
+            return pages.ToArray();
+        }
+
+        static string Sample => Path.Combine(Cad.Samples, "Sample.dwg");
+
+        [Fact]
+        public void AllPlotsTheFramesOfTheWholeDrawingInReadingOrder()
+        {
+            Cad.Run(() =>
+            {
+                string dir = Start(Sample);
+                Click("AllButtonClick");
+                Assert.Equal(new[] { A3a, A3b, A4lines, A4region, A4paper }, Pages(dir));
+                Host.Quit();
+            });
+        }
+
+        [Fact]
+        public void CancelOnTheProgressDialogStopsTheRun()
+        {
+            Cad.Run(() =>
+            {
+                string dir = Start(Sample);
+                var timer = new Timer { Interval = 1 };
+                timer.Tick += (s, e) =>
+                {
+                    Form progress = WinApp.OpenForms.OfType<PrintProgress>().FirstOrDefault();
+                    if (progress == null) return;
+                    timer.Dispose();
+                    while (!progress.Visible) WinApp.DoEvents();
+                    Cad.Click(progress, "button1_Click");
+                };
+                SessionState.PrintedCount = 0;
+                Click("AllButtonClick", p => timer.Start());
+                Assert.Equal(new[] { A3a }, Pages(dir));
+                Assert.Equal(1, SessionState.PrintedCount);
+                Host.Quit();
+            });
+        }
+
+        [Fact]
+        public void WindowPlotsTheFramesInsideTwoTypedCornersEachTwiceWithTwoCopies()
+        {
+            Cad.Run(() =>
+            {
+                string dir = Start(Sample);
+                Click("WindowButtonClick", p => Cad.Get<NumericUpDown>(p, "copiesUpDown").Value = 2, "1400,310", "-10,-10");
+                Assert.Equal(new[] { A3a, A3a, A3b, A3b, A4lines, A4lines }, Pages(dir));
+                Host.Quit();
+            });
+        }
+
+        [Fact]
+        public void RunPlotsTheFramesOfTheCurrentLayout()
+        {
+            Cad.Run(() =>
+            {
+                string dir = Start(Sample);
+                Click("RunButtonClick");
+                Assert.Equal(new[] { A3a, A3b, A4lines, A4region }, Pages(dir));
+                Host.Quit();
+            });
+        }
+
+        [Fact]
+        public void CollectPlotsTheFramesPickedUntilAnEmptyLine()
+        {
+            Cad.Run(() =>
+            {
+                string dir = Start(Sample);
+                Click("OnCollectButtonClick", null, "0,-300", "420,100", "920,100");
+                Assert.Equal(new[] { A4region, A3a, A3b }, Pages(dir));
+                Host.Quit();
+            });
+        }
+
+        [Fact]
+        public void SelectAreaPlotsATypedAreaAsOneSheet()
+        {
+            Cad.Run(() =>
+            {
+                string dir = Start(Sample);
+                Click("OnSelectAreaClick", null, "-10,-410", "1310,310");
+                Assert.Equal(new[] { "Model -10,-410 1310,310 3.142857" }, Pages(dir));
+                Host.Quit();
+            });
+        }
+
+        [Fact]
+        public void CollectTakesLightweight2dAnd3dPolylinesAndBlocks()
+        {
+            Cad.Run(() =>
+            {
+                string dir = Start(@"block TB 0,0
+polyline TB 0 closed 0,0 420,0 420,297 0,297
+polyline2d Model 0 closed 0,0 420,0 420,297 0,297
+polyline3d Model 0 closed 500,0 920,0 920,297 500,297
+insert Model 0 TB 1000,0 1,1 0
+");
+                Click("OnCollectButtonClick", p => Cad.Get<CheckBox>(p, "commentCheckBox").Checked = true, "420,100", "920,100", "1420,100");
+                Assert.Equal(new[] { "Model 0,0 420,297 1", "Model 500,0 920,297 1", "Model 1000,0 1420,297 1" }, Pages(dir));
+                Host.Quit();
+            });
+        }
+
+        // The window is the frame widened by the margins (tenths of a millimetre) times the scale, in the view
+        // turned to the frame's corner; the scale fits frame and margins on the paper. Here an A3 frame less its
+        // 1 mm margins, turned by 30 degrees.
+        [Fact]
+        public void APageIsTheFrameWithItsMarginsInTheViewTurnedToIt()
+        {
+            Cad.Run(() =>
+            {
+                string dir = Start("polyline Model 0 closed 1000,0 1361.99861878189535,209 1214.49861878189535,464.47749411640938 852.5,255.47749411640938\n");
+                Click("AllButtonClick", p => SessionState.OriginX = SessionState.ScaleX = SessionState.RotationAngle = SessionState.LineWidth
+                    = SessionState.OriginY = SessionState.ScaleY = SessionState.TextHeight = SessionState.Tolerance = 10);
+                Assert.Equal(new[] { "Model 865.025404,-501 1285.025404,-204 1" }, Pages(dir));
+                Assert.Contains("rotation 90", File.ReadAllText(Directory.GetFiles(dir, "*.plot.txt").Single()));
+                Host.Quit();
+            });
+        }
+
+        // BeforePlot keeps, and AfterPlot puts back, what the run changes: the layout, the UCS and the view it
+        // turns to each frame, and BACKGROUNDPLOT.
+        [Fact]
+        public void APlotRunPutsBackLayoutUcsViewAndBackgroundPlot()
+        {
+            Cad.Run(() =>
+            {
+                string dir = Start(Sample);
+                LayoutManager.Current.CurrentLayout = "Layout1";
+                var ed = Application.DocumentManager.MdiActiveDocument.Editor;
+                Func<string> view = () => { ViewTableRecord v = ed.GetCurrentView(); return v.CenterPoint.X + "," + v.CenterPoint.Y + " " + v.Width + "x" + v.Height + " " + v.ViewTwist; };
+                string before = view();
+                Click("AllButtonClick");
+                Assert.Equal(5, Pages(dir).Length);
+                Assert.Equal("Layout1", LayoutManager.Current.CurrentLayout);
+                Assert.Equal(new Point3d(7, 5, 0), new Point3d(7, 5, 0).TransformBy(ed.CurrentUserCoordinateSystem));
+                Assert.Equal(before, view());
+                Assert.Equal((short)2, Application.GetSystemVariable("BACKGROUNDPLOT"));
+                Host.Quit();
+            });
+        }
+
+        // The frames CollectSheetOutlines finds in the whole drawing, as the dialog's settings would have it: the
+        // plotter's A3 paper, no margins, the size list of the given RowCount, and the detectors asked for.
+        static string[] Frames(string drawing, int rowCount, bool polylines, bool regions, bool lines, Func<TkStruct, string> show = null)
+        {
+            string[] found = null;
+            Cad.Run(() =>
+            {
+                Start("layout Layout1 1\n" + drawing);
+                SessionState.LayerName = "Plotter";
+                SessionState.UserName = "A3";
+                SessionState.RowCount = rowCount;
+                SessionState.SnapToGrid = false;
+                SessionState.ShowLabels = polylines;
+                SessionState.AutoSave = regions;
+                SessionState.IsSelecting = lines;
+                SessionState.OriginY = SessionState.ScaleY = SessionState.TextHeight = SessionState.Tolerance = 0;
+                found = AcadNativeMethods.CollectSheetOutlines(true, new Point3d(), new Point3d(), new TypedValue[0])
+                    .Select(show ?? (f => f.TkLayout + " " + f.MinX + "," + f.MinY + " " + f.MaxX + "," + f.MaxY)).OrderBy(x => x).ToArray();
+                Host.Quit();
+            });
+            return found;
+        }
+
+        const string Kinds = @"polyline Model 0 closed 0,0 420,0 420,297 0,297
+polyline Model 0 open 500,0 920,0 920,297 500,297 500,0
+polyline Model 0 open 1000,0 1420,0 1420,297 1000,297 1000,10
+polyline Model 0 closed 1500,0 1920,0 1900,297 1500,297
+region Model 0 0,-400 297,-400 297,-190 0,-190
+line Model 0 500,-400 797,-400
+line Model 0 797,-190 797,-400
+line Model 0 797,-190 500,-190
+line Model 0 500,-400 500,-190
+line Model 0 1000,-400 1297,-400
+line Model 0 1297,-400 1297,-190
+line Model 0 1297,-190 1000,-190
+line Model 0 1000,-190 1000,-400
+line Model 0 1100,-500 1100,-100
+line Model 0 1500,-400 1797,-400
+line Model 0 1797,-400 1797,-190
+line Model 0 1797,-190 1500,-190
+line Model 0 1500,-190 1500,-400
+line Model 0 1797,-190 1850,-190";
+
+        // Closed four-vertex and open returning five-vertex rectangles, regions, and loose lines that close a
+        // rectangle in whatever direction each is drawn, also with a line going on from a corner; not: an open
+        // polyline that does not return, a polyline with a slanted side, lines crossed by another line.
+        [Theory]
+        [InlineData(true, false, false, "Model 0,0 420,297|Model 500,0 920,297")]
+        [InlineData(false, true, false, "Model 0,-400 297,-190")]
+        [InlineData(false, false, true, "Model 1500,-400 1797,-190|Model 500,-400 797,-190")]
+        public void EachDetectorFindsTheRectanglesOfItsKind(bool polylines, bool regions, bool lines, string expected)
+        {
+            Assert.Equal(expected.Split('|'), Frames(Kinds, 1, polylines, regions, lines));
+        }
+
+        // A3, A4, A3 at scale 2, 300 x 100 and 430 x 297 against A3 paper: RowCount 0 takes the paper's sides at
+        // a scale of tenths, 1 the A and B series, 2 the paper's side ratio within 10%.
+        [Theory]
+        [InlineData(0, "0,0|1000,0")]
+        [InlineData(1, "0,0|1000,0|500,0")]
+        [InlineData(2, "0,0|1000,0|2500,0|500,0")]
+        public void TheSizeCheckKeepsPaperSizesAtAScale(int rowCount, string expected)
+        {
+            const string sizes = @"polyline Model 0 closed 0,0 420,0 420,297 0,297
+polyline Model 0 closed 500,0 797,0 797,210 500,210
+polyline Model 0 closed 1000,0 1840,0 1840,594 1000,594
+polyline Model 0 closed 2000,0 2300,0 2300,100 2000,100
+polyline Model 0 closed 2500,0 2930,0 2930,297 2500,297";
+            Assert.Equal(expected.Split('|'), Frames(sizes, rowCount, true, false, false, f => f.MinX + "," + f.MinY));
+        }
+
+        // A frame inside another goes, two that overlap in part both go, touching ones stay, and frames on
+        // different layouts never meet.
+        [Fact]
+        public void TheOverlapPassDropsInnerAndCrossingFrames()
+        {
+            const string overlaps = @"polyline Model 0 closed 0,0 420,0 420,297 0,297
+polyline Model 0 closed 10,10 307,10 307,220 10,220
+polyline Model 0 closed 1000,0 1420,0 1420,297 1000,297
+polyline Model 0 closed 1200,100 1620,100 1620,397 1200,397
+polyline Model 0 closed 2000,0 2420,0 2420,297 2000,297
+polyline Model 0 closed 2420,0 2840,0 2840,297 2420,297
+polyline Layout1 0 closed 10,10 307,10 307,220 10,220";
+            Assert.Equal(new[] { "Layout1 10,10 307,220", "Model 0,0 420,297", "Model 2000,0 2420,297", "Model 2420,0 2840,297" },
+                Frames(overlaps, 1, true, false, false));
+        }
+
+        // Whatever the drawing order, the corners run counter-clockwise with PP1 -> PP2 the long side pointing
+        // right (or down), Height the long side, Width the short one.
+        [Theory]
+        [InlineData("420,297 420,0 0,0 0,297", "0,0 420,0 420,297 0,297 420x297")]
+        [InlineData("420,0 420,297 0,297 0,0", "0,0 420,0 420,297 0,297 420x297")]
+        [InlineData("420,297 0,297 0,0 420,0", "0,0 420,0 420,297 0,297 420x297")]
+        [InlineData("0,0 297,0 297,420 0,420", "0,420 0,0 297,0 297,420 420x297")]
+        public void TheCornersAreNormalised(string corners, string expected)
+        {
+            Assert.Equal(new[] { expected }, Frames("polyline Model 0 closed " + corners, 1, true, false, false,
+                f => string.Join(" ", new[] { f.PP1, f.PP2, f.PP3, f.PP4 }.Select(c => c.X + "," + c.Y)) + " " + f.Height + "x" + f.Width));
+        }
+
+        // Layout after layout; on each, rows from the top, left to right (ZoomLevel 1, the landscape radio), or
+        // columns from the left, top to bottom (ZoomLevel 2). In the one-file mode of a batch (PendingCount 2)
+        // PDFOutOneFileRune leaves them so ordered in TkEntries.
+        [Theory]
+        [InlineData(1, "ABCDEF")]
+        [InlineData(2, "ADBECF")]
+        public void TheFramesAreOrderedPerLayoutInRowsOrColumns(int zoomLevel, string expected)
+        {
+            Func<string, int, double, double, double, double, TkStruct> frame = (name, tab, minX, minY, maxX, maxY) =>
+                new TkStruct { FileName = name, TabOrder = tab, MinX = minX, MinY = minY, MaxX = maxX, MaxY = maxY };
+            var frames = new List<TkStruct> { frame("F", 1, 0, 0, 297, 210), frame("E", 0, 500, 0, 797, 210), frame("C", 0, 1000, 300, 1297, 510),
+                frame("A", 0, 0, 300, 420, 597), frame("D", 0, 0, 0, 420, 297), frame("B", 0, 500, 320, 920, 617) };
+            SessionState.ZoomLevel = zoomLevel;
+            SessionState.PendingCount = 2;
+            SessionState.TkEntries.Clear();
+            try
+            {
+                Assert.Equal("6", AcadNativeMethods.PDFOutOneFileRune(frames));
+                Assert.Equal(expected, string.Concat(SessionState.TkEntries.Select(f => f.FileName)));
+            }
+            finally
+            {
+                SessionState.PendingCount = 0;
+                SessionState.TkEntries.Clear();
+            }
+        }
+    }
+}
