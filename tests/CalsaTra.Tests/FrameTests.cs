@@ -17,9 +17,10 @@ namespace CalsaTra.Tests
 {
     public class FrameTests
     {
-        // The sample's frames as pages on A3 paper: layout, window, scale (GridSpacing 1).
-        const string A3a = "Model 0,0 420,297 1", A3b = "Model 500,0 920,297 1", A4lines = "Model 1000,0 1297,210 0.707143",
-            A4region = "Model 0,-400 297,-190 0.707143", A4paper = "Layout1 0,0 297,210 0.707143";
+        // The sample's frames as pages on A3 paper: layout, rotation (the plotter's default is portrait), window, scale
+        // (GridSpacing 1).
+        const string A3a = "Model 90 0,0 420,297 1", A3b = "Model 90 500,0 920,297 1", A4lines = "Model 90 1000,0 1297,210 0.707143",
+            A4region = "Model 90 0,-400 297,-190 0.707143", A4paper = "Layout1 90 0,0 297,210 0.707143";
 
         // Starts the host on a copy of the drawing in a new folder, where the plot record will be written.
         static string Start(string drawing)
@@ -73,29 +74,38 @@ namespace CalsaTra.Tests
             failure?.Throw();
         }
 
-        // The pages of the plot record in the folder: layout, window and scale of each.
+        // The pages of the plot record in the folder: layout, rotation, window and scale of each.
         static string[] Pages(string dir)
         {
             var pages = new List<string>();
             foreach (string line in File.ReadAllLines(Directory.GetFiles(dir, "*.plot.txt").Single()).Select(l => l.Trim()))
                 if (line.StartsWith("layout ")) pages.Add(line.Substring(7));
-                else if (line.StartsWith("window ")) pages[pages.Count - 1] += " " + line.Substring(7);
-                else if (line.StartsWith("scale ")) pages[pages.Count - 1] += " " + line.Substring(6).Replace("1 mm = ", "").Replace(" units", "");
+                else if (line.StartsWith("rotation ") || line.StartsWith("window ") || line.StartsWith("scale "))
+                    pages[pages.Count - 1] += line.Substring(line.IndexOf(' ')).Replace("1 mm = ", "").Replace(" units", "");
             return pages.ToArray();
         }
 
         static string Sample => Path.Combine(Cad.Samples, "Sample.dwg");
 
+        // The pages that the button's handler plots from the drawing.
+        static string[] Plot(string drawing, string handler, Action<Print> more = null, params string[] typed)
+        {
+            string[] pages = null;
+            Cad.Run(() =>
+            {
+                string dir = Start(drawing);
+                Click(handler, more, typed);
+                pages = Pages(dir);
+                Host.Quit();
+                Directory.Delete(dir, true);
+            });
+            return pages;
+        }
+
         [Fact]
         public void AllPlotsTheFramesOfTheWholeDrawingInReadingOrder()
         {
-            Cad.Run(() =>
-            {
-                string dir = Start(Sample);
-                Click("AllButtonClick");
-                Assert.Equal(new[] { A3a, A3b, A4lines, A4region, A4paper }, Pages(dir));
-                Host.Quit();
-            });
+            Assert.Equal(new[] { A3a, A3b, A4lines, A4region, A4paper }, Plot(Sample, "AllButtonClick"));
         }
 
         [Fact]
@@ -118,72 +128,46 @@ namespace CalsaTra.Tests
                 Assert.Equal(new[] { A3a }, Pages(dir));
                 Assert.Equal(1, SessionState.PrintedCount);
                 Host.Quit();
+                Directory.Delete(dir, true);
             });
         }
 
         [Fact]
         public void WindowPlotsTheFramesInsideTwoTypedCornersEachTwiceWithTwoCopies()
         {
-            Cad.Run(() =>
-            {
-                string dir = Start(Sample);
-                Click("WindowButtonClick", p => Cad.Get<NumericUpDown>(p, "copiesUpDown").Value = 2, "1400,310", "-10,-10");
-                Assert.Equal(new[] { A3a, A3a, A3b, A3b, A4lines, A4lines }, Pages(dir));
-                Host.Quit();
-            });
+            Assert.Equal(new[] { A3a, A3a, A3b, A3b, A4lines, A4lines },
+                Plot(Sample, "WindowButtonClick", p => Cad.Get<NumericUpDown>(p, "copiesUpDown").Value = 2, "1400,310", "-10,-10"));
         }
 
         [Fact]
         public void RunPlotsTheFramesOfTheCurrentLayout()
         {
-            Cad.Run(() =>
-            {
-                string dir = Start(Sample);
-                Click("RunButtonClick");
-                Assert.Equal(new[] { A3a, A3b, A4lines, A4region }, Pages(dir));
-                Host.Quit();
-            });
+            Assert.Equal(new[] { A3a, A3b, A4lines, A4region }, Plot(Sample, "RunButtonClick"));
         }
 
         [Fact]
         public void CollectPlotsTheFramesPickedUntilAnEmptyLine()
         {
-            Cad.Run(() =>
-            {
-                string dir = Start(Sample);
-                Click("OnCollectButtonClick", null, "0,-300", "420,100", "920,100");
-                Assert.Equal(new[] { A4region, A3a, A3b }, Pages(dir));
-                Host.Quit();
-            });
+            Assert.Equal(new[] { A4region, A3a, A3b }, Plot(Sample, "OnCollectButtonClick", null, "0,-300", "420,100", "920,100"));
         }
 
         [Fact]
         public void SelectAreaPlotsATypedAreaAsOneSheet()
         {
-            Cad.Run(() =>
-            {
-                string dir = Start(Sample);
-                Click("OnSelectAreaClick", null, "-10,-410", "1310,310");
-                Assert.Equal(new[] { "Model -10,-410 1310,310 3.142857" }, Pages(dir));
-                Host.Quit();
-            });
+            Assert.Equal(new[] { "Model 90 -10,-410 1310,310 3.142857" }, Plot(Sample, "OnSelectAreaClick", null, "-10,-410", "1310,310"));
         }
 
         [Fact]
         public void CollectTakesLightweight2dAnd3dPolylinesAndBlocks()
         {
-            Cad.Run(() =>
-            {
-                string dir = Start(@"block TB 0,0
+            const string kinds = @"block TB 0,0
 polyline TB 0 closed 0,0 420,0 420,297 0,297
 polyline2d Model 0 closed 0,0 420,0 420,297 0,297
 polyline3d Model 0 closed 500,0 920,0 920,297 500,297
 insert Model 0 TB 1000,0 1,1 0
-");
-                Click("OnCollectButtonClick", p => Cad.Get<CheckBox>(p, "commentCheckBox").Checked = true, "420,100", "920,100", "1420,100");
-                Assert.Equal(new[] { "Model 0,0 420,297 1", "Model 500,0 920,297 1", "Model 1000,0 1420,297 1" }, Pages(dir));
-                Host.Quit();
-            });
+";
+            Assert.Equal(new[] { "Model 90 0,0 420,297 1", "Model 90 500,0 920,297 1", "Model 90 1000,0 1420,297 1" },
+                Plot(kinds, "OnCollectButtonClick", p => Cad.Get<CheckBox>(p, "commentCheckBox").Checked = true, "420,100", "920,100", "1420,100"));
         }
 
         // The window is the frame widened by the margins (tenths of a millimetre) times the scale, in the view
@@ -192,15 +176,10 @@ insert Model 0 TB 1000,0 1,1 0
         [Fact]
         public void APageIsTheFrameWithItsMarginsInTheViewTurnedToIt()
         {
-            Cad.Run(() =>
-            {
-                string dir = Start("polyline Model 0 closed 1000,0 1361.99861878189535,209 1214.49861878189535,464.47749411640938 852.5,255.47749411640938\n");
-                Click("AllButtonClick", p => SessionState.OriginX = SessionState.ScaleX = SessionState.RotationAngle = SessionState.LineWidth
-                    = SessionState.OriginY = SessionState.ScaleY = SessionState.TextHeight = SessionState.Tolerance = 10);
-                Assert.Equal(new[] { "Model 865.025404,-501 1285.025404,-204 1" }, Pages(dir));
-                Assert.Contains("rotation 90", File.ReadAllText(Directory.GetFiles(dir, "*.plot.txt").Single()));
-                Host.Quit();
-            });
+            Assert.Equal(new[] { "Model 90 865.025404,-501 1285.025404,-204 1" }, Plot(
+                "polyline Model 0 closed 1000,0 1361.99861878189535,209 1214.49861878189535,464.47749411640938 852.5,255.47749411640938\n",
+                "AllButtonClick", p => SessionState.OriginX = SessionState.ScaleX = SessionState.RotationAngle = SessionState.LineWidth
+                    = SessionState.OriginY = SessionState.ScaleY = SessionState.TextHeight = SessionState.Tolerance = 10));
         }
 
         // BeforePlot keeps, and AfterPlot puts back, what the run changes: the layout, the UCS and the view it
@@ -222,6 +201,7 @@ insert Model 0 TB 1000,0 1,1 0
                 Assert.Equal(before, view());
                 Assert.Equal((short)2, Application.GetSystemVariable("BACKGROUNDPLOT"));
                 Host.Quit();
+                Directory.Delete(dir, true);
             });
         }
 
@@ -232,7 +212,7 @@ insert Model 0 TB 1000,0 1,1 0
             string[] found = null;
             Cad.Run(() =>
             {
-                Start("layout Layout1 1\n" + drawing);
+                string dir = Start("layout Layout1 1\n" + drawing);
                 SessionState.LayerName = "Plotter";
                 SessionState.UserName = "A3";
                 SessionState.RowCount = rowCount;
@@ -244,6 +224,7 @@ insert Model 0 TB 1000,0 1,1 0
                 found = AcadNativeMethods.CollectSheetOutlines(true, new Point3d(), new Point3d(), new TypedValue[0])
                     .Select(show ?? (f => f.TkLayout + " " + f.MinX + "," + f.MinY + " " + f.MaxX + "," + f.MaxY)).OrderBy(x => x).ToArray();
                 Host.Quit();
+                Directory.Delete(dir, true);
             });
             return found;
         }
