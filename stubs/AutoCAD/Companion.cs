@@ -3,7 +3,9 @@
 // its own window's handle where CalsaTra's Main.Initialize reads them ([Config] Condutor and t in
 // Calsatra_config.ini beside each plug-in). When the plug-in answers 120112 with its message window's handle, it
 // sends the requests to that window as WM_COPYDATA with its own handle as wParam, one line "CODE TEXT" at a time
-// ('#' starts a comment), waits for the reply that a request has, and prints every reply it receives.
+// ('#' starts a comment), waits for the reply that a request has, and prints every reply it receives. A line
+// "[SECTION] KEY=VALUE" is a setting it writes into that section of the same ini file first, as the companion
+// keeps its print settings there for the plug-in (section pro).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -25,12 +27,15 @@ namespace Autodesk.AutoCAD.ApplicationServices
         };
 
         readonly Queue<string> requests;
+        readonly string[] settings;
         IntPtr target;
         int waitingFor;
 
         Companion(string file)
         {
-            requests = new Queue<string>(File.ReadAllLines(file).Where(l => l.Trim() != "" && !l.TrimStart().StartsWith("#")));
+            string[] lines = File.ReadAllLines(file).Where(l => l.Trim() != "" && !l.TrimStart().StartsWith("#")).ToArray();
+            settings = lines.Where(l => l.StartsWith("[")).ToArray();
+            requests = new Queue<string>(lines.Where(l => !l.StartsWith("[")));
             CreateHandle();
         }
 
@@ -41,12 +46,23 @@ namespace Autodesk.AutoCAD.ApplicationServices
             {
                 string ini = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(p)), "Calsatra_config.ini");
                 var lines = File.Exists(ini) ? File.ReadAllLines(ini).ToList() : new List<string>();
-                lines.RemoveAll(l => l.StartsWith("Condutor=") || l.StartsWith("t="));
-                int at = lines.FindIndex(l => l.Trim() == "[Config]");
-                if (at < 0) { lines.Add("[Config]"); at = lines.Count - 1; }
-                lines.InsertRange(at + 1, new[] { "Condutor=" + Process.GetCurrentProcess().Id, "t=" + companion.Handle });
+                Set(lines, "[Config] Condutor=" + Process.GetCurrentProcess().Id);
+                Set(lines, "[Config] t=" + companion.Handle);
+                foreach (string setting in companion.settings) Set(lines, setting);
                 File.WriteAllLines(ini, lines);
             }
+        }
+
+        // "[SECTION] KEY=VALUE" puts the value into that section of the ini file's lines.
+        static void Set(List<string> lines, string setting)
+        {
+            string section = setting.Substring(0, setting.IndexOf(']') + 1), entry = setting.Substring(section.Length).Trim();
+            string key = entry.Substring(0, entry.IndexOf('=') + 1);
+            int at = lines.FindIndex(l => l.Trim() == section), end;
+            if (at < 0) { lines.Add(section); at = lines.Count - 1; }
+            for (end = at + 1; end < lines.Count && !lines[end].StartsWith("["); end++)
+                if (lines[end].StartsWith(key)) { lines.RemoveAt(end); break; }
+            lines.Insert(at + 1, entry);
         }
 
         protected override void WndProc(ref Message m)

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using AppState;
 using Autodesk.AutoCAD.ApplicationServices;
 using Xunit;
@@ -39,6 +40,25 @@ namespace CalsaTra.Tests
             });
         }
 
+        /// <summary>The print settings the companion keeps for the plug-in, in section pro of its ini file.</summary>
+        static readonly string[] Settings = { "[pro] 7504=Plotter", "[pro] 7526=A3", "[pro] 7566=monochrome.ctb", "[pro] 7274=1", "[pro] 7418=1" };
+
+        [Fact]
+        public void PlotRequestOpensTheDrawingPlotsItsFramesAndClosesIt()
+        {
+            Cad.Run(() =>
+            {
+                string record = Path.Combine(Cad.Samples, "Sample8276.plot.txt");
+                File.Delete(record);
+                Cad.Companion(Settings.Concat(new[] { "100002", "121012 " + Path.Combine(Cad.Samples, "Sample.dwg") }).ToArray());
+                Assert.True(Cad.Until(() => Log.Contains("reply 121112")), Log);
+                Assert.Contains("reply 200001 2", Log);
+                Assert.Equal(2, File.ReadAllLines(record).Count(l => l.StartsWith("page ")));
+                Assert.True(Cad.Until(() => Application.DocumentManager.Cast<Document>().All(d => !d.Name.EndsWith("Sample.dwg"))));
+                Host.Quit();
+            });
+        }
+
         [Fact]
         public void DeviceAndMediaRequestsListThePrintersStyleSheetsAndPapers()
         {
@@ -59,9 +79,10 @@ namespace CalsaTra.Tests
         {
             Cad.Run(() =>
             {
+                Application.SetSystemVariable("OSMODE", (short)37);
                 Cad.Companion("125012");
                 Assert.True(Cad.Until(() => !Host.IsRunning), Log);
-                Assert.NotEqual((short)0, Application.GetSystemVariable("OSMODE"));
+                Assert.Equal((short)37, Application.GetSystemVariable("OSMODE"));
             });
         }
     }
