@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
@@ -23,14 +24,25 @@ namespace CadInterop
 
         /// <summary>
         /// The same order as BuildSortedTokenString. With PendingCount 2 (the one-file mode of a batch) the
-        /// ordered frames are only added to SessionState.TkEntries, which the caller queues for the publish
-        /// timer, and the text is their count; otherwise they are plotted at once.
+        /// ordered frames, each with the texts of the kit's areas in TkSet1..TkSet4, are only added to
+        /// SessionState.TkEntries, which the caller queues for the publish timer, and the text is their count;
+        /// otherwise they are plotted at once.
         /// </summary>
         public static string PDFOutOneFileRune(List<TkStruct> outlines)
         {
             List<TkStruct> sorted = SortOutlines(outlines);
             if (SessionState.PendingCount == 2)
             {
+                for (int i = 0; i < sorted.Count; i++)
+                {
+                    TkStruct frame = sorted[i];
+                    List<DBText> texts = null;
+                    frame.TkSet1 = TextsInKitArea(frame, 1, ref texts);
+                    frame.TkSet2 = TextsInKitArea(frame, 2, ref texts);
+                    frame.TkSet3 = TextsInKitArea(frame, 3, ref texts);
+                    frame.TkSet4 = TextsInKitArea(frame, 4, ref texts);
+                    sorted[i] = frame;
+                }
                 SessionState.TkEntries.AddRange(sorted);
                 return sorted.Count.ToString();
             }
@@ -111,29 +123,90 @@ namespace CadInterop
             Application.SetSystemVariable("BACKGROUNDPLOT", lD6PirviBa);
         }
 
+        // The texts on the layout, model space or paper.
+        static List<DBText> TextsOfLayout(string layout)
+        {
+            Document doc = Application.DocumentManager.MdiActiveDocument;
+            List<DBText> texts = new List<DBText>();
+            PromptSelectionResult found = doc.Editor.SelectAll(new SelectionFilter(new TypedValue[] { new TypedValue((int)DxfCode.Start, "TEXT"), new TypedValue(410, layout) }));
+            if (found.Status != PromptStatus.OK) return texts;
+            Transaction tr = doc.Database.TransactionManager.StartTransaction();
+            foreach (ObjectId id in found.Value.GetObjectIds())
+                texts.Add((DBText)tr.GetObject(id, OpenMode.ForRead));
+            tr.Dispose();
+            return texts;
+        }
+
+        /// <summary>
+        /// The texts whose box (GeometricExtents; GetTrimmedTextExtents reads its members by names that
+        /// StringTable hides) lies inside area row of the kit that ClipboardText names, in the order found.
+        /// TkSet writes the kit into DefaultIni: rows 1 to 4 (the areas of the keys A to D) as the corners
+        /// Row{r}Col1X/Y and Row{r}Col2X/Y measured from the lower-left corner of row 0 (Input 1, the frame
+        /// picked in the kit's drawing, Row0Col2X wide). On this frame they are measured from its lower-left
+        /// corner, scaled by its width over Input 1's. With no kit chosen, or an area not picked (empty values),
+        /// there is no text. The texts of the frame's layout are read at the first area that needs them.
+        /// </summary>
+        static string[] TextsInKitArea(TkStruct frame, int row, ref List<DBText> texts)
+        {
+            string[] keys = { "Row0Col2X", "Row" + row + "Col1X", "Row" + row + "Col1Y", "Row" + row + "Col2X", "Row" + row + "Col2Y" };
+            double[] area = new double[5];
+            List<string> inside = new List<string>();
+            if (string.IsNullOrEmpty(SessionState.ClipboardText)) return inside.ToArray();
+            for (int k = 0; k < 5; k++)
+                if (!double.TryParse(SessionState.DefaultIni.ReadString(SessionState.ClipboardText, keys[k], ""), out area[k]))
+                    return inside.ToArray();
+            double scale = (frame.MaxX - frame.MinX) / area[0];
+            if (texts == null) texts = TextsOfLayout(frame.TkLayout);
+            foreach (DBText text in texts)
+            {
+                if (text.TextString.Trim() == "") continue;
+                Extents3d box = text.GeometricExtents;
+                if (box.MinPoint.X >= frame.MinX + area[1] * scale && box.MinPoint.Y >= frame.MinY + area[2] * scale
+                    && box.MaxPoint.X <= frame.MinX + area[3] * scale && box.MaxPoint.Y <= frame.MinY + area[4] * scale)
+                    inside.Add(text.TextString.Trim());
+            }
+            return inside.ToArray();
+        }
+
+        // The frames in the natural order (StrCmpLogicalW) of their texts in one of the kit's areas. The sort is
+        // stable, so the callers' keys applied from the last to the first leave the first one deciding.
+        static List<TkStruct> SortByKey(List<TkStruct> items, Func<TkStruct, string[]> key)
+        {
+            return items.OrderBy(x => string.Join(" ", key(x)), Comparer<string>.Create(NativeApi.ControlFlags.StrCmpLogicalW)).ToList();
+        }
+
         public static void SortBySetOneKey(ref List<TkStruct> items)
         {
-            throw new NotImplementedException("issue 6: Batches of drawings and frame kits");
+            items = SortByKey(items, x => x.TkSet1);
         }
 
         public static void SortBySetTwoKey(ref List<TkStruct> items)
         {
-            throw new NotImplementedException("issue 6: Batches of drawings and frame kits");
+            items = SortByKey(items, x => x.TkSet2);
         }
 
         public static void SortBySetThreeKey(ref List<TkStruct> items)
         {
-            throw new NotImplementedException("issue 6: Batches of drawings and frame kits");
+            items = SortByKey(items, x => x.TkSet3);
         }
 
         public static void SortBySetFourKey(ref List<TkStruct> items)
         {
-            throw new NotImplementedException("issue 6: Batches of drawings and frame kits");
+            items = SortByKey(items, x => x.TkSet4);
         }
 
+        /// <summary>
+        /// Opens the frame-kit dialog on the drawing and returns the name of the kit it saved (TkSet leaves it in
+        /// ClipboardText), or "" when the drawing did not open or no kit was saved.
+        /// </summary>
         public static string ShowSettingsDialog(string fileName)
         {
-            throw new NotImplementedException("issue 6: Batches of drawings and frame kits");
+            string kit = "";
+            TkSet dialog = new TkSet(fileName);
+            if (SessionState.IsDrawing && Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(dialog) == System.Windows.Forms.DialogResult.OK)
+                kit = SessionState.ClipboardText;
+            dialog.Dispose();
+            return kit;
         }
     }
 }

@@ -242,7 +242,7 @@ namespace CalsaTra
                         if (SessionState.IsLocked && SessionState.ColumnCount == 1)
                         {
                             //指定用紙ページは出力しない
-                            string skipPage = SessionState.DefaultIni.ReadString(SessionState.ClipboardText, "PDFSKIPPAGE", "0000");
+                            string skipPage = SessionState.DefaultIni.ReadString(SessionState.ClipboardText, StringTable.Get(2056), "0000");
                             // The value must have at least four characters. Sorts run from the
                             // last character to the first, so "0123" applies key four, then three,
                             // two and one. '4' and any other character skip that position.

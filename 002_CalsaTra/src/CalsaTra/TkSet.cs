@@ -920,7 +920,7 @@ namespace CalsaTra
                     }
                     // Order is the four selected indexes joined, with A=0, B=1, C=2, D=3 and
                     // None=4. For example, A, B, C, None gives "0124".
-                    AppState.SessionState.DefaultIni.WriteString(this.testKitName, "Order", this.comboBoxSeg1.SelectedIndex.ToString()
+                    AppState.SessionState.DefaultIni.WriteString(this.testKitName, StringTable.Get(2056), this.comboBoxSeg1.SelectedIndex.ToString()
                                                                                                     + this.comboBoxSeg2.SelectedIndex.ToString()
                                                                                                     + this.comboBoxSeg3.SelectedIndex.ToString()
                                                                                                     + this.comboBoxSeg4.SelectedIndex.ToString());
@@ -964,7 +964,7 @@ namespace CalsaTra
                 // Column 4 of row 4 is NO Load's maximum Y offset. Convert.ToString writes an
                 // empty string when that cell is null.
                 AppState.SessionState.DefaultIni.WriteString(this.testKitName, "Row4Col4Z", Convert.ToString(this.gridRegions[4, 4].Value));
-                AppState.SessionState.DefaultIni.WriteString(this.testKitName, "Order", this.comboBoxSeg1.SelectedIndex.ToString()
+                AppState.SessionState.DefaultIni.WriteString(this.testKitName, StringTable.Get(2056), this.comboBoxSeg1.SelectedIndex.ToString()
                                                                                                 + this.comboBoxSeg2.SelectedIndex.ToString()
                                                                                                 + this.comboBoxSeg3.SelectedIndex.ToString()
                                                                                                 + this.comboBoxSeg4.SelectedIndex.ToString());
