@@ -1,0 +1,418 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using AppState;
+using Autodesk.AutoCAD.ApplicationServices;
+using Xunit;
+using Application = Autodesk.AutoCAD.ApplicationServices.Application;
+using WinApp = System.Windows.Forms.Application;
+
+namespace CalsaTra.Tests
+{
+    public class BatchTests
+    {
+        // A new folder with copies of Plan1.dwg and Plan2.dwg (plot records go beside them) and an empty Base.dwg.
+        static string Folder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "calsatra-batch-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            foreach (string name in new[] { "Plan1.dwg", "Plan2.dwg" }) File.Copy(Path.Combine(Cad.Samples, name), Path.Combine(dir, name));
+            File.WriteAllText(Path.Combine(dir, "Base.dwg"), "");
+            return dir;
+        }
+
+        static void Start(params string[] drawings)
+        {
+            Cad.Start(drawings);
+            Main.PrintForm = null;
+            PrintRes.PrintResLst.Clear();
+        }
+
+        // Belrevel_InPrint; inside its modal loop the frame tests' settings (plotter, A3, monochrome.ctb, A/B
+        // sizes, polylines, rows, one copy, no margins), then act. A run hides the dialog, else it is closed.
+        static void InPrint(Action<Print> act)
+        {
+            ExceptionDispatchInfo failure = null;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Dispose();
+                Print p = Main.PrintForm;
+                try
+                {
+                    Cad.Get<ComboBox>(p, "deviceComboBox").SelectedItem = "Plotter";
+                    Cad.Get<ComboBox>(p, "paperSizeComboBox").SelectedItem = "A3";
+                    Cad.Get<ComboBox>(p, "plotStyleComboBox").SelectedItem = "monochrome.ctb";
+                    Cad.Get<ComboBox>(p, "scaleModeComboBox").SelectedIndex = 1;
+                    Cad.Get<RadioButton>(p, "landscapeRadioButton").Checked = true;
+                    Cad.Get<NumericUpDown>(p, "copiesUpDown").Value = 1;
+                    foreach (string box in new[] { "commentCheckBox", "autoFitCheckBox", "rememberLayoutCheckBox", "centerPlotCheckBox", "plotLineweightsCheckBox", "plotTransparencyCheckBox" })
+                        Cad.Get<CheckBox>(p, box).Checked = false;
+                    Cad.Get<CheckBox>(p, "lineweightCheckBox").Checked = true;
+                    SessionState.GridSpacing = 1;
+                    SessionState.OriginX = SessionState.ScaleX = SessionState.RotationAngle = SessionState.LineWidth = 0;
+                    SessionState.OriginY = SessionState.ScaleY = SessionState.TextHeight = SessionState.Tolerance = 0;
+                    act(p);
+                }
+                catch (Exception x) { failure = ExceptionDispatchInfo.Capture(x is TargetInvocationException ? x.InnerException : x); }
+                if (p.Visible) p.Close();
+            };
+            timer.Start();
+            Host.Execute("Belrevel_InPrint");
+            failure?.Throw();
+        }
+
+        // Answers the next file dialog as a user does: the name typed, then its Open or Save button.
+        static void Type(FileDialog dialog, string name)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                if (!WinApp.OpenForms.Cast<Form>().Any(f => f.Visible && f.GetType().Name == "DialogForm")) return;
+                timer.Dispose();
+                Func<string, object> field = n => typeof(FileDialog).GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                ((ComboBox)field("fileNameComboBox")).Text = name;
+                ((Button)field("openSaveButton")).PerformClick();
+            };
+            timer.Start();
+        }
+
+        static object Call(object p, string method, params object[] args) =>
+            p.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, args);
+
+        static ListView List(Print p) => Cad.Get<ListView>(p, "fileListView");
+
+        static string Names(Print p) => string.Join(" ", List(p).Items.Cast<ListViewItem>().Select(i => Path.GetFileNameWithoutExtension(i.Text)));
+
+        // UpdateButtonStates' buttons, 1 enabled: save, clear, reverse, remove, top, bottom, up, down, sort.
+        static string Buttons(Print p) => string.Concat(new[] { "closeButton", "applyButton", "exportButton", "resetButton", "cancelButton", "printButton",
+            "lowerButton", "importButton", "removeSheetButton" }.Select(b => Cad.Get<Button>(p, b).Enabled ? "1" : "0"));
+
+        static void Select(Print p, int index)
+        {
+            List(p).SelectedItems.Clear();
+            List(p).Items[index].Selected = true;
+        }
+
+        // RunButtonClick's batch branch (reached only when removeButton shows a text that StringTable hides):
+        // LayerCount 2 (model space), the listed drawings queued, or with the list off the open ones.
+        static void RunList(Print p)
+        {
+            SessionState.IsReady = false;
+            SessionState.LayerCount = 2;
+            if (List(p).Enabled)
+            {
+                SessionState.RecentFiles.Clear();
+                SessionState.RecentFiles.AddRange(List(p).Items.Cast<ListViewItem>().Select(i => i.Text));
+            }
+            Call(p, "PrepareQueue");
+        }
+
+        [Fact]
+        public void TheDrawingListIsFilledReorderedSavedAndLoaded()
+        {
+            string dir = Folder(), folder = Path.Combine(dir, "dropped");
+            Directory.CreateDirectory(Path.Combine(folder, "sub"));
+            foreach (string f in new[] { "a10.dwg", "a2.dwg", "sub/c.dwg", "notes.txt" }) File.WriteAllText(Path.Combine(folder, f), "");
+            Cad.Run(() =>
+            {
+                Start(Path.Combine(dir, "Base.dwg"));
+                InPrint(p =>
+                {
+                    Cad.Click(p, "ClearItems");
+                    Assert.Equal("000000000", Buttons(p));
+                    Type(Cad.Get<OpenFileDialog>(p, "openFileDialog"), "\"" + Path.Combine(dir, "Plan1.dwg") + "\"");
+                    Cad.Click(p, "AddFiles");
+                    Call(p, "HandleDragDrop", p, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { folder }), 0, 0, 0, DragDropEffects.Link, DragDropEffects.Link));
+                    Assert.Equal("Plan1 c a2 a10 111000001", Names(p) + " " + Buttons(p));
+                    Select(p, 1);
+                    Assert.Equal("111111111", Buttons(p));
+                    Cad.Click(p, "MoveSelectedDown");
+                    Assert.Equal("c Plan1 a2 a10 111101011", Names(p) + " " + Buttons(p));
+                    Cad.Click(p, "MoveSelectedToBottom");
+                    Assert.Equal("Plan1 a2 a10 c 111110101", Names(p) + " " + Buttons(p));
+                    Cad.Click(p, "MoveSelectedToTop");
+                    Cad.Click(p, "MoveSelectedUp");
+                    Assert.Equal("Plan1 c a2 a10", Names(p));
+                    Cad.Click(p, "ReverseItems");
+                    Assert.Equal("a10 a2 c Plan1", Names(p));
+                    Cad.Click(p, "SortItems");
+                    Assert.Equal("a2 a10 c Plan1", Names(p));
+                    Select(p, 1);
+                    Cad.Click(p, "RemoveSelected");
+                    Assert.Equal("a2 c Plan1", Names(p));
+                    Type(Cad.Get<SaveFileDialog>(p, "saveFileDialog"), Path.Combine(dir, "list.tzt"));
+                    Cad.Click(p, "SaveListAs");
+                    Cad.Click(p, "ClearItems");
+                    Assert.Equal(" 000000000", Names(p) + " " + Buttons(p));
+                    Type(Cad.Get<OpenFileDialog>(p, "openFileDialog"), Path.Combine(dir, "list.tzt"));
+                    Cad.Click(p, "OpenListFile");
+                    Assert.Equal("a2 c Plan1", Names(p));
+                });
+                Host.Quit();
+            });
+            Directory.Delete(dir, true);
+        }
+
+        // The pages of the drawing's plot record: layout, window.
+        static string Pages(string dir, string drawing) => string.Join("|", File.ReadAllLines(Path.Combine(dir, drawing + "8276.plot.txt"))
+            .Where(l => l.StartsWith("  layout ") || l.StartsWith("  window ")).Select(l => l.Substring(l.IndexOf(' ', 2) + 1)));
+
+        static void AddPlans(Print p, string dir) =>
+            List(p).Items.AddRange(new[] { new ListViewItem(Path.Combine(dir, "Plan1.dwg")), new ListViewItem(Path.Combine(dir, "Plan2.dwg")) });
+
+        // Runs the drawings put in the emptied list (the dialog keeps its last list), answers the closing message
+        // and hands back PrintRes' lines.
+        static string[] Run(Action<Print> setup)
+        {
+            Print p = null;
+            Cad.Answer(DialogResult.OK);
+            InPrint(d => { p = d; Cad.Click(d, "ClearItems"); setup(d); RunList(d); });
+            Assert.True(Cad.Until(() => SessionState.LayerCount == 0 && !WinApp.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")
+                && PrintRes.PrintResLst.Count == 0), Cad.Log.ToString());
+            Form results = Cad.Get<PrintRes>(p, "printResources");
+            return Cad.Get<ListView>(results, "listViewResult").Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text).ToArray();
+        }
+
+        [Fact]
+        public void ABatchOpensPlotsAndClosesEachListedDrawingAndListsItsResult()
+        {
+            string dir = Folder();
+            Cad.Run(() =>
+            {
+                Start(Path.Combine(dir, "Base.dwg"));
+                string[] results = Run(p => AddPlans(p, dir));
+                Assert.Equal(new[] { "161902272 Plan1.dwg", "161902272 Plan2.dwg" }, results);
+                Assert.Equal("Model|0,0 420,297|Model|500,0 920,297", Pages(dir, "Plan1"));
+                Assert.Equal("Model|0,0 420,297|Model|500,0 920,297", Pages(dir, "Plan2"));
+                Assert.Equal(new[] { "Base.dwg" }, Application.DocumentManager.Cast<Document>().Select(d => Path.GetFileName(d.Name)));
+                Host.Quit();
+            });
+            Directory.Delete(dir, true);
+        }
+
+        // Cancel while the first drawing plots: its result says so, the second drawing is not opened.
+        [Fact]
+        public void CancelOnTheProgressDialogStopsTheBatch()
+        {
+            string dir = Folder();
+            Cad.Run(() =>
+            {
+                Start(Path.Combine(dir, "Base.dwg"));
+                var timer = new Timer { Interval = 1 };
+                timer.Tick += (s, e) =>
+                {
+                    Form progress = WinApp.OpenForms.OfType<PrintProgress>().FirstOrDefault();
+                    if (progress == null) return;
+                    timer.Dispose();
+                    while (!progress.Visible) WinApp.DoEvents();
+                    Cad.Click(progress, "button1_Click");
+                };
+                string[] results = Run(p => { AddPlans(p, dir); timer.Start(); });
+                Assert.Equal(new[] { "14338 Plan1.dwg", "842 Plan2.dwg" }, results);
+                Assert.True(File.Exists(Path.Combine(dir, "Plan18276.plot.txt")));
+                Assert.False(File.Exists(Path.Combine(dir, "Plan28276.plot.txt")));
+                Host.Quit();
+            });
+            Directory.Delete(dir, true);
+        }
+
+        // With the open drawings to plot (showLogCheckBox) the list is off, and the run's branch for it queues
+        // the drawings that are open, and leaves them open.
+        [Fact]
+        public void PlottingTheOpenDrawingsLeavesThemOpen()
+        {
+            string dir = Folder();
+            Cad.Run(() =>
+            {
+                Start(Path.Combine(dir, "Plan1.dwg"), Path.Combine(dir, "Plan2.dwg"));
+                try
+                {
+                    string[] results = Run(p =>
+                    {
+                        Cad.Get<CheckBox>(p, "showLogCheckBox").Checked = true;
+                        Assert.False(List(p).Enabled);
+                    });
+                    Assert.Equal(new[] { "161902272 Plan1.dwg", "161902272 Plan2.dwg" }, results);
+                }
+                finally { SessionState.IsPlotting = false; }
+                Assert.Equal("Model|0,0 420,297|Model|500,0 920,297", Pages(dir, "Plan2"));
+                Assert.Equal(new[] { "Plan1.dwg", "Plan2.dwg" }, Application.DocumentManager.Cast<Document>().Select(d => Path.GetFileName(d.Name)));
+                Host.Quit();
+            });
+            Directory.Delete(dir, true);
+        }
+
+        // Acts on the frame-kit dialog when it comes up.
+        static Timer OnKitDialog(Action<TkSet> act)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                TkSet kit = WinApp.OpenForms.OfType<TkSet>().FirstOrDefault(f => f.Visible);
+                if (kit != null) { timer.Dispose(); act(kit); }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        // selectAllButton's file dialog names the kit's drawing, where TkSet takes the frame (Input 1) and the
+        // title-block areas of the number (A) and the series letter (B) from typed corners; B then A is chosen
+        // and the kit saved, and the dialog lists it. The batch in the sorted one-file mode then plots the frames
+        // of Plan1 and Plan2 by letter, then number in natural order: Plan2's X 9, Plan1's X 10, Plan1's Y 1,
+        // Plan2's Y 2. clearAllButton deletes the kit.
+        [Fact]
+        public void AKitSavedInItsDialogSortsTheFramesOfABatchByTheirTexts()
+        {
+            string dir = Folder();
+            Cad.Run(() =>
+            {
+                Start(Path.Combine(dir, "Base.dwg"));
+                try
+                {
+                    Print print = null;
+                    InPrint(p =>
+                    {
+                        print = p;
+                        OnKitDialog(kit =>
+                        {
+                            Host.Execute("0,0\n420,297\n370,0\n420,20\n370,20\n420,40");
+                            for (int row = 0; row < 3; row++) Call(kit, "GridRegions_CellClick", kit, new DataGridViewCellEventArgs(0, row));
+                            Cad.Get<ComboBox>(kit, "comboBoxSeg1").Text = "B";
+                            Cad.Get<ComboBox>(kit, "comboBoxSeg2").Text = "A";
+                            Cad.Get<ComboBox>(kit, "comboBoxSeg3").Text = "None";
+                            Cad.Click(kit, "ButtonSave_Click");
+                        });
+                        Type(Cad.Get<OpenFileDialog>(p, "openFileDialog"), Path.Combine(dir, "Plan1.dwg"));
+                        Cad.Click(p, "OnOpenFileClick");
+                    });
+                    Assert.True(Cad.Until(() => print.comboBox6.Text == "Plan1"), Cad.Log.ToString());
+                    Assert.Equal("1044", SessionState.DefaultIni.ReadString("Plan1", StringTable.Get(2056), ""));
+                    Cad.Log.GetStringBuilder().Clear();
+                    string[] results = Run(p =>
+                    {
+                        AddPlans(p, dir);
+                        Cad.Get<ComboBox>(p, "shadePlotComboBox").SelectedIndex = 1;
+                        Cad.Get<CheckBox>(p, "overwriteCheckBox").Checked = true;
+                        p.comboBox6.SelectedItem = "Plan1";
+                    });
+                    Assert.Equal(new[] { "2 Plan1.dwg", "2 Plan2.dwg" }, results);
+                    Assert.Equal("Plan2 Plan1 Plan1 Plan2", string.Join(" ", Regex.Matches(Cad.Log.ToString(), @"(Plan\d)8276\.plot\.txt")
+                        .Cast<Match>().Select(m => m.Groups[1].Value)));
+                    Assert.Equal("Model|500,0 920,297", Pages(dir, "Plan1"));
+                    Assert.Equal("Model|0,0 420,297", Pages(dir, "Plan2"));
+                    InPrint(p =>
+                    {
+                        Assert.Equal("Plan1", p.comboBox6.Text);
+                        Cad.Click(p, "OnDeleteProfileClick");
+                        Assert.Empty(p.comboBox6.Items);
+                    });
+                    var sections = new System.Collections.Specialized.StringCollection();
+                    SessionState.DefaultIni.ReadSections(sections);
+                    Assert.Empty(sections);
+                }
+                finally { SessionState.ClipboardText = ""; }
+                Host.Quit();
+            });
+            Directory.Delete(dir, true);
+        }
+
+        // ShowSettingsDialog gives "" when the kit's dialog is cancelled, and when the drawing does not open
+        // (then no dialog comes up).
+        [Theory]
+        [InlineData("Plan1.dwg")]
+        [InlineData("NoSuchDrawing.dwg")]
+        public void NoKitComesFromACancelledDialogOrADrawingThatDoesNotOpen(string drawing)
+        {
+            string dir = Folder();
+            Cad.Run(() =>
+            {
+                Start(Path.Combine(dir, "Base.dwg"));
+                using (OnKitDialog(kit => Cad.Click(kit, "ButtonCancel_Click")))
+                    Assert.Equal("", CadInterop.AcadNativeMethods.ShowSettingsDialog(Path.Combine(dir, drawing)));
+                Assert.Equal(drawing == "Plan1.dwg", SessionState.IsDrawing);
+                Host.Quit();
+            });
+            Directory.Delete(dir, true);
+        }
+
+        // FilterByName, on the drawings of a dropped folder: the excluded text and (with its radio) the
+        // contained text, in any case; digit-first names only, letter-first only, or neither.
+        [Theory]
+        [InlineData("containsFilterRadio", "bak", "", "2b Ab _x cat")]
+        [InlineData("containsFilterRadio", "", "A", "Plan_BAK Ab cat")]
+        [InlineData("digitsOnlyRadio", "", "A", "2b")]
+        [InlineData("lettersOnlyRadio", "cat", "", "Plan_BAK Ab")]
+        [InlineData("rotation270RadioButton", "", "", "_x")]
+        public void TheNameFiltersKeepTheDrawingsTheyName(string radio, string exclude, string contains, string kept)
+        {
+            Cad.Run(() =>
+            {
+                Start(Path.Combine(Cad.Samples, "Sample.dwg"));
+                InPrint(p =>
+                {
+                    Cad.Get<RadioButton>(p, radio).Checked = true;
+                    Cad.Get<TextBox>(p, "excludeTextBox").Text = exclude;
+                    Cad.Get<TextBox>(p, "containsTextBox").Text = contains;
+                    var names = new[] { "Plan_BAK", "2b", "Ab", "_x", "cat" }.Select(n => "/d/" + n + ".dwg").ToList();
+                    Assert.Equal(kept, string.Join(" ", ((List<string>)Call(p, "FilterByName", names)).Select(Path.GetFileNameWithoutExtension)));
+                });
+                Host.Quit();
+            });
+        }
+
+        // The list's sort (FileNameComparer) and a folder's walk (NameComparer) use StrCmpLogicalW: digit runs by
+        // value, letters in any case; the sort compares the file names alone.
+        [Fact]
+        public void NamesAreInNaturalOrder()
+        {
+            Cad.Run(() =>
+            {
+                Start(Path.Combine(Cad.Samples, "Sample.dwg"));
+                var sorted = new List<string> { "/d1/Sheet10.dwg", "/d2/sheet2.dwg", "/d0/Sheet2a.dwg", "/d3/Sheet1.dwg", "/d4/Sheet02b.dwg" };
+                sorted.Sort((IComparer<string>)Activator.CreateInstance(typeof(Print).GetNestedType("FileNameComparer", BindingFlags.NonPublic)));
+                Assert.Equal("/d3/Sheet1.dwg /d2/sheet2.dwg /d0/Sheet2a.dwg /d4/Sheet02b.dwg /d1/Sheet10.dwg", string.Join(" ", sorted));
+                Host.Quit();
+            });
+        }
+
+        // At the end of a one-file batch the queued frames are sorted by the kit's keys (SortBySetOneKey..
+        // SortBySetFourKey), taken from the order string's last digit to its first, so the first decides and
+        // each later one only orders the frames the earlier keys leave tied; 4 takes no key.
+        [Theory]
+        [InlineData("4444", "F1 F2 F3")]
+        [InlineData("0144", "F3 F1 F2")]
+        [InlineData("1444", "F2 F1 F3")]
+        [InlineData("1044", "F2 F3 F1")]
+        public void TheKitsKeysSortTheQueuedFramesFirstDigitDecidingLast(string order, string expected)
+        {
+            Cad.Run(() =>
+            {
+                Start(Path.Combine(Cad.Samples, "Sample.dwg"));
+                InPrint(p =>
+                {
+                    Func<string, string, string, TkStruct> frame = (name, a, b) => new TkStruct { FileName = name, TkSet1 = new[] { a }, TkSet2 = new[] { b } };
+                    SessionState.TkHistory.AddRange(new[] { frame("F1", "2", "Y"), frame("F2", "10", "X"), frame("F3", "1", "Y") });
+                    SessionState.DefaultIni.WriteString("Kit", StringTable.Get(2056), order);
+                    SessionState.ClipboardText = "Kit";
+                    SessionState.IsLocked = true;
+                    SessionState.ColumnCount = 1;
+                    SessionState.RecentFiles.Clear();
+                    typeof(Print).GetField("isInitialized", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(p, true);
+                    Cad.Click(p, "OnProcessTick");
+                    Cad.Get<Timer>(p, "documentTimer").Enabled = false;
+                    string sorted = string.Join(" ", SessionState.TkHistory.Select(f => f.FileName));
+                    SessionState.TkHistory.Clear();
+                    SessionState.ClipboardText = "";
+                    Assert.Equal(expected, sorted);
+                });
+                Host.Quit();
+            });
+        }
+    }
+}
