@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using AppState;
 using Autodesk.AutoCAD.ApplicationServices;
 using Xunit;
@@ -55,6 +56,58 @@ namespace CalsaTra.Tests
                 Assert.Contains("reply 200001 2", Log);
                 Assert.Equal(2, File.ReadAllLines(record).Count(l => l.StartsWith("page ")));
                 Assert.True(Cad.Until(() => Application.DocumentManager.Cast<Document>().All(d => !d.Name.EndsWith("Sample.dwg"))));
+                Host.Quit();
+            });
+        }
+
+        [Fact]
+        public void KitRequestShowsTheCadWindowAndAnswersWithTheKitSavedInItsDialog()
+        {
+            Cad.Run(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    TkSet kit = System.Windows.Forms.Application.OpenForms.OfType<TkSet>().FirstOrDefault(f => f.Visible);
+                    if (kit == null) return;
+                    timer.Dispose();
+                    Host.Execute("0,0\n420,297\n370,0\n420,20\n370,20\n420,40");
+                    for (int row = 0; row < 3; row++)
+                        kit.GetType().GetMethod("GridRegions_CellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Invoke(kit, new object[] { kit, new System.Windows.Forms.DataGridViewCellEventArgs(0, row) });
+                    Cad.Get<System.Windows.Forms.ComboBox>(kit, "comboBoxSeg1").Text = "B";
+                    Cad.Get<System.Windows.Forms.ComboBox>(kit, "comboBoxSeg2").Text = "A";
+                    Cad.Get<System.Windows.Forms.ComboBox>(kit, "comboBoxSeg3").Text = "None";
+                    Cad.Click(kit, "ButtonSave_Click");
+                };
+                timer.Start();
+                Cad.Companion("129012 " + Path.Combine(Cad.Samples, "Plan1.dwg"));
+                Assert.True(Cad.Until(() => Log.Contains("reply 129112")), Log);
+                Assert.Contains("reply 129112 Plan1", Log);
+                Assert.True(Application.MainWindow.Visible);
+                Assert.Equal("1044", SessionState.DefaultIni.ReadString("Plan1", StringTable.Get(2056), ""));
+                Host.Quit();
+            });
+        }
+
+        // The kit Plan1 (frame 0,0 420,297; A the sheet number, B the series letter; order B then A) sorts the
+        // frames of both drawings by letter, then number in natural order, and plots them one per tick.
+        [Fact]
+        public void PublishRequestPlotsTheCollectedFramesSortedByTheKitsKeys()
+        {
+            Cad.Run(() =>
+            {
+                Cad.Companion(Settings.Concat(new[] { "[pro] 7710=1", "[pro] 7808=1", "[pro] 7764=Plan1", "100002",
+                    "121012 " + Path.Combine(Cad.Samples, "Plan1.dwg"), "121012 " + Path.Combine(Cad.Samples, "Plan2.dwg"), "123012" }).ToArray());
+                string[] kit = { "Row0Col1X=0", "Row0Col1Y=0", "Row0Col2X=420", "Row0Col2Y=297", "Row1Col1X=370", "Row1Col1Y=0",
+                    "Row1Col2X=420", "Row1Col2Y=20", "Row2Col1X=370", "Row2Col1Y=20", "Row2Col2X=420", "Row2Col2Y=40", StringTable.Get(2056) + "=1044" };
+                foreach (string entry in kit) SessionState.DefaultIni.WriteString("Plan1", entry.Split('=')[0], entry.Split('=')[1]);
+                Assert.True(Cad.Until(() => Log.Contains("reply 123112")), Log);
+                Assert.Contains("reply 123112 " + Main.BatchEndMessage, Log);
+                Assert.Contains("reply 200002 ", Log);
+                Assert.Contains("reply 131113 ", Log);
+                Assert.Equal("Plan2 Plan1 Plan1 Plan2", string.Join(" ", System.Text.RegularExpressions.Regex.Matches(Log, @"(Plan\d)8276\.plot\.txt")
+                    .Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value)));
                 Host.Quit();
             });
         }
