@@ -248,19 +248,6 @@ namespace CalsaTra.Tests
             Directory.Delete(dir, true);
         }
 
-        // Acts on the frame-kit dialog when it comes up.
-        static Timer OnKitDialog(Action<TkSet> act)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                TkSet kit = WinApp.OpenForms.OfType<TkSet>().FirstOrDefault(f => f.Visible);
-                if (kit != null) { timer.Dispose(); act(kit); }
-            };
-            timer.Start();
-            return timer;
-        }
-
         // selectAllButton's file dialog names the kit's drawing, where TkSet takes the frame (Input 1) and the
         // title-block areas of the number (A) and the series letter (B) from typed corners; B then A is chosen
         // and the kit saved, and the dialog lists it. The batch in the sorted one-file mode then plots the frames
@@ -279,15 +266,7 @@ namespace CalsaTra.Tests
                     InPrint(p =>
                     {
                         print = p;
-                        OnKitDialog(kit =>
-                        {
-                            Host.Execute("0,0\n420,297\n370,0\n420,20\n370,20\n420,40");
-                            for (int row = 0; row < 3; row++) Call(kit, "GridRegions_CellClick", kit, new DataGridViewCellEventArgs(0, row));
-                            Cad.Get<ComboBox>(kit, "comboBoxSeg1").Text = "B";
-                            Cad.Get<ComboBox>(kit, "comboBoxSeg2").Text = "A";
-                            Cad.Get<ComboBox>(kit, "comboBoxSeg3").Text = "None";
-                            Cad.Click(kit, "ButtonSave_Click");
-                        });
+                        Cad.OnKitDialog(Cad.SaveKit);
                         Type(Cad.Get<OpenFileDialog>(p, "openFileDialog"), Path.Combine(dir, "Plan1.dwg"));
                         Cad.Click(p, "OnOpenFileClick");
                     });
@@ -333,7 +312,7 @@ namespace CalsaTra.Tests
             Cad.Run(() =>
             {
                 Start(Path.Combine(dir, "Base.dwg"));
-                using (OnKitDialog(kit => Cad.Click(kit, "ButtonCancel_Click")))
+                using (Cad.OnKitDialog(kit => Cad.Click(kit, "ButtonCancel_Click")))
                     Assert.Equal("", CadInterop.AcadNativeMethods.ShowSettingsDialog(Path.Combine(dir, drawing)));
                 Assert.Equal(drawing == "Plan1.dwg", SessionState.IsDrawing);
                 Host.Quit();

@@ -92,6 +92,40 @@ namespace CalsaTra.Tests
             Start("/companion", file);
         }
 
+        /// <summary>Acts on the frame-kit dialog when it comes up.</summary>
+        public static System.Windows.Forms.Timer OnKitDialog(Action<TkSet> act)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in System.Windows.Forms.Application.OpenForms)
+                    if (form is TkSet kit && kit.Visible)
+                    {
+                        timer.Dispose();
+                        act(kit);
+                        return;
+                    }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>
+        /// Takes the frame (Input 1) and the title-block areas of the sheet number (A) and the series letter
+        /// (B) of Plan1.dwg and Plan2.dwg from typed corners, chooses B then A, and saves the kit.
+        /// </summary>
+        public static void SaveKit(TkSet kit)
+        {
+            Host.Execute("0,0\n420,297\n370,0\n420,20\n370,20\n420,40");
+            for (int row = 0; row < 3; row++)
+                kit.GetType().GetMethod("GridRegions_CellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(kit, new object[] { kit, new DataGridViewCellEventArgs(0, row) });
+            Get<ComboBox>(kit, "comboBoxSeg1").Text = "B";
+            Get<ComboBox>(kit, "comboBoxSeg2").Text = "A";
+            Get<ComboBox>(kit, "comboBoxSeg3").Text = "None";
+            Click(kit, "ButtonSave_Click");
+        }
+
         /// <summary>A form's own field, such as a control the designer code made private.</summary>
         public static T Get<T>(object owner, string field)
         {

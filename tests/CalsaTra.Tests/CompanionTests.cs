@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using AppState;
 using Autodesk.AutoCAD.ApplicationServices;
 using Xunit;
@@ -65,22 +64,7 @@ namespace CalsaTra.Tests
         {
             Cad.Run(() =>
             {
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
-                {
-                    TkSet kit = System.Windows.Forms.Application.OpenForms.OfType<TkSet>().FirstOrDefault(f => f.Visible);
-                    if (kit == null) return;
-                    timer.Dispose();
-                    Host.Execute("0,0\n420,297\n370,0\n420,20\n370,20\n420,40");
-                    for (int row = 0; row < 3; row++)
-                        kit.GetType().GetMethod("GridRegions_CellClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                            .Invoke(kit, new object[] { kit, new System.Windows.Forms.DataGridViewCellEventArgs(0, row) });
-                    Cad.Get<System.Windows.Forms.ComboBox>(kit, "comboBoxSeg1").Text = "B";
-                    Cad.Get<System.Windows.Forms.ComboBox>(kit, "comboBoxSeg2").Text = "A";
-                    Cad.Get<System.Windows.Forms.ComboBox>(kit, "comboBoxSeg3").Text = "None";
-                    Cad.Click(kit, "ButtonSave_Click");
-                };
-                timer.Start();
+                Cad.OnKitDialog(Cad.SaveKit);
                 Cad.Companion("129012 " + Path.Combine(Cad.Samples, "Plan1.dwg"));
                 Assert.True(Cad.Until(() => Log.Contains("reply 129112")), Log);
                 Assert.Contains("reply 129112 Plan1", Log);
