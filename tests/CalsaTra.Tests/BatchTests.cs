@@ -33,40 +33,6 @@ namespace CalsaTra.Tests
             PrintRes.PrintResLst.Clear();
         }
 
-        // Belrevel_InPrint; inside its modal loop the frame tests' settings (plotter, A3, monochrome.ctb, A/B
-        // sizes, polylines, rows, one copy, no margins), then act. A run hides the dialog, else it is closed.
-        static void InPrint(Action<Print> act)
-        {
-            ExceptionDispatchInfo failure = null;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                timer.Dispose();
-                Print p = Main.PrintForm;
-                try
-                {
-                    Cad.Get<ComboBox>(p, "deviceComboBox").SelectedItem = "Plotter";
-                    Cad.Get<ComboBox>(p, "paperSizeComboBox").SelectedItem = "A3";
-                    Cad.Get<ComboBox>(p, "plotStyleComboBox").SelectedItem = "monochrome.ctb";
-                    Cad.Get<ComboBox>(p, "scaleModeComboBox").SelectedIndex = 1;
-                    Cad.Get<RadioButton>(p, "landscapeRadioButton").Checked = true;
-                    Cad.Get<NumericUpDown>(p, "copiesUpDown").Value = 1;
-                    foreach (string box in new[] { "commentCheckBox", "autoFitCheckBox", "rememberLayoutCheckBox", "centerPlotCheckBox", "plotLineweightsCheckBox", "plotTransparencyCheckBox" })
-                        Cad.Get<CheckBox>(p, box).Checked = false;
-                    Cad.Get<CheckBox>(p, "lineweightCheckBox").Checked = true;
-                    SessionState.GridSpacing = 1;
-                    SessionState.OriginX = SessionState.ScaleX = SessionState.RotationAngle = SessionState.LineWidth = 0;
-                    SessionState.OriginY = SessionState.ScaleY = SessionState.TextHeight = SessionState.Tolerance = 0;
-                    act(p);
-                }
-                catch (Exception x) { failure = ExceptionDispatchInfo.Capture(x is TargetInvocationException ? x.InnerException : x); }
-                if (p.Visible) p.Close();
-            };
-            timer.Start();
-            Host.Execute("Belrevel_InPrint");
-            failure?.Throw();
-        }
-
         // Answers the next file dialog as a user does: the name typed, then its Open or Save button.
         static void Type(FileDialog dialog, string name)
         {
@@ -122,7 +88,7 @@ namespace CalsaTra.Tests
             Cad.Run(() =>
             {
                 Start(Path.Combine(dir, "Base.dwg"));
-                InPrint(p =>
+                Cad.InPrint(p =>
                 {
                     Cad.Click(p, "ClearItems");
                     Assert.Equal("000000000", Buttons(p));
@@ -172,7 +138,7 @@ namespace CalsaTra.Tests
         {
             Print p = null;
             Cad.Answer(DialogResult.OK);
-            InPrint(d => { p = d; Cad.Click(d, "ClearItems"); setup(d); RunList(d); });
+            Cad.InPrint(d => { p = d; Cad.Click(d, "ClearItems"); setup(d); RunList(d); });
             Assert.True(Cad.Until(() => SessionState.LayerCount == 0 && !WinApp.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")
                 && PrintRes.PrintResLst.Count == 0), Cad.Log.ToString());
             Form results = Cad.Get<PrintRes>(p, "printResources");
@@ -263,7 +229,7 @@ namespace CalsaTra.Tests
                 try
                 {
                     Print print = null;
-                    InPrint(p =>
+                    Cad.InPrint(p =>
                     {
                         print = p;
                         Cad.OnKitDialog(Cad.SaveKit);
@@ -285,7 +251,7 @@ namespace CalsaTra.Tests
                         .Cast<Match>().Select(m => m.Groups[1].Value)));
                     Assert.Equal("Model|500,0 920,297", Pages(dir, "Plan1"));
                     Assert.Equal("Model|0,0 420,297", Pages(dir, "Plan2"));
-                    InPrint(p =>
+                    Cad.InPrint(p =>
                     {
                         Assert.Equal("Plan1", p.comboBox6.Text);
                         Cad.Click(p, "OnDeleteProfileClick");
@@ -333,7 +299,7 @@ namespace CalsaTra.Tests
             Cad.Run(() =>
             {
                 Start(Path.Combine(Cad.Samples, "Sample.dwg"));
-                InPrint(p =>
+                Cad.InPrint(p =>
                 {
                     Cad.Get<RadioButton>(p, radio).Checked = true;
                     Cad.Get<TextBox>(p, "excludeTextBox").Text = exclude;
@@ -373,7 +339,7 @@ namespace CalsaTra.Tests
             Cad.Run(() =>
             {
                 Start(Path.Combine(Cad.Samples, "Sample.dwg"));
-                InPrint(p =>
+                Cad.InPrint(p =>
                 {
                     Func<string, string, string, TkStruct> frame = (name, a, b) => new TkStruct { FileName = name, TkSet1 = new[] { a }, TkSet2 = new[] { b } };
                     SessionState.TkHistory.AddRange(new[] { frame("F1", "2", "Y"), frame("F2", "10", "X"), frame("F3", "1", "Y") });

@@ -92,6 +92,44 @@ namespace CalsaTra.Tests
             Start("/companion", file);
         }
 
+        /// <summary>
+        /// Belrevel_InPrint; inside its modal loop the dialog is set as a user would (plotter, A3, monochrome.ctb,
+        /// the A/B series sizes, polyline frames, reading order, one copy, no margins), then act. A run hides the
+        /// dialog, else it is closed. GridSpacing is set as OnScaleChanged would: the scale box's mask is a hidden
+        /// text and lets no typed value through.
+        /// </summary>
+        public static void InPrint(Action<Print> act)
+        {
+            ExceptionDispatchInfo failure = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Dispose();
+                Print p = Main.PrintForm;
+                try
+                {
+                    Get<ComboBox>(p, "deviceComboBox").SelectedItem = "Plotter";
+                    Get<ComboBox>(p, "paperSizeComboBox").SelectedItem = "A3";
+                    Get<ComboBox>(p, "plotStyleComboBox").SelectedItem = "monochrome.ctb";
+                    Get<ComboBox>(p, "scaleModeComboBox").SelectedIndex = 1;
+                    Get<RadioButton>(p, "landscapeRadioButton").Checked = true;
+                    Get<NumericUpDown>(p, "copiesUpDown").Value = 1;
+                    foreach (string box in new[] { "commentCheckBox", "autoFitCheckBox", "rememberLayoutCheckBox", "centerPlotCheckBox", "plotLineweightsCheckBox", "plotTransparencyCheckBox" })
+                        Get<CheckBox>(p, box).Checked = false;
+                    Get<CheckBox>(p, "lineweightCheckBox").Checked = true;
+                    AppState.SessionState.GridSpacing = 1;
+                    AppState.SessionState.OriginX = AppState.SessionState.ScaleX = AppState.SessionState.RotationAngle = AppState.SessionState.LineWidth = 0;
+                    AppState.SessionState.OriginY = AppState.SessionState.ScaleY = AppState.SessionState.TextHeight = AppState.SessionState.Tolerance = 0;
+                    act(p);
+                }
+                catch (Exception x) { failure = ExceptionDispatchInfo.Capture(x is TargetInvocationException ? x.InnerException : x); }
+                if (p.Visible) p.Close();
+            };
+            timer.Start();
+            Host.Execute("Belrevel_InPrint");
+            failure?.Throw();
+        }
+
         /// <summary>Acts on the frame-kit dialog when it comes up.</summary>
         public static System.Windows.Forms.Timer OnKitDialog(Action<TkSet> act)
         {

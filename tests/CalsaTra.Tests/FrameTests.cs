@@ -34,44 +34,19 @@ namespace CalsaTra.Tests
             return dir;
         }
 
-        // Belrevel_InPrint; inside its modal loop the dialog is set as a user would (plotter, A3, monochrome.ctb,
-        // the A/B series sizes, polylines, regions and loose lines, reading order, one copy, no margins), the
-        // typed lines are queued and the button's handler runs. GridSpacing is set as OnScaleChanged would: the
-        // scale box's mask is a hidden text and lets no typed value through.
+        // Cad.InPrint's settings with regions and loose lines too and shaded plot off; the typed lines are
+        // queued and the button's handler runs.
         static void Click(string handler, Action<Print> more = null, params string[] typed)
         {
-            ExceptionDispatchInfo failure = null;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            Cad.InPrint(p =>
             {
-                timer.Dispose();
-                Print p = Main.PrintForm;
-                try
-                {
-                    Cad.Get<ComboBox>(p, "deviceComboBox").SelectedItem = "Plotter";
-                    Cad.Get<ComboBox>(p, "paperSizeComboBox").SelectedItem = "A3";
-                    Cad.Get<ComboBox>(p, "plotStyleComboBox").SelectedItem = "monochrome.ctb";
-                    Cad.Get<ComboBox>(p, "scaleModeComboBox").SelectedIndex = 1;
-                    Cad.Get<ComboBox>(p, "shadePlotComboBox").SelectedIndex = 0;
-                    Cad.Get<RadioButton>(p, "landscapeRadioButton").Checked = true;
-                    Cad.Get<NumericUpDown>(p, "copiesUpDown").Value = 1;
-                    foreach (string box in new[] { "commentCheckBox", "autoFitCheckBox", "rememberLayoutCheckBox", "centerPlotCheckBox" })
-                        Cad.Get<CheckBox>(p, box).Checked = false;
-                    foreach (string box in new[] { "lineweightCheckBox", "plotLineweightsCheckBox", "plotTransparencyCheckBox" })
-                        Cad.Get<CheckBox>(p, box).Checked = true;
-                    SessionState.GridSpacing = 1;
-                    SessionState.OriginX = SessionState.ScaleX = SessionState.RotationAngle = SessionState.LineWidth = 0;
-                    SessionState.OriginY = SessionState.ScaleY = SessionState.TextHeight = SessionState.Tolerance = 0;
-                    more?.Invoke(p);
-                    Host.Execute(string.Join("\n", typed.Concat(new[] { "" })));
-                    Cad.Click(p, handler);
-                }
-                catch (Exception x) { failure = ExceptionDispatchInfo.Capture(x is System.Reflection.TargetInvocationException ? x.InnerException : x); }
-                if (p.Visible) p.Close();
-            };
-            timer.Start();
-            Host.Execute("Belrevel_InPrint");
-            failure?.Throw();
+                Cad.Get<ComboBox>(p, "shadePlotComboBox").SelectedIndex = 0;
+                foreach (string box in new[] { "plotLineweightsCheckBox", "plotTransparencyCheckBox" })
+                    Cad.Get<CheckBox>(p, box).Checked = true;
+                more?.Invoke(p);
+                Host.Execute(string.Join("\n", typed.Concat(new[] { "" })));
+                Cad.Click(p, handler);
+            });
         }
 
         // The pages of the plot record in the folder: layout, rotation, window and scale of each.
