@@ -170,16 +170,7 @@ namespace CalsaTra.Tests
             Cad.Run(() =>
             {
                 Start(Path.Combine(dir, "Base.dwg"));
-                var timer = new Timer { Interval = 1 };
-                timer.Tick += (s, e) =>
-                {
-                    Form progress = WinApp.OpenForms.OfType<PrintProgress>().FirstOrDefault();
-                    if (progress == null) return;
-                    timer.Dispose();
-                    while (!progress.Visible) WinApp.DoEvents();
-                    Cad.Click(progress, "button1_Click");
-                };
-                string[] results = Run(p => { AddPlans(p, dir); timer.Start(); });
+                string[] results = Run(p => { AddPlans(p, dir); Cad.CancelProgress(); });
                 Assert.Equal(new[] { "14338 Plan1.dwg", "842 Plan2.dwg" }, results);
                 Assert.True(File.Exists(Path.Combine(dir, "Plan18276.plot.txt")));
                 Assert.False(File.Exists(Path.Combine(dir, "Plan28276.plot.txt")));

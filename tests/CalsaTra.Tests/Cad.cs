@@ -130,6 +130,24 @@ namespace CalsaTra.Tests
             failure?.Throw();
         }
 
+        /// <summary>Clicks Cancel on the plot progress dialog as soon as it shows.</summary>
+        public static void CancelProgress()
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 1 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form progress in System.Windows.Forms.Application.OpenForms)
+                    if (progress is PrintProgress)
+                    {
+                        timer.Dispose();
+                        while (!progress.Visible) System.Windows.Forms.Application.DoEvents();
+                        Click(progress, "button1_Click");
+                        return;
+                    }
+            };
+            timer.Start();
+        }
+
         /// <summary>Acts on the frame-kit dialog when it comes up.</summary>
         public static System.Windows.Forms.Timer OnKitDialog(Action<TkSet> act)
         {

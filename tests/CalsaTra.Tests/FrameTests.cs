@@ -89,17 +89,8 @@ namespace CalsaTra.Tests
             Cad.Run(() =>
             {
                 string dir = Start(Sample);
-                var timer = new Timer { Interval = 1 };
-                timer.Tick += (s, e) =>
-                {
-                    Form progress = WinApp.OpenForms.OfType<PrintProgress>().FirstOrDefault();
-                    if (progress == null) return;
-                    timer.Dispose();
-                    while (!progress.Visible) WinApp.DoEvents();
-                    Cad.Click(progress, "button1_Click");
-                };
                 SessionState.PrintedCount = 0;
-                Click("AllButtonClick", p => timer.Start());
+                Click("AllButtonClick", p => Cad.CancelProgress());
                 Assert.Equal(new[] { A3a }, Pages(dir));
                 Assert.Equal(1, SessionState.PrintedCount);
                 Host.Quit();
