@@ -29,7 +29,6 @@ namespace CalsaTra.Tests
         static void Start(params string[] drawings)
         {
             Cad.Start(drawings);
-            Main.PrintForm = null;
             PrintRes.PrintResLst.Clear();
         }
 
@@ -223,7 +222,7 @@ namespace CalsaTra.Tests
                     Cad.InPrint(p =>
                     {
                         print = p;
-                        Cad.OnKitDialog(Cad.SaveKit);
+                        Cad.OnDialog<TkSet>(Cad.SaveKit);
                         Type(Cad.Get<OpenFileDialog>(p, "openFileDialog"), Path.Combine(dir, "Plan1.dwg"));
                         Cad.Click(p, "OnOpenFileClick");
                     });
@@ -269,7 +268,7 @@ namespace CalsaTra.Tests
             Cad.Run(() =>
             {
                 Start(Path.Combine(dir, "Base.dwg"));
-                using (Cad.OnKitDialog(kit => Cad.Click(kit, "ButtonCancel_Click")))
+                using (Cad.OnDialog<TkSet>(kit => Cad.Click(kit, "ButtonCancel_Click")))
                     Assert.Equal("", CadInterop.AcadNativeMethods.ShowSettingsDialog(Path.Combine(dir, drawing)));
                 Assert.Equal(drawing == "Plan1.dwg", SessionState.IsDrawing);
                 Host.Quit();

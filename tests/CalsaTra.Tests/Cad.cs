@@ -54,19 +54,34 @@ namespace CalsaTra.Tests
         /// </summary>
         public static void Start(params string[] drawings)
         {
-            if (Host.IsRunning)
-            {
-                foreach (Document doc in Application.DocumentManager) Host.SetDbmod(doc.Database, 0);
-                Host.Quit();
-            }
+            Stop();
             foreach (string ini in Directory.GetFiles(Dir, "*.ini", SearchOption.AllDirectories)) File.Delete(ini);
             foreach (string ini in Directory.GetFiles(Path.GetDirectoryName(Dir), "*.ini")) File.Delete(ini);
+            Restart(drawings);
+        }
+
+        /// <summary>
+        /// Starts the host again with the plug-in and these drawings, keeping the ini files. Main.PrintForm
+        /// outlives the host in this one process (Terminate disposes it), so each start begins without it.
+        /// </summary>
+        public static void Restart(params string[] drawings)
+        {
+            Stop();
             var args = new string[drawings.Length + 2];
             args[0] = "/ld";
             args[1] = typeof(Main).Assembly.Location;
             drawings.CopyTo(args, 2);
             Host.Output = Log = new StringWriter();
+            Main.PrintForm = null;
             Host.Start(args);
+        }
+
+        // Ends a running host, its drawings marked unmodified so that nothing asks about saving them.
+        static void Stop()
+        {
+            if (!Host.IsRunning) return;
+            foreach (Document doc in Application.DocumentManager) Host.SetDbmod(doc.Database, 0);
+            Host.Quit();
         }
 
         /// <summary>Lets windows and timers work until the condition holds; false after the time given.</summary>
@@ -148,17 +163,17 @@ namespace CalsaTra.Tests
             timer.Start();
         }
 
-        /// <summary>Acts on the frame-kit dialog when it comes up.</summary>
-        public static System.Windows.Forms.Timer OnKitDialog(Action<TkSet> act)
+        /// <summary>Acts on the dialog of this type when the next call has opened it.</summary>
+        public static System.Windows.Forms.Timer OnDialog<T>(Action<T> act) where T : Form
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in System.Windows.Forms.Application.OpenForms)
-                    if (form is TkSet kit && kit.Visible)
+                    if (form is T dialog && dialog.Visible)
                     {
                         timer.Dispose();
-                        act(kit);
+                        act(dialog);
                         return;
                     }
             };

@@ -64,7 +64,7 @@ namespace CalsaTra.Tests
         {
             Cad.Run(() =>
             {
-                Cad.OnKitDialog(Cad.SaveKit);
+                Cad.OnDialog<TkSet>(Cad.SaveKit);
                 Cad.Companion("129012 " + Path.Combine(Cad.Samples, "Plan1.dwg"));
                 Assert.True(Cad.Until(() => Log.Contains("reply 129112")), Log);
                 Assert.Contains("reply 129112 Plan1", Log);

@@ -30,7 +30,6 @@ namespace CalsaTra.Tests
             string copy = Path.Combine(dir, "Sample.dwg");
             if (drawing.Contains("\n")) File.WriteAllText(copy, drawing); else File.Copy(drawing, copy);
             Cad.Start(copy);
-            Main.PrintForm = null;
             return dir;
         }
 

@@ -13,15 +13,7 @@ namespace CalsaTra.Tests
 {
     public class PrintDialogTests
     {
-        static readonly string[] Args = { "/ld", typeof(Main).Assembly.Location, Path.Combine(Cad.Samples, "Sample.dwg") };
-
-        // Starts the host afresh, or quits and starts it again keeping the ini files. Main.PrintForm outlives
-        // the host in this process (a real host ends with its process), so each start begins without it.
-        static void Start(bool keepSettings = false)
-        {
-            if (keepSettings) { Host.Quit(); Host.Start(Args); } else Cad.Start(Args[2]);
-            Main.PrintForm = null;
-        }
+        static readonly string Sample = Path.Combine(Cad.Samples, "Sample.dwg");
 
         // Runs Belrevel_InPrint, acts on the dialog from inside its modal loop, then closes it.
         static void InPrint(Action<Print> act)
@@ -60,7 +52,7 @@ namespace CalsaTra.Tests
         {
             Cad.Run(() =>
             {
-                Start();
+                Cad.Start(Sample);
                 SessionState.DefaultIni.WriteString("KitA", "Row1Col1X", "10");
                 InPrint(p =>
                 {
@@ -83,7 +75,7 @@ namespace CalsaTra.Tests
         {
             Cad.Run(() =>
             {
-                Start();
+                Cad.Start(Sample);
                 SessionState.DefaultIni.WriteString("KitA", "Row1Col1X", "10");
                 string before = null;
                 InPrint(p =>
@@ -113,7 +105,7 @@ namespace CalsaTra.Tests
                     Assert.Equal("5462|3|False|True|True|True|True|True|TB1%%%TB2|Plotter|A4|2|monochrome.ctb|True|False|True|True|/tmp/plots|1|2|KitA|True|True", Session());
                     before = State(p);
                 });
-                Start(keepSettings: true);
+                Cad.Restart(Sample);
                 InPrint(p => Assert.Equal(before, State(p)));
                 Host.Quit();
             });
@@ -124,26 +116,22 @@ namespace CalsaTra.Tests
         {
             Cad.Run(() =>
             {
-                Start();
+                Cad.Start(Sample);
                 decimal[] margins = { 1, 2, 3, 4, -5, 6, 7, 8 }, shown = null;
                 string[] boxes = { "leftNumeric1", "leftNumeric2", "leftNumeric3", "leftNumeric4", "rightNumeric1", "rightNumeric2", "rightNumeric3", "rightNumeric4" };
                 Action<Action<Form>> inMargins = act => InPrint(p =>
                 {
-                    var timer = new Timer { Interval = 50 };
-                    timer.Tick += (s, e) =>
+                    Cad.OnDialog<PageMargin>(m =>
                     {
-                        timer.Dispose();
-                        Form m = System.Windows.Forms.Application.OpenForms.OfType<PageMargin>().Single();
                         act(m);
                         m.Close();
-                    };
-                    timer.Start();
+                    });
                     Cad.Click(p, "OnPageMarginClick");
                 });
                 inMargins(m => { for (int i = 0; i < 8; i++) Cad.Get<NumericUpDown>(m, boxes[i]).Value = margins[i]; });
                 Assert.Equal(new double[] { 1, 2, 3, 4, -5, 6, 7, 8 }, new[] { SessionState.OriginX, SessionState.ScaleX, SessionState.RotationAngle, SessionState.LineWidth,
                     SessionState.OriginY, SessionState.ScaleY, SessionState.TextHeight, SessionState.Tolerance });
-                Start(keepSettings: true);
+                Cad.Restart(Sample);
                 inMargins(m => shown = boxes.Select(b => Cad.Get<NumericUpDown>(m, b).Value).ToArray());
                 Assert.Equal(margins, shown);
                 Host.Quit();
@@ -157,7 +145,7 @@ namespace CalsaTra.Tests
             string[] added = { Path.Combine(folder, "Grey.CTB"), Path.Combine(folder, "named.stb") };
             Cad.Run(() =>
             {
-                Start();
+                Cad.Start(Sample);
                 foreach (string f in added) File.WriteAllText(f, "");
                 try { InPrint(p => Assert.Equal(new[] { "acad.ctb", "Grey.CTB", "monochrome.ctb" }, Items(p, "plotStyleComboBox"))); }
                 finally { foreach (string f in added) File.Delete(f); }
@@ -172,7 +160,7 @@ namespace CalsaTra.Tests
         {
             Cad.Run(() =>
             {
-                Start();
+                Cad.Start(Sample);
                 SessionState.IniSettings.WriteString("In_Print", StringTable.Get(7504), device);
                 InPrint(p => Assert.Equal(device == "Plotter" ? PaperNames(device) : new string[0], Items(p, "paperSizeComboBox")));
                 Host.Quit();

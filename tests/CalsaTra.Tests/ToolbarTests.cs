@@ -46,26 +46,10 @@ namespace CalsaTra.Tests
             if (handler != null) Cad.Click(Bar, handler);
         }
 
-        // Starts the host again with the plug-in, keeping the ini files of the last start.
-        static void Restart(params string[] drawings)
-        {
-            Host.Quit();
-            Host.Start(new[] { "/ld", typeof(Main).Assembly.Location }.Concat(drawings).ToArray());
-        }
-
-        // Acts on the modal dialog of this type once the next call has opened it.
+        // Acts on the modal dialog of this type once the next call has opened it, then closes it.
         static void OnDialog<T>(Action<T> act) where T : Form
         {
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T form = System.Windows.Forms.Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null) return;
-                timer.Dispose();
-                act(form);
-                form.Close();
-            };
-            timer.Start();
+            Cad.OnDialog<T>(form => { act(form); form.Close(); });
         }
 
         [Fact]
@@ -100,7 +84,7 @@ namespace CalsaTra.Tests
                 Cad.Click(Bar, "toolStripMenuItem1_Click");
                 Assert.Equal(Cad.Get<ToolStrip>(Bar, "Tool2").Height, Bar.Height);
 
-                Restart(Sample);
+                Cad.Restart(Sample);
                 Assert.Equal(Cad.Get<ToolStrip>(Bar, "Tool2").Height, Bar.Height);
                 Cad.Click(Bar, "toolStripMenuItem1_Click");
                 Assert.True(Unfolded);
@@ -108,7 +92,7 @@ namespace CalsaTra.Tests
                 Host.Execute("BELREVEL");
                 Assert.Null(Bar);
 
-                Restart(Sample);
+                Cad.Restart(Sample);
                 Assert.Null(Bar);
                 Host.Execute("CALSATRABAR");
                 Assert.Same(Control.FromHandle(Application.MainWindow.Handle), Bar.Parent);
