@@ -79,9 +79,11 @@ namespace Autodesk.AutoCAD.ApplicationServices
     }
 
     public delegate void DocumentCollectionEventHandler(object sender, DocumentCollectionEventArgs e);
-    public sealed class DocumentCollectionEventArgs : EventArgs { }
-    public delegate void DocumentBeginCloseEventHandler(object sender, DocumentBeginCloseEventArgs e);
-    public sealed class DocumentBeginCloseEventArgs : EventArgs { }
+    public sealed class DocumentCollectionEventArgs : EventArgs
+    {
+        internal DocumentCollectionEventArgs(Document document) { Document = document; }
+        public Document Document { get; }
+    }
     public sealed class DocumentLock : IDisposable { public void Dispose() { } }
 
     public sealed class DocumentCollection : IEnumerable
@@ -92,7 +94,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
         public int Count => documents.Count;
         public IEnumerator GetEnumerator() => documents.ToList().GetEnumerator();
-        public event DocumentCollectionEventHandler DocumentCreated, DocumentActivated;
+        public event DocumentCollectionEventHandler DocumentCreated, DocumentActivated, DocumentToBeDestroyed;
         public Document GetDocument(Database db) => documents.FirstOrDefault(d => d.Database == db);
 
         public Document MdiActiveDocument
@@ -102,23 +104,24 @@ namespace Autodesk.AutoCAD.ApplicationServices
             {
                 if (value == null || value == active || !documents.Contains(value)) return;
                 Show(value);
-                DocumentActivated?.Invoke(this, new DocumentCollectionEventArgs());
+                DocumentActivated?.Invoke(this, new DocumentCollectionEventArgs(value));
             }
         }
 
-        // A new document becomes the active one before DocumentCreated is raised.
+        // DocumentCreated is raised before the new document becomes the active one.
         internal Document Add(Database db, string name, bool titled, bool readOnly)
         {
             var doc = new Document(this, db, name ?? "Drawing" + ++untitled + ".dwg", titled, readOnly);
             documents.Add(doc);
+            DocumentCreated?.Invoke(this, new DocumentCollectionEventArgs(doc));
             Show(doc);
-            DocumentCreated?.Invoke(this, new DocumentCollectionEventArgs());
-            DocumentActivated?.Invoke(this, new DocumentCollectionEventArgs());
+            DocumentActivated?.Invoke(this, new DocumentCollectionEventArgs(doc));
             return doc;
         }
 
         internal void Remove(Document doc)
         {
+            DocumentToBeDestroyed?.Invoke(this, new DocumentCollectionEventArgs(doc));
             documents.Remove(doc);
             if (active != doc) return;
             active = null;
@@ -163,7 +166,6 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public Editor Editor { get; }
         public Windows.Window Window { get; }
         public bool IsActive => owner.MdiActiveDocument == this;
-        public event DocumentBeginCloseEventHandler BeginDocumentClose;
         public DocumentLock LockDocument() => new DocumentLock();
 
         public void SendStringToExecute(string command, bool activate, bool wrapUpInactiveDoc, bool echoCommand)
@@ -211,7 +213,6 @@ namespace Autodesk.AutoCAD.ApplicationServices
         internal void Destroy()
         {
             Closed = true;
-            BeginDocumentClose?.Invoke(this, new DocumentBeginCloseEventArgs());
             owner.Remove(this);
             Window.Control.Dispose();
             Database.Dispose();
@@ -268,7 +269,7 @@ namespace Autodesk.AutoCAD.Windows
         public IntPtr Handle => Control.Handle;
         public bool Visible { get => Control.Visible; set => Control.Visible = value; }
         // The plug-in reads a document window's size and screen position through reflection under these names.
-        public Size X => Control.Size;
-        public Point Y => Control.PointToScreen(Point.Empty);
+        public Size Size => Control.Size;
+        public Point Location => Control.PointToScreen(Point.Empty);
     }
 }

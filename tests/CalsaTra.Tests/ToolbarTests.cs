@@ -71,6 +71,11 @@ namespace CalsaTra.Tests
                 Assert.Equal(b, Cad.Get<ToolStrip>(Bar, "Tool1").Items[2].ToolTipText);
                 Host.Execute("_CLOSE");
                 Assert.Equal("Sample,A", Tabs());
+                // A close cancelled at the question whether to save keeps the drawing and its tab.
+                Host.SetDbmod(Application.DocumentManager.MdiActiveDocument.Database, 1);
+                Host.Execute("_CLOSE\n");
+                Assert.Equal("Sample,A", Tabs());
+                Assert.Equal("A.dwg", Active);
             });
         }
 
@@ -202,6 +207,9 @@ namespace CalsaTra.Tests
                     "toolStripMenuItem20_Click", "splitButton3_ButtonClick" })
                     Cad.Click(Bar, h);
                 Host.Execute("");
+                // With no drawing open the tool buttons have nothing to post to.
+                Application.DocumentManager.CloseAll();
+                Cad.Click(Bar, "toolStripMenuItem5_Click");
                 Assert.Equal(new[] { "EXBAR", "EXCADPROP", "TEXTEDITOR", "BLOCKEDITOR", "BLOCKEDITOR", "LANTIAN", "TRANSBLOCK", "MOLDBLOCK", "DIVIDEBLOCK", "DIVIDEBLOCK" },
                     System.Text.RegularExpressions.Regex.Matches(Cad.Log.ToString(), "Unknown command \"(\\w+)\"").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value));
             });
@@ -232,11 +240,13 @@ namespace CalsaTra.Tests
                     Cad.Get<TextBox>(f, "edMenuAttrRefName").Text = "*-TX-*";
                     Cad.Get<TextBox>(f, "edMenuComandName").Text = "ITEXT";
                     Cad.Get<ComboBox>(f, "cbMenuAtrLang").SelectedIndex = 0;
+                    Cad.Get<ComboBox>(f, "cbMenuComandLang").SelectedIndex = 0;
                 });
                 Cad.Click(Bar, "toolStripMenuItem23_Click");
                 IniFiles ini = AppState.SessionState.IniSettings;
                 Assert.Equal(InputLanguage.InstalledInputLanguages[0].LayoutName, ini.ReadString("ImeReatorSet", "MenuImeLang", null));
                 Assert.Equal(InputLanguage.InstalledInputLanguages[0].LayoutName, ini.ReadString("ImeReatorSet", "MenuAtrLang", null));
+                Assert.Equal(InputLanguage.InstalledInputLanguages[0].LayoutName, ini.ReadString("ImeReatorSet", "MenuCommandLang", null));
                 Assert.Equal("*-TX-*", ini.ReadString("ImeReatorSet", "MenuAttrRefName", null));
                 Assert.Equal("ITEXT", ini.ReadString("ImeReatorSet", "MenuCommandName", null));
                 int columns = 0;

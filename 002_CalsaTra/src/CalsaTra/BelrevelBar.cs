@@ -764,9 +764,9 @@ namespace CalsaTra
 				{
 					DwgButton.BackColor  = System.Drawing.Color.FromArgb(194, 224, 255);
 				}
-                doc.BeginDocumentClose  += new DocumentBeginCloseEventHandler(this.DocManager_BeginClose);
 			    doc.Database.SaveComplete+= new DatabaseIOEventHandler(this.SaveComplete);
 			}
+			_Documents.DocumentToBeDestroyed+= new DocumentCollectionEventHandler(this.DocManager_BeginClose);
 			_Documents.DocumentCreated  += new DocumentCollectionEventHandler(this.DwgButton_Create);
 			_Documents.DocumentActivated+= new DocumentCollectionEventHandler(this.DwgButton_Activated);
 		}
@@ -822,29 +822,32 @@ namespace CalsaTra
 				                             = _Document.Name;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)] private void DocManager_BeginClose(object sender, DocumentBeginCloseEventArgs e)
+		/// <summary>
+		/// Runs when a document is really going away, so a close that the user cancels at the
+		/// question whether to save leaves its tab in place.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)] private void DocManager_BeginClose(object sender, DocumentCollectionEventArgs e)
 		{
 			DocumentCollection _Documents = Application.DocumentManager;
-			Document _Document = (Document)sender;
+			Document _Document = e.Document;
 			int ItemIndex = DwgList.IndexOf(_Document);
 
 			if(ItemIndex < 0)
 			{
 				return;
 			}
-			// Both lists drop the same index to stay in step. The handlers are then detached so
-			// the closing document no longer calls back.
+			// Both lists drop the same index to stay in step. The save handler is then detached
+			// so the closing document no longer calls back.
 			DwgList.RemoveAt(ItemIndex);
 			Tool1.Items.RemoveAt(ItemIndex);
 			_Document.Database.SaveComplete      -= new Autodesk.AutoCAD.DatabaseServices.DatabaseIOEventHandler(this.SaveComplete);
-            _Document.BeginDocumentClose         -= new Autodesk.AutoCAD.ApplicationServices.DocumentBeginCloseEventHandler(this.DocManager_BeginClose);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)] private void DwgButton_Create(object sender, DocumentCollectionEventArgs e)
 		{
-			// The new tab is built for whichever document is active when the event fires, and it
-			// starts with the active-tab colour.
-			Document doc = ((DocumentCollection)sender).MdiActiveDocument;
+			// The new tab is built for the document the event names, active or not, and it starts
+			// with the active-tab colour.
+			Document doc = e.Document;
 
 			ToolStripButton DwgButton= new ToolStripButton();
 			DwgButton.DisplayStyle   = ToolStripItemDisplayStyle.Text;
@@ -856,7 +859,6 @@ namespace CalsaTra
 			Tool1.Items.Add(DwgButton);
 			DwgButton.Click         += new EventHandler(this.DwgButton_Click);
 			DwgButton.Paint         += new PaintEventHandler(this.DwgButton_Paint);
-			doc.BeginDocumentClose  += new DocumentBeginCloseEventHandler(this.DocManager_BeginClose);
 			doc.Database.SaveComplete+= new DatabaseIOEventHandler(this.SaveComplete);
 			DwgList.Add(doc);
 		}
@@ -958,9 +960,9 @@ namespace CalsaTra
 			DocumentCollection _Documents = Application.DocumentManager;
 			foreach(Document doc in _Documents)
 			{
-                doc.BeginDocumentClose   -= new DocumentBeginCloseEventHandler(this.DocManager_BeginClose);
 			    doc.Database.SaveComplete-= new DatabaseIOEventHandler(this.SaveComplete);
 			}
+			_Documents.DocumentToBeDestroyed-= new DocumentCollectionEventHandler(this.DocManager_BeginClose);
 			_Documents.DocumentCreated  -= new DocumentCollectionEventHandler(this.DwgButton_Create);
 			_Documents.DocumentActivated-= new DocumentCollectionEventHandler(this.DwgButton_Activated);
 		}
@@ -968,7 +970,10 @@ namespace CalsaTra
 		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem5_Click(object sender, System.EventArgs e)
 		{
 			Document doc = Application.DocumentManager.MdiActiveDocument;
-			doc.SendStringToExecute("ExCADProp ",true,false,true);
+			if(doc !=null)
+			{
+				doc.SendStringToExecute("ExCADProp ",true,false,true);
+			}
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)] private void contextMenuStrip1_Opening(object sender, System.ComponentModel.CancelEventArgs e)
@@ -1162,8 +1167,8 @@ namespace CalsaTra
 		
 		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem29_Click(object sender, System.EventArgs e)
 		{
-			// Each drawing is made active before QSAVE is posted, because the posted command
-			// applies to the active document.
+			// Each drawing is made active and QSAVE is queued to that drawing itself, since a
+			// posted command would run later on whichever drawing is active then.
 			foreach(Document doc in Application.DocumentManager)
 			{
 				if(doc.IsActive == false)
@@ -1171,7 +1176,7 @@ namespace CalsaTra
 					Application.DocumentManager.MdiActiveDocument 
 						= doc;
 				}
-				AcadNativeMethods.PostAcadCommand("QSAVE ");
+				doc.SendStringToExecute("QSAVE ",true,false,false);
 			}
 		}
 		

@@ -34,7 +34,7 @@ namespace CalsaTra
         {
             InitializeComponent();
 
-            // Both language lists get the same installed layout names in the same order.
+            // The three language lists get the same installed layout names in the same order.
             InputLanguageCollection vKeyboardLayoutNameList = InputLanguage.InstalledInputLanguages;
             if (vKeyboardLayoutNameList.Count > 0)
             {
@@ -42,6 +42,7 @@ namespace CalsaTra
                 {
                     cbMenuImeLang.Items.Add(vKeyboardLayoutNameList[i].LayoutName);
                     cbMenuAtrLang.Items.Add(vKeyboardLayoutNameList[i].LayoutName);
+                    cbMenuComandLang.Items.Add(vKeyboardLayoutNameList[i].LayoutName);
                 }
                 // Setting SelectedIndex raises SelectedIndexChanged, so building the form already
                 // writes MenuImeLang to the ini file.
