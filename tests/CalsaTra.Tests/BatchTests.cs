@@ -178,8 +178,12 @@ namespace CalsaTra.Tests
             Directory.Delete(dir, true);
         }
 
+        // The drawings whose plot records the log names, in order.
+        static string Plotted() => string.Join(" ", Regex.Matches(Cad.Log.ToString(), @"(Plan\d)8276\.plot\.txt").Cast<Match>().Select(m => m.Groups[1].Value));
+
         // With the open drawings to plot (showLogCheckBox) the list is off, and the run's branch for it queues
-        // the drawings that are open, and leaves them open.
+        // the drawings that are open, each plotted while it is active, and leaves them open: after a run cancelled
+        // on the first drawing, and in the sorted one-file mode too.
         [Fact]
         public void PlottingTheOpenDrawingsLeavesThemOpen()
         {
@@ -187,21 +191,62 @@ namespace CalsaTra.Tests
             Cad.Run(() =>
             {
                 Start(Path.Combine(dir, "Plan1.dwg"), Path.Combine(dir, "Plan2.dwg"));
+                Action<Print> openDrawings = p =>
+                {
+                    Cad.Get<CheckBox>(p, "showLogCheckBox").Checked = true;
+                    Assert.False(List(p).Enabled);
+                };
                 try
                 {
-                    string[] results = Run(p =>
-                    {
-                        Cad.Get<CheckBox>(p, "showLogCheckBox").Checked = true;
-                        Assert.False(List(p).Enabled);
-                    });
+                    Assert.Equal(new[] { "14338 Plan1.dwg", "842 Plan2.dwg" }, Run(p => { openDrawings(p); Cad.CancelProgress(); }));
+                    Cad.Log.GetStringBuilder().Clear();
+                    string[] results = Run(openDrawings);
                     Assert.Equal(new[] { "161902272 Plan1.dwg", "161902272 Plan2.dwg" }, results);
+                    Assert.Equal("Plan1 Plan2", Plotted());
+                    Assert.Equal("Model|0,0 420,297|Model|500,0 920,297", Pages(dir, "Plan2"));
+                    Assert.Equal(new[] { "Plan1.dwg", "Plan2.dwg" }, Application.DocumentManager.Cast<Document>().Select(d => Path.GetFileName(d.Name)));
+                    Run(p =>
+                    {
+                        openDrawings(p);
+                        Cad.Get<ComboBox>(p, "shadePlotComboBox").SelectedIndex = 1;
+                        Cad.Get<CheckBox>(p, "overwriteCheckBox").Checked = true;
+                    });
                 }
                 finally { SessionState.IsPlotting = false; }
-                Assert.Equal("Model|0,0 420,297|Model|500,0 920,297", Pages(dir, "Plan2"));
                 Assert.Equal(new[] { "Plan1.dwg", "Plan2.dwg" }, Application.DocumentManager.Cast<Document>().Select(d => Path.GetFileName(d.Name)));
                 Host.Quit();
             });
             Directory.Delete(dir, true);
+        }
+
+        // A sorted one-file run that collected no frame ends with its message, and one whose queued drawing no
+        // longer opens drops it and ends.
+        [Fact]
+        public void ASortedRunEndsWhenNothingIsLeftToPlot()
+        {
+            Cad.Run(() =>
+            {
+                Start(Path.Combine(Cad.Samples, "Sample.dwg"));
+                Cad.InPrint(p =>
+                {
+                    SessionState.IsLocked = true;
+                    SessionState.ColumnCount = 1;
+                    SessionState.RecentFiles.Clear();
+                    SessionState.TkHistory.Clear();
+                    SessionState.LayerCount = 2;
+                    typeof(Print).GetField("isInitialized", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(p, true);
+                    Cad.Answer(DialogResult.OK);
+                    Cad.Click(p, "OnProcessTick");
+                    Assert.True(Cad.Until(() => SessionState.LayerCount == 0, 5));
+                    SessionState.LayerCount = 2;
+                    SessionState.TkHistory.Add(new TkStruct { FileName = Path.Combine(Cad.Samples, "NoSuchDrawing.dwg") });
+                    Cad.Answer(DialogResult.OK);
+                    Cad.Click(p, "OnDocumentTick");
+                    Assert.True(Cad.Until(() => SessionState.LayerCount == 0, 5));
+                    Assert.Empty(SessionState.TkHistory);
+                });
+                Host.Quit();
+            });
         }
 
         // selectAllButton's file dialog names the kit's drawing, where TkSet takes the frame (Input 1) and the
@@ -237,8 +282,7 @@ namespace CalsaTra.Tests
                         p.comboBox6.SelectedItem = "Plan1";
                     });
                     Assert.Equal(new[] { "2 Plan1.dwg", "2 Plan2.dwg" }, results);
-                    Assert.Equal("Plan2 Plan1 Plan1 Plan2", string.Join(" ", Regex.Matches(Cad.Log.ToString(), @"(Plan\d)8276\.plot\.txt")
-                        .Cast<Match>().Select(m => m.Groups[1].Value)));
+                    Assert.Equal("Plan2 Plan1 Plan1 Plan2", Plotted());
                     Assert.Equal("Model|500,0 920,297", Pages(dir, "Plan1"));
                     Assert.Equal("Model|0,0 420,297", Pages(dir, "Plan2"));
                     Cad.InPrint(p =>

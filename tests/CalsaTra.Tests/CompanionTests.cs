@@ -75,7 +75,8 @@ namespace CalsaTra.Tests
         }
 
         // The kit Plan1 (frame 0,0 420,297; A the sheet number, B the series letter; order B then A) sorts the
-        // frames of both drawings by letter, then number in natural order, and plots them one per tick.
+        // frames of both drawings by letter, then number in natural order, and plots them one per tick, opening
+        // the first page's drawing though no drawing is left open.
         [Fact]
         public void PublishRequestPlotsTheCollectedFramesSortedByTheKitsKeys()
         {
@@ -86,6 +87,7 @@ namespace CalsaTra.Tests
                 string[] kit = { "Row0Col1X=0", "Row0Col1Y=0", "Row0Col2X=420", "Row0Col2Y=297", "Row1Col1X=370", "Row1Col1Y=0",
                     "Row1Col2X=420", "Row1Col2Y=20", "Row2Col1X=370", "Row2Col1Y=20", "Row2Col2X=420", "Row2Col2Y=40", StringTable.Get(2056) + "=1044" };
                 foreach (string entry in kit) SessionState.DefaultIni.WriteString("Plan1", entry.Split('=')[0], entry.Split('=')[1]);
+                foreach (Document d in Application.DocumentManager) d.CloseAndDiscard();
                 Assert.True(Cad.Until(() => Log.Contains("reply 123112")), Log);
                 Assert.Contains("reply 123112 " + Main.BatchEndMessage, Log);
                 Assert.Contains("reply 200002 ", Log);

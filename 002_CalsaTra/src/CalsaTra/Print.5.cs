@@ -178,6 +178,7 @@ public partial class Print
 	private void PrepareQueue()
 	{
 		Hide();
+		openDocuments.Clear();
 		SessionState.TkHistory.Clear();
 		SessionState.PrintedCount = 0;
 		SessionState.PendingCount = 0;
@@ -220,8 +221,8 @@ public partial class Print
 			AcadApp.ShowModelessDialog(printResources);
 			// These members are looked up by reflection. Only the pair used by the branch taken
 			// has to exist.
-			PropertyInfo propertyInfo = window.GetType().GetProperty("X");
-			PropertyInfo propertyInfo2 = window.GetType().GetProperty("Y");
+			PropertyInfo propertyInfo = window.GetType().GetProperty("Size");
+			PropertyInfo propertyInfo2 = window.GetType().GetProperty("Location");
 			MethodInfo methodInfo = window.GetType().GetMethod("GetWindowSize");
 			MethodInfo methodInfo2 = window.GetType().GetMethod("GetWindowTopLeft");
 			Size size = default(Size);
@@ -308,6 +309,7 @@ public partial class Print
 		{
 			TkStruct tkStruct = SessionState.TkHistory[0];
 			Document document = CoreApp.DocumentManager.MdiActiveDocument;
+			DocumentLock documentLock = null;
 			if (!SessionState.IsPlotting)
 			{
 				if (tkStruct.FileName.ToLower() != document.Name.ToLower())
@@ -323,8 +325,8 @@ public partial class Print
 					}
 					catch
 					{
-						// The entry is not removed, so the same file is tried again on the next
-						// tick.
+						// The entry is dropped, and the next tick goes on with the rest.
+						SessionState.TkHistory.RemoveAt(0);
 						documentTimer.Enabled = true;
 						return;
 					}
@@ -334,9 +336,10 @@ public partial class Print
 			{
 				CoreApp.DocumentManager.MdiActiveDocument = tkStruct.Doc;
 				document = tkStruct.Doc;
-				document.LockDocument();
+				documentLock = document.LockDocument();
 			}
 			AcadNativeMethods.PlotSelection(new List<TkStruct>() { tkStruct }, false);
+			documentLock?.Dispose();
 			SessionState.TkHistory.RemoveAt(0);
 			if (SessionState.TkHistory.Count > 0)
 			{
@@ -360,22 +363,34 @@ public partial class Print
 			}
 			else
 			{
-				HostApplicationServices.WorkingDatabase = document.Database;
-				try
+				// In plotting mode the drawings are the user's own open ones, and they stay open.
+				if (!SessionState.IsPlotting)
 				{
-					Database database = document.Database;
-					AcadNativeMethods.SetDatabaseModified(ref database, 0);
-					NativeApi.ControlFlags.SendMessage(document.Window.Handle, 16, IntPtr.Zero, IntPtr.Zero);
-				}
-				catch
-				{
-					document.CloseAndDiscard();
+					HostApplicationServices.WorkingDatabase = document.Database;
+					try
+					{
+						Database database = document.Database;
+						AcadNativeMethods.SetDatabaseModified(ref database, 0);
+						NativeApi.ControlFlags.SendMessage(document.Window.Handle, 16, IntPtr.Zero, IntPtr.Zero);
+					}
+					catch
+					{
+						document.CloseAndDiscard();
+					}
 				}
 				SessionState.LayerCount = 0;
 				SessionState.RecentFiles.Clear();
 				NativeApi.ControlFlags.EnableWindow(SessionState.ParentHandle, true);
 				MessageBox.Show(string.Concat("共成功打印图纸", SessionState.PrintedCount, "张！"), "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
+		}
+		else
+		{
+			// Nothing was collected, or the last entries could not be opened: the run ends here.
+			SessionState.LayerCount = 0;
+			SessionState.RecentFiles.Clear();
+			NativeApi.ControlFlags.EnableWindow(SessionState.ParentHandle, true);
+			MessageBox.Show(string.Concat("共成功打印图纸", SessionState.PrintedCount, "张！"), "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 		}
 	}
 

@@ -113,7 +113,7 @@ namespace CalsaTra
                 doc = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
             }
 
-            doc.LockDocument();
+            DocumentLock docLock = doc.LockDocument();
 
             ////
             if (SessionState.PendingCount == 0)
@@ -175,6 +175,7 @@ namespace CalsaTra
                 }
             }
 
+            docLock.Dispose();
             //-------------
             //'*** 20140812 Doc非アクティブのバッチ出力でDimAssocが出来ないのでアクティブに
             if (SessionState.IsPlotting == false)
@@ -460,8 +461,8 @@ namespace CalsaTra
 
                     Document doc = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
                     // Paths are compared case-insensitively, so a drawing that is already open is
-                    // reused.
-                    if (tkItem.FileName.ToLower() != doc.Name.ToLower())
+                    // reused. With no drawing open at all, the entry's drawing is opened.
+                    if (doc == null || tkItem.FileName.ToLower() != doc.Name.ToLower())
                     {
                         try
                         {
