@@ -61,6 +61,7 @@ FWD(P, SendMessageW, (P h, int msg, P w, P l), (h, msg, w, l))
 FWD(int, PostMessageW, (P h, int msg, P w, P l), (h, msg, w, l))
 FWD(short, GetKeyState, (int key), (key))
 FWD(P, GetDC, (P h), (h))
+FWD(int, ReleaseDC, (P h, P dc), (h, dc))
 FWD(int, ScreenToClient, (P h, P point), (h, point))
 /* gdi32 */
 FWD(int, CreateFontA, (int a, int b, int c, int d, int e, int f2, int g, int h, int i, int j, int k, int l, int m, const char *face), (a, b, c, d, e, f2, g, h, i, j, k, l, m, face))

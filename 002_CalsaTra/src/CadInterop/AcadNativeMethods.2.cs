@@ -102,14 +102,17 @@ namespace CadInterop
             else if (SessionState.RowCount == 1)
             {
                 // These are twelve fixed short/long pairs, listed in the same order in both lists,
-                // followed by the current paper's sides if they are not already present.
+                // followed by the current paper's pair if it is not already one of them.
                 upMargen.Add(841); upMargen.Add(594); upMargen.Add(420); upMargen.Add(297); upMargen.Add(210); upMargen.Add(148);
                 upMargen.Add(1000); upMargen.Add(707); upMargen.Add(500); upMargen.Add(353); upMargen.Add(250); upMargen.Add(176);
                 dwMargeon.Add(1189); dwMargeon.Add(841); dwMargeon.Add(594); dwMargeon.Add(420); dwMargeon.Add(297); dwMargeon.Add(210);
                 dwMargeon.Add(1414); dwMargeon.Add(1000); dwMargeon.Add(707); dwMargeon.Add(500); dwMargeon.Add(353); dwMargeon.Add(250);
 
-                if (!dwMargeon.Contains(SessionState.MaxUndo)) dwMargeon.Add(SessionState.MaxUndo);
-                if (!upMargen.Contains(SessionState.UndoCount)) upMargen.Add(SessionState.UndoCount);
+                if (!Enumerable.Range(0, upMargen.Count).Any(i => upMargen[i] == SessionState.UndoCount && dwMargeon[i] == SessionState.MaxUndo))
+                {
+                    dwMargeon.Add(SessionState.MaxUndo);
+                    upMargen.Add(SessionState.UndoCount);
+                }
             }
             else if (SessionState.RowCount == 3)
             {

@@ -235,13 +235,13 @@ namespace CadInterop
                     PlotInfo plotInfo = new PlotInfo();
                     plotInfo.Layout = layout.ObjectId;
                     plotInfo.OverrideSettings = settings;
-                    // The progress form is made once, on the first frame, and shown modally on its
-                    // own thread so plotting continues here.
+                    // The progress form is made once, on the first frame, and shown modeless on this
+                    // thread, which updates and closes it; the DoEvents after each plot lets it work.
                     if ((showProgress == true) && (progressShown == false))
                     {
                         progressForm = new PrintProgress(SelTkLst.Count * copiesPerSheet * passCount * 8);
                         progressShown = true;
-                        new Thread(ShowProgressDialog).Start(progressForm);
+                        Application.ShowModelessDialog(progressForm);
                     }
 					
 					for (int copy = 1; copy <= copiesPerSheet; copy++)

@@ -367,7 +367,8 @@ namespace CadInterop
                 System.Drawing.Point bm = Cursor.Position;
 
                 NativeApi.ControlFlags.TxtLB2AR41(bk, ref bm);
-                NativeApi.ControlFlags.pBNLuVT7Yx(bl, bm.X, bm.Y, new StringBuilder(SessionState.StatusMessage), SessionState.StatusMessage.Length*2);
+                NativeApi.ControlFlags.pBNLuVT7Yx(bl, bm.X, bm.Y, new StringBuilder(SessionState.StatusMessage), Encoding.Default.GetByteCount(SessionState.StatusMessage));
+                NativeApi.ControlFlags.ReleaseDC(bk, bl);
                 }
 
                 // Polls every 500 ms, also while SessionState.IsRunning is false.

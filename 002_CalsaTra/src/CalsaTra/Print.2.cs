@@ -185,22 +185,27 @@ namespace CalsaTra
             // PlotSettings, so choosing a device to list its media never touches the layout
             // itself.
             PlotSettings ps = new PlotSettings(layout.ModelType);
-            ps.CopyFrom(layout);
-            val.SetPlotConfigurationName(ps, deviceComboBox.Text, null);
-            val.RefreshLists(ps);
-            foreach (string name in val.GetCanonicalMediaNameList(ps))
+            try
             {
-                string localMediaName = val.GetLocaleMediaName(ps, name);
-                // Canonical media with a blank localized name are left out of the list.
-                if (localMediaName.Trim() != "")
+                ps.CopyFrom(layout);
+                val.SetPlotConfigurationName(ps, deviceComboBox.Text, null);
+                val.RefreshLists(ps);
+                foreach (string name in val.GetCanonicalMediaNameList(ps))
                 {
-                    paperSizeComboBox.Items.Add(localMediaName);
+                    string localMediaName = val.GetLocaleMediaName(ps, name);
+                    // Canonical media with a blank localized name are left out of the list.
+                    if (localMediaName.Trim() != "")
+                    {
+                        paperSizeComboBox.Items.Add(localMediaName);
+                    }
                 }
             }
-
-            ps.Dispose();
-            val.Dispose();
-            t.Dispose();
+            finally
+            {
+                ps.Dispose();
+                val.Dispose();
+                t.Dispose();
+            }
 
             paperSizeComboBox.Text = smallSize;
         }

@@ -14,9 +14,18 @@ namespace CalsaTra
         {
             // Subfolders are walked first, depth-first in NameComparer order, and this folder's
             // own drawings are added after them. A folder's files therefore follow everything
-            // found beneath it.
-            string[] dirs = Directory.GetDirectories(folder);
-            string[] dwgFiles = Directory.GetFiles(folder, "*.dwg");
+            // found beneath it. A folder that may not be read is left out.
+            string[] dirs;
+            string[] dwgFiles;
+            try
+            {
+                dirs = Directory.GetDirectories(folder);
+                dwgFiles = Directory.GetFiles(folder, "*.dwg");
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return;
+            }
 
             List<string> dirList = new List<string>(dirs);
             List<string> fileList = new List<string>(dwgFiles);

@@ -25,6 +25,7 @@ namespace NativeApi
 
         [DllImport("gdi32.dll", EntryPoint = "CreateFontA")] public static extern int F19Lv9UpsY(int height, int width, int escapement, int orientation, int weight, int italic, int underline, int strikeOut, int charSet, int outPrecision, int clipPrecision, int quality, int pitchAndFamily, StringBuilder face);
         [DllImport("user32.dll", EntryPoint = "GetDC")] public static extern IntPtr NbTegYsty2(IntPtr hWnd);
+        [DllImport("user32.dll")] public static extern int ReleaseDC(IntPtr hWnd, IntPtr hdc);
         [DllImport("gdi32.dll", EntryPoint = "SelectObject")] public static extern IntPtr MhJLU35iKU(IntPtr hdc, int gdiObject);
         [DllImport("gdi32.dll", EntryPoint = "SetTextColor")] public static extern int hEBL1ugOFE(IntPtr hdc, int color);
         [DllImport("gdi32.dll", EntryPoint = "SetBkMode")] public static extern int aMhL6yMVGx(IntPtr hdc, int mode);
