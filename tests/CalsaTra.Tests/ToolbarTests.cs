@@ -34,14 +34,16 @@ namespace CalsaTra.Tests
         // The bar's height: its tool strip, and the tab strip when unfolded.
         static bool Unfolded => Bar.Height == Cad.Get<ToolStrip>(Bar, "Tool1").Height + Cad.Get<ToolStrip>(Bar, "Tool2").Height;
 
-        // Opens the context menu with its corner on tab i (-1: on the strip past the tabs), as a right click
-        // there does, and calls the item's handler, if one is named.
+        // Opens the context menu at the mouse pointer put on tab i (-1: on the strip past the tabs), as a right
+        // click there does, and calls the item's handler, if one is named.
         static void Menu(int i, string handler = null)
         {
             ToolStrip strip = Cad.Get<ToolStrip>(Bar, "Tool1");
             ContextMenuStrip menu = Cad.Get<ContextMenuStrip>(Bar, "contextMenuStrip1");
             Rectangle r = i < 0 ? new Rectangle(strip.Width - 20, 0, 10, 10) : strip.Items[i].Bounds;
-            menu.Show(strip, new Point(r.Left + r.Width / 2, r.Top + r.Height / 2));
+            Point click = new Point(r.Left + r.Width / 2, r.Top + r.Height / 2);
+            Cursor.Position = strip.PointToScreen(click);
+            menu.Show(strip, click);
             menu.Close();
             if (handler != null) Cad.Click(Bar, handler);
         }
@@ -269,15 +271,19 @@ namespace CalsaTra.Tests
             });
         }
 
+        // Also with the host window in the screen's bottom right corner, where the menu opens shifted away
+        // from the pointer.
         [Theory]
-        [InlineData(0, true, "24 32 21 25 s1 26 11 s2 27 28 s4 12 29 13 33 7")]
-        [InlineData(-1, true, "21 25 s1 12 29 13 33 7")]
-        [InlineData(-1, false, "21 25 s1 7")]
-        public void ContextMenuShowsTheItemsForWhatIsUnderThePointer(int tab, bool drawings, string items)
+        [InlineData(0, true, false, "24 32 21 25 s1 26 11 s2 27 28 s4 12 29 13 33 7")]
+        [InlineData(0, true, true, "24 32 21 25 s1 26 11 s2 27 28 s4 12 29 13 33 7")]
+        [InlineData(-1, true, false, "21 25 s1 12 29 13 33 7")]
+        [InlineData(-1, false, false, "21 25 s1 7")]
+        public void ContextMenuShowsTheItemsForWhatIsUnderThePointer(int tab, bool drawings, bool inCorner, string items)
         {
             Cad.Run(() =>
             {
                 Cad.Start(Sample);
+                if (inCorner) Control.FromHandle(Application.MainWindow.Handle).Location = (Point)Screen.PrimaryScreen.Bounds.Size - new Size(300, 120);
                 if (!drawings) Application.DocumentManager.CloseAll();
                 Menu(tab);
                 Assert.Equal(items, string.Join(" ", Cad.Get<ContextMenuStrip>(Bar, "contextMenuStrip1").Items.Cast<ToolStripItem>()

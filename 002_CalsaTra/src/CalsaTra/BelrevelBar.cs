@@ -61,6 +61,11 @@ namespace CalsaTra
 		/// position, or clicks and menu commands act on the wrong drawing.
 		/// </summary>
 		private ArrayList DwgList;
+		/// <summary>
+		/// The tab under the mouse pointer when the context menu opened, or null; the menu's items
+		/// act on its drawing.
+		/// </summary>
+		private ToolStripButton MenuButton;
 		private ToolStripMenuItem toolStripMenuItem4;
 		private ToolStripMenuItem toolStripMenuItem8;
 		private ToolStripMenuItem toolStripMenuItem9;
@@ -684,12 +689,16 @@ namespace CalsaTra
 				String     s_ByIp = Marshal.PtrToStringUni(iP);
 
 				WebRequest wReq  = WebRequest.Create("http://tech.napion.com/history/ip/?action=query&ip=" + s_ByIp);
-				StreamReader sR  = new StreamReader(wReq.GetResponse().GetResponseStream(),UTF8Encoding.GetEncoding("utf-8"));
-				// The reply loses a fixed prefix and is cut at the first '#', so a reply of "A#B"
-				// becomes "A".
-				String   Address = sR.ReadToEnd().Replace("纯真IP库数据: ","").Split(new char[]{'#'})[0];
+				using(WebResponse wRes = wReq.GetResponse())
+				using(StreamReader sR  = new StreamReader(wRes.GetResponseStream(),UTF8Encoding.GetEncoding("utf-8")))
+				{
+					// The reply loses a fixed prefix and is cut at the first '#', so a reply of "A#B"
+					// becomes "A".
+					String   Address = sR.ReadToEnd().Replace("纯真IP库数据: ","").Split(new char[]{'#'})[0];
 
-		 		label1.Text      = Address;
+					// The label belongs to the form's thread, not to this one.
+					this.BeginInvoke(new MethodInvoker(delegate { label1.Text = Address; }));
+				}
 			}
 			catch
 			{
@@ -698,7 +707,9 @@ namespace CalsaTra
 
 		[MethodImpl(MethodImplOptions.NoInlining)] private void timer1_Tick(object sender, System.EventArgs e)
 		{
-			Ad();
+			// As in the constructor, the lookup runs on its own thread so the host does not wait
+			// on the network.
+			new Thread(new ThreadStart(Ad)).Start();
 		}
 
 		/// <summary>
@@ -780,9 +791,12 @@ namespace CalsaTra
 			base.OnPaint(e);
 			Graphics g = e.Graphics;
 			
-			g.DrawLine(new Pen(System.Drawing.Color.FromArgb(194, 224, 255)),
-					   new Point(((ToolStripButton)sender).Width-1,0),
-					   new Point(((ToolStripButton)sender).Width-1,((ToolStripButton)sender).Height));
+			using(Pen pen = new Pen(System.Drawing.Color.FromArgb(194, 224, 255)))
+			{
+				g.DrawLine(pen,
+						   new Point(((ToolStripButton)sender).Width-1,0),
+						   new Point(((ToolStripButton)sender).Width-1,((ToolStripButton)sender).Height));
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)] private void DwgButton_Click(object sender, EventArgs e)
@@ -978,10 +992,12 @@ namespace CalsaTra
 		
 		[MethodImpl(MethodImplOptions.NoInlining)] private void contextMenuStrip1_Opening(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			// The context menu's top-left corner, converted to Tool1 coordinates, marks where the
-			// right click happened, and the item there is the tab the menu refers to. The cast
-			// holds only because Tool1 contains nothing but ToolStripButtons.
-			ToolStripButton curButton = (ToolStripButton)Tool1.GetItemAt(Tool1.PointToClient(new Point(this.contextMenuStrip1.Left,this.contextMenuStrip1.Top)));
+			// The mouse pointer, converted to Tool1 coordinates, marks where the right click
+			// happened, and the item there is the tab the menu refers to; the menu itself may open
+			// elsewhere, shifted near a screen edge. The cast holds only because Tool1 contains
+			// nothing but ToolStripButtons.
+			ToolStripButton curButton = (ToolStripButton)Tool1.GetItemAt(Tool1.PointToClient(Cursor.Position));
+			MenuButton = curButton;
 
 			// On empty strip area only commands that need no particular drawing are shown. With no
 			// tabs at all, only new, open and quit remain.
@@ -1049,10 +1065,10 @@ namespace CalsaTra
 		
 		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem24_Click(object sender, System.EventArgs e)
 		{
-			// The menu still sits where it opened, so the same lookup finds the tab it was opened
-			// on. That tab's drawing is made active first because the posted command works on the
-			// active document.
-			ToolStripButton curButton = (ToolStripButton)Tool1.GetItemAt(Tool1.PointToClient(new Point(this.contextMenuStrip1.Left,this.contextMenuStrip1.Top)));
+			// The tab the menu was opened on is the one kept by contextMenuStrip1_Opening. That
+			// tab's drawing is made active first because the posted command works on the active
+			// document.
+			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
 			{
 				int tItemIndex         = Tool1.Items.IndexOf(curButton);
@@ -1067,7 +1083,7 @@ namespace CalsaTra
 		
 		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem32_Click(object sender, System.EventArgs e)
 		{
-			ToolStripButton curButton = (ToolStripButton)Tool1.GetItemAt(Tool1.PointToClient(new Point(this.contextMenuStrip1.Left,this.contextMenuStrip1.Top)));
+			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
 			{
 				int tItemIndex         = Tool1.Items.IndexOf(curButton);
@@ -1093,7 +1109,7 @@ namespace CalsaTra
 		
 		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem26_Click(object sender, System.EventArgs e)
 		{
-			ToolStripButton curButton = (ToolStripButton)Tool1.GetItemAt(Tool1.PointToClient(new Point(this.contextMenuStrip1.Left,this.contextMenuStrip1.Top)));
+			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
 			{
 				int tItemIndex         = Tool1.Items.IndexOf(curButton);
@@ -1108,7 +1124,7 @@ namespace CalsaTra
 
 		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem11_Click(object sender, System.EventArgs e)
 		{
-			ToolStripButton curButton = (ToolStripButton)Tool1.GetItemAt(Tool1.PointToClient(new Point(this.contextMenuStrip1.Left,this.contextMenuStrip1.Top)));
+			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
 			{
 				int tItemIndex         = Tool1.Items.IndexOf(curButton);
@@ -1123,7 +1139,7 @@ namespace CalsaTra
 		
 		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem27_Click(object sender, System.EventArgs e)
 		{
-			ToolStripButton curButton = (ToolStripButton)Tool1.GetItemAt(Tool1.PointToClient(new Point(this.contextMenuStrip1.Left,this.contextMenuStrip1.Top)));
+			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
 			{
 				int tItemIndex         = Tool1.Items.IndexOf(curButton);
@@ -1150,7 +1166,7 @@ namespace CalsaTra
 		
 		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem28_Click(object sender, System.EventArgs e)
 		{
-			ToolStripButton curButton = (ToolStripButton)Tool1.GetItemAt(Tool1.PointToClient(new Point(this.contextMenuStrip1.Left,this.contextMenuStrip1.Top)));
+			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
 			{
 				int tItemIndex         = Tool1.Items.IndexOf(curButton);
