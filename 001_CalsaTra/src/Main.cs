@@ -181,7 +181,10 @@ namespace CalsaTra
                 // Only the first six characters of the response are compared. Fewer than six
                 // characters, or non-numeric text, throws, and the empty catch ends the check
                 // silently.
-                string d = new StreamReader(request.GetResponse().GetResponseStream()).ReadToEnd().Substring(0, 6);
+                string d;
+                using (WebResponse response = request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                    d = reader.ReadToEnd().Substring(0, 6);
                 System.Version isVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
                 string x = "" + isVersion.Build.ToString();
                 // The last two digits of Build and the last four of Revision form the local

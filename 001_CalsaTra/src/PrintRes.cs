@@ -137,7 +137,10 @@ namespace CalsaTra
 			{
 				listViewResult.Items[currentIndex].Text = PrintResLst[0];
 				PrintResLst.RemoveAt(0);
+				// The row's own bold font is released once the row goes back to the normal one.
+				Font boldFont = listViewResult.Items[currentIndex].Font;
 				listViewResult.Items[currentIndex].Font = normalFont;
+				if (boldFont != normalFont) boldFont.Dispose();
 				currentIndex++;
 				if (currentIndex < listViewResult.Items.Count)
 				{
