@@ -105,7 +105,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal Database Db;
         // Objects that are not in a database have the null id, as in the CAD system.
         public ObjectId ObjectId => Db == null ? ObjectId.Null : new ObjectId(this);
-        public void UpgradeOpen() { }
         public static DBObject FromUnmanaged(IntPtr pointer) => Lookup(pointer) as DBObject;
     }
 
@@ -126,6 +125,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal Transaction() { }
         public DBObject GetObject(ObjectId id, OpenMode mode) =>
             id.Object ?? throw new ArgumentException("eNullObjectId");
+        public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased, bool forceOpenOnLockedLayer) => GetObject(id, mode);
         public void Dispose() { }
     }
 

@@ -268,7 +268,7 @@ namespace CadInterop
                                                         BlockReference br = (BlockReference)dbo;
                                                         // Only nested references within 0.01 rad of one of
                                                         // the listed right angles are measured.
-                                                        if (Math.Abs(br.Rotation) < 0.01 || Math.Abs(br.Rotation - Math.PI / 2.0) < 0.01 || Math.Abs(br.Rotation - Math.PI * 3.0 / 2.0) < 0.01 || Math.Abs(br.Rotation - Math.PI * 2.0) < 0.01)
+                                                        if (Math.Abs(br.Rotation) < 0.01 || Math.Abs(br.Rotation - Math.PI / 2.0) < 0.01 || Math.Abs(br.Rotation - Math.PI) < 0.01 || Math.Abs(br.Rotation - Math.PI * 3.0 / 2.0) < 0.01 || Math.Abs(br.Rotation - Math.PI * 2.0) < 0.01)
                                                         {
                                                             try
                                                             {
@@ -757,10 +757,10 @@ namespace CadInterop
                                 {
                                     Polyline3d polyN1 = (Polyline3d)polyFind;
                                     Poly3dType polyN1Polytype = polyN1.PolyType;
-                                    // The polyline is opened for write and made simple so that
-                                    // only its real vertices are read. Its type is then restored.
-                                    // A failure skips the entity.
-                                    polyN1.UpgradeOpen();
+                                    // The polyline is opened for write, also on a locked layer, and
+                                    // made simple so that only its real vertices are read. Its type
+                                    // is then restored. A failure skips the entity.
+                                    polyN1 = (Polyline3d)trans.GetObject(id, OpenMode.ForWrite, false, true);
                                     polyN1.ConvertToPolyType(Poly3dType.SimplePoly);
                                     PolylineVertex3d polyVer = null;
                                     foreach (ObjectId Idv in polyN1)
@@ -778,7 +778,7 @@ namespace CadInterop
                                 {
                                     Polyline2d polyN1 = (Polyline2d)polyFind;
                                     Poly2dType polyN1Polytype = polyN1.PolyType;
-                                    polyN1.UpgradeOpen();
+                                    polyN1 = (Polyline2d)trans.GetObject(id, OpenMode.ForWrite, false, true);
                                     polyN1.ConvertToPolyType(Poly2dType.SimplePoly);
                                     Vertex2d polyVer = null;
                                     foreach (ObjectId Idv in polyN1)
@@ -904,6 +904,7 @@ namespace CadInterop
                                 Point2d pp4 = line2.EndPoint.Convert2d(new Autodesk.AutoCAD.Geometry.Plane());
                                 Point2d pp5 = line3.StartPoint.Convert2d(new Autodesk.AutoCAD.Geometry.Plane());
                                 Point2d pp6 = line3.EndPoint.Convert2d(new Autodesk.AutoCAD.Geometry.Plane());
+                                foreach (DBObject exploded in lines) exploded.Dispose();
 
                                 // The endpoints are reordered so that pp1→pp2→pp3→pp4 walk the
                                 // boundary, whatever direction each exploded line was drawn in.
@@ -1121,6 +1122,7 @@ namespace CadInterop
                                 Point3d end1 = line3[j3].EndPoint;
                                 if (start.DistanceTo(start1) < 0.001 && end.DistanceTo(end1) < 0.001 || start.DistanceTo(end1) < 0.001 && end.DistanceTo(start1) < 0.001)
                                 {
+                                    line3[j3].Dispose();
                                     line3.RemoveAt(j3);
                                     line3TO.RemoveAt(j3);
                                     line3TL.RemoveAt(j3);
@@ -1178,6 +1180,7 @@ namespace CadInterop
                     tl.Sort();
                     for (int i3 = tl.Count - 1; i3 >= 0; i3--)
                     {
+                        line3[tl[i3]].Dispose();
                         line3.RemoveAt(tl[i3]);
                         line3TO.RemoveAt(tl[i3]);
                         line3TL.RemoveAt(tl[i3]);
@@ -1214,6 +1217,7 @@ namespace CadInterop
                         }
                         if (!isF)
                         {
+                            line3[i3].Dispose();
                             line3.RemoveAt(i3);
                             line3TO.RemoveAt(i3);
                             line3TL.RemoveAt(i3);
@@ -1460,6 +1464,7 @@ namespace CadInterop
                         line5[i3].Clear();
                         line6[i3].Clear();
                     }
+                    foreach (Line copy in line3) copy.Dispose();
                     #endregion
                 }
             }
@@ -1578,6 +1583,7 @@ namespace CadInterop
                         // after the loop ends.
                         if (region1.IsNull)
                         {
+                            region1.Dispose();
                             objs = new DBObjectCollection();
                             objs.Add(polyl);
                             region1 = Region.CreateFromCurves(objs)[0] as Region;

@@ -130,6 +130,7 @@ namespace CadInterop
                     else
                     {
                        MethodInfo getViewMethod = ed.GetType().GetMethod(StringTable.Get(15072));
+                       view.Dispose();
                        view = (ViewTableRecord)getViewMethod.Invoke(ed, null);
                     }
                     // The negated angle twists the view so the frame lies horizontal.
@@ -144,6 +145,7 @@ namespace CadInterop
                        MethodInfo setViewMethod = ed.GetType().GetMethod(StringTable.Get(15104));
                        setViewMethod.Invoke(ed, new object[] { view });
                     }
+                    view.Dispose();
 
                     double width = SelTkLst[n].Width, length = SelTkLst[n].Height, plotScale = 0;
                     // With MaxUndo zero or negative, the paper length is worked out for each frame

@@ -272,12 +272,12 @@ namespace CalsaTra
 
         private void BrowseOutputFolder(object sender, EventArgs e)
         {
-            // The dialog always starts at the desktop, and its result is not checked. The box
-            // receives SelectedPath plus a fixed subfolder either way. TrimEnd avoids a doubled
+            // The dialog always starts at the desktop. Only OK puts SelectedPath plus a fixed
+            // subfolder in the box; Cancel leaves it as it was. TrimEnd avoids a doubled
             // backslash, so a drive root "D:\" gives "D:\下载图片".
             folderDialog.SelectedPath = System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-            folderDialog.ShowDialog(this);
-            fileNameTextBox.Text = folderDialog.SelectedPath.TrimEnd('\\') + "\\下载图片";
+            if (folderDialog.ShowDialog(this) == DialogResult.OK)
+                fileNameTextBox.Text = folderDialog.SelectedPath.TrimEnd('\\') + "\\下载图片";
         }
 
         private void OnModeSelectionChanged(object sender, EventArgs e)

@@ -121,11 +121,11 @@ namespace CalsaTra
                             {
                                 var polyline3d = (Polyline3d)acEnt;
                                 var oldType3d = polyline3d.PolyType;
-                                // The polyline is opened for write so it can be read as a simple
-                                // polyline, then its type is restored. The transaction is disposed
-                                // without Commit, so the conversion is rolled back anyway. A
-                                // failure skips the pick without any message.
-                                polyline3d.UpgradeOpen();
+                                // The polyline is opened for write, also on a locked layer, so it can
+                                // be read as a simple polyline, then its type is restored. The
+                                // transaction is disposed without Commit, so the conversion is rolled
+                                // back anyway. A failure skips the pick without any message.
+                                polyline3d = (Polyline3d)acTrans.GetObject(acEnt.ObjectId, OpenMode.ForWrite, false, true);
                                 polyline3d.ConvertToPolyType(Poly3dType.SimplePoly);
                                 PolylineVertex3d polylineVertex3d = null;
                                 foreach (ObjectId vertexId in polyline3d)
@@ -148,7 +148,7 @@ namespace CalsaTra
                             {
                                 var polyline2d = (Polyline2d)acEnt;
                                 var oldType2d = polyline2d.PolyType;
-                                polyline2d.UpgradeOpen();
+                                polyline2d = (Polyline2d)acTrans.GetObject(acEnt.ObjectId, OpenMode.ForWrite, false, true);
                                 polyline2d.ConvertToPolyType(Poly2dType.SimplePoly);
                                 Vertex2d vertex2d = null;
                                 foreach (ObjectId vertexId in polyline2d)
@@ -287,6 +287,7 @@ namespace CalsaTra
                         var corner4 = line2.EndPoint.Convert2d(new Plane());
                         var otherStart = line3.StartPoint.Convert2d(new Plane());
                         var otherEnd = line3.EndPoint.Convert2d(new Plane());
+                        foreach (DBObject exploded in col) exploded.Dispose();
                         // Explode gives no order between the four lines, so corners are chained
                         // through shared endpoints, matched within 0.01. If line1 and line2 touch,
                         // they are laid out as corner1-corner2-corner3, and corner4 becomes the
@@ -495,7 +496,7 @@ namespace CalsaTra
                             {
                                 var polyline3d = (Polyline3d)entity;
                                 var oldType3d = polyline3d.PolyType;
-                                polyline3d.UpgradeOpen();
+                                polyline3d = (Polyline3d)acTrans.GetObject(entity.ObjectId, OpenMode.ForWrite, false, true);
                                 polyline3d.ConvertToPolyType(Poly3dType.SimplePoly);
                                 PolylineVertex3d polylineVertex3d = null;
                                 foreach (ObjectId vertexId in polyline3d)
@@ -517,7 +518,7 @@ namespace CalsaTra
                             {
                                 var polyline2d = (Polyline2d)entity;
                                 var oldType2d = polyline2d.PolyType;
-                                polyline2d.UpgradeOpen();
+                                polyline2d = (Polyline2d)acTrans.GetObject(entity.ObjectId, OpenMode.ForWrite, false, true);
                                 polyline2d.ConvertToPolyType(Poly2dType.SimplePoly);
                                 Vertex2d vertex2d = null;
                                 foreach (ObjectId vertexId in polyline2d)
@@ -648,6 +649,7 @@ namespace CalsaTra
                         var corner4 = line2.EndPoint.Convert2d(new Plane());
                         var otherStart = line3.StartPoint.Convert2d(new Plane());
                         var otherEnd = line3.EndPoint.Convert2d(new Plane());
+                        foreach (DBObject exploded in col) exploded.Dispose();
                         if (corner1.GetDistanceTo(corner3) < 0.01)
                         {
                             corner3 = corner2;
@@ -798,9 +800,9 @@ namespace CalsaTra
                                         {
                                             BlockReference blockReference2 = (BlockReference)dBObject;
                                             // Nested references count only when their rotation is
-                                            // within 0.01 of 0, π/2, 3π/2 or 2π. Any other
+                                            // within 0.01 of 0, π/2, π, 3π/2 or 2π. Any other
                                             // rotation is ignored.
-                                            if (Math.Abs(blockReference2.Rotation) < 0.01 || Math.Abs(blockReference2.Rotation - Math.PI / 2) < 0.01 || Math.Abs(blockReference2.Rotation - 3 * Math.PI / 2) < 0.01 || Math.Abs(blockReference2.Rotation - 2 * Math.PI) < 0.01)
+                                            if (Math.Abs(blockReference2.Rotation) < 0.01 || Math.Abs(blockReference2.Rotation - Math.PI / 2) < 0.01 || Math.Abs(blockReference2.Rotation - Math.PI) < 0.01 || Math.Abs(blockReference2.Rotation - 3 * Math.PI / 2) < 0.01 || Math.Abs(blockReference2.Rotation - 2 * Math.PI) < 0.01)
                                             {
                                                 try
                                                 {

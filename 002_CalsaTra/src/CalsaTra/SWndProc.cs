@@ -337,25 +337,31 @@ namespace CalsaTra
                         PlotSettingsValidator validator = PlotSettingsValidator.Current;
                         // The device is set on a copy; the layout itself is only opened for read.
                         PlotSettings plotSettings = new PlotSettings(layout.ModelType);
-                        plotSettings.CopyFrom(layout);
-                        validator.SetPlotConfigurationName(plotSettings, printerName, null);
-                        // After the device changes, RefreshLists is needed so the media list
-                        // belongs to the new device.
-                        validator.RefreshLists(plotSettings);
-                        foreach (string mediaName in validator.GetCanonicalMediaNameList(plotSettings))
+                        try
                         {
-                            string localeName = validator.GetLocaleMediaName(plotSettings, mediaName);
-                            // Media whose localized name is blank are left out.
-                            if (localeName.Trim() != "")
+                            plotSettings.CopyFrom(layout);
+                            validator.SetPlotConfigurationName(plotSettings, printerName, null);
+                            // After the device changes, RefreshLists is needed so the media list
+                            // belongs to the new device.
+                            validator.RefreshLists(plotSettings);
+                            foreach (string mediaName in validator.GetCanonicalMediaNameList(plotSettings))
                             {
-                                paperList = paperList + "|" + localeName;
+                                string localeName = validator.GetLocaleMediaName(plotSettings, mediaName);
+                                // Media whose localized name is blank are left out.
+                                if (localeName.Trim() != "")
+                                {
+                                    paperList = paperList + "|" + localeName;
+                                }
                             }
                         }
-                        plotSettings.Dispose();
-                        validator.Dispose();
-                        // The transaction is disposed without a commit, because nothing was
-                        // changed.
-                        tr.Dispose();
+                        finally
+                        {
+                            plotSettings.Dispose();
+                            validator.Dispose();
+                            // The transaction is disposed without a commit, because nothing was
+                            // changed.
+                            tr.Dispose();
+                        }
                         paperList = paperList.TrimStart('|');
                         AcadNativeMethods.SendCopyData((IntPtr)127112, paperList);
                         break;

@@ -562,8 +562,17 @@ namespace CalsaTra
                         }
                         p3 = p.Value;
                         // The two picks may be in any corner order; Min and Max normalise them.
-                        // Picking Input 1 again moves the origin.
+                        // Picking Input 1 again moves the origin, and the rows already picked are
+                        // shifted by as much, so they keep their places in the drawing.
+                        Point2d oldOrigin = this.origin;
                         this.origin = new Point2d(Math.Min(p2.X, p3.X), Math.Min(p2.Y, p3.Y));
+                        if (this.originSet)
+                        {
+                            for (int row = 1; row < 5; row++)
+                                for (int col = 1; col < 5; col++)
+                                    if (Convert.ToString(this.gridRegions[col, row].Value) != "")
+                                        this.gridRegions[col, row].Value = Convert.ToDouble(this.gridRegions[col, row].Value) + (col % 2 == 1 ? oldOrigin.X - this.origin.X : oldOrigin.Y - this.origin.Y);
+                        }
                         this.originSet = true;
                         // Input 1 always gets 0 and 0 here, and its last two columns hold its
                         // size. Picks (10,20) and (4,26) give origin (4,20) and values 0, 0, 6, 6.
