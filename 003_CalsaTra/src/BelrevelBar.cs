@@ -440,6 +440,8 @@ namespace CalsaTra
 
         //显示文档Tab
         private ArrayList acDocList = new ArrayList();
+        // The tab under the mouse pointer when the tab menu opened, or null for empty strip space.
+        private ToolStripItem menuTab;
         /// <summary>
         /// Shortens a name to fit 32 bytes in the system ANSI code page, where a double-byte
         /// character counts 2. Names of 32 bytes or fewer come back unchanged.
@@ -488,11 +490,11 @@ namespace CalsaTra
                 acDocList.Add(acDoc);
                 if (acDoc.IsActive)
                     NewDocTab.BackColor = Color.FromArgb(0xC2, 0xE0, 0xFF);
-                acDoc.BeginDocumentClose += new DocumentBeginCloseEventHandler(this.acDoc_BeginDocumentClose);
                 acDoc.Database.SaveComplete += new DatabaseIOEventHandler(this.Database_SaveComplete);
             }
-            // These two handlers stay attached until the form closes, where FormClosing removes
+            // These three handlers stay attached until the form closes, where FormClosing removes
             // them.
+            acDocMgr.DocumentToBeDestroyed += new DocumentCollectionEventHandler(this.acDoc_BeginDocumentClose);
             acDocMgr.DocumentCreated += new DocumentCollectionEventHandler(this.acDocs_DocumentCreated);
             acDocMgr.DocumentActivated += new DocumentCollectionEventHandler(this.acDocs_DocumentActivated);
         }
@@ -504,7 +506,8 @@ namespace CalsaTra
             Graphics g = e.Graphics;
             // Draws a 1-pixel line at the right edge of each tab as a divider, in the active-tab
             // colour.
-            g.DrawLine(new Pen(Color.FromArgb(0xC2, 0xE0, 0xFF)), new System.Drawing.Point(((ToolStripButton)sender).Width - 1, 0), new System.Drawing.Point(((ToolStripButton)sender).Width - 1, ((ToolStripButton)sender).Height));
+            using (Pen DividerPen = new Pen(Color.FromArgb(0xC2, 0xE0, 0xFF)))
+                g.DrawLine(DividerPen, new System.Drawing.Point(((ToolStripButton)sender).Width - 1, 0), new System.Drawing.Point(((ToolStripButton)sender).Width - 1, ((ToolStripButton)sender).Height));
         }
 
         //切换文档
@@ -534,26 +537,27 @@ namespace CalsaTra
             this.toolStrip2.Items[i].ToolTipText = acDoc.Name;
         }
 
-        private void acDoc_BeginDocumentClose(object sender, DocumentBeginCloseEventArgs e)
+        private void acDoc_BeginDocumentClose(object sender, DocumentCollectionEventArgs e)
         {
             DocumentCollection acDocMgr = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager;
-            Document acDoc = (Document)sender;
+            Document acDoc = e.Document;
             int i = acDocList.IndexOf(acDoc);
             if (i < 0)
                 return;
-            // Removes the list entry and the tab at the same index to keep the two aligned. It
-            // then detaches both handlers so a closed document holds no reference to this form.
+            // Runs only when the document is really going away, so a close cancelled at the
+            // question whether to save keeps its tab. Removes the list entry and the tab at the
+            // same index to keep the two aligned. It then detaches the save handler so a closed
+            // document holds no reference to this form.
             acDocList.RemoveAt(i);
             this.toolStrip2.Items.RemoveAt(i);
             acDoc.Database.SaveComplete -= new DatabaseIOEventHandler(this.Database_SaveComplete);
-            acDoc.BeginDocumentClose -= new DocumentBeginCloseEventHandler(this.acDoc_BeginDocumentClose);
         }
 
         private void acDocs_DocumentCreated(object sender, DocumentCollectionEventArgs e)
         {
-            // Takes the collection's active document as the new one. The tab is added already
-            // highlighted, and list and strip are both appended so their indexes stay equal.
-            Document acDoc = ((DocumentCollection)sender).MdiActiveDocument;
+            // Takes the document the event names as the new one, active or not. The tab is added
+            // already highlighted, and list and strip are both appended so their indexes stay equal.
+            Document acDoc = e.Document;
             ToolStripButton NewDocTab = new ToolStripButton();
             NewDocTab.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             NewDocTab.Margin = new System.Windows.Forms.Padding(0, 2, 0, 1);
@@ -564,7 +568,6 @@ namespace CalsaTra
             this.toolStrip2.Items.Add(NewDocTab);
             NewDocTab.Click += new System.EventHandler(this.toolTab_Click);
             NewDocTab.Paint += new System.Windows.Forms.PaintEventHandler(this.toolTab_Paint);
-            acDoc.BeginDocumentClose += new DocumentBeginCloseEventHandler(this.acDoc_BeginDocumentClose);
             acDoc.Database.SaveComplete += new DatabaseIOEventHandler(this.Database_SaveComplete);
             acDocList.Add(acDoc);
         }
@@ -644,9 +647,9 @@ namespace CalsaTra
             // events reach a closed form.
             foreach (Document acDoc in acDocMgr)
             {
-                acDoc.BeginDocumentClose -= new DocumentBeginCloseEventHandler(this.acDoc_BeginDocumentClose);
                 acDoc.Database.SaveComplete -= new DatabaseIOEventHandler(this.Database_SaveComplete);
             }
+            acDocMgr.DocumentToBeDestroyed -= new DocumentCollectionEventHandler(this.acDoc_BeginDocumentClose);
             acDocMgr.DocumentCreated -= new DocumentCollectionEventHandler(this.acDocs_DocumentCreated);
             acDocMgr.DocumentActivated -= new DocumentCollectionEventHandler(this.acDocs_DocumentActivated);
         }
@@ -660,9 +663,10 @@ namespace CalsaTra
 
         private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
         {
-            // The menu's top-left screen corner stands in for the click point. No tab there means
-            // per-document items are hidden; with no tabs at all, only New and Quit remain.
-            if (toolStrip2.GetItemAt(toolStrip2.PointToClient(new System.Drawing.Point(this.contextMenuStrip1.Left, this.contextMenuStrip1.Top))) == null)
+            // The tab under the mouse pointer is kept in menuTab for the item handlers. No tab there
+            // means per-document items are hidden; with no tabs at all, only New and Quit remain.
+            menuTab = toolStrip2.GetItemAt(toolStrip2.PointToClient(System.Windows.Forms.Cursor.Position));
+            if (menuTab == null)
             {
                 if (toolStrip2.Items.Count > 0)
                 {
@@ -737,9 +741,9 @@ namespace CalsaTra
 
         private void 激活toolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Finds the clicked tab the same way as the Opening handler, from the menu's top-left
-            // corner; null means the menu opened on empty strip space.
-            ToolStripButton tab = (ToolStripButton)toolStrip2.GetItemAt(toolStrip2.PointToClient(new System.Drawing.Point(this.contextMenuStrip1.Left, this.contextMenuStrip1.Top)));
+            // Takes the tab the Opening handler found under the mouse pointer; null means the menu
+            // opened on empty strip space.
+            ToolStripButton tab = (ToolStripButton)menuTab;
             if (tab != null)
             {
                 int i = this.toolStrip2.Items.IndexOf(tab);
@@ -750,7 +754,7 @@ namespace CalsaTra
 
         private void 关闭ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ToolStripButton tab = (ToolStripButton)toolStrip2.GetItemAt(toolStrip2.PointToClient(new System.Drawing.Point(this.contextMenuStrip1.Left, this.contextMenuStrip1.Top)));
+            ToolStripButton tab = (ToolStripButton)menuTab;
             if (tab != null)
             {
                 int i = this.toolStrip2.Items.IndexOf(tab);
@@ -764,7 +768,7 @@ namespace CalsaTra
 
         private void 保存ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ToolStripButton tab = (ToolStripButton)toolStrip2.GetItemAt(toolStrip2.PointToClient(new System.Drawing.Point(this.contextMenuStrip1.Left, this.contextMenuStrip1.Top)));
+            ToolStripButton tab = (ToolStripButton)menuTab;
             if (tab != null)
             {
                 int i = this.toolStrip2.Items.IndexOf(tab);
@@ -776,7 +780,7 @@ namespace CalsaTra
 
         private void 另存ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ToolStripButton tab = (ToolStripButton)toolStrip2.GetItemAt(toolStrip2.PointToClient(new System.Drawing.Point(this.contextMenuStrip1.Left, this.contextMenuStrip1.Top)));
+            ToolStripButton tab = (ToolStripButton)menuTab;
             if (tab != null)
             {
                 int i = this.toolStrip2.Items.IndexOf(tab);
@@ -788,13 +792,14 @@ namespace CalsaTra
 
         private void 保存关闭ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ToolStripButton tab = (ToolStripButton)toolStrip2.GetItemAt(toolStrip2.PointToClient(new System.Drawing.Point(this.contextMenuStrip1.Left, this.contextMenuStrip1.Top)));
+            ToolStripButton tab = (ToolStripButton)menuTab;
             if (tab != null)
             {
                 int i = this.toolStrip2.Items.IndexOf(tab);
                 Document acDoc = (Document)(acDocList[i]);
                 // A drawing with a file on disk is saved in place under its own name. One never
-                // saved is activated, sent _SAVE, then closed.
+                // saved is activated and closed by the posted _CLOSE, which asks whether to save it
+                // and under which name.
                 if (System.IO.File.Exists(acDoc.Name))
                     acDoc.CloseAndSave(acDoc.Name);
                 else
@@ -802,15 +807,14 @@ namespace CalsaTra
                     if (!acDoc.IsActive)
                         Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument = acDoc;
 
-                    Common.acedPostCommand("_SAVE ");
-                    acDoc.CloseAndDiscard();
+                    Common.acedPostCommand("_CLOSE ");
                 }
             }
         }
 
         private void 不保存关闭ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ToolStripButton tab = (ToolStripButton)toolStrip2.GetItemAt(toolStrip2.PointToClient(new System.Drawing.Point(this.contextMenuStrip1.Left, this.contextMenuStrip1.Top)));
+            ToolStripButton tab = (ToolStripButton)menuTab;
             if (tab != null)
             {
                 int i = this.toolStrip2.Items.IndexOf(tab);
@@ -827,29 +831,32 @@ namespace CalsaTra
 
         private void 全部保存ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Each document is made active in turn, because _SAVE works on the active one.
+            // Each document is made active in turn and _SAVE is queued to that document itself,
+            // since a posted command would run later on whichever document is active then.
             foreach (Document acDoc in Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager)
             {
                 if (!acDoc.IsActive)
                     Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument = acDoc;
-                Common.acedPostCommand("_SAVE ");
+                acDoc.SendStringToExecute("_SAVE ", true, false, false);
             }
         }
 
         private void 全部保存关闭ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Each pass closes the active document, and the loop ends only once Count reaches 0.
-            while (Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.Count > 0)
+            // Each document is made active in turn, because DWGTITLED and the posted command
+            // apply to the active one.
+            foreach (Document acDoc in Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager)
             {
-                Document acDoc = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument;
+                if (!acDoc.IsActive)
+                    Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument = acDoc;
                 // DWGTITLED is 1 when the drawing has been given a name, so it can be saved under
-                // acDoc.Name.
+                // acDoc.Name. Otherwise _CLOSE is posted, which asks whether to save and under
+                // which name.
                 if ((short)Autodesk.AutoCAD.ApplicationServices.Application.GetSystemVariable("DWGTITLED") == 1)
                     acDoc.CloseAndSave(acDoc.Name);
                 else
                 {
-                    Common.acedPostCommand("_SAVE ");
-                    acDoc.CloseAndDiscard();
+                    Common.acedPostCommand("_CLOSE ");
                 }
             }
         }
@@ -896,20 +903,25 @@ namespace CalsaTra
             try
             {
                 System.Net.WebRequest WebReq = System.Net.WebRequest.Create("http://www.cadtoolbar.example/UsersInfo.asp?RqCode=" + Common.BelrevelRequestCode);
-                // The response is read as GB2312.
-                System.IO.StreamReader sr = new System.IO.StreamReader(WebReq.GetResponse().GetResponseStream(), System.Text.Encoding.GetEncoding("GB2312"));
-                string result = sr.ReadToEnd();
+                string result;
+                // The response is read as GB2312; response and reader are closed once read.
+                using (System.Net.WebResponse WebResp = WebReq.GetResponse())
+                using (System.IO.StreamReader sr = new System.IO.StreamReader(WebResp.GetResponseStream(), System.Text.Encoding.GetEncoding("GB2312")))
+                    result = sr.ReadToEnd();
                 // Drops every "—" character and keeps the text before the first '#'. Example:
                 // "abc—1#x" gives "abc1".
                 result = result.Replace("—", "").Split('#')[0];
-                UsersInfoLabel.Text = result;
+                // This runs on a worker thread, so the label is set on the form's own thread.
+                this.BeginInvoke(new MethodInvoker(delegate { UsersInfoLabel.Text = result; }));
             }
             catch { }
         }
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            GetUsersInfo();
+            // Fetched on its own thread, as in the constructor, so a slow server does not hold up
+            // AutoCAD.
+            new System.Threading.Thread(GetUsersInfo).Start();
         }
     }
 }

@@ -28,11 +28,14 @@ namespace CalsaTra
             try
             {
                 WebRequest webRequest = WebRequest.Create("http://www.vendor-updates.example/GetCalsaTraVer.asp");
-                StreamReader streamReader = new StreamReader(webRequest.GetResponse().GetResponseStream());
+                string text;
                 // The reply's first six characters are compared with two build digits plus four
                 // revision digits. For example, Build 3, Revision 215 gives "030215", which is
-                // 30215, so a reply of "030216" triggers the prompt.
-                string text = streamReader.ReadToEnd().Substring(0, 6);
+                // 30215, so a reply of "030216" triggers the prompt. Response and reader are closed
+                // once read.
+                using (WebResponse webResponse = webRequest.GetResponse())
+                using (StreamReader streamReader = new StreamReader(webResponse.GetResponseStream()))
+                    text = streamReader.ReadToEnd().Substring(0, 6);
                 Version version = Assembly.GetExecutingAssembly().GetName().Version;
                 string text2 = "00" + version.Build.ToString();
                 // Only the last two digits are kept, so a Build of 123 reads as 23.

@@ -43,8 +43,8 @@ namespace CalsaTra
             }
             catch { Common.SendMsgToBelrevel((IntPtr)121112, "文件无法打开"); return; }
             if (MyNewAcadDoc == null) { Common.SendMsgToBelrevel((IntPtr)121112, "文件打开失败"); return; }
-            // The lock is held until the document is closed below.
-            MyNewAcadDoc.LockDocument();
+            // The lock is held until just before the document is closed below.
+            Autodesk.AutoCAD.ApplicationServices.DocumentLock MyDocLock = MyNewAcadDoc.LockDocument();
             // Mode 0 marks a fresh request, since the 121012 handler resets it. The print settings
             // are read here, and mode 2 is chosen only when FileSort is on and the print way is 2.
             if (Common.FileSortMode == 0)
@@ -84,6 +84,7 @@ namespace CalsaTra
                     Common.FileTkLst.Clear();
                 }
             }
+            MyDocLock.Dispose();
             if (!MyNewAcadDoc.IsActive) acadApp.DocumentManager.MdiActiveDocument = MyNewAcadDoc;            
             MyNewAcadDoc.CloseAndDiscard();
             System.Diagnostics.Process currentProcess = System.Diagnostics.Process.GetCurrentProcess();
@@ -114,6 +115,7 @@ namespace CalsaTra
                 }
             }
             Autodesk.AutoCAD.ApplicationServices.Document MyNewAcadDoc = null;
+            Autodesk.AutoCAD.ApplicationServices.DocumentLock MyDocLock = null;
             // One document stays open while consecutive entries name the same file. It is closed
             // and the next file opened only when the name changes, compared without case.
             foreach (TkStruct ti in Common.AllFileTkLst)
@@ -128,10 +130,11 @@ namespace CalsaTra
                     }
                     catch { continue; }
                     if (MyNewAcadDoc == null) continue;
-                    MyNewAcadDoc.LockDocument();
+                    MyDocLock = MyNewAcadDoc.LockDocument();
                 }
                 else if (ti.FileName.ToLower() != MyNewAcadDoc.Name.ToLower())
                 {
+                    MyDocLock.Dispose();
                     if (!MyNewAcadDoc.IsActive) acadApp.DocumentManager.MdiActiveDocument = MyNewAcadDoc;
                     MyNewAcadDoc.CloseAndDiscard();
                     System.Diagnostics.Process currentProcess = System.Diagnostics.Process.GetCurrentProcess();
@@ -147,12 +150,13 @@ namespace CalsaTra
                     }
                     catch { continue; }
                     if (MyNewAcadDoc == null) continue;
-                    MyNewAcadDoc.LockDocument();
+                    MyDocLock = MyNewAcadDoc.LockDocument();
                 }
                 Common.FilePrint(new List<TkStruct> { ti }, false);
             }
             if (MyNewAcadDoc != null)
             {
+                MyDocLock.Dispose();
                 if (!MyNewAcadDoc.IsActive) acadApp.DocumentManager.MdiActiveDocument = MyNewAcadDoc;
                 MyNewAcadDoc.CloseAndDiscard();
                 System.Diagnostics.Process currentProcess = System.Diagnostics.Process.GetCurrentProcess();
@@ -256,6 +260,7 @@ namespace CalsaTra
                             WinAPI.GetPrinterDriver(hPrinter, 0, 1, pDriverInfo1, dwNeeded, out dwNeeded);
                             var MyDInfo = new DRIVER_INFO_1();
                             MyDInfo = (DRIVER_INFO_1)System.Runtime.InteropServices.Marshal.PtrToStructure(pDriverInfo1, typeof(DRIVER_INFO_1));
+                            System.Runtime.InteropServices.Marshal.FreeCoTaskMem(pDriverInfo1);
                             WinAPI.ClosePrinter(hPrinter);
                             str driverPath = MyDInfo.pName;
 
@@ -305,6 +310,7 @@ namespace CalsaTra
                             str localMediaGetPaperLst = ps.GetLocaleMediaName(plotSetTmp, mediaGetPaperLst);
                             if (localMediaGetPaperLst.Trim() != "")   GetPaperLst = GetPaperLst + "#13#10" + localMediaGetPaperLst;
                         }                            
+                        plotSetTmp.Dispose();
                         // Drops the first separator. For example, "#13#10A4" becomes "A4". An
                         // empty list stays empty.
                         if (GetPaperLst.Length >= 6) GetPaperLst = GetPaperLst.Substring(6);
