@@ -179,9 +179,9 @@ namespace CalsaTra
 				}
 			}
 			// This is checked on every tick, even when no new result has arrived, so a cancel
-			// stops the polling once the results already sent are shown, without waiting for
-			// another result.
-			if (SessionState.IsReady && PrintResLst.Count == 0)
+			// stops the polling once the run has let go of its files and every result it sent is
+			// shown, without waiting for another result.
+			if (SessionState.IsReady && PrintResLst.Count == 0 && SessionState.RecentFiles.Count == 0)
 			{
 				timerResult.Enabled = false;
 				if (currentIndex < listViewResult.Items.Count)
