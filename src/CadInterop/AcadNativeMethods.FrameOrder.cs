@@ -90,7 +90,7 @@ namespace CadInterop
         }
 
         // What a plot run changes, kept by BeforePlot and put back by AfterPlot: the layout, the UCS and the
-        // view that PlotSelection sets for each frame, and BACKGROUNDPLOT (in lD6PirviBa).
+        // view that PlotSelection sets for each frame, and BACKGROUNDPLOT (in savedBackgroundPlot).
         static string savedLayout;
         static Matrix3d savedUcs;
         static ViewTableRecord savedView;
@@ -98,7 +98,7 @@ namespace CadInterop
         private static void BeforePlot()
         {
             // The plot engine must plot in the foreground, page after page, while the loop waits.
-            lD6PirviBa = Convert.ToInt32(Application.GetSystemVariable("BACKGROUNDPLOT"));
+            savedBackgroundPlot = Convert.ToInt32(Application.GetSystemVariable("BACKGROUNDPLOT"));
             Application.SetSystemVariable("BACKGROUNDPLOT", 0);
             Editor ed = Application.DocumentManager.MdiActiveDocument.Editor;
             savedLayout = LayoutManager.Current.CurrentLayout;
@@ -120,7 +120,7 @@ namespace CadInterop
                 SetCurrentView(savedView.UnmanagedObject, IntPtr.Zero);
             else
                 ed.GetType().GetMethod(StringTable.Get(15104)).Invoke(ed, new object[] { savedView });
-            Application.SetSystemVariable("BACKGROUNDPLOT", lD6PirviBa);
+            Application.SetSystemVariable("BACKGROUNDPLOT", savedBackgroundPlot);
         }
 
         // The texts on the layout, model space or paper.

@@ -19,11 +19,11 @@ namespace CadInterop
 {
     internal partial class AcadNativeMethods
     {
-        private static int lD6PirviBa, ReservedTwo, ReservedThree, ReservedFour;
+        private static int savedBackgroundPlot, ReservedTwo, ReservedThree, ReservedFour;
 
         static AcadNativeMethods()
         {
-            lD6PirviBa = 0;
+            savedBackgroundPlot = 0;
             ReservedTwo = 0;
             ReservedThree = 0;
             ReservedFour = 0;
@@ -352,7 +352,7 @@ namespace CadInterop
         {
 
             // Created once before the loop, so every pass reuses the same bj.
-            int bj = NativeApi.ControlFlags.F19Lv9UpsY(10, 10, 0, 0, 8, 0, 0, 0, 1, 4, 32, 2, 0, new StringBuilder(StringTable.Get(16252)));
+            int bj = NativeApi.ControlFlags.CreateFont(10, 10, 0, 0, 8, 0, 0, 0, 1, 4, 32, 2, 0, new StringBuilder(StringTable.Get(16252)));
          // This loop never exits, so the caller must run it on its own thread.
          while(true)
             {
@@ -360,14 +360,14 @@ namespace CadInterop
                 {
                 IntPtr bk = Marshal.ReadIntPtr(GetAcadDrawingView(), 32);
 
-                IntPtr bl = NativeApi.ControlFlags.NbTegYsty2(bk);
-                NativeApi.ControlFlags.MhJLU35iKU(bl, bj);
-                NativeApi.ControlFlags.hEBL1ugOFE(bl, 0x888888);
-                NativeApi.ControlFlags.aMhL6yMVGx(bl, 1);
+                IntPtr bl = NativeApi.ControlFlags.GetDC(bk);
+                NativeApi.ControlFlags.SelectObject(bl, bj);
+                NativeApi.ControlFlags.SetTextColor(bl, 0x888888);
+                NativeApi.ControlFlags.SetBkMode(bl, 1);
                 System.Drawing.Point bm = Cursor.Position;
 
-                NativeApi.ControlFlags.TxtLB2AR41(bk, ref bm);
-                NativeApi.ControlFlags.pBNLuVT7Yx(bl, bm.X, bm.Y, new StringBuilder(SessionState.StatusMessage), Encoding.Default.GetByteCount(SessionState.StatusMessage));
+                NativeApi.ControlFlags.ScreenToClient(bk, ref bm);
+                NativeApi.ControlFlags.TextOut(bl, bm.X, bm.Y, new StringBuilder(SessionState.StatusMessage), Encoding.Default.GetByteCount(SessionState.StatusMessage));
                 NativeApi.ControlFlags.ReleaseDC(bk, bl);
                 }
 

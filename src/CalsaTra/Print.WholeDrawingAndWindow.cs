@@ -83,7 +83,7 @@ namespace CalsaTra
                     // stays open.
                     Hide();
                     // A ColumnCount of 0 fills the table through BuildSortedTokenString; any other
-                    // value goes to addPileIntro.
+                    // value goes to PDFOutOneFileRune.
                     if (SessionState.ColumnCount == 0)
                     {
                         AcadNativeMethods.BuildSortedTokenString(bComItemInfos);

@@ -6,8 +6,8 @@ using CalsaTra;
 namespace NativeApi
 {
     /// <summary>
-    /// CalsaTra's Win32 imports. The members with hidden names keep them; their entry points are the
-    /// GDI and user32 calls the cursor tracker makes.
+    /// CalsaTra's Win32 imports: window and message calls, key state, natural string order, the
+    /// privilege call, and the GDI and user32 calls the cursor tracker makes.
     /// </summary>
     internal static class ControlFlags
     {
@@ -23,14 +23,14 @@ namespace NativeApi
         [DllImport("shlwapi.dll", CharSet = CharSet.Unicode)] public static extern int StrCmpLogicalW(string x, string y);
         [DllImport("ntdll.dll")] public static extern int RtlAdjustPrivilege(int privilege, bool enable, bool currentThread, out bool wasEnabled);
 
-        [DllImport("gdi32.dll", EntryPoint = "CreateFontA")] public static extern int F19Lv9UpsY(int height, int width, int escapement, int orientation, int weight, int italic, int underline, int strikeOut, int charSet, int outPrecision, int clipPrecision, int quality, int pitchAndFamily, StringBuilder face);
-        [DllImport("user32.dll", EntryPoint = "GetDC")] public static extern IntPtr NbTegYsty2(IntPtr hWnd);
+        [DllImport("gdi32.dll", EntryPoint = "CreateFontA")] public static extern int CreateFont(int height, int width, int escapement, int orientation, int weight, int italic, int underline, int strikeOut, int charSet, int outPrecision, int clipPrecision, int quality, int pitchAndFamily, StringBuilder face);
+        [DllImport("user32.dll", EntryPoint = "GetDC")] public static extern IntPtr GetDC(IntPtr hWnd);
         [DllImport("user32.dll")] public static extern int ReleaseDC(IntPtr hWnd, IntPtr hdc);
-        [DllImport("gdi32.dll", EntryPoint = "SelectObject")] public static extern IntPtr MhJLU35iKU(IntPtr hdc, int gdiObject);
-        [DllImport("gdi32.dll", EntryPoint = "SetTextColor")] public static extern int hEBL1ugOFE(IntPtr hdc, int color);
-        [DllImport("gdi32.dll", EntryPoint = "SetBkMode")] public static extern int aMhL6yMVGx(IntPtr hdc, int mode);
-        [DllImport("user32.dll", EntryPoint = "ScreenToClient")] public static extern bool TxtLB2AR41(IntPtr hWnd, ref System.Drawing.Point point);
-        [DllImport("gdi32.dll", EntryPoint = "TextOutA")] public static extern bool pBNLuVT7Yx(IntPtr hdc, int x, int y, StringBuilder text, int count);
+        [DllImport("gdi32.dll", EntryPoint = "SelectObject")] public static extern IntPtr SelectObject(IntPtr hdc, int gdiObject);
+        [DllImport("gdi32.dll", EntryPoint = "SetTextColor")] public static extern int SetTextColor(IntPtr hdc, int color);
+        [DllImport("gdi32.dll", EntryPoint = "SetBkMode")] public static extern int SetBkMode(IntPtr hdc, int mode);
+        [DllImport("user32.dll", EntryPoint = "ScreenToClient")] public static extern bool ScreenToClient(IntPtr hWnd, ref System.Drawing.Point point);
+        [DllImport("gdi32.dll", EntryPoint = "TextOutA")] public static extern bool TextOut(IntPtr hdc, int x, int y, StringBuilder text, int count);
     }
 }
 
