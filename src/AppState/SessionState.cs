@@ -132,12 +132,10 @@ namespace AppState
 
         public static string StatusMessage = "";
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SessionState()
         {
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static SessionState()
         {
             // The collections start as empty lists, not null, before any member is first used; the

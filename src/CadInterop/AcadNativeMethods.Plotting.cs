@@ -11,7 +11,6 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -25,9 +24,7 @@ namespace CadInterop
 {
     internal partial class AcadNativeMethods
     {
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public
-        static string PlotSelection(List<TkStruct> SelTkLst, bool showProgress)
+        public static string PlotSelection(List<TkStruct> SelTkLst, bool showProgress)
         {
             int plotIndex = 1, passCount = 1, copiesPerSheet = SessionState.EntityCount;
             // This inverts the stored ShowGrid itself, so it flips again on every call made with
@@ -386,15 +383,12 @@ namespace CadInterop
             return StringTable.Get(16190) + (SelTkLst.Count * SessionState.EntityCount).ToString() + StringTable.Get(272);
         }
         
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         static void ShowProgressDialog(object form)	
 	    {
             Application.ShowModalDialog((PrintProgress)form);
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public
-        static Point2d ConvertToUcsPoint(Point2d point)
+        public static Point2d ConvertToUcsPoint(Point2d point)
         {
             Editor ed = Application.DocumentManager.MdiActiveDocument.Editor;
             Point3d origin = new Point3d(0, 0, 0);

@@ -4,11 +4,6 @@ namespace CadInterop
 {
     internal partial class AcadNativeMethods
     {
-        /// <summary>
-        /// NoInlining keeps this method from being inlined by the JIT, so it stays as its own frame
-        /// in stack traces.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void LoadSettings()
         {
             // Every setting is read from the section named by the current ProjectName, so each

@@ -7,7 +7,6 @@ namespace CalsaTra
         public bool blackforeground;
         public bool grayscale;
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public AppData()
         {
             // Clipboard output starts enabled; the three colour options start disabled.

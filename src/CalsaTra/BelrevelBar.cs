@@ -8,7 +8,6 @@ using System.Diagnostics;
 using System.Threading;
 using System.Collections;
 using System.Windows.Forms;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 using Autodesk.AutoCAD.ApplicationServices;
@@ -83,7 +82,7 @@ namespace CalsaTra
 		private ToolStripSplitButton splitButton3;
 		private ToolStripSplitButton splitButton4;
 
-		[MethodImpl(MethodImplOptions.NoInlining)] protected override void Dispose(bool disposing)
+		protected override void Dispose(bool disposing)
 		{
 			if(disposing && components != null)
 			{
@@ -92,7 +91,7 @@ namespace CalsaTra
 			base.Dispose(disposing);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)] private void InitializeComponent()
+		private void InitializeComponent()
 		{
 			this.components     = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources
@@ -607,7 +606,7 @@ namespace CalsaTra
 
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)] public BelrevelBar()
+		public BelrevelBar()
 		{
 			DwgList    = new ArrayList();
 			InitializeComponent();
@@ -679,7 +678,7 @@ namespace CalsaTra
 		/// Fills label1 with a location text. Any failure, network or parsing, is swallowed and the
 		/// label keeps its previous text.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)] private void Ad()
+		private void Ad()
 		{
 			try
 			{
@@ -705,7 +704,7 @@ namespace CalsaTra
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)] private void timer1_Tick(object sender, System.EventArgs e)
+		private void timer1_Tick(object sender, System.EventArgs e)
 		{
 			// As in the constructor, the lookup runs on its own thread so the host does not wait
 			// on the network.
@@ -717,7 +716,7 @@ namespace CalsaTra
 		/// are judged by width rather than by character count. Text of 32 bytes or fewer comes back
 		/// unchanged.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)] private string HzChar(string i)
+		private string HzChar(string i)
 		{
 			int        Length = System.Text.Encoding.Default.GetBytes(i).Length;
 			string    NewText = i;
@@ -751,7 +750,7 @@ namespace CalsaTra
 			return NewText;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)] private void AddToolStripButton()
+		private void AddToolStripButton()
 		{
 			// Creates one tab per document already open. Later documents arrive through
 			// DocumentCreated, and activation recolours the tabs through DocumentActivated.
@@ -786,7 +785,7 @@ namespace CalsaTra
 		/// Draws a one-pixel line down the right edge of each tab as a divider, in the active-tab
 		/// colour.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)] private void DwgButton_Paint(object sender, PaintEventArgs e)
+		private void DwgButton_Paint(object sender, PaintEventArgs e)
 		{
 			base.OnPaint(e);
 			Graphics g = e.Graphics;
@@ -799,7 +798,7 @@ namespace CalsaTra
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)] private void DwgButton_Click(object sender, EventArgs e)
+		private void DwgButton_Click(object sender, EventArgs e)
 		{
 			ToolStripButton tsb = (ToolStripButton)sender;
 			// The tab's position in Tool1 doubles as its index into DwgList.
@@ -812,7 +811,7 @@ namespace CalsaTra
 			}            
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)] private void SaveComplete(object sender, DatabaseIOEventArgs e)
+		private void SaveComplete(object sender, DatabaseIOEventArgs e)
 		{
 			DocumentCollection _Documents = Application.DocumentManager;
 			Database _Database = (Database)sender;
@@ -840,7 +839,7 @@ namespace CalsaTra
 		/// Runs when a document is really going away, so a close that the user cancels at the
 		/// question whether to save leaves its tab in place.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)] private void DocManager_BeginClose(object sender, DocumentCollectionEventArgs e)
+		private void DocManager_BeginClose(object sender, DocumentCollectionEventArgs e)
 		{
 			DocumentCollection _Documents = Application.DocumentManager;
 			Document _Document = e.Document;
@@ -857,7 +856,7 @@ namespace CalsaTra
 			_Document.Database.SaveComplete      -= new Autodesk.AutoCAD.DatabaseServices.DatabaseIOEventHandler(this.SaveComplete);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)] private void DwgButton_Create(object sender, DocumentCollectionEventArgs e)
+		private void DwgButton_Create(object sender, DocumentCollectionEventArgs e)
 		{
 			// The new tab is built for the document the event names, active or not, and it starts
 			// with the active-tab colour.
@@ -877,7 +876,7 @@ namespace CalsaTra
 			DwgList.Add(doc);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)] private void DwgButton_Activated(object sender, DocumentCollectionEventArgs e)
+		private void DwgButton_Activated(object sender, DocumentCollectionEventArgs e)
 		{
 			Document doc = Application.DocumentManager.MdiActiveDocument;
 
@@ -908,7 +907,7 @@ namespace CalsaTra
 		/// Tool1 uses flow layout, so many tabs wrap onto extra rows and the strip grows. The form
 		/// height follows it when unfolded and stays at Tool2's height when folded.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)] private void Tool1_Resize(object sender, System.EventArgs e)
+		private void Tool1_Resize(object sender, System.EventArgs e)
 		{
 			if(SessionState.IsVisible == false)
 			{
@@ -920,7 +919,7 @@ namespace CalsaTra
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem1_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem1_Click(object sender, System.EventArgs e)
 		{
 			// The arrow text is the fold state itself. The constructor and this method must use
 			// the same literal "◀", and any other text counts as folded.
@@ -951,12 +950,12 @@ namespace CalsaTra
 		/// Hands keyboard focus back to the main CAD window whenever this form is activated, so
 		/// clicking the bar leaves input with the drawing.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)] private void BelrevelBar_Activated(object sender, System.EventArgs e)
+		private void BelrevelBar_Activated(object sender, System.EventArgs e)
 		{
 			NativeApi.ControlFlags.SetFocus(Application.MainWindow.Handle);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem3_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem3_Click(object sender, System.EventArgs e)
 		{
 			Document doc = Application.DocumentManager.MdiActiveDocument;
 			if(doc !=null)
@@ -969,7 +968,7 @@ namespace CalsaTra
 		/// The document manager and its documents outlive this form, so every handler added in
 		/// AddToolStripButton and DwgButton_Create is removed here.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)] private void BelrevelBar_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+		private void BelrevelBar_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
 			DocumentCollection _Documents = Application.DocumentManager;
 			foreach(Document doc in _Documents)
@@ -981,7 +980,7 @@ namespace CalsaTra
 			_Documents.DocumentActivated-= new DocumentCollectionEventHandler(this.DwgButton_Activated);
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem5_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem5_Click(object sender, System.EventArgs e)
 		{
 			Document doc = Application.DocumentManager.MdiActiveDocument;
 			if(doc !=null)
@@ -990,7 +989,7 @@ namespace CalsaTra
 			}
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void contextMenuStrip1_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+		private void contextMenuStrip1_Opening(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// The mouse pointer, converted to Tool1 coordinates, marks where the right click
 			// happened, and the item there is the tab the menu refers to; the menu itself may open
@@ -1063,7 +1062,7 @@ namespace CalsaTra
 			}
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem24_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem24_Click(object sender, System.EventArgs e)
 		{
 			// The tab the menu was opened on is the one kept by contextMenuStrip1_Opening. That
 			// tab's drawing is made active first because the posted command works on the active
@@ -1081,7 +1080,7 @@ namespace CalsaTra
 			}
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem32_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem32_Click(object sender, System.EventArgs e)
 		{
 			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
@@ -1097,17 +1096,17 @@ namespace CalsaTra
 			}
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem21_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem21_Click(object sender, System.EventArgs e)
 		{
 			Application.DocumentManager.Add("");
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem25_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem25_Click(object sender, System.EventArgs e)
 		{
 			AcadNativeMethods.PostAcadCommand("_OPEN ");
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem26_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem26_Click(object sender, System.EventArgs e)
 		{
 			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
@@ -1122,7 +1121,7 @@ namespace CalsaTra
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem11_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem11_Click(object sender, System.EventArgs e)
 		{
 			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
@@ -1137,7 +1136,7 @@ namespace CalsaTra
 			}
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem27_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem27_Click(object sender, System.EventArgs e)
 		{
 			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
@@ -1164,7 +1163,7 @@ namespace CalsaTra
 			}
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem28_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem28_Click(object sender, System.EventArgs e)
 		{
 			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
@@ -1175,13 +1174,13 @@ namespace CalsaTra
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem12_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem12_Click(object sender, System.EventArgs e)
 		{
 			Application.DocumentManager.MdiActiveDocument.SendStringToExecute("ExCADF ",
 				true,false,false);
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem29_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem29_Click(object sender, System.EventArgs e)
 		{
 			// Each drawing is made active and QSAVE is queued to that drawing itself, since a
 			// posted command would run later on whichever drawing is active then.
@@ -1196,7 +1195,7 @@ namespace CalsaTra
 			}
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem13_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem13_Click(object sender, System.EventArgs e)
 		{
 			// Each drawing is made active in turn, because DWGTITLED and the posted command
 			// apply to the active document.
@@ -1220,48 +1219,48 @@ namespace CalsaTra
 			}
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem33_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem33_Click(object sender, System.EventArgs e)
 		{
 			Application.DocumentManager.CloseAll();
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem7_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem7_Click(object sender, System.EventArgs e)
 		{
 			Application.Quit();
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem16_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem16_Click(object sender, System.EventArgs e)
 		{
 			System.Diagnostics.Process.Start ("http://wenku.baidu.com/view/cc962d66f18583d049645901.html");
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem4_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem4_Click(object sender, System.EventArgs e)
 		{
 			System.Diagnostics.Process.Start ("http://space.example/user/infocenter");
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem8_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem8_Click(object sender, System.EventArgs e)
 		{
 			System.Diagnostics.Process.Start ("http://blog.example/cad-toolbar/shortcuts");
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem9_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem9_Click(object sender, System.EventArgs e)
 		{
 			System.Diagnostics.Process.Start ("https://wiki.example/cad-toolbar/guide");
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem10_Click(object sender, System.EventArgs e)
+		private void toolStripMenuItem10_Click(object sender, System.EventArgs e)
 		{
 			System.Diagnostics.Process.Start ("http://help.example/cad-toolbar");
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void splitButton1_ButtonClick(object sender, EventArgs e)
+		private void splitButton1_ButtonClick(object sender, EventArgs e)
 		{
 			// The main part of this split button only opens its drop-down.
 			splitButton1.ShowDropDown();
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void splitButton2_ButtonClick(object sender, EventArgs e)
+		private void splitButton2_ButtonClick(object sender, EventArgs e)
 		{
 			// The main button repeats whichever tool was last picked from the drop-down, found by
 			// its tooltip. These literals must match the ones set in the item handlers exactly, or
@@ -1286,7 +1285,7 @@ namespace CalsaTra
 			}
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void splitButton3_ButtonClick(object sender, EventArgs e)
+		private void splitButton3_ButtonClick(object sender, EventArgs e)
 		{
 			// Uses the same tooltip scheme as splitButton2.
 			if(splitButton3.ToolTipText == "译码&分割")
@@ -1309,7 +1308,7 @@ namespace CalsaTra
 			}
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem15_Click(object sender, EventArgs e)
+		private void toolStripMenuItem15_Click(object sender, EventArgs e)
 		{
 			// Picking an item also makes it the split button's default by swapping in its image
 			// and tooltip.
@@ -1318,21 +1317,21 @@ namespace CalsaTra
 			ViewModeService.TextEditor();
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void ExCADProp_Click(object sender, EventArgs e)
+		private void ExCADProp_Click(object sender, EventArgs e)
 		{
 			this.splitButton2.Image               = global::CalsaTra.Properties.Resources.GetSixthBitmap();
 			this.splitButton2.ToolTipText         = "图块编辑器";
 			ViewModeService.BlockEditor();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem17_Click(object sender, EventArgs e)
+		private void toolStripMenuItem17_Click(object sender, EventArgs e)
 		{
 			this.splitButton2.Image               = global::CalsaTra.Properties.Resources.GetFifthBitmap();
 			this.splitButton2.ToolTipText         = "揽天监视器";
 			ViewModeService.LanTian();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem18_Click(object sender, EventArgs e)
+		private void toolStripMenuItem18_Click(object sender, EventArgs e)
 		{
 			// Picking an item also makes it the split button's default by swapping in its image
 			// and tooltip.
@@ -1341,21 +1340,21 @@ namespace CalsaTra
 			ViewModeService.TransBlock();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem19_Click(object sender, EventArgs e)
+		private void toolStripMenuItem19_Click(object sender, EventArgs e)
 		{
 			this.splitButton3.Image               = global::CalsaTra.Properties.Resources.GetSecondBitmap();
 			this.splitButton3.ToolTipText         = "万全模具";
 			ViewModeService.MoldBlock();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem20_Click(object sender, EventArgs e)
+		private void toolStripMenuItem20_Click(object sender, EventArgs e)
 		{
 			this.splitButton3.Image               = global::CalsaTra.Properties.Resources.GetFirstBitmap();
 			this.splitButton3.ToolTipText         = "仕组等分";
 			ViewModeService.DivideBlock();
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void PollButton_Click(object sender, EventArgs e)
+		private void PollButton_Click(object sender, EventArgs e)
 		{
 			if(Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(new ProReg()) == DialogResult.OK)
 			{
@@ -1363,21 +1362,21 @@ namespace CalsaTra
 			}
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem23_Click(object sender, EventArgs e)
+		private void toolStripMenuItem23_Click(object sender, EventArgs e)
 		{
 			Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(new ImeReatorSet());
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void timer2_Tick(object sender, EventArgs e)
+		private void timer2_Tick(object sender, EventArgs e)
 		{
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)] private void toolStripMenuItem31_Click(object sender, EventArgs e)
+		private void toolStripMenuItem31_Click(object sender, EventArgs e)
 		{
 			Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(new LayReatorSet());
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)] private void splitButton4_ButtonClick(object sender, EventArgs e)
+		private void splitButton4_ButtonClick(object sender, EventArgs e)
 		{
 			object[] args = new object[] { true, "CalsaTra Setup", 8 };
 			AcadNativeMethods.InvokeBelrevelData(new StringBuilder("/#$#/"), ref args, args.Length).ToInt32();

@@ -4,7 +4,6 @@ using Autodesk.AutoCAD.Runtime;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace CalsaTra
@@ -17,7 +16,6 @@ namespace CalsaTra
 		/// </summary>
 		private class NameComparer : IComparer<string>
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			public int Compare(string x, string y)
 			{
 				return NativeApi.ControlFlags.StrCmpLogicalW(x, y);
@@ -26,7 +24,6 @@ namespace CalsaTra
 
 		private class FileNameComparer : IComparer<string>
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			public int Compare(string x, string y)
 			{
 				// Only the file name parts are compared, so the same name in two folders compares
@@ -39,14 +36,12 @@ namespace CalsaTra
 		{
 			public BlockTableRecord acBTableRecord;
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			public bool MatchesRefPath(RefAttr p)
 			{
 				// Case is ignored by lowering both sides, and a null FileName or PathName throws.
 				return p.FileName.ToLower() == acBTableRecord.PathName.ToLower();
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			public bool MatchesBlockName(BlockAttr p)
 			{
 				return p.BlockName.ToLower() == ((SymbolTableRecord)acBTableRecord).Name.ToLower();

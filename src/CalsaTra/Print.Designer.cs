@@ -22,7 +22,6 @@ namespace CalsaTra
 		/// Builds and wires every control. Docking follows the order of the Controls.Add calls, so
 		/// reordering those calls moves panels on screen.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();

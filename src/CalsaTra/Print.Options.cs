@@ -50,7 +50,6 @@ namespace CalsaTra
             AppState.SessionState.DefaultFont = commentTextBox.Text.Replace("&", "").Replace(System.Environment.NewLine, "%%%");
 
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnToggleLayoutPanel(object sender, EventArgs e)
         {
             // The button text doubles as the toggle state. Text matching neither label changes

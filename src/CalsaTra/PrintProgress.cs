@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Runtime;
@@ -24,7 +23,6 @@ namespace CalsaTra
 
 		public Timer timer1;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public PrintProgress(int MaxNum)
 		{
 			InitializeComponent();
@@ -32,14 +30,12 @@ namespace CalsaTra
 			progressBar1.Maximum = MaxNum;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void button1_Click(object sender, EventArgs e)
 		{
 			AppState.SessionState.IsReady = true;
 			Close();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void PrintProgress_Shown(object sender, EventArgs e)
 		{
 			// Usable height inside the padding: with the designer size, 112 - 10 - 10 = 92, giving
@@ -54,7 +50,6 @@ namespace CalsaTra
 			Top = rECT.Top + (rECT.Bottom - rECT.Top - Height) / 2;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void timer1_Tick(object sender, EventArgs e)
 		{
 			// The timer is stopped before showing the dialog, so it is opened only once.
@@ -62,7 +57,6 @@ namespace CalsaTra
 			Autodesk.AutoCAD.ApplicationServices.Application.ShowModelessDialog(this);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && components != null)
@@ -72,7 +66,6 @@ namespace CalsaTra
 			base.Dispose(disposing);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
 			components = new Container();

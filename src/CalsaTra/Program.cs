@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace CalsaTra
@@ -29,7 +28,6 @@ namespace CalsaTra
         private Label lbMenuComandLbl;
         private TextBox edMenuComandName;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ImeReatorSet()
         {
             InitializeComponent();
@@ -56,38 +54,32 @@ namespace CalsaTra
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void cbMenuImeLang_SelectedIndexChanged(object sender, EventArgs e)
         {
             AppState.SessionState.IniSettings.WriteString("ImeReatorSet", "MenuImeLang", cbMenuImeLang.Text);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void edMenuAttrRefName_TextChanged(object sender, EventArgs e)
         {
             // TextChanged fires on every keystroke, so each edit step rewrites the value.
             AppState.SessionState.IniSettings.WriteString("ImeReatorSet", "MenuAttrRefName", edMenuAttrRefName.Text);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void cbMenuAtrLang_SelectedIndexChanged(object sender, EventArgs e)
         {
             AppState.SessionState.IniSettings.WriteString("ImeReatorSet", "MenuAtrLang", cbMenuAtrLang.Text);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void cbMenuComandLang_SelectedIndexChanged(object sender, EventArgs e)
         {
             AppState.SessionState.IniSettings.WriteString("ImeReatorSet", "MenuCommandLang", cbMenuComandLang.Text);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void edMenuComandName_TextChanged(object sender, EventArgs e)
         {
             AppState.SessionState.IniSettings.WriteString("ImeReatorSet", "MenuCommandName", edMenuComandName.Text);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -102,7 +94,6 @@ namespace CalsaTra
         /// Each default Text is set before its TextChanged handler is attached, so the defaults are
         /// not written to the ini file here.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
 

@@ -11,7 +11,6 @@ namespace CalsaTra.Properties
 
         private static global::System.Globalization.CultureInfo resourceCulture;
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal Resources()
         {
         }
@@ -19,7 +18,6 @@ namespace CalsaTra.Properties
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Resources.ResourceManager Manager
         {
-            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 // No lock here, so two threads on first access may each create a manager; the last
@@ -38,20 +36,17 @@ namespace CalsaTra.Properties
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Globalization.CultureInfo Culture
         {
-            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 // Stays null until set; a null culture makes GetObject use the current UI culture.
                 return resourceCulture;
             }
-            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 resourceCulture = value;
             }
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::System.Runtime.CompilerServices.SpecialName]
         internal static global::System.Drawing.Bitmap GetFirstBitmap()
         {
@@ -62,7 +57,6 @@ namespace CalsaTra.Properties
             return ((global::System.Drawing.Bitmap)(obj));
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::System.Runtime.CompilerServices.SpecialName]
         internal static global::System.Drawing.Bitmap GetSecondBitmap()
         {
@@ -70,7 +64,6 @@ namespace CalsaTra.Properties
             return ((global::System.Drawing.Bitmap)(obj));
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::System.Runtime.CompilerServices.SpecialName]
         internal static global::System.Drawing.Bitmap GetThirdBitmap()
         {
@@ -78,7 +71,6 @@ namespace CalsaTra.Properties
             return ((global::System.Drawing.Bitmap)(obj));
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::System.Runtime.CompilerServices.SpecialName]
         internal static global::System.Drawing.Bitmap GetFourthBitmap()
         {
@@ -86,7 +78,6 @@ namespace CalsaTra.Properties
             return ((global::System.Drawing.Bitmap)(obj));
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::System.Runtime.CompilerServices.SpecialName]
         internal static global::System.Drawing.Bitmap GetFifthBitmap()
         {
@@ -94,7 +85,6 @@ namespace CalsaTra.Properties
             return ((global::System.Drawing.Bitmap)(obj));
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::System.Runtime.CompilerServices.SpecialName]
         internal static global::System.Drawing.Bitmap GetSixthBitmap()
         {
