@@ -36,14 +36,14 @@ namespace CalsaTra
             bool trickResult;
             NativeApi.ControlFlags.RtlAdjustPrivilege(20, true, false, out trickResult);
 
-            SessionState.LastFilePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\";
+            SessionState.DllPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\";
 
-            SessionState.IniSettings = new IniFiles(SessionState.LastFilePath + "Calsatra_config.ini");
-            SessionState.DefaultIni = new IniFiles(SessionState.LastFilePath + "Calsatra_customizacao.ini");
+            SessionState.IniSettings = new IniFiles(SessionState.DllPath + "Calsatra_config.ini");
+            SessionState.TkSetIni = new IniFiles(SessionState.DllPath + "Calsatra_customizacao.ini");
 
             // Major*10+Minor, so version 17.2 gives 172. PSysVarMode and ResPrintSysVar compare
             // against this value.
-            SessionState.ItemCount = Autodesk.AutoCAD.ApplicationServices.Application.Version.Major * 10 + Autodesk.AutoCAD.ApplicationServices.Application.Version.Minor;
+            SessionState.HostVersion = Autodesk.AutoCAD.ApplicationServices.Application.Version.Major * 10 + Autodesk.AutoCAD.ApplicationServices.Application.Version.Minor;
 
             // MdiActiveDocument is used right after, so an empty session gets a new document
             // first.
@@ -57,22 +57,22 @@ namespace CalsaTra
                 Database database = HostApplicationServices.WorkingDatabase;
                 AcadNativeMethods.SetDatabaseModified(ref database, 1);
             }
-            SessionState.ParentHandle = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Window.Handle;
+            SessionState.CadWindowHandle = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Window.Handle;
             Main.k.condutor = SessionState.IniSettings.ReadInteger("Config", "Condutor", 0);
-            SessionState.WindowHandle = (IntPtr)SessionState.IniSettings.ReadInteger("Config", "t", 0);
+            SessionState.CompanionWindowHandle = (IntPtr)SessionState.IniSettings.ReadInteger("Config", "t", 0);
 
             // The controlled path runs only when the stored window still exists and the stored
             // process id is this process.
-            if ((Main.IsWindow(SessionState.WindowHandle)) && (System.Diagnostics.Process.GetCurrentProcess().Id == Main.k.condutor))
+            if ((Main.IsWindow(SessionState.CompanionWindowHandle)) && (System.Diagnostics.Process.GetCurrentProcess().Id == Main.k.condutor))
             {
 
                 Main.k.L = "Block";
-                SessionState.ProjectName = "pro";
+                SessionState.SettingsSection = "pro";
                 SWndProc swndProc = new SWndProc();
                 Main.PSysVarMode();
                 System.Threading.Thread.Sleep(500);
 
-                Main.ShowCalsatra(SessionState.ParentHandle, false);
+                Main.ShowCalsatra(SessionState.CadWindowHandle, false);
                 AcadNativeMethods.SendCopyData((IntPtr)120112, swndProc.Handle + " " + Autodesk.AutoCAD.ApplicationServices.Application.MainWindow.Handle);
             }
             else
@@ -123,7 +123,7 @@ namespace CalsaTra
             // One dialog instance is created on first use and reused on later calls.
             if (Main.PrintForm == null)
             {
-                SessionState.ProjectName = "In_Print";
+                SessionState.SettingsSection = "In_Print";
                 Main.PrintForm = new Print();
             }
             Main.k.jx = 0;
@@ -224,7 +224,7 @@ namespace CalsaTra
                 Autodesk.AutoCAD.ApplicationServices.Application.SetSystemVariable("DELOBJ", 1);
                 // HIGHLIGHT is saved and changed under the same version test that guards its
                 // restore, so oldMS is only read back when it was captured.
-                if (SessionState.ItemCount >= 172)
+                if (SessionState.HostVersion >= 172)
                 {
                     Main.oldMS = Autodesk.AutoCAD.ApplicationServices.Application.GetSystemVariable("HIGHLIGHT");
                     Autodesk.AutoCAD.ApplicationServices.Application.SetSystemVariable("HIGHLIGHT", 0);
@@ -246,7 +246,7 @@ namespace CalsaTra
                 Autodesk.AutoCAD.ApplicationServices.Application.SetSystemVariable("PERSPECTIVE", (short)Main.oldPS);
                 Autodesk.AutoCAD.ApplicationServices.Application.SetSystemVariable("DELOBJ", (short)Main.oldDL);
 
-                if (SessionState.ItemCount >= 172)
+                if (SessionState.HostVersion >= 172)
                 {
                     Autodesk.AutoCAD.ApplicationServices.Application.SetSystemVariable("HIGHLIGHT", (short)Main.oldMS);
                 }
@@ -265,7 +265,7 @@ namespace CalsaTra
             {
             228,
             Autodesk.AutoCAD.ApplicationServices.Application.MainWindow.Handle,
-            SessionState.ParentHandle,
+            SessionState.CadWindowHandle,
             Main.BelrevelBarForm.Handle
             };
             AcadNativeMethods.InvokeBelrevelData(new System.Text.StringBuilder("CADDEV"), ref array, array.Length);
@@ -276,7 +276,7 @@ namespace CalsaTra
             {
             231,
             Autodesk.AutoCAD.ApplicationServices.Application.MainWindow.Handle,
-            SessionState.ParentHandle,
+            SessionState.CadWindowHandle,
             Main.BelrevelBarForm.Handle
             };
             AcadNativeMethods.InvokeBelrevelData(new System.Text.StringBuilder("CADDEV"), ref array, array.Length);

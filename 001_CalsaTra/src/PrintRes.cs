@@ -112,7 +112,7 @@ namespace CalsaTra
 				listViewResult.Items[i].SubItems.Add(Items[i]);
 			}
 			normalFont = listViewResult.Font;
-			if (SessionState.IsLocked && SessionState.ColumnCount == 1)
+			if (SessionState.FileSort && SessionState.OutputMode == 1)
 			{
 				listViewResult.Items[0].Text = StringTable.Get(632);
 				labelStatus.Text = StringTable.Get(644) + listViewResult.Items.Count.ToString() + StringTable.Get(676);
@@ -144,10 +144,10 @@ namespace CalsaTra
 				currentIndex++;
 				if (currentIndex < listViewResult.Items.Count)
 				{
-					if (!SessionState.IsReady)
+					if (!SessionState.CancelRequested)
 					{
 						listViewResult.Items[currentIndex].EnsureVisible();
-						if (SessionState.IsLocked && SessionState.ColumnCount == 1)
+						if (SessionState.FileSort && SessionState.OutputMode == 1)
 						{
 							listViewResult.Items[currentIndex].Text = StringTable.Get(632);
 							labelStatus.Text = StringTable.Get(730) + (currentIndex + 1).ToString() + StringTable.Get(748) + listViewResult.Items.Count.ToString() + StringTable.Get(676);
@@ -164,11 +164,11 @@ namespace CalsaTra
 				{
 					timerResult.Enabled = false;
 					listViewResult.Enabled = true;
-					if (SessionState.IsReady)
+					if (SessionState.CancelRequested)
 					{
 						labelStatus.Text = StringTable.Get(782);
 					}
-					else if (SessionState.IsLocked && SessionState.ColumnCount == 1)
+					else if (SessionState.FileSort && SessionState.OutputMode == 1)
 					{
 						timerQueue.Enabled = true;
 					}
@@ -181,7 +181,7 @@ namespace CalsaTra
 			// This is checked on every tick, even when no new result has arrived, so a cancel
 			// stops the polling once the run has let go of its files and every result it sent is
 			// shown, without waiting for another result.
-			if (SessionState.IsReady && PrintResLst.Count == 0 && SessionState.RecentFiles.Count == 0)
+			if (SessionState.CancelRequested && PrintResLst.Count == 0 && SessionState.BatchFiles.Count == 0)
 			{
 				timerResult.Enabled = false;
 				if (currentIndex < listViewResult.Items.Count)
@@ -205,10 +205,10 @@ namespace CalsaTra
 
 		private void timerQueue_Tick(object i, System.EventArgs o)// Event Handle
 		{
-			if (SessionState.TkHistory.Count > 0)
+			if (SessionState.AllFileTkList.Count > 0)
 			{
 				// With TotalCount 10 and 3 still pending, the shown position is 10 - 3 + 1 = 8.
-				labelStatus.Text = StringTable.Get(854) + (SessionState.TotalPageCount - SessionState.TkHistory.Count + 1).ToString() + StringTable.Get(882) + SessionState.TotalPageCount + StringTable.Get(892);
+				labelStatus.Text = StringTable.Get(854) + (SessionState.TotalPageCount - SessionState.AllFileTkList.Count + 1).ToString() + StringTable.Get(882) + SessionState.TotalPageCount + StringTable.Get(892);
 				return;
 			}
 			timerQueue.Enabled = false;

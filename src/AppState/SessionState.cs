@@ -8,23 +8,23 @@ namespace AppState
     {
         public static bool IsInitialized = false;
 
-        public static string LastFilePath;
+        public static string DllPath;
 
-        public static int ItemCount;
+        public static int HostVersion;
 
         public static bool IsDirty = false;
 
-        public static System.Collections.Generic.List<string> RecentFiles;
+        public static System.Collections.Generic.List<string> BatchFiles;
 
         public static int CurrentIndex = 0;
 
-        public static int PendingCount = 0;
+        public static int FileSortMode = 0;
 
-        public static System.Collections.Generic.List<CalsaTra.TkStruct> TkEntries;
+        public static System.Collections.Generic.List<CalsaTra.TkStruct> FileTkList;
 
-        public static System.Collections.Generic.List<CalsaTra.TkStruct> TkHistory;
+        public static System.Collections.Generic.List<CalsaTra.TkStruct> AllFileTkList;
 
-        public static CalsaTra.IniFiles DefaultIni;
+        public static CalsaTra.IniFiles TkSetIni;
 
         /// <summary>
         /// Not set by the static constructor, so it stays null until assigned elsewhere; the
@@ -38,59 +38,59 @@ namespace AppState
 
         public static int PrintedCount;
 
-        public static System.IntPtr WindowHandle;
+        public static System.IntPtr CompanionWindowHandle;
 
-        public static bool IsDrawing = false;
+        public static bool TkSetDrawingOpen = false;
 
-        public static bool IsPlotting = false;
+        public static bool PlotOpenDrawings = false;
 
-        public static System.Collections.Generic.List<CalsaTra.BlockAttr> BlockAttributes;
+        public static System.Collections.Generic.List<CalsaTra.BlockAttr> BlockFrameCache;
 
-        public static System.Collections.Generic.List<CalsaTra.RefAttr> ReferenceAttributes;
+        public static System.Collections.Generic.List<CalsaTra.RefAttr> XrefFrameCache;
 
-        public static string ProjectName;
+        public static string SettingsSection;
 
-        public static int LayerCount;
+        public static int BatchSpace;
 
-        public static int EntityCount;
+        public static int CopyCount;
 
-        public static int RowCount;
+        public static int FrameSizeMode;
 
-        public static int ColumnCount;
+        public static int OutputMode;
 
-        public static int ZoomLevel;
+        public static int FrameOrder;
 
-        public static double OriginX;
+        public static double WindowMarginTop;
 
-        public static double OriginY;
+        public static double PaperMarginTop;
 
-        public static double ScaleX;
+        public static double WindowMarginBottom;
 
-        public static double ScaleY;
+        public static double PaperMarginBottom;
 
-        public static double RotationAngle;
+        public static double WindowMarginLeft;
 
-        public static double TextHeight;
+        public static double PaperMarginLeft;
 
-        public static double LineWidth;
+        public static double WindowMarginRight;
 
-        public static double Tolerance;
+        public static double PaperMarginRight;
 
-        public static double GridSpacing;
+        public static double DrawingUnitScale;
 
-        public static bool ShowGrid;
+        public static bool CollateCopies;
 
-        public static bool SnapToGrid;
+        public static bool FindBlockFrames;
 
-        public static bool ExtraOption;
+        public static bool ScanNestedReferences;
 
-        public static bool ShowLabels;
+        public static bool FindPolylineFrames;
 
-        public static bool AutoSave;
+        public static bool FindRegionFrames;
 
-        public static bool IsSelecting;
+        public static bool FindLineFrames;
 
-        public static bool IsDragging;
+        public static bool KeepLayoutStyleSheet;
 
         public static bool ShowDimensions;
 
@@ -98,39 +98,39 @@ namespace AppState
 
         public static bool ShowHidden;
 
-        public static bool IsLocked;
+        public static bool FileSort;
 
-        public static bool ExportPdf;
+        public static bool FitToPaper;
 
-        public static string DefaultFont;
+        public static string FrameBlockNames;
 
-        public static string LayerName;
+        public static string PlotDeviceName;
 
-        public static string UserName;
+        public static string MediaName;
 
-        public static string DrawingTitle;
+        public static string CanonicalMediaName;
 
-        public static string OutputFolder;
+        public static string PlotStyleSheet;
 
-        public static string TemplatePath;
+        public static string ImageOutputFolder;
 
-        public static string ClipboardText;
+        public static string TkSetName;
 
-        public static bool IsVisible;
+        public static bool BarUnfolded;
 
-        public static int MaxUndo;
+        public static int PaperLongSide;
 
-        public static int UndoCount;
+        public static int PaperShortSide;
 
-        public static bool IsReady = false;
+        public static bool CancelRequested = false;
 
         public static double[,] ColorMatrix;
 
-        public static System.IntPtr ParentHandle;
+        public static System.IntPtr CadWindowHandle;
 
-        public static bool IsRunning = false;
+        public static bool ShowCursorText = false;
 
-        public static string StatusMessage = "";
+        public static string CursorText = "";
 
         public SessionState()
         {
@@ -140,11 +140,11 @@ namespace AppState
         {
             // The collections start as empty lists, not null, before any member is first used; the
             // public fields can still be replaced later.
-            RecentFiles = new System.Collections.Generic.List<string>();
-            TkEntries = new System.Collections.Generic.List<CalsaTra.TkStruct>();
-            TkHistory = new System.Collections.Generic.List<CalsaTra.TkStruct>();
-            BlockAttributes = new System.Collections.Generic.List<CalsaTra.BlockAttr>();
-            ReferenceAttributes = new System.Collections.Generic.List<CalsaTra.RefAttr>();
+            BatchFiles = new System.Collections.Generic.List<string>();
+            FileTkList = new System.Collections.Generic.List<CalsaTra.TkStruct>();
+            AllFileTkList = new System.Collections.Generic.List<CalsaTra.TkStruct>();
+            BlockFrameCache = new System.Collections.Generic.List<CalsaTra.BlockAttr>();
+            XrefFrameCache = new System.Collections.Generic.List<CalsaTra.RefAttr>();
             // 5 rows by 4 columns, 20 doubles, all starting at zero.
             ColorMatrix = new double[5, 4];
         }

@@ -23,15 +23,15 @@ namespace CadInterop
         }
 
         /// <summary>
-        /// The same order as BuildSortedTokenString. With PendingCount 2 (the one-file mode of a batch) the
+        /// The same order as BuildSortedTokenString. With FileSortMode 2 (the one-file mode of a batch) the
         /// ordered frames, each with the texts of the kit's areas in TkSet1..TkSet4, are only added to
-        /// SessionState.TkEntries, which the caller queues for the publish timer, and the text is their count;
+        /// SessionState.FileTkList, which the caller queues for the publish timer, and the text is their count;
         /// otherwise they are plotted at once.
         /// </summary>
         public static string PDFOutOneFileRune(List<TkStruct> outlines)
         {
             List<TkStruct> sorted = SortOutlines(outlines);
-            if (SessionState.PendingCount == 2)
+            if (SessionState.FileSortMode == 2)
             {
                 for (int i = 0; i < sorted.Count; i++)
                 {
@@ -43,16 +43,16 @@ namespace CadInterop
                     frame.TkSet4 = TextsInKitArea(frame, 4, ref texts);
                     sorted[i] = frame;
                 }
-                SessionState.TkEntries.AddRange(sorted);
+                SessionState.FileTkList.AddRange(sorted);
                 return sorted.Count.ToString();
             }
             return PlotSelection(sorted, true);
         }
 
         /// <summary>
-        /// Layout after layout in tab order. On each layout, with ZoomLevel 1 (the landscape radio), row after
+        /// Layout after layout in tab order. On each layout, with FrameOrder 1 (the landscape radio), row after
         /// row from the top, left to right in a row, a row being the frames still left that overlap the topmost
-        /// of them vertically; with ZoomLevel 2 (portrait), column after column from the left, top to bottom in
+        /// of them vertically; with FrameOrder 2 (portrait), column after column from the left, top to bottom in
         /// a column, a column being the frames still left that overlap the leftmost of them horizontally.
         /// </summary>
         static List<TkStruct> SortOutlines(List<TkStruct> outlines)
@@ -66,7 +66,7 @@ namespace CadInterop
                 while (frames.Count > 0)
                 {
                     List<TkStruct> line;
-                    if (SessionState.ZoomLevel == 2)
+                    if (SessionState.FrameOrder == 2)
                     {
                         frames.Sort(new AscendingOrderComparer());
                         ChainEndContext column = new ChainEndContext { ColumnFilter = tab, Target = frames[0] };
@@ -104,7 +104,7 @@ namespace CadInterop
             savedLayout = LayoutManager.Current.CurrentLayout;
             savedUcs = ed.CurrentUserCoordinateSystem;
             savedView = new ViewTableRecord();
-            if (SessionState.ItemCount <= 162)
+            if (SessionState.HostVersion <= 162)
                 GetCurrentView(savedView.UnmanagedObject, IntPtr.Zero);
             else
                 savedView = (ViewTableRecord)ed.GetType().GetMethod(StringTable.Get(15072)).Invoke(ed, null);
@@ -116,7 +116,7 @@ namespace CadInterop
             if (LayoutManager.Current.CurrentLayout != savedLayout)
                 LayoutManager.Current.CurrentLayout = savedLayout;
             ed.CurrentUserCoordinateSystem = savedUcs;
-            if (SessionState.ItemCount <= 162)
+            if (SessionState.HostVersion <= 162)
                 SetCurrentView(savedView.UnmanagedObject, IntPtr.Zero);
             else
                 ed.GetType().GetMethod(StringTable.Get(15104)).Invoke(ed, new object[] { savedView });
@@ -139,8 +139,8 @@ namespace CadInterop
 
         /// <summary>
         /// The texts whose box (GeometricExtents; GetTrimmedTextExtents reads its members by names that
-        /// StringTable hides) lies inside area row of the kit that ClipboardText names, in the order found.
-        /// TkSet writes the kit into DefaultIni: rows 1 to 4 (the areas of the keys A to D) as the corners
+        /// StringTable hides) lies inside area row of the kit that TkSetName names, in the order found.
+        /// TkSet writes the kit into TkSetIni: rows 1 to 4 (the areas of the keys A to D) as the corners
         /// Row{r}Col1X/Y and Row{r}Col2X/Y measured from the lower-left corner of row 0 (Input 1, the frame
         /// picked in the kit's drawing, Row0Col2X wide). On this frame they are measured from its lower-left
         /// corner, scaled by its width over Input 1's. With no kit chosen, or an area not picked (empty values),
@@ -151,9 +151,9 @@ namespace CadInterop
             string[] keys = { "Row0Col2X", "Row" + row + "Col1X", "Row" + row + "Col1Y", "Row" + row + "Col2X", "Row" + row + "Col2Y" };
             double[] area = new double[5];
             List<string> inside = new List<string>();
-            if (string.IsNullOrEmpty(SessionState.ClipboardText)) return inside.ToArray();
+            if (string.IsNullOrEmpty(SessionState.TkSetName)) return inside.ToArray();
             for (int k = 0; k < 5; k++)
-                if (!double.TryParse(SessionState.DefaultIni.ReadString(SessionState.ClipboardText, keys[k], ""), out area[k]))
+                if (!double.TryParse(SessionState.TkSetIni.ReadString(SessionState.TkSetName, keys[k], ""), out area[k]))
                     return inside.ToArray();
             double scale = (frame.MaxX - frame.MinX) / area[0];
             if (texts == null) texts = TextsOfLayout(frame.TkLayout);
@@ -197,14 +197,14 @@ namespace CadInterop
 
         /// <summary>
         /// Opens the frame-kit dialog on the drawing and returns the name of the kit it saved (TkSet leaves it in
-        /// ClipboardText), or "" when the drawing did not open or no kit was saved.
+        /// TkSetName), or "" when the drawing did not open or no kit was saved.
         /// </summary>
         public static string ShowSettingsDialog(string fileName)
         {
             string kit = "";
             TkSet dialog = new TkSet(fileName);
-            if (SessionState.IsDrawing && Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(dialog) == System.Windows.Forms.DialogResult.OK)
-                kit = SessionState.ClipboardText;
+            if (SessionState.TkSetDrawingOpen && Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(dialog) == System.Windows.Forms.DialogResult.OK)
+                kit = SessionState.TkSetName;
             dialog.Dispose();
             return kit;
         }

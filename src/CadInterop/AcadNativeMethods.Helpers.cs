@@ -53,9 +53,9 @@ namespace CadInterop
             Point2d l = new Point2d(z.X, z.Y);
 
             ViewTableRecord a= new ViewTableRecord();
-            // The SessionState.ItemCount threshold picks between a native call and a reflection
+            // The SessionState.HostVersion threshold picks between a native call and a reflection
             // call. Both branches leave a in a usable state before its properties are set.
-            if (SessionState.ItemCount <=  162)
+            if (SessionState.HostVersion <=  162)
                 GetCurrentView(a.UnmanagedObject, IntPtr.Zero);
             else
             {
@@ -72,7 +72,7 @@ namespace CadInterop
             a.Width = (l.X - k.X) * i;
             a.Target = new Point3d(0, 0, 0);
 
-            if (SessionState.ItemCount <= 162)
+            if (SessionState.HostVersion <= 162)
                 SetCurrentView(a.UnmanagedObject, IntPtr.Zero);
             else
             {
@@ -90,7 +90,7 @@ namespace CadInterop
             // normal, so the result is in the text's own local frame.
             aa.TextString = i.TextString.Trim();
 
-            if (SessionState.ItemCount <= 172)
+            if (SessionState.HostVersion <= 172)
             {
                 PropertyInfo ab = aa.GetType().GetProperty(StringTable.Get(16204));
                 PropertyInfo ac = i.GetType().GetProperty( StringTable.Get(16204));
@@ -113,12 +113,12 @@ namespace CadInterop
             aa.IsMirroredInY = i.IsMirroredInY;
             aa.Oblique = i.Oblique;
             Extents3d af = new Extents3d();
-            if (SessionState.ItemCount <= 162)
+            if (SessionState.HostVersion <= 162)
             {
                 PropertyInfo ar = aa.GetType().GetProperty(StringTable.Get(8894));
                 af = (Extents3d)(ar.GetValue(aa, null));
             }
-            else if (SessionState.ItemCount <= 172)
+            else if (SessionState.HostVersion <= 172)
             {
                 PropertyInfo at = aa.GetType().GetProperty(StringTable.Get(8920));
                 af = (Extents3d)(at.GetValue(aa, null));
@@ -144,13 +144,13 @@ namespace CadInterop
 
 
                 Extents3d ba = new Extents3d();
-                if (SessionState.ItemCount <= 162)
+                if (SessionState.HostVersion <= 162)
                 {
                     PropertyInfo bc = aa.GetType().GetProperty(StringTable.Get(8894));
                     ba = (Extents3d)(bc.GetValue(aa, null));
 
                 }
-                else if (SessionState.ItemCount <= 172)
+                else if (SessionState.HostVersion <= 172)
                 {
                     PropertyInfo bd = aa.GetType().GetProperty(StringTable.Get(8920));
                     ba = (Extents3d)(bd.GetValue(aa, null));
@@ -356,7 +356,7 @@ namespace CadInterop
          // This loop never exits, so the caller must run it on its own thread.
          while(true)
             {
-                if (SessionState.IsRunning)
+                if (SessionState.ShowCursorText)
                 {
                 IntPtr bk = Marshal.ReadIntPtr(GetAcadDrawingView(), 32);
 
@@ -367,11 +367,11 @@ namespace CadInterop
                 System.Drawing.Point bm = Cursor.Position;
 
                 NativeApi.ControlFlags.ScreenToClient(bk, ref bm);
-                NativeApi.ControlFlags.TextOut(bl, bm.X, bm.Y, new StringBuilder(SessionState.StatusMessage), Encoding.Default.GetByteCount(SessionState.StatusMessage));
+                NativeApi.ControlFlags.TextOut(bl, bm.X, bm.Y, new StringBuilder(SessionState.CursorText), Encoding.Default.GetByteCount(SessionState.CursorText));
                 NativeApi.ControlFlags.ReleaseDC(bk, bl);
                 }
 
-                // Polls every 500 ms, also while SessionState.IsRunning is false.
+                // Polls every 500 ms, also while SessionState.ShowCursorText is false.
                 Thread.Sleep(500);
             }
 

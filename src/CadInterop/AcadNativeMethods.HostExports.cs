@@ -27,7 +27,7 @@ namespace CadInterop
         {
             text = text ?? "";
             COPYDATASTRUCTW cds = new COPYDATASTRUCTW { dwData = code, lpData = text, cbData = (text.Length + 1) * 2 };
-            NativeApi.ControlFlags.SendMessage(SessionState.WindowHandle, Win32Const.WM_COPYDATA, SessionState.ParentHandle, ref cds);
+            NativeApi.ControlFlags.SendMessage(SessionState.CompanionWindowHandle, Win32Const.WM_COPYDATA, SessionState.CadWindowHandle, ref cds);
         }
 
         /// <summary>The vendor helper's entry; managed, because Mono cannot marshal object[] to native code.</summary>

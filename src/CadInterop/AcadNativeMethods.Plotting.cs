@@ -26,15 +26,15 @@ namespace CadInterop
     {
         public static string PlotSelection(List<TkStruct> SelTkLst, bool showProgress)
         {
-            int plotIndex = 1, passCount = 1, copiesPerSheet = SessionState.EntityCount;
-            // This inverts the stored ShowGrid itself, so it flips again on every call made with
+            int plotIndex = 1, passCount = 1, copiesPerSheet = SessionState.CopyCount;
+            // This inverts the stored CollateCopies itself, so it flips again on every call made with
             // this project name.
-            if (SessionState.ProjectName.ToLower() == StringTable.Get(2092)){
-               SessionState.ShowGrid = !SessionState.ShowGrid;
+            if (SessionState.SettingsSection.ToLower() == StringTable.Get(2092)){
+               SessionState.CollateCopies = !SessionState.CollateCopies;
             }
-            if (SessionState.ShowGrid)
+            if (SessionState.CollateCopies)
             {
-               passCount = SessionState.EntityCount;
+               passCount = SessionState.CopyCount;
                copiesPerSheet = 1;
             }	
             BeforePlot();
@@ -44,15 +44,15 @@ namespace CadInterop
             object[] args = new object[] { true };
             InvokeBelrevelData(new StringBuilder(StringTable.Get(15866)), ref args, args.Length);
             System.Drawing.Printing.PrintDocument printDocument = new System.Drawing.Printing.PrintDocument();
-            printDocument.PrinterSettings.PrinterName = SessionState.LayerName;
+            printDocument.PrinterSettings.PrinterName = SessionState.PlotDeviceName;
             bool isLandscape = printDocument.PrinterSettings.DefaultPageSettings.Landscape;
             printDocument.Dispose();
             if (isLandscape)
             {
-              args = new object[] { true, SessionState.ItemCount };
+              args = new object[] { true, SessionState.HostVersion };
               InvokeBelrevelData(new StringBuilder(StringTable.Get(15894)), ref args, args.Length);
             }
-            args = new object[] { SessionState.LayerName };
+            args = new object[] { SessionState.PlotDeviceName };
             // The returned handle is read as an integer. Mode 2 adds extra setup here and a
             // matching call after plotting.
             int printerMode = ((IntPtr)InvokeBelrevelData(new StringBuilder(StringTable.Get(2182)), ref args, args.Length)).ToInt32();
@@ -61,7 +61,7 @@ namespace CadInterop
               args = new object[] { SessionState.ShowDimensions, 
                                     SessionState.UseColor, 
                                     SessionState.ShowHidden, 
-                                    SessionState.TemplatePath };
+                                    SessionState.ImageOutputFolder };
               InvokeBelrevelData(new StringBuilder(StringTable.Get(15930)), ref args, args.Length);
 		    }
             Document doc = Application.DocumentManager.MdiActiveDocument;
@@ -74,14 +74,14 @@ namespace CadInterop
             int fileIndex = 1;
 
             bool splitFiles = false;
-            if ((SessionState.UserName.Contains(StringTable.Get(15966)) == true) && (SelTkLst.Count > 1))
+            if ((SessionState.MediaName.Contains(StringTable.Get(15966)) == true) && (SelTkLst.Count > 1))
             {
-                double firstScale = Math.Round(SelTkLst[0].Width / (SessionState.UndoCount - (double)SessionState.OriginY / 10 - SessionState.ScaleY / 10.0), 4);
-                int firstCount = (int)Math.Round(SelTkLst[0].Height / firstScale + SessionState.RotationAngle / 10.0 + SessionState.LineWidth / 10.0);
+                double firstScale = Math.Round(SelTkLst[0].Width / (SessionState.PaperShortSide - (double)SessionState.PaperMarginTop / 10 - SessionState.PaperMarginBottom / 10.0), 4);
+                int firstCount = (int)Math.Round(SelTkLst[0].Height / firstScale + SessionState.WindowMarginLeft / 10.0 + SessionState.WindowMarginRight / 10.0);
                 for (int k = 1; k < SelTkLst.Count; k++)
                 {
-                    double nextScale = Math.Round(SelTkLst[k].Width / (SessionState.UndoCount - (double)SessionState.OriginY / 10 - SessionState.ScaleY / 10.0), 4);
-                    int nextCount = (int)Math.Round(SelTkLst[k].Height / nextScale + SessionState.RotationAngle / 10.0 + SessionState.LineWidth / 10.0);
+                    double nextScale = Math.Round(SelTkLst[k].Width / (SessionState.PaperShortSide - (double)SessionState.PaperMarginTop / 10 - SessionState.PaperMarginBottom / 10.0), 4);
+                    int nextCount = (int)Math.Round(SelTkLst[k].Height / nextScale + SessionState.WindowMarginLeft / 10.0 + SessionState.WindowMarginRight / 10.0);
                     if (nextCount != firstCount)
                     {
                         splitFiles = true;
@@ -92,17 +92,17 @@ namespace CadInterop
             PlotEngine engine = PlotFactory.CreatePublishEngine();
 	        for (int pass = 0; pass < passCount; pass++)
             {
-                if (SessionState.ProjectName.ToLower() == StringTable.Get(2092)){
+                if (SessionState.SettingsSection.ToLower() == StringTable.Get(2092)){
                    SendCopyData(new IntPtr(122112), StringTable.Get(2114));
                 }
-                if (SessionState.IsReady == true)
+                if (SessionState.CancelRequested == true)
                     break;
 				for (int n = 0; n < SelTkLst.Count; n++)
                 {
-                    if (SessionState.ProjectName.ToLower() == StringTable.Get(2092)){
+                    if (SessionState.SettingsSection.ToLower() == StringTable.Get(2092)){
                        SendCopyData(new IntPtr(122112), StringTable.Get(2114));
                     }
-                    if (SessionState.IsReady == true)
+                    if (SessionState.CancelRequested == true)
                         break;
 
                     // The layout is switched only when it differs from the current one.
@@ -120,7 +120,7 @@ namespace CadInterop
 
                     ViewTableRecord view = new ViewTableRecord();
 
-                    if (SessionState.ItemCount <= 162)
+                    if (SessionState.HostVersion <= 162)
                     {
                        GetCurrentView(view.UnmanagedObject, new System.IntPtr());
                     }
@@ -133,7 +133,7 @@ namespace CadInterop
                     // The negated angle twists the view so the frame lies horizontal.
                     view.ViewTwist = -(SelTkLst[n].PP2 - SelTkLst[n].PP1).Angle;
                     view.Target = new Point3d();
-                    if (SessionState.ItemCount <= 162)
+                    if (SessionState.HostVersion <= 162)
                     {
                        SetCurrentView(view.UnmanagedObject, new System.IntPtr());
                     }
@@ -145,19 +145,19 @@ namespace CadInterop
                     view.Dispose();
 
                     double width = SelTkLst[n].Width, length = SelTkLst[n].Height, plotScale = 0;
-                    // With MaxUndo zero or negative, the paper length is worked out for each frame
-                    // and kept negated in MaxUndo, so this branch is taken again on the next
+                    // With PaperLongSide zero or negative, the paper length is worked out for each frame
+                    // and kept negated in PaperLongSide, so this branch is taken again on the next
                     // frame. Scale comes from width alone, rounded to 3 places: width 574 over a
                     // divisor of 287 gives 2. A length of 840 then needs 420 plus the two margins
-                    // divided by 10, say 430, and MaxUndo becomes -430.
-                    if (SessionState.MaxUndo <= 0)
+                    // divided by 10, say 430, and PaperLongSide becomes -430.
+                    if (SessionState.PaperLongSide <= 0)
                     {
-                        plotScale = Math.Round(width / (SessionState.UndoCount - (double)SessionState.OriginY / 10 - SessionState.ScaleY / 10.0), 3);
-                        if ((SessionState.MaxUndo + (int)Math.Round(length / plotScale + SessionState.RotationAngle / 10.0 + SessionState.LineWidth / 10.0)) != 0)
+                        plotScale = Math.Round(width / (SessionState.PaperShortSide - (double)SessionState.PaperMarginTop / 10 - SessionState.PaperMarginBottom / 10.0), 3);
+                        if ((SessionState.PaperLongSide + (int)Math.Round(length / plotScale + SessionState.WindowMarginLeft / 10.0 + SessionState.WindowMarginRight / 10.0)) != 0)
                         {
                             paperChanged = true;
-                            SessionState.MaxUndo = -(int)Math.Round(length / plotScale + SessionState.RotationAngle / 10.0 + SessionState.LineWidth / 10.0);
-                            args = new object[] { SessionState.LayerName, SessionState.UndoCount, -SessionState.MaxUndo, SessionState.ItemCount };
+                            SessionState.PaperLongSide = -(int)Math.Round(length / plotScale + SessionState.WindowMarginLeft / 10.0 + SessionState.WindowMarginRight / 10.0);
+                            args = new object[] { SessionState.PlotDeviceName, SessionState.PaperShortSide, -SessionState.PaperLongSide, SessionState.HostVersion };
                             InvokeBelrevelData(new StringBuilder(StringTable.Get(15974)), ref args, args.Length);
                         }
                     }
@@ -165,7 +165,7 @@ namespace CadInterop
                     {
                         // With a fixed paper length, the larger of the two ratios is used so the
                         // frame fits both along its length and across its width.
-                        plotScale = Math.Max((length / (SessionState.MaxUndo - SessionState.TextHeight / 10.0 - SessionState.Tolerance / 10.0)), (width / (SessionState.UndoCount - (double)SessionState.OriginY / 10 - SessionState.ScaleY / 10.0)));
+                        plotScale = Math.Max((length / (SessionState.PaperLongSide - SessionState.PaperMarginLeft / 10.0 - SessionState.PaperMarginRight / 10.0)), (width / (SessionState.PaperShortSide - (double)SessionState.PaperMarginTop / 10 - SessionState.PaperMarginBottom / 10.0)));
                     }
 
                     DBDictionary layoutDict = (DBDictionary)tr.GetObject(Application.DocumentManager.MdiActiveDocument.Database.LayoutDictionaryId, OpenMode.ForRead);
@@ -176,29 +176,29 @@ namespace CadInterop
 
                     settings.CopyFrom(layout);
                     settings.PlotPlotStyles = true;
-                    validator.SetPlotConfigurationName(settings, SessionState.LayerName, SessionState.DrawingTitle);
+                    validator.SetPlotConfigurationName(settings, SessionState.PlotDeviceName, SessionState.CanonicalMediaName);
                     validator.RefreshLists(settings);
 
-                    if (SessionState.IsDragging == true)
+                    if (SessionState.KeepLayoutStyleSheet == true)
                     {
-                        // The layout's own style sheet is kept only when IsDragging is set and
+                        // The layout's own style sheet is kept only when KeepLayoutStyleSheet is set and
                         // that sheet is still in the validator's list. In every other case,
-                        // including an empty name, OutputFolder is used.
+                        // including an empty name, PlotStyleSheet is used.
                         if (settings.CurrentStyleSheet != "")
                         {
                             if (validator.GetPlotStyleSheetList().Contains(settings.CurrentStyleSheet) == false)
                             {
-                                validator.SetCurrentStyleSheet(settings, SessionState.OutputFolder);
+                                validator.SetCurrentStyleSheet(settings, SessionState.PlotStyleSheet);
                             }
                         }
                         else
                         {
-                            validator.SetCurrentStyleSheet(settings, SessionState.OutputFolder);
+                            validator.SetCurrentStyleSheet(settings, SessionState.PlotStyleSheet);
                         }
                     }
                     else
                     {
-                        validator.SetCurrentStyleSheet(settings, SessionState.OutputFolder);
+                        validator.SetCurrentStyleSheet(settings, SessionState.PlotStyleSheet);
                     }
 
                     validator.SetUseStandardScale(settings, false);
@@ -212,22 +212,22 @@ namespace CadInterop
                     }
                     // The window is widened by the margins times plotScale, plus a tiny amount so
                     // the frame edges fall inside the window.
-                    Point2d lowerLeft = ConvertToUcsPoint(new Point2d(-(double)SessionState.RotationAngle / 10 * plotScale - 0.000000001, -(double)SessionState.ScaleX / 10 * plotScale - 0.000000001));
-                    Point2d upperRight = ConvertToUcsPoint(new Point2d(length + (double)SessionState.LineWidth / 10 * plotScale + 0.000000001, width + (double)SessionState.OriginX / 10 * plotScale + 0.000000001));
+                    Point2d lowerLeft = ConvertToUcsPoint(new Point2d(-(double)SessionState.WindowMarginLeft / 10 * plotScale - 0.000000001, -(double)SessionState.WindowMarginBottom / 10 * plotScale - 0.000000001));
+                    Point2d upperRight = ConvertToUcsPoint(new Point2d(length + (double)SessionState.WindowMarginRight / 10 * plotScale + 0.000000001, width + (double)SessionState.WindowMarginTop / 10 * plotScale + 0.000000001));
                     // plotScale is recomputed from the window including its margins, divided by
                     // the paper size, and only this value reaches the custom scale.
-                    plotScale = Math.Max((length + (double)SessionState.RotationAngle / 10 * plotScale + (double)SessionState.LineWidth / 10 * plotScale) / SessionState.MaxUndo, (width + (double)SessionState.ScaleX / 10 * plotScale + (double)SessionState.OriginX / 10 * plotScale) / SessionState.UndoCount);
+                    plotScale = Math.Max((length + (double)SessionState.WindowMarginLeft / 10 * plotScale + (double)SessionState.WindowMarginRight / 10 * plotScale) / SessionState.PaperLongSide, (width + (double)SessionState.WindowMarginBottom / 10 * plotScale + (double)SessionState.WindowMarginTop / 10 * plotScale) / SessionState.PaperShortSide);
                     validator.SetPlotWindowArea(settings, new Extents2d(lowerLeft.X, lowerLeft.Y, upperRight.X, upperRight.Y));
                     validator.SetPlotType(settings, Autodesk.AutoCAD.DatabaseServices.PlotType.Window);
                     validator.SetPlotCentered(settings, true);
-                    if (SessionState.ExportPdf)
+                    if (SessionState.FitToPaper)
                     {
                         validator.SetStdScaleType(settings, Autodesk.AutoCAD.DatabaseServices.StdScaleType.ScaleToFit);
                     }
                     else
                     {
-                        // One paper millimetre equals plotScale times GridSpacing drawing units.
-                        validator.SetCustomPrintScale(settings, new CustomScale(1, plotScale * SessionState.GridSpacing));
+                        // One paper millimetre equals plotScale times DrawingUnitScale drawing units.
+                        validator.SetCustomPrintScale(settings, new CustomScale(1, plotScale * SessionState.DrawingUnitScale));
                     }
                     validator.SetPlotRotation(settings, rotation);
 
@@ -245,10 +245,10 @@ namespace CadInterop
 					
 					for (int copy = 1; copy <= copiesPerSheet; copy++)
                     {
-                        if (SessionState.ProjectName.ToLower() == StringTable.Get(2092)){
+                        if (SessionState.SettingsSection.ToLower() == StringTable.Get(2092)){
                            SendCopyData(new IntPtr(122112), StringTable.Get(2114));
                         }
-                        if (SessionState.IsReady == true)
+                        if (SessionState.CancelRequested == true)
                             break;
                         // With MatchEnabled the validator may pick matching media for the paper
                         // that was set.
@@ -335,7 +335,7 @@ namespace CadInterop
                         // Pending window messages are processed between plots so the progress form
                         // and other windows can update.
                         System.Windows.Forms.Application.DoEvents();
-                        args = new object[] { (SessionState.ProjectName.ToLower() == StringTable.Get(15282)) ? StringTable.Get(16140) : StringTable.Get(6584), SessionState.WindowHandle };
+                        args = new object[] { (SessionState.SettingsSection.ToLower() == StringTable.Get(15282)) ? StringTable.Get(16140) : StringTable.Get(6584), SessionState.CompanionWindowHandle };
                         InvokeBelrevelData(new StringBuilder(StringTable.Get(16154)), ref args, args.Length);
                     }
                     plotInfo.Dispose();
@@ -369,18 +369,18 @@ namespace CadInterop
             }
             if (isLandscape)
             {
-              args = new object[] { false, SessionState.ItemCount };
+              args = new object[] { false, SessionState.HostVersion };
               InvokeBelrevelData(new StringBuilder(StringTable.Get(15894)), ref args, args.Length);
             }
             args = new object[] { false };
             InvokeBelrevelData(new StringBuilder(StringTable.Get(15866)), ref args, args.Length);
-            if (SessionState.IsReady == true)
+            if (SessionState.CancelRequested == true)
             {
                 return StringTable.Get(14338);
             }
-            // The count is frames times EntityCount, which matches the plots actually made unless
-            // IsReady stopped the loops early.
-            return StringTable.Get(16190) + (SelTkLst.Count * SessionState.EntityCount).ToString() + StringTable.Get(272);
+            // The count is frames times CopyCount, which matches the plots actually made unless
+            // CancelRequested stopped the loops early.
+            return StringTable.Get(16190) + (SelTkLst.Count * SessionState.CopyCount).ToString() + StringTable.Get(272);
         }
         
         static void ShowProgressDialog(object form)	

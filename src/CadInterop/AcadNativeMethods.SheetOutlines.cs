@@ -28,8 +28,8 @@ namespace CadInterop
         /// turn, each behind its own SessionState flag: title-block references, four-corner
         /// polylines, four-line regions and loose lines. Their candidates are then size-checked,
         /// overlaps are resolved and the corners are normalised. Side effects: sets
-        /// SessionState.DrawingTitle, UndoCount and MaxUndo; adds entries to the
-        /// ReferenceAttributes and BlockAttributes caches; and changes the current view when a
+        /// SessionState.CanonicalMediaName, PaperShortSide and PaperLongSide; adds entries to the
+        /// XrefFrameCache and BlockFrameCache; and changes the current view when a
         /// window is used.
         /// </summary>
         public static List<TkStruct> CollectSheetOutlines(bool blnC, Point3d p1, Point3d p2, TypedValue[] customv)
@@ -42,64 +42,64 @@ namespace CadInterop
             PlotSettingsValidator PlotSetting = PlotSettingsValidator.Current;
             PlotSettings PrePlotSetting = new PlotSettings(LayoutTemp.ModelType);
             PrePlotSetting.CopyFrom(LayoutTemp);
-            PlotSetting.SetPlotConfigurationName(PrePlotSetting, SessionState.LayerName, null);
+            PlotSetting.SetPlotConfigurationName(PrePlotSetting, SessionState.PlotDeviceName, null);
             PlotSetting.RefreshLists(PrePlotSetting);
             // This looks for the canonical media name whose localised name equals
-            // SessionState.UserName, ignoring case, or equals "full bleed" when the name contains
-            // "%%%". If nothing matches, DrawingTitle keeps its previous value.
+            // SessionState.MediaName, ignoring case, or equals "full bleed" when the name contains
+            // "%%%". If nothing matches, CanonicalMediaName keeps its previous value.
             foreach (string str in PlotSetting.GetCanonicalMediaNameList(PrePlotSetting))
             {
                 string strLMedia = PlotSetting.GetLocaleMediaName(PrePlotSetting, str);
-                if (SessionState.UserName.Contains("%%%"))
+                if (SessionState.MediaName.Contains("%%%"))
                 {
                     if (strLMedia.ToLower() == "full bleed")
                     {
-                        SessionState.DrawingTitle = str;
+                        SessionState.CanonicalMediaName = str;
                         break;
                     }
                 }
                 else
                 {
-                    if (strLMedia.ToLower() == SessionState.UserName.ToLower())
+                    if (strLMedia.ToLower() == SessionState.MediaName.ToLower())
                     {
-                        SessionState.DrawingTitle = str;
+                        SessionState.CanonicalMediaName = str;
                         break;
                     }
                 }
             }
 
-            if (SessionState.UserName.Contains("%%%"))
+            if (SessionState.MediaName.Contains("%%%"))
             {
                 // A "%%%" name carries the short side in parentheses. For example, "x%%%(420)"
-                // gives UndoCount 420, with MaxUndo 0, which turns off every long-side check
+                // gives PaperShortSide 420, with PaperLongSide 0, which turns off every long-side check
                 // below. A name without "(" throws IndexOutOfRangeException, and non-digits inside
                 // it throw FormatException.
-                SessionState.UndoCount = Convert.ToInt32(SessionState.UserName.Split('(')[1].Split(')')[0]);
-                SessionState.MaxUndo = 0;
+                SessionState.PaperShortSide = Convert.ToInt32(SessionState.MediaName.Split('(')[1].Split(')')[0]);
+                SessionState.PaperLongSide = 0;
             }
             else
             {
-                PlotSetting.SetCanonicalMediaName(PrePlotSetting, SessionState.DrawingTitle);
+                PlotSetting.SetCanonicalMediaName(PrePlotSetting, SessionState.CanonicalMediaName);
                 PlotSetting.RefreshLists(PrePlotSetting);
-                // Sides are rounded to whole units, with UndoCount the short side and MaxUndo the
+                // Sides are rounded to whole units, with PaperShortSide the short side and PaperLongSide the
                 // long side. For example, a 297.0 × 210.0 paper gives 210 and 297.
-                SessionState.UndoCount = Math.Min((int)Math.Round(PrePlotSetting.PlotPaperSize.X), (int)Math.Round(PrePlotSetting.PlotPaperSize.Y));
-                SessionState.MaxUndo = Math.Max((int)Math.Round(PrePlotSetting.PlotPaperSize.X), (int)Math.Round(PrePlotSetting.PlotPaperSize.Y));
+                SessionState.PaperShortSide = Math.Min((int)Math.Round(PrePlotSetting.PlotPaperSize.X), (int)Math.Round(PrePlotSetting.PlotPaperSize.Y));
+                SessionState.PaperLongSide = Math.Max((int)Math.Round(PrePlotSetting.PlotPaperSize.X), (int)Math.Round(PrePlotSetting.PlotPaperSize.Y));
             }
             PrePlotSetting.Dispose();
             PlotSetting.Dispose();            
 
             // upMargen holds short sides and dwMargeon the matching long sides at the same index.
-            // Only the branch for SessionState.RowCount 2 ignores these lists, so the other modes
+            // Only the branch for SessionState.FrameSizeMode 2 ignores these lists, so the other modes
             // depend on the pairing.
             List<int> upMargen = new List<int>();
             List<int> dwMargeon = new List<int>();
-            if (SessionState.RowCount == 0)
+            if (SessionState.FrameSizeMode == 0)
             {
-                dwMargeon.Add(SessionState.MaxUndo);
-                upMargen.Add(SessionState.UndoCount);
+                dwMargeon.Add(SessionState.PaperLongSide);
+                upMargen.Add(SessionState.PaperShortSide);
             }
-            else if (SessionState.RowCount == 1)
+            else if (SessionState.FrameSizeMode == 1)
             {
                 // These are twelve fixed short/long pairs, listed in the same order in both lists,
                 // followed by the current paper's pair if it is not already one of them.
@@ -108,13 +108,13 @@ namespace CadInterop
                 dwMargeon.Add(1189); dwMargeon.Add(841); dwMargeon.Add(594); dwMargeon.Add(420); dwMargeon.Add(297); dwMargeon.Add(210);
                 dwMargeon.Add(1414); dwMargeon.Add(1000); dwMargeon.Add(707); dwMargeon.Add(500); dwMargeon.Add(353); dwMargeon.Add(250);
 
-                if (!Enumerable.Range(0, upMargen.Count).Any(i => upMargen[i] == SessionState.UndoCount && dwMargeon[i] == SessionState.MaxUndo))
+                if (!Enumerable.Range(0, upMargen.Count).Any(i => upMargen[i] == SessionState.PaperShortSide && dwMargeon[i] == SessionState.PaperLongSide))
                 {
-                    dwMargeon.Add(SessionState.MaxUndo);
-                    upMargen.Add(SessionState.UndoCount);
+                    dwMargeon.Add(SessionState.PaperLongSide);
+                    upMargen.Add(SessionState.PaperShortSide);
                 }
             }
-            else if (SessionState.RowCount == 3)
+            else if (SessionState.FrameSizeMode == 3)
             {
                 upMargen.Add(0); dwMargeon.Add(0);
             }
@@ -122,7 +122,7 @@ namespace CadInterop
             List<TkStrSim> tkstrings = new List<TkStrSim>();
             List<TkStruct> tkstructs = new List<TkStruct>();
 
-            if (SessionState.SnapToGrid && SessionState.DefaultFont.Trim() != "")
+            if (SessionState.FindBlockFrames && SessionState.FrameBlockNames.Trim() != "")
             {
                 SelectionSet SSET = null;
                 if (blnC)
@@ -137,7 +137,7 @@ namespace CadInterop
                 else
                 {
                     ViewTableRecord v = new ViewTableRecord();
-                    if (SessionState.ItemCount <= 162)
+                    if (SessionState.HostVersion <= 162)
                     {
                         GetCurrentView(v.UnmanagedObject, IntPtr.Zero);
                     }
@@ -153,7 +153,7 @@ namespace CadInterop
                     v.Width = Math.Abs(p1.X - p2.X) * 1.05;
                     v.CenterPoint = ConvertToUcsPoint(new Point2d((p1.X + p2.X) / 2.0, (p1.Y + p2.Y) / 2.0));
                     v.Target = new Point3d();
-                    if (SessionState.ItemCount <= 162)
+                    if (SessionState.HostVersion <= 162)
                     {
                         SetCurrentView(v.UnmanagedObject, IntPtr.Zero);
                     }
@@ -186,16 +186,16 @@ namespace CadInterop
                         if (!(trans.GetObject(id, OpenMode.ForRead) is BlockReference)) continue;
                         BlockReference brf = (BlockReference)trans.GetObject(id, OpenMode.ForRead);
                         // The extents property is only read here as a probe. Its name comes from
-                        // StringTable, chosen by SessionState.ItemCount. If reading it throws, the
+                        // StringTable, chosen by SessionState.HostVersion. If reading it throws, the
                         // reference is skipped.
                         try
                         {
-                            if (SessionState.ItemCount <= 162)
+                            if (SessionState.HostVersion <= 162)
                             {
                                 PropertyInfo propertyInfo = (brf.GetType()).GetProperty(StringTable.Get(8894));
                                 propertyInfo.GetValue(brf, null);
                             }
-                            else if (SessionState.ItemCount <= 172)
+                            else if (SessionState.HostVersion <= 172)
                             {
                                 PropertyInfo propertyInfo = (brf.GetType()).GetProperty(StringTable.Get(8920));
                                 propertyInfo.GetValue(brf, null);
@@ -215,10 +215,10 @@ namespace CadInterop
                         if (btr.XrefStatus == XrefStatus.Resolved || btr.XrefStatus == XrefStatus.NotAnXref)
                         {
                             var BkName = System.IO.Path.GetFileNameWithoutExtension(btr.PathName);
-                            string[] BKs = SessionState.DefaultFont.Split(new string[] { "%%%" }, StringSplitOptions.None);
+                            string[] BKs = SessionState.FrameBlockNames.Split(new string[] { "%%%" }, StringSplitOptions.None);
                             for (int iBK = BKs.GetLowerBound(0); iBK <= BKs.GetUpperBound(0); iBK += 1)
                             {
-                                // SessionState.DefaultFont holds name fragments separated by
+                                // SessionState.FrameBlockNames holds name fragments separated by
                                 // "%%%". A block matches when its name or its xref file name
                                 // contains any fragment, ignoring case. Only the first matching
                                 // fragment is processed, because of the break at the end.
@@ -233,7 +233,7 @@ namespace CadInterop
                                     // List.Find returns the default value when nothing matches,
                                     // and a null FileName or BlockName marks that case. A cached
                                     // non-frame stops the fragment loop at once.
-                                    RefAttr NMS = SessionState.ReferenceAttributes.Find(t);
+                                    RefAttr NMS = SessionState.XrefFrameCache.Find(t);
                                     if (NMS.FileName != null)
                                     {
                                         if (!NMS.IsTk) break;
@@ -243,7 +243,7 @@ namespace CadInterop
                                     else
                                     {
                                         if (u == null) u = new Predicate<BlockAttr>(nameFilter.MatchesBlockName);
-                                        BlockAttr NMB = SessionState.BlockAttributes.Find(u);
+                                        BlockAttr NMB = SessionState.BlockFrameCache.Find(u);
                                         if (NMB.BlockName != null)
                                         {
                                             if (!NMB.IsTk) break;
@@ -255,7 +255,7 @@ namespace CadInterop
                                             // This measures the definition once. The bounding box
                                             // is the union of the extents of curves and regions on
                                             // layers that are on and thawed, plus nested
-                                            // references when SessionState.ExtraOption is set.
+                                            // references when SessionState.ScanNestedReferences is set.
                                             // isF marks that no extents have been taken yet.
                                             bool isF = true;
                                             foreach (ObjectId id1 in btr)
@@ -263,7 +263,7 @@ namespace CadInterop
                                                 DBObject dbo = trans.GetObject(id1, OpenMode.ForRead);
                                                 if (dbo is BlockReference)
                                                 {
-                                                    if (SessionState.ExtraOption)
+                                                    if (SessionState.ScanNestedReferences)
                                                     {
                                                         BlockReference br = (BlockReference)dbo;
                                                         // Only nested references within 0.01 rad of one of
@@ -272,12 +272,12 @@ namespace CadInterop
                                                         {
                                                             try
                                                             {
-                                                                if (SessionState.ItemCount <= 162)
+                                                                if (SessionState.HostVersion <= 162)
                                                                 {
                                                                     PropertyInfo propertyInfo = (br.GetType()).GetProperty(StringTable.Get(8894));
                                                                     propertyInfo.GetValue(br, null);
                                                                 }
-                                                                else if (SessionState.ItemCount <= 172)
+                                                                else if (SessionState.HostVersion <= 172)
                                                                 {
                                                                     PropertyInfo propertyInfo = (br.GetType()).GetProperty(StringTable.Get(8920));
                                                                     propertyInfo.GetValue(br, null);
@@ -303,12 +303,12 @@ namespace CadInterop
                                                                         LayerTableRecord acBlkTblRec = (LayerTableRecord)trans.GetObject(((Entity)dbo1).LayerId, OpenMode.ForRead);
                                                                         if (acBlkTblRec.IsOff || acBlkTblRec.IsFrozen) continue;
                                                                         Extents3d ext = new Extents3d();
-                                                                        if (SessionState.ItemCount <= 162)
+                                                                        if (SessionState.HostVersion <= 162)
                                                                         {
                                                                             PropertyInfo propertyInfo = ((dbo1).GetType()).GetProperty(StringTable.Get(8894));
                                                                             ext = (Extents3d)propertyInfo.GetValue(dbo1, null);
                                                                         }
-                                                                        else if (SessionState.ItemCount <= 172)
+                                                                        else if (SessionState.HostVersion <= 172)
                                                                         {
                                                                             PropertyInfo propertyInfo = (dbo1.GetType()).GetProperty(StringTable.Get(8920));
                                                                             ext = (Extents3d)propertyInfo.GetValue(dbo1, null);
@@ -375,12 +375,12 @@ namespace CadInterop
                                                     LayerTableRecord acBlkTblRec = (LayerTableRecord)trans.GetObject(((Entity)dbo).LayerId, OpenMode.ForRead);
                                                     if (acBlkTblRec.IsOff || acBlkTblRec.IsFrozen) continue;
                                                     Extents3d ext = new Extents3d();
-                                                    if (SessionState.ItemCount <= 162)
+                                                    if (SessionState.HostVersion <= 162)
                                                     {
                                                         PropertyInfo propertyInfo = (dbo.GetType()).GetProperty(StringTable.Get(8894));
                                                         ext = (Extents3d)propertyInfo.GetValue(dbo, null);
                                                     }
-                                                    else if (SessionState.ItemCount <= 172)
+                                                    else if (SessionState.HostVersion <= 172)
                                                     {
                                                         PropertyInfo propertyInfo = (dbo.GetType()).GetProperty(StringTable.Get(8920));
                                                         ext = (Extents3d)propertyInfo.GetValue(dbo, null);
@@ -415,7 +415,7 @@ namespace CadInterop
                                                     RefAttr rfs = new RefAttr();
                                                     rfs.FileName = btr.PathName;
                                                     rfs.IsTk = false;
-                                                    SessionState.ReferenceAttributes.Add(rfs);
+                                                    SessionState.XrefFrameCache.Add(rfs);
                                                     break;
                                                 }
                                                 else
@@ -423,7 +423,7 @@ namespace CadInterop
                                                     BlockAttr rfs = new BlockAttr();
                                                     rfs.BlockName = btr.Name;
                                                     rfs.IsTk = false;
-                                                    SessionState.BlockAttributes.Add(rfs);
+                                                    SessionState.BlockFrameCache.Add(rfs);
                                                     break;
                                                 }
                                             }
@@ -433,9 +433,9 @@ namespace CadInterop
 
                                             bool isTK = false;
 
-                                            if (SessionState.RowCount == 2)
+                                            if (SessionState.FrameSizeMode == 2)
                                             {
-                                                if (SessionState.MaxUndo <= 0)
+                                                if (SessionState.PaperLongSide <= 0)
                                                 {
                                                     // With no paper size in use, both sides only have to
                                                     // be whole numbers to three decimals. For example,
@@ -450,7 +450,7 @@ namespace CadInterop
                                                     // candidate passes within ±10% of it. For example,
                                                     // 420 and 297 with zero margins give 1.414, so any
                                                     // ratio between 1.273 and 1.556 is accepted.
-                                                    double sizeS = (SessionState.MaxUndo - (double)SessionState.TextHeight / 10.0f - (double)SessionState.Tolerance / 10.0f) / (SessionState.UndoCount - (double)SessionState.OriginY / 10.0f - (double)SessionState.ScaleY / 10.0f);
+                                                    double sizeS = (SessionState.PaperLongSide - (double)SessionState.PaperMarginLeft / 10.0f - (double)SessionState.PaperMarginRight / 10.0f) / (SessionState.PaperShortSide - (double)SessionState.PaperMarginTop / 10.0f - (double)SessionState.PaperMarginBottom / 10.0f);
                                                     if (size > 0.9 * sizeS & size < 1.1 * sizeS) isTK = true;
                                                 }
                                             }
@@ -467,10 +467,10 @@ namespace CadInterop
                                                     // with zero margins and 297, a side of 59.4 gives
                                                     // 0.2 and passes, 60 gives 0.202 and passes, and 65
                                                     // gives 0.219 and fails.
-                                                    var res = ts01 / (upMargen[i] - (double)SessionState.OriginY / 10.0f - (double)SessionState.ScaleY / 10.0f);
+                                                    var res = ts01 / (upMargen[i] - (double)SessionState.PaperMarginTop / 10.0f - (double)SessionState.PaperMarginBottom / 10.0f);
                                                     if (Math.Round(res, 1) >= 0.1 && Math.Round(res, 1) == Math.Round(res, 2))
                                                     {
-                                                        if (SessionState.MaxUndo <= 0)
+                                                        if (SessionState.PaperLongSide <= 0)
                                                         {
                                                             // With no paper size in use, the long side only has
                                                             // to be whole to two decimals. For example, 420.004
@@ -486,7 +486,7 @@ namespace CadInterop
                                                             // decimal, against the paired dwMargeon entry at the
                                                             // same index. For this reason upMargen and dwMargeon
                                                             // are read in pairs by position.
-                                                            if (Math.Round(ts02 / (dwMargeon[i] - (double)SessionState.TextHeight / 10.0f - (double)SessionState.Tolerance / 10.0f), 1) == Math.Round(res, 1))
+                                                            if (Math.Round(ts02 / (dwMargeon[i] - (double)SessionState.PaperMarginLeft / 10.0f - (double)SessionState.PaperMarginRight / 10.0f), 1) == Math.Round(res, 1))
                                                             {
                                                                 isTK = true; break;
                                                             }
@@ -503,7 +503,7 @@ namespace CadInterop
                                                     RefAttr rfs = new RefAttr();
                                                     rfs.FileName = btr.PathName;
                                                     rfs.IsTk = false;
-                                                    SessionState.ReferenceAttributes.Add(rfs);
+                                                    SessionState.XrefFrameCache.Add(rfs);
                                                     break;
                                                 }
                                                 else
@@ -511,7 +511,7 @@ namespace CadInterop
                                                     BlockAttr rfs = new BlockAttr();
                                                     rfs.BlockName = btr.Name;
                                                     rfs.IsTk = false;
-                                                    SessionState.BlockAttributes.Add(rfs);
+                                                    SessionState.BlockFrameCache.Add(rfs);
                                                     break;
                                                 }
                                             }
@@ -527,7 +527,7 @@ namespace CadInterop
                                                 rfs.MaxPt = maxPoint;
                                                 rfs.IsTk = true;
 
-                                                SessionState.ReferenceAttributes.Add(rfs);
+                                                SessionState.XrefFrameCache.Add(rfs);
                                             }
                                             else
                                             {
@@ -537,7 +537,7 @@ namespace CadInterop
                                                 rfs.MaxPt = maxPoint;
                                                 rfs.IsTk = true;
 
-                                                SessionState.BlockAttributes.Add(rfs);
+                                                SessionState.BlockFrameCache.Add(rfs);
                                             }
                                         }
                                     }
@@ -590,10 +590,10 @@ namespace CadInterop
             // Group code 90 is the vertex count and code 70 holds the flags, where 1 means closed.
             // The filters take closed four-vertex polylines and open five-vertex ones. The
             // five-vertex ones are accepted below only when the last vertex meets the first.
-            if (SessionState.ShowLabels)
+            if (SessionState.FindPolylineFrames)
             {
                 SelectionSet[] PolySSet;
-                if (SessionState.ItemCount <= 162)
+                if (SessionState.HostVersion <= 162)
                 {
                     PolySSet = new SelectionSet[3];
                 }
@@ -604,7 +604,7 @@ namespace CadInterop
 
                 if (blnC)
                 {
-                    if (SessionState.ItemCount <= 162)
+                    if (SessionState.HostVersion <= 162)
                     {
                         #region
                         TypedValue[] filList = new TypedValue[customv.Length + 3];
@@ -632,7 +632,7 @@ namespace CadInterop
                     else
                     {
                         #region
-                        // When SessionState.ItemCount is above 162, both vertex-count/flag pairs
+                        // When SessionState.HostVersion is above 162, both vertex-count/flag pairs
                         // are combined in one filter. The filter uses operator strings from
                         // StringTable, so one selection set replaces two.
                         TypedValue[] filList = new TypedValue[customv.Length + 11];
@@ -663,7 +663,7 @@ namespace CadInterop
                 {
 
                     ViewTableRecord v = new ViewTableRecord();
-                    if (SessionState.ItemCount <= 162)
+                    if (SessionState.HostVersion <= 162)
                     {
                         GetCurrentView(v.UnmanagedObject, IntPtr.Zero);
                     }
@@ -676,7 +676,7 @@ namespace CadInterop
                     v.Width = Math.Abs(p1.X - p2.X) * 1.05;
                     v.CenterPoint = ConvertToUcsPoint(new Point2d((p1.X + p2.X) / 2.0, (p1.Y + p2.Y) / 2.0));
                     v.Target = new Point3d();
-                    if (SessionState.ItemCount <= 162)
+                    if (SessionState.HostVersion <= 162)
                     {
                         SetCurrentView(v.UnmanagedObject, IntPtr.Zero);
                     }
@@ -686,7 +686,7 @@ namespace CadInterop
                         setView.Invoke(editor, new object[] { v });
                     }
 
-                    if (SessionState.ItemCount <= 162)
+                    if (SessionState.HostVersion <= 162)
                     {
                         #region
                         TypedValue[] filList = new TypedValue[4];
@@ -838,7 +838,7 @@ namespace CadInterop
                 }
             }
 
-            if (SessionState.AutoSave)
+            if (SessionState.FindRegionFrames)
             {
                 SelectionSet SSET = null;
                 if (blnC)
@@ -852,7 +852,7 @@ namespace CadInterop
                 else
                 {
                     ViewTableRecord v = new ViewTableRecord();
-                    if (SessionState.ItemCount <= 162)
+                    if (SessionState.HostVersion <= 162)
                     {
                         GetCurrentView(v.UnmanagedObject, IntPtr.Zero);
                     }
@@ -865,7 +865,7 @@ namespace CadInterop
                     v.Width = Math.Abs(p1.X - p2.X) * 1.05;
                     v.CenterPoint = ConvertToUcsPoint(new Point2d((p1.X + p2.X) / 2.0, (p1.Y + p2.Y) / 2.0));
                     v.Target = new Point3d();
-                    if (SessionState.ItemCount <= 162)
+                    if (SessionState.HostVersion <= 162)
                     {
                         SetCurrentView(v.UnmanagedObject, IntPtr.Zero);
                     }
@@ -1024,7 +1024,7 @@ namespace CadInterop
                 }
             }
 
-            if (SessionState.IsSelecting)
+            if (SessionState.FindLineFrames)
             {
                 SelectionSet SSET = null;
                 if (blnC)
@@ -1038,7 +1038,7 @@ namespace CadInterop
                 else
                 {
                     ViewTableRecord v = new ViewTableRecord();
-                    if (SessionState.ItemCount <= 162)
+                    if (SessionState.HostVersion <= 162)
                     {
                         GetCurrentView(v.UnmanagedObject, IntPtr.Zero);
                     }
@@ -1051,7 +1051,7 @@ namespace CadInterop
                     v.Width = Math.Abs(p1.X - p2.X) * 1.05;
                     v.CenterPoint = ConvertToUcsPoint(new Point2d((p1.X + p2.X) / 2.0, (p1.Y + p2.Y) / 2.0));
                     v.Target = new Point3d();
-                    if (SessionState.ItemCount <= 162)
+                    if (SessionState.HostVersion <= 162)
                     {
                         SetCurrentView(v.UnmanagedObject, IntPtr.Zero);
                     }
@@ -1140,10 +1140,10 @@ namespace CadInterop
                             {
                                 Point3dCollection c3 = new Point3dCollection();
                                 // The IntersectWith overload is bound by reflection, with int or
-                                // IntPtr trailing arguments depending on SessionState.ItemCount.
+                                // IntPtr trailing arguments depending on SessionState.HostVersion.
                                 // The call must match an overload that exists, or GetMethod
                                 // returns null.
-                                if (SessionState.ItemCount <= 180)
+                                if (SessionState.HostVersion <= 180)
                                 {
                                     System.Reflection.MethodInfo info = line3[i3].GetType().GetMethod("IntersectWith", new Type[] { typeof(Entity), typeof(Autodesk.AutoCAD.DatabaseServices.Intersect), c3.GetType(), typeof(int), typeof(int) });
                                     info.Invoke(line3[i3], new object[] { line3[j3], Intersect.OnBothOperands, c3, 0, 0 });
@@ -1483,9 +1483,9 @@ namespace CadInterop
 
                     Boolean isTK = false;
 
-                    if (SessionState.RowCount == 2)
+                    if (SessionState.FrameSizeMode == 2)
                     {
-                        if (SessionState.MaxUndo <= 0)
+                        if (SessionState.PaperLongSide <= 0)
                         {
                             if (Math.Round(polyL, 0) == Math.Round(polyL, 3) && Math.Round(polyR, 0) == Math.Round(polyR, 3)) isTK = true;
                         }
@@ -1494,7 +1494,7 @@ namespace CadInterop
                             // This is the ratio form of the paper check used for title blocks,
                             // applied to loose outlines.
                             double size = polyR / polyL;
-                            double sizeS = (SessionState.MaxUndo - (double)SessionState.TextHeight / 10.0f - (double)SessionState.Tolerance / 10.0f) / (SessionState.UndoCount - (double)SessionState.OriginY / 10.0f - (double)SessionState.ScaleY / 10.0f);
+                            double sizeS = (SessionState.PaperLongSide - (double)SessionState.PaperMarginLeft / 10.0f - (double)SessionState.PaperMarginRight / 10.0f) / (SessionState.PaperShortSide - (double)SessionState.PaperMarginTop / 10.0f - (double)SessionState.PaperMarginBottom / 10.0f);
                             if (size > 0.9 * sizeS & size < 1.1 * sizeS) isTK = true;
                         }
                     }
@@ -1506,10 +1506,10 @@ namespace CadInterop
                             // This is the same test as for title blocks but two decimals finer.
                             // The scale must be a multiple of 0.01, so res is compared at 0.01 and
                             // 0.001, and the long side must agree at 0.01.
-                            var res = polyL / (upMargen[ii] - (double)SessionState.OriginY / 10.0f - (double)SessionState.ScaleY / 10.0f);
+                            var res = polyL / (upMargen[ii] - (double)SessionState.PaperMarginTop / 10.0f - (double)SessionState.PaperMarginBottom / 10.0f);
                             if (Math.Round(res, 2) >= 0.01 && Math.Round(res, 2) == Math.Round(res, 3))
                             {
-                                if (SessionState.MaxUndo <= 0)
+                                if (SessionState.PaperLongSide <= 0)
                                 {
                                     // With no paper size in use, the long side must be a multiple
                                     // of 0.1 to three decimals.
@@ -1520,7 +1520,7 @@ namespace CadInterop
                                 }
                                 else
                                 {
-                                    if (Math.Round(polyR / (dwMargeon[ii] - (double)SessionState.TextHeight / 10.0f - (double)SessionState.Tolerance / 10.0f), 2) == Math.Round(res, 2))
+                                    if (Math.Round(polyR / (dwMargeon[ii] - (double)SessionState.PaperMarginLeft / 10.0f - (double)SessionState.PaperMarginRight / 10.0f), 2) == Math.Round(res, 2))
                                     {
                                         isTK = true; break;
                                     }

@@ -617,7 +617,7 @@ namespace CalsaTra
 			{
 				this.PollButton.Visible = false;
 			}
-			if(SessionState.ItemCount >= 172)
+			if(SessionState.HostVersion >= 172)
 			{
 				this.BackColor = System.Drawing.Color.FromArgb(104, 104, 104);
 			}
@@ -633,16 +633,16 @@ namespace CalsaTra
 			this.Tool1.ForeColor   = System.Drawing.Color.FromArgb(  0,  32,  96);
 
 			// Fold state is read from the ini file and defaults to unfolded.
-			SessionState.IsVisible = SessionState.IniSettings.ReadBool("Tool","BarUnfold",true);
+			SessionState.BarUnfolded = SessionState.IniSettings.ReadBool("Tool","BarUnfold",true);
 			AddToolStripButton();
 
 			// Width matches the parent window's client area. Height is one strip when folded and
 			// two when unfolded.
 			RECT R = new RECT();
-			NativeApi.ControlFlags.GetClientRect(SessionState.ParentHandle, ref R);
+			NativeApi.ControlFlags.GetClientRect(SessionState.CadWindowHandle, ref R);
 			this.Width = R.Right - R.Left;
 
-			if(SessionState.IsVisible == true)
+			if(SessionState.BarUnfolded == true)
 			{
 				this.Height                 = this.Tool2.Height + this.Tool1.Height;
 				this.toolStripMenuItem1.Text = "◀";
@@ -909,7 +909,7 @@ namespace CalsaTra
 		/// </summary>
 		private void Tool1_Resize(object sender, System.EventArgs e)
 		{
-			if(SessionState.IsVisible == false)
+			if(SessionState.BarUnfolded == false)
 			{
 				this.Height = this.Tool2.Height;
 			}
@@ -931,8 +931,8 @@ namespace CalsaTra
 					                        = "伸开图纸标签栏";
 				// Stored in the ini file so the next session starts in the same state.
 				SessionState.IniSettings.WriteBool("Tool","BarUnfold",false);
-				SessionState.IsVisible      = false;
-				NativeApi.ControlFlags.SetWindowPos(SessionState.ParentHandle,0,0,0,0,0,35);
+				SessionState.BarUnfolded      = false;
+				NativeApi.ControlFlags.SetWindowPos(SessionState.CadWindowHandle,0,0,0,0,0,35);
 			}
 			else
 			{
@@ -941,8 +941,8 @@ namespace CalsaTra
 				this.toolStripMenuItem1.ToolTipText
 					                        = "缩闭图纸标签栏";
 				SessionState.IniSettings.WriteBool("Tool","BarUnfold",true);
-				SessionState.IsVisible      = true;
-				NativeApi.ControlFlags.SetWindowPos(SessionState.ParentHandle,0,0,0,0,0,35);
+				SessionState.BarUnfolded      = true;
+				NativeApi.ControlFlags.SetWindowPos(SessionState.CadWindowHandle,0,0,0,0,0,35);
 			}
 		}
 		

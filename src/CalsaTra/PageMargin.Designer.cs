@@ -56,34 +56,34 @@ namespace CalsaTra
         public PageMargin()
         {
             InitializeComponent();
-            leftNumeric1.Value = Convert.ToDecimal(SessionState.OriginX);
-            leftNumeric2.Value = Convert.ToDecimal(SessionState.ScaleX);
-            leftNumeric3.Value = Convert.ToDecimal(SessionState.RotationAngle);
-            leftNumeric4.Value = Convert.ToDecimal(SessionState.LineWidth);
-            rightNumeric1.Value = Convert.ToDecimal(SessionState.OriginY);
-            rightNumeric2.Value = Convert.ToDecimal(SessionState.ScaleY);
-            rightNumeric3.Value = Convert.ToDecimal(SessionState.TextHeight);
-            rightNumeric4.Value = Convert.ToDecimal(SessionState.Tolerance);
+            leftNumeric1.Value = Convert.ToDecimal(SessionState.WindowMarginTop);
+            leftNumeric2.Value = Convert.ToDecimal(SessionState.WindowMarginBottom);
+            leftNumeric3.Value = Convert.ToDecimal(SessionState.WindowMarginLeft);
+            leftNumeric4.Value = Convert.ToDecimal(SessionState.WindowMarginRight);
+            rightNumeric1.Value = Convert.ToDecimal(SessionState.PaperMarginTop);
+            rightNumeric2.Value = Convert.ToDecimal(SessionState.PaperMarginBottom);
+            rightNumeric3.Value = Convert.ToDecimal(SessionState.PaperMarginLeft);
+            rightNumeric4.Value = Convert.ToDecimal(SessionState.PaperMarginRight);
         }
 
         private void PageMargin_FormClosing(object sender, FormClosingEventArgs e)
         {
-            SessionState.OriginX = (double)Math.Round(leftNumeric1.Value, 0);
-            SessionState.ScaleX = (double)Math.Round(leftNumeric2.Value, 0);
-            SessionState.RotationAngle = (double)Math.Round(leftNumeric3.Value, 0);
-            SessionState.LineWidth = (double)Math.Round(leftNumeric4.Value, 0);
-            SessionState.OriginY = (double)Math.Round(rightNumeric1.Value, 0);
-            SessionState.ScaleY = (double)Math.Round(rightNumeric2.Value, 0);
-            SessionState.TextHeight = (double)Math.Round(rightNumeric3.Value, 0);
-            SessionState.Tolerance = (double)Math.Round(rightNumeric4.Value, 0);
-            SessionState.IniSettings.WriteInteger(SessionState.ProjectName, StringTable.Get(14826), (int)SessionState.OriginX);
-            SessionState.IniSettings.WriteInteger(SessionState.ProjectName, StringTable.Get(14882), (int)SessionState.ScaleX);
-            SessionState.IniSettings.WriteInteger(SessionState.ProjectName, StringTable.Get(14938), (int)SessionState.RotationAngle);
-            SessionState.IniSettings.WriteInteger(SessionState.ProjectName, StringTable.Get(14994), (int)SessionState.LineWidth);
-            SessionState.IniSettings.WriteInteger(SessionState.ProjectName, StringTable.Get(14854), (int)SessionState.OriginY);
-            SessionState.IniSettings.WriteInteger(SessionState.ProjectName, StringTable.Get(14910), (int)SessionState.ScaleY);
-            SessionState.IniSettings.WriteInteger(SessionState.ProjectName, StringTable.Get(14966), (int)SessionState.TextHeight);
-            SessionState.IniSettings.WriteInteger(SessionState.ProjectName, StringTable.Get(15022), (int)SessionState.Tolerance);
+            SessionState.WindowMarginTop = (double)Math.Round(leftNumeric1.Value, 0);
+            SessionState.WindowMarginBottom = (double)Math.Round(leftNumeric2.Value, 0);
+            SessionState.WindowMarginLeft = (double)Math.Round(leftNumeric3.Value, 0);
+            SessionState.WindowMarginRight = (double)Math.Round(leftNumeric4.Value, 0);
+            SessionState.PaperMarginTop = (double)Math.Round(rightNumeric1.Value, 0);
+            SessionState.PaperMarginBottom = (double)Math.Round(rightNumeric2.Value, 0);
+            SessionState.PaperMarginLeft = (double)Math.Round(rightNumeric3.Value, 0);
+            SessionState.PaperMarginRight = (double)Math.Round(rightNumeric4.Value, 0);
+            SessionState.IniSettings.WriteInteger(SessionState.SettingsSection, StringTable.Get(14826), (int)SessionState.WindowMarginTop);
+            SessionState.IniSettings.WriteInteger(SessionState.SettingsSection, StringTable.Get(14882), (int)SessionState.WindowMarginBottom);
+            SessionState.IniSettings.WriteInteger(SessionState.SettingsSection, StringTable.Get(14938), (int)SessionState.WindowMarginLeft);
+            SessionState.IniSettings.WriteInteger(SessionState.SettingsSection, StringTable.Get(14994), (int)SessionState.WindowMarginRight);
+            SessionState.IniSettings.WriteInteger(SessionState.SettingsSection, StringTable.Get(14854), (int)SessionState.PaperMarginTop);
+            SessionState.IniSettings.WriteInteger(SessionState.SettingsSection, StringTable.Get(14910), (int)SessionState.PaperMarginBottom);
+            SessionState.IniSettings.WriteInteger(SessionState.SettingsSection, StringTable.Get(14966), (int)SessionState.PaperMarginLeft);
+            SessionState.IniSettings.WriteInteger(SessionState.SettingsSection, StringTable.Get(15022), (int)SessionState.PaperMarginRight);
         }
 
         protected override void Dispose(bool disposing)

@@ -20,10 +20,10 @@ public partial class Print
 	private void OnSelectAreaClick(object sender, EventArgs e)
 	{
 		// The flag is cleared on each pick; OnProcessTick ends the run early when it is true.
-		SessionState.IsReady = false;
-		// The printer, the media and the output folder must all be set before a window can be
+		SessionState.CancelRequested = false;
+		// The printer, the media and the style sheet must all be set before a window can be
 		// picked.
-		if (SessionState.LayerName == "" || SessionState.UserName.Trim() == "" || SessionState.OutputFolder.Trim() == "")
+		if (SessionState.PlotDeviceName == "" || SessionState.MediaName.Trim() == "" || SessionState.PlotStyleSheet.Trim() == "")
 		{
 			MessageBox.Show("\u7EB8张范围选择窗口内必须包含所有纸张！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 		}
@@ -101,45 +101,45 @@ public partial class Print
 					PlotSettingsValidator validator = PlotSettingsValidator.Current;
 					PlotSettings plotSettings = new PlotSettings(currentLayout.ModelType);
 					plotSettings.CopyFrom(currentLayout);
-					validator.SetPlotConfigurationName(plotSettings, SessionState.LayerName, null);
+					validator.SetPlotConfigurationName(plotSettings, SessionState.PlotDeviceName, null);
 					validator.RefreshLists(plotSettings);
-					// The first matching media wins. When nothing matches, DrawingTitle keeps its
+					// The first matching media wins. When nothing matches, CanonicalMediaName keeps its
 					// earlier value.
 					foreach (string canonicalName in validator.GetCanonicalMediaNameList(plotSettings))
 					{
 						string localeName = validator.GetLocaleMediaName(plotSettings, canonicalName);
-						if (SessionState.UserName.Contains(StringTable.Get(9002)))
+						if (SessionState.MediaName.Contains(StringTable.Get(9002)))
 						{
 							if (localeName.ToLower() == StringTable.Get(3000))
 							{
-								SessionState.DrawingTitle = canonicalName;
+								SessionState.CanonicalMediaName = canonicalName;
 								break;
 							}
 						}
-						else if (localeName.ToLower() == SessionState.UserName.ToLower())
+						else if (localeName.ToLower() == SessionState.MediaName.ToLower())
 						{
-							SessionState.DrawingTitle = canonicalName;
+							SessionState.CanonicalMediaName = canonicalName;
 							break;
 						}
 					}
-					if (SessionState.UserName.Contains(StringTable.Get(9002)))
+					if (SessionState.MediaName.Contains(StringTable.Get(9002)))
 					{
 						// The size is read from the text between the first '(' and the next ')',
-						// so "X(420)" gives UndoCount 420 and MaxUndo 0. The conversion throws
+						// so "X(420)" gives PaperShortSide 420 and PaperLongSide 0. The conversion throws
 						// when there is no '(' or the text is not an integer.
-						string sizeText = SessionState.UserName.Split('(')[1];
-						SessionState.UndoCount = Convert.ToInt32(sizeText.Split(')')[0]);
-						SessionState.MaxUndo = 0;
+						string sizeText = SessionState.MediaName.Split('(')[1];
+						SessionState.PaperShortSide = Convert.ToInt32(sizeText.Split(')')[0]);
+						SessionState.PaperLongSide = 0;
 					}
 					else
 					{
-						validator.SetCanonicalMediaName(plotSettings, SessionState.DrawingTitle);
+						validator.SetCanonicalMediaName(plotSettings, SessionState.CanonicalMediaName);
 						validator.RefreshLists(plotSettings);
 						Point2d paperSize = plotSettings.PlotPaperSize;
 						// Sizes are rounded and then ordered, so a 297.0 x 210.0 paper gives
-						// UndoCount 210 and MaxUndo 297.
-						SessionState.UndoCount = Math.Min((int)Math.Round(paperSize.X), (int)Math.Round(paperSize.Y));
-						SessionState.MaxUndo = Math.Max((int)Math.Round(paperSize.X), (int)Math.Round(paperSize.Y));
+						// PaperShortSide 210 and PaperLongSide 297.
+						SessionState.PaperShortSide = Math.Min((int)Math.Round(paperSize.X), (int)Math.Round(paperSize.Y));
+						SessionState.PaperLongSide = Math.Max((int)Math.Round(paperSize.X), (int)Math.Round(paperSize.Y));
 					}
 					validator.Dispose();
 					plotSettings.Dispose();
@@ -172,23 +172,23 @@ public partial class Print
 
 	/// <summary>
 	/// This resets the counters and the queue before the timer starts. In plotting mode,
-	/// openDocuments and RecentFiles are filled in the same order, so index 0 of each refers to the
+	/// openDocuments and BatchFiles are filled in the same order, so index 0 of each refers to the
 	/// same drawing.
 	/// </summary>
 	private void PrepareQueue()
 	{
 		Hide();
 		openDocuments.Clear();
-		SessionState.TkHistory.Clear();
+		SessionState.AllFileTkList.Clear();
 		SessionState.PrintedCount = 0;
-		SessionState.PendingCount = 0;
+		SessionState.FileSortMode = 0;
 		isInitialized = false;
-		if (SessionState.IsPlotting)
+		if (SessionState.PlotOpenDrawings)
 		{
 			foreach (Document item in CoreApp.DocumentManager)
 			{
 				openDocuments.Add(item);
-				SessionState.RecentFiles.Add(item.Name);
+				SessionState.BatchFiles.Add(item.Name);
 			}
 		}
 		else if (CoreApp.DocumentManager.MdiActiveDocument.Name.ToLower() == "drawing1.dwg" && CoreApp.GetSystemVariable("FILEDIA").ToString() == "1")
@@ -207,9 +207,9 @@ public partial class Print
 		if (!isInitialized)
 		{
 			StringCollection stringCollection = new StringCollection();
-			for (int i = 0; i <= SessionState.RecentFiles.Count - 1; i++)
+			for (int i = 0; i <= SessionState.BatchFiles.Count - 1; i++)
 			{
-				stringCollection.Add(System.IO.Path.GetFileName(SessionState.RecentFiles[i]));
+				stringCollection.Add(System.IO.Path.GetFileName(SessionState.BatchFiles[i]));
 			}
 			if (printResources != null)
 			{
@@ -227,7 +227,7 @@ public partial class Print
 			MethodInfo methodInfo2 = window.GetType().GetMethod("GetWindowTopLeft");
 			Size size = default(Size);
 			Point point = default(Point);
-			if (SessionState.ItemCount <= 182)
+			if (SessionState.HostVersion <= 182)
 			{
 				size = (Size)propertyInfo.GetValue(window, null);
 				point = (Point)propertyInfo2.GetValue(window, null);
@@ -243,35 +243,35 @@ public partial class Print
 			printResources.Top = point.Y;
 			isInitialized = true;
 			// The parent window stays disabled until one of the finishing paths enables it again.
-			NativeApi.ControlFlags.EnableWindow(SessionState.ParentHandle, false);
+			NativeApi.ControlFlags.EnableWindow(SessionState.CadWindowHandle, false);
 		}
-		// One file is handled per tick. The timer is re-armed only while IsReady stays false;
-		// IsReady being true ends the run early.
-		if (SessionState.RecentFiles.Count > 0)
+		// One file is handled per tick. The timer is re-armed only while CancelRequested stays false;
+		// CancelRequested being true ends the run early.
+		if (SessionState.BatchFiles.Count > 0)
 		{
-			if (SessionState.IsPlotting)
+			if (SessionState.PlotOpenDrawings)
 			{
 				CoreApp.DocumentManager.MdiActiveDocument = openDocuments[0];
 				openDocuments.RemoveAt(0);
 			}
-			PrintRes.PrintResLst.Add(SWndProc.Belrevel_OutPrint(SessionState.RecentFiles[0]));
-			SessionState.RecentFiles.RemoveAt(0);
-			if (!SessionState.IsReady)
+			PrintRes.PrintResLst.Add(SWndProc.Belrevel_OutPrint(SessionState.BatchFiles[0]));
+			SessionState.BatchFiles.RemoveAt(0);
+			if (!SessionState.CancelRequested)
 			{
 				processTimer.Enabled = true;
 				return;
 			}
-			SessionState.LayerCount = 0;
-			SessionState.RecentFiles.Clear();
-			NativeApi.ControlFlags.EnableWindow(SessionState.ParentHandle, true);
+			SessionState.BatchSpace = 0;
+			SessionState.BatchFiles.Clear();
+			NativeApi.ControlFlags.EnableWindow(SessionState.CadWindowHandle, true);
 			MessageBox.Show(StringTable.Get(9164), "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			return;
 		}
 		// Once every file has been handled, entries are sorted and plotted one per tick by
 		// documentTimer.
-		if (SessionState.IsLocked && SessionState.ColumnCount == 1)
+		if (SessionState.FileSort && SessionState.OutputMode == 1)
 		{
-			string sortOrder = SessionState.DefaultIni.ReadString(SessionState.ClipboardText, StringTable.Get(2056), StringTable.Get(2170));
+			string sortOrder = SessionState.TkSetIni.ReadString(SessionState.TkSetName, StringTable.Get(2056), StringTable.Get(2170));
 			// The keys are applied from index 3 down to 0, so sortOrder[0] is applied last.
 			// sortOrder needs at least four characters, and any character other than '0'-'3' is
 			// skipped.
@@ -280,37 +280,37 @@ public partial class Print
 				switch (sortOrder[i])
 				{
 					case '0':
-						AcadNativeMethods.SortBySetOneKey(ref SessionState.TkHistory);
+						AcadNativeMethods.SortBySetOneKey(ref SessionState.AllFileTkList);
 						break;
 					case '1':
-						AcadNativeMethods.SortBySetTwoKey(ref SessionState.TkHistory);
+						AcadNativeMethods.SortBySetTwoKey(ref SessionState.AllFileTkList);
 						break;
 					case '2':
-						AcadNativeMethods.SortBySetThreeKey(ref SessionState.TkHistory);
+						AcadNativeMethods.SortBySetThreeKey(ref SessionState.AllFileTkList);
 						break;
 					case '3':
-						AcadNativeMethods.SortBySetFourKey(ref SessionState.TkHistory);
+						AcadNativeMethods.SortBySetFourKey(ref SessionState.AllFileTkList);
 						break;
 				}
 			}
 			documentTimer.Enabled = true;
 			return;
 		}
-		SessionState.LayerCount = 0;
-		SessionState.RecentFiles.Clear();
-		NativeApi.ControlFlags.EnableWindow(SessionState.ParentHandle, true);
+		SessionState.BatchSpace = 0;
+		SessionState.BatchFiles.Clear();
+		NativeApi.ControlFlags.EnableWindow(SessionState.CadWindowHandle, true);
 		MessageBox.Show(string.Concat("共成功打印图纸", SessionState.PrintedCount, "张！"), "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 	}
 
 	private void OnDocumentTick(object sender, EventArgs e)
 	{
 		documentTimer.Enabled = false;
-		if (SessionState.TkHistory.Count > 0)
+		if (SessionState.AllFileTkList.Count > 0)
 		{
-			TkStruct tkStruct = SessionState.TkHistory[0];
+			TkStruct tkStruct = SessionState.AllFileTkList[0];
 			Document document = CoreApp.DocumentManager.MdiActiveDocument;
 			DocumentLock documentLock = null;
-			if (!SessionState.IsPlotting)
+			if (!SessionState.PlotOpenDrawings)
 			{
 				if (tkStruct.FileName.ToLower() != document.Name.ToLower())
 				{
@@ -326,7 +326,7 @@ public partial class Print
 					catch
 					{
 						// The entry is dropped, and the next tick goes on with the rest.
-						SessionState.TkHistory.RemoveAt(0);
+						SessionState.AllFileTkList.RemoveAt(0);
 						documentTimer.Enabled = true;
 						return;
 					}
@@ -340,10 +340,10 @@ public partial class Print
 			}
 			AcadNativeMethods.PlotSelection(new List<TkStruct>() { tkStruct }, false);
 			documentLock?.Dispose();
-			SessionState.TkHistory.RemoveAt(0);
-			if (SessionState.TkHistory.Count > 0)
+			SessionState.AllFileTkList.RemoveAt(0);
+			if (SessionState.AllFileTkList.Count > 0)
 			{
-				if (!SessionState.IsPlotting && SessionState.TkHistory[0].FileName.ToLower() != document.Name.ToLower())
+				if (!SessionState.PlotOpenDrawings && SessionState.AllFileTkList[0].FileName.ToLower() != document.Name.ToLower())
 				{
 					HostApplicationServices.WorkingDatabase = document.Database;
 					try
@@ -364,7 +364,7 @@ public partial class Print
 			else
 			{
 				// In plotting mode the drawings are the user's own open ones, and they stay open.
-				if (!SessionState.IsPlotting)
+				if (!SessionState.PlotOpenDrawings)
 				{
 					HostApplicationServices.WorkingDatabase = document.Database;
 					try
@@ -378,18 +378,18 @@ public partial class Print
 						document.CloseAndDiscard();
 					}
 				}
-				SessionState.LayerCount = 0;
-				SessionState.RecentFiles.Clear();
-				NativeApi.ControlFlags.EnableWindow(SessionState.ParentHandle, true);
+				SessionState.BatchSpace = 0;
+				SessionState.BatchFiles.Clear();
+				NativeApi.ControlFlags.EnableWindow(SessionState.CadWindowHandle, true);
 				MessageBox.Show(string.Concat("共成功打印图纸", SessionState.PrintedCount, "张！"), "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 		}
 		else
 		{
 			// Nothing was collected, or the last entries could not be opened: the run ends here.
-			SessionState.LayerCount = 0;
-			SessionState.RecentFiles.Clear();
-			NativeApi.ControlFlags.EnableWindow(SessionState.ParentHandle, true);
+			SessionState.BatchSpace = 0;
+			SessionState.BatchFiles.Clear();
+			NativeApi.ControlFlags.EnableWindow(SessionState.CadWindowHandle, true);
 			MessageBox.Show(string.Concat("共成功打印图纸", SessionState.PrintedCount, "张！"), "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 		}
 	}

@@ -676,27 +676,27 @@ namespace CalsaTra
         //
         private void RunButtonClick(object sender, EventArgs e)
         {
-            // These are cleared and IsReady reset before validation, so they stay cleared even
+            // These are cleared and CancelRequested reset before validation, so they stay cleared even
             // when a check below rejects the run.
-            AppState.SessionState.ReferenceAttributes.Clear();
-            AppState.SessionState.BlockAttributes.Clear();
-            AppState.SessionState.IsReady = false;
+            AppState.SessionState.XrefFrameCache.Clear();
+            AppState.SessionState.BlockFrameCache.Clear();
+            AppState.SessionState.CancelRequested = false;
 
             //打印参数检测
-            if (AppState.SessionState.LayerName == "" || AppState.SessionState.UserName.Trim() == "" || AppState.SessionState.OutputFolder.Trim() == "")
+            if (AppState.SessionState.PlotDeviceName == "" || AppState.SessionState.MediaName.Trim() == "" || AppState.SessionState.PlotStyleSheet.Trim() == "")
             {
                 MessageBox.Show("\"打印尺寸参数设置中\"含非法字符！\n请选\"页面尺寸参数设置\"再设置一次！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             //页面尺寸单位检测
-            if (AppState.SessionState.SnapToGrid == false && AppState.SessionState.ShowLabels == false && AppState.SessionState.AutoSave == false && AppState.SessionState.IsSelecting == false)
+            if (AppState.SessionState.FindBlockFrames == false && AppState.SessionState.FindPolylineFrames == false && AppState.SessionState.FindRegionFrames == false && AppState.SessionState.FindLineFrames == false)
             {
                 MessageBox.Show("\"打印尺寸参数设置中\"含非法字符！\n请选\"页面尺寸参数设置\"再设置一次！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
             //打印范围检测
-            if (AppState.SessionState.DefaultFont == "" && AppState.SessionState.SnapToGrid == true && AppState.SessionState.ShowLabels == false && AppState.SessionState.AutoSave == false && AppState.SessionState.IsSelecting == false)
+            if (AppState.SessionState.FrameBlockNames == "" && AppState.SessionState.FindBlockFrames == true && AppState.SessionState.FindPolylineFrames == false && AppState.SessionState.FindRegionFrames == false && AppState.SessionState.FindLineFrames == false)
             {
                 MessageBox.Show("\"打印尺寸参数设置中\"含非法字符！\n请选\"页面尺寸参数设置\"再设置一次！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -708,28 +708,28 @@ namespace CalsaTra
             {
                 if (fileListView.Enabled && fileListView.Items.Count > 0)
                 {
-                    AppState.SessionState.LayerCount = 2;
+                    AppState.SessionState.BatchSpace = 2;
 
                     //重新导出清单
-                    AppState.SessionState.RecentFiles.Clear();
+                    AppState.SessionState.BatchFiles.Clear();
                     for (int i = 0; i <= fileListView.Items.Count - 1; i++)
                     {
-                        AppState.SessionState.RecentFiles.Add(fileListView.Items[i].Text);
+                        AppState.SessionState.BatchFiles.Add(fileListView.Items[i].Text);
                     }
                     //重新导出清单结束
 
                     PrepareQueue();
                 }
-                else if (AppState.SessionState.IsPlotting)
+                else if (AppState.SessionState.PlotOpenDrawings)
                 {
-                    AppState.SessionState.LayerCount = 2;
+                    AppState.SessionState.BatchSpace = 2;
 
                     PrepareQueue();
                 }
             }
             else
             {
-                AppState.SessionState.PendingCount = 1;  //判断为转图片
+                AppState.SessionState.FileSortMode = 1;  //判断为转图片
 
                 List<TkStruct> outlines = new List<TkStruct>();
                 // Group code 410 is the DXF layout name, so only outlines on the current layout
@@ -750,8 +750,8 @@ namespace CalsaTra
 
                 Hide();
 
-                // ColumnCount selects which routine handles the outlines.
-                if (AppState.SessionState.ColumnCount == 0)
+                // OutputMode selects which routine handles the outlines.
+                if (AppState.SessionState.OutputMode == 0)
                 {
                     CadInterop.AcadNativeMethods.BuildSortedTokenString(outlines);
                 }

@@ -21,7 +21,7 @@ namespace CalsaTra
         /// </summary>
         private void OnOptionOneChecked(object sender, EventArgs e)
         {
-            AppState.SessionState.IsSelecting = plotTransparencyCheckBox.Checked;
+            AppState.SessionState.FindLineFrames = plotTransparencyCheckBox.Checked;
         }
 
         private void OnPageMarginClick(object sender, EventArgs e)
@@ -47,7 +47,7 @@ namespace CalsaTra
             }
             li.Reverse();
             commentTextBox.Lines = li.ToArray();
-            AppState.SessionState.DefaultFont = commentTextBox.Text.Replace("&", "").Replace(System.Environment.NewLine, "%%%");
+            AppState.SessionState.FrameBlockNames = commentTextBox.Text.Replace("&", "").Replace(System.Environment.NewLine, "%%%");
 
         }
         private void OnToggleLayoutPanel(object sender, EventArgs e)
@@ -104,7 +104,7 @@ namespace CalsaTra
         /// </summary>
         private void AddPaperSizeIfAvailable(int width, int height, string weight)
         {
-            object[] ooooo = new object[] { AppState.SessionState.LayerName, width, height };
+            object[] ooooo = new object[] { AppState.SessionState.PlotDeviceName, width, height };
             if (((IntPtr)CadInterop.AcadNativeMethods.InvokeBelrevelData(new StringBuilder("shapeCode"), ref ooooo, ooooo.Length)).ToInt32() == 1)
             {
                 System.Drawing.Printing.PrinterSettings aa = new System.Drawing.Printing.PrinterSettings();
@@ -126,10 +126,10 @@ namespace CalsaTra
         /// </summary>
         private void RefreshPaperSizes(object sender, EventArgs e)
         {
-            AppState.SessionState.LayerName = deviceComboBox.Text.Replace("&", "");
-            string smallSize = AppState.SessionState.UserName;
+            AppState.SessionState.PlotDeviceName = deviceComboBox.Text.Replace("&", "");
+            string smallSize = AppState.SessionState.MediaName;
             paperSizeComboBox.Items.Clear();
-            object[] ooooo = new object[] { AppState.SessionState.LayerName };
+            object[] ooooo = new object[] { AppState.SessionState.PlotDeviceName };
             // The value m picks the source of the fixed entries. A value of 1 adds the whole list
             // unconditionally. Values of 2 and 3 test each size through AddPaperSizeIfAvailable.
             // Any other value adds no fixed entries.
@@ -211,22 +211,22 @@ namespace CalsaTra
 
         private void OnPaperNameChanged(object sender, EventArgs e)
         {
-            AppState.SessionState.UserName = paperSizeComboBox.Text.Replace("&", "");
+            AppState.SessionState.MediaName = paperSizeComboBox.Text.Replace("&", "");
         }
 
         private void OnPlotStyleIndexChanged(object sender, EventArgs e)
         {
-            AppState.SessionState.RowCount = scaleModeComboBox.SelectedIndex;
+            AppState.SessionState.FrameSizeMode = scaleModeComboBox.SelectedIndex;
         }
 
         private void OnStampTextChanged(object sender, EventArgs e)
         {
-            AppState.SessionState.OutputFolder = plotStyleComboBox.Text.Replace("&", "");
+            AppState.SessionState.PlotStyleSheet = plotStyleComboBox.Text.Replace("&", "");
         }
 
         private void OnShowPreviewChecked(object sender, EventArgs e)
         {
-            AppState.SessionState.IsDragging = centerPlotCheckBox.Checked;
+            AppState.SessionState.KeepLayoutStyleSheet = centerPlotCheckBox.Checked;
         }
 
         private void LoadPlotDevices(object sender, EventArgs e)
@@ -266,7 +266,7 @@ namespace CalsaTra
 
         private void OnOutputPathChanged(object sender, EventArgs e)
         {
-            AppState.SessionState.TemplatePath = fileNameTextBox.Text.Trim();
+            AppState.SessionState.ImageOutputFolder = fileNameTextBox.Text.Trim();
         }
 
         private void BrowseOutputFolder(object sender, EventArgs e)
@@ -281,7 +281,7 @@ namespace CalsaTra
 
         private void OnModeSelectionChanged(object sender, EventArgs e)
         {
-            AppState.SessionState.ColumnCount = shadePlotComboBox.SelectedIndex;
+            AppState.SessionState.OutputMode = shadePlotComboBox.SelectedIndex;
             // Only indexes 0 and 1 switch panels. Any other index just stores the value.
             if (shadePlotComboBox.SelectedIndex == 0)
             {
@@ -309,17 +309,17 @@ namespace CalsaTra
 
         private void SetModeOne(object sender, EventArgs e)
         {
-            AppState.SessionState.ZoomLevel = 1;
+            AppState.SessionState.FrameOrder = 1;
         }
 
         private void SetModeTwo(object sender, EventArgs e)
         {
-            AppState.SessionState.ZoomLevel = 2;
+            AppState.SessionState.FrameOrder = 2;
         }
 
         private void OnProfileSelectionChanged(object sender, EventArgs e)
         {
-            AppState.SessionState.ClipboardText = comboBox6.Text.Replace("&", "");
+            AppState.SessionState.TkSetName = comboBox6.Text.Replace("&", "");
             if (comboBox6.SelectedIndex > -1)
             {
                 clearAllButton.Enabled = true;
@@ -336,7 +336,7 @@ namespace CalsaTra
         /// </summary>
         private void OnDeleteProfileClick(object sender, EventArgs e)
         {
-            AppState.SessionState.DefaultIni.EraseSection(comboBox6.Text);
+            AppState.SessionState.TkSetIni.EraseSection(comboBox6.Text);
             comboBox6.Items.Remove(comboBox6.Text);
             if (comboBox6.Items.Count > 0)
             {
@@ -370,24 +370,24 @@ namespace CalsaTra
 
         private void OnFlagFiveChanged(object sender, EventArgs e)
         {
-            AppState.SessionState.ExportPdf = rememberLayoutCheckBox.Checked;
+            AppState.SessionState.FitToPaper = rememberLayoutCheckBox.Checked;
         }
 
         private void SaveTitleText(object sender, EventArgs e)
         {
-            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, StringTable.Get(7128), excludeTextBox.Text.Trim());
+            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.SettingsSection, StringTable.Get(7128), excludeTextBox.Text.Trim());
         }
 
         private void OnOverwriteChanged(object sender, EventArgs e)
         {
-            AppState.SessionState.IsLocked = overwriteCheckBox.Checked;
+            AppState.SessionState.FileSort = overwriteCheckBox.Checked;
         }
 
         private void OnUseDefaultChanged(object sender, EventArgs e)
         {
 
             fileListView.Enabled = !showLogCheckBox.Checked;
-            AppState.SessionState.IsPlotting = showLogCheckBox.Checked;
+            AppState.SessionState.PlotOpenDrawings = showLogCheckBox.Checked;
 
         }
 
@@ -395,7 +395,7 @@ namespace CalsaTra
         {
 
 
-            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, StringTable.Get(7190), containsTextBox.Text.Trim());
+            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.SettingsSection, StringTable.Get(7190), containsTextBox.Text.Trim());
 
         }
 
@@ -408,7 +408,7 @@ namespace CalsaTra
         {
             if (containsFilterRadio.Checked)
             {
-                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, StringTable.Get(7214), 1);
+                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.SettingsSection, StringTable.Get(7214), 1);
             }
             // The filter text box is usable only with its own radio selected.
             containsTextBox.Enabled = containsFilterRadio.Checked;
@@ -418,7 +418,7 @@ namespace CalsaTra
         {
             if (digitsOnlyRadio.Checked)
             {
-                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, StringTable.Get(7214), 2);
+                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.SettingsSection, StringTable.Get(7214), 2);
             }
         }
 
@@ -426,7 +426,7 @@ namespace CalsaTra
         {
             if (lettersOnlyRadio.Checked)
             {
-                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, StringTable.Get(7214), 3);
+                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.SettingsSection, StringTable.Get(7214), 3);
 
             }
         }
@@ -436,7 +436,7 @@ namespace CalsaTra
 
             if (rotation270RadioButton.Checked)
             {
-                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, StringTable.Get(7214), 4);
+                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.SettingsSection, StringTable.Get(7214), 4);
 
             }
         }

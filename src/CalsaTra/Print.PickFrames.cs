@@ -26,20 +26,20 @@ namespace CalsaTra
         {
             // The extents caches and the ready flag are reset on every run, so boxes from an
             // earlier drawing or an edited block are never reused.
-            SessionState.ReferenceAttributes.Clear();
-            SessionState.BlockAttributes.Clear();
-            SessionState.IsReady = false;
-            // LayerName is used as the plot device at 949, and UserName is matched against media
+            SessionState.XrefFrameCache.Clear();
+            SessionState.BlockFrameCache.Clear();
+            SessionState.CancelRequested = false;
+            // PlotDeviceName is used as the plot device at 949, and MediaName is matched against media
             // names below. Both must be set before picking starts.
-            if (SessionState.LayerName == "" || SessionState.UserName.Trim() == "" || SessionState.OutputFolder.Trim() == "")
+            if (SessionState.PlotDeviceName == "" || SessionState.MediaName.Trim() == "" || SessionState.PlotStyleSheet.Trim() == "")
             {
                 MessageBox.Show("请指定打印机、纸张、打印比例", "提示", MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
                 return;
             }
-            // Each flag enables one entity kind: SnapToGrid for block references, ShowLabels for
-            // polylines, AutoSave for regions. At least one must be set.
-            if (!SessionState.SnapToGrid && !SessionState.ShowLabels && !SessionState.AutoSave)
+            // Each flag enables one entity kind: FindBlockFrames for block references, FindPolylineFrames for
+            // polylines, FindRegionFrames for regions. At least one must be set.
+            if (!SessionState.FindBlockFrames && !SessionState.FindPolylineFrames && !SessionState.FindRegionFrames)
             {
                 MessageBox.Show("请选择图纸标的类型", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -60,9 +60,9 @@ namespace CalsaTra
             // The prompt lists only the enabled kinds, in the same order as the flags, joined by
             // '、'.
             string msg = "";
-            if (SessionState.SnapToGrid) msg += "图幅标号、";
-            if (SessionState.ShowLabels) msg += "文字、";
-            if (SessionState.AutoSave) msg += "图框、";
+            if (SessionState.FindBlockFrames) msg += "图幅标号、";
+            if (SessionState.FindPolylineFrames) msg += "文字、";
+            if (SessionState.FindRegionFrames) msg += "图框、";
             msg = msg.TrimEnd('、');
             int selectedCount = 0;
             while (true)
@@ -108,7 +108,7 @@ namespace CalsaTra
                     }
                     if (acEnt is Polyline || acEnt is Polyline2d || acEnt is Polyline3d)
                     {
-                        if (!SessionState.ShowLabels)
+                        if (!SessionState.FindPolylineFrames)
                         {
                             acDocEd.WriteMessage("\n该图元类型未被选中.");
                             acEnt = null;
@@ -236,7 +236,7 @@ namespace CalsaTra
                     }
                     if (acEnt is Region)
                     {
-                        if (!SessionState.AutoSave)
+                        if (!SessionState.FindRegionFrames)
                         {
                             acDocEd.WriteMessage("\n该图元类型未被选中.");
                             acEnt = null;
@@ -420,7 +420,7 @@ namespace CalsaTra
                     }
                     if (acEnt is BlockReference)
                     {
-                        if (!SessionState.SnapToGrid)
+                        if (!SessionState.FindBlockFrames)
                         {
                             acDocEd.WriteMessage("\n该图元类型未被选中.");
                             acEnt = null;
@@ -767,7 +767,7 @@ namespace CalsaTra
                         // FileName test depends on that, so RefAttr, like BlockAttr below, must
                         // stay a value type, or a miss would throw here.
                         var refAttr =
-                            SessionState.ReferenceAttributes.Find(r => r.FileName == blockRecord.PathName);
+                            SessionState.XrefFrameCache.Find(r => r.FileName == blockRecord.PathName);
                         // A cache hit reuses the box from an earlier pick of the same xref path or
                         // block name in this run. The caches are cleared at the start of each run.
                         if (refAttr.FileName != null)
@@ -778,7 +778,7 @@ namespace CalsaTra
                         else
                         {
                             var blockAttr =
-                                SessionState.BlockAttributes.Find(r => r.BlockName == blockRecord.Name);
+                                SessionState.BlockFrameCache.Find(r => r.BlockName == blockRecord.Name);
                             if (blockAttr.BlockName != null)
                             {
                                 point2dMin = blockAttr.MinPt;
@@ -796,7 +796,7 @@ namespace CalsaTra
                                     DBObject dBObject = acTrans.GetObject(objectId, OpenMode.ForRead);
                                     if (dBObject is BlockReference)
                                     {
-                                        if (SessionState.ExtraOption)
+                                        if (SessionState.ScanNestedReferences)
                                         {
                                             BlockReference blockReference2 = (BlockReference)dBObject;
                                             // Nested references count only when their rotation is
@@ -808,16 +808,16 @@ namespace CalsaTra
                                                 {
                                                     // This only probes whether the extents property can
                                                     // be read. The value is discarded, and a nested
-                                                    // reference that throws is skipped. ItemCount picks
+                                                    // reference that throws is skipped. HostVersion picks
                                                     // the property name in the same three ranges (≤162,
                                                     // ≤172, above) at every reflection site in this
                                                     // method. Keep them identical.
-                                                    if (SessionState.ItemCount <= 162)
+                                                    if (SessionState.HostVersion <= 162)
                                                     {
                                                         PropertyInfo property = dBObject.GetType().GetProperty("GeometricExtents");
                                                         property.GetValue(dBObject, null);
                                                     }
-                                                    else if (SessionState.ItemCount <= 172)
+                                                    else if (SessionState.HostVersion <= 172)
                                                     {
                                                         PropertyInfo property2 = dBObject.GetType().GetProperty("Bounds");
                                                         property2.GetValue(dBObject, null);
@@ -853,12 +853,12 @@ namespace CalsaTra
                                                             if (!layerTableRecord.IsOff && !layerTableRecord.IsFrozen)
                                                             {
                                                                 Extents3d entityExtents = new Extents3d();
-                                                                if (SessionState.ItemCount <= 162)
+                                                                if (SessionState.HostVersion <= 162)
                                                                 {
                                                                     PropertyInfo property4 = dBObject2.GetType().GetProperty("GeometricExtents");
                                                                     entityExtents = (Extents3d)property4.GetValue(dBObject2, null);
                                                                 }
-                                                                else if (SessionState.ItemCount <= 172)
+                                                                else if (SessionState.HostVersion <= 172)
                                                                 {
                                                                     PropertyInfo property5 = dBObject2.GetType().GetProperty("Bounds");
                                                                     entityExtents = (Extents3d)property5.GetValue(dBObject2, null);
@@ -928,12 +928,12 @@ namespace CalsaTra
                                         if (!layerTableRecord2.IsOff && !layerTableRecord2.IsFrozen)
                                         {
                                             Extents3d extents3d3 = new Extents3d();
-                                            if (SessionState.ItemCount <= 162)
+                                            if (SessionState.HostVersion <= 162)
                                             {
                                                 PropertyInfo property7 = dBObject.GetType().GetProperty("GeometricExtents");
                                                 extents3d3 = (Extents3d)property7.GetValue(dBObject, null);
                                             }
-                                            else if (SessionState.ItemCount <= 172)
+                                            else if (SessionState.HostVersion <= 172)
                                             {
                                                 PropertyInfo property8 = dBObject.GetType().GetProperty("Bounds");
                                                 extents3d3 = (Extents3d)property8.GetValue(dBObject, null);
@@ -975,7 +975,7 @@ namespace CalsaTra
                                         MinPt = point2dMin,
                                         MaxPt = point2dMax
                                     };
-                                    SessionState.ReferenceAttributes.Add(newRefAttr);
+                                    SessionState.XrefFrameCache.Add(newRefAttr);
                                 }
                                 else
                                 {
@@ -985,7 +985,7 @@ namespace CalsaTra
                                         MinPt = point2dMin,
                                         MaxPt = point2dMax
                                     };
-                                    SessionState.BlockAttributes.Add(newBlockAttr);
+                                    SessionState.BlockFrameCache.Add(newBlockAttr);
                                 }
                             }
                         }
@@ -1066,49 +1066,49 @@ namespace CalsaTra
                 // Settings start as a copy of the current layout and are then pointed at the
                 // chosen device. RefreshLists reloads the media names for that device.
                 plSetting.CopyFrom(acLayout1);
-                plSvr.SetPlotConfigurationName(plSetting, SessionState.LayerName, null);
+                plSvr.SetPlotConfigurationName(plSetting, SessionState.PlotDeviceName, null);
                 plSvr.RefreshLists(plSetting);
 
                 //设置详细内容以及如何有效替代“绘图设置”，根据该布局相匹配一个可得到的媒介名称
                 foreach (string m_stringMediaSize in plSvr.GetCanonicalMediaNameList(plSetting))
                 {
                     string str1 = plSvr.GetLocaleMediaName(plSetting, m_stringMediaSize);
-                    if (SessionState.UserName.Contains(@"(自定义)"))
+                    if (SessionState.MediaName.Contains(@"(自定义)"))
                     {
                         if (str1.ToLower() == @"(自定义)")
                         {
-                            SessionState.DrawingTitle = m_stringMediaSize;
+                            SessionState.CanonicalMediaName = m_stringMediaSize;
                             break;
                         }
                     }
                     else
                     {
-                        if (str1.ToLower() == SessionState.UserName.ToLower())
+                        if (str1.ToLower() == SessionState.MediaName.ToLower())
                         {
-                            SessionState.DrawingTitle = m_stringMediaSize;
+                            SessionState.CanonicalMediaName = m_stringMediaSize;
                             break;
                         }
                     }
                 }
 
-                if (SessionState.UserName.Contains(@"(自定义)"))
+                if (SessionState.MediaName.Contains(@"(自定义)"))
                 {
                     // For the custom case, the text between the first '(' and the next ')' must be
                     // an integer, or Convert.ToInt32 throws. Example: "W(600)(自定义)" gives
-                    // UndoCount 600 and MaxUndo 0.
-                    var str1 = SessionState.UserName.Split('(')[1];
-                    SessionState.UndoCount = Convert.ToInt32(str1.Split(')')[0]);
-                    SessionState.MaxUndo = 0;
+                    // PaperShortSide 600 and PaperLongSide 0.
+                    var str1 = SessionState.MediaName.Split('(')[1];
+                    SessionState.PaperShortSide = Convert.ToInt32(str1.Split(')')[0]);
+                    SessionState.PaperLongSide = 0;
                 }
                 else
                 {
-                    plSvr.SetCanonicalMediaName(plSetting, SessionState.DrawingTitle);
+                    plSvr.SetCanonicalMediaName(plSetting, SessionState.CanonicalMediaName);
                     plSvr.RefreshLists(plSetting);
-                    // Paper sides are rounded, with UndoCount taking the shorter and MaxUndo the
-                    // longer. Example: a 297.0 × 210.0 paper size gives UndoCount 210 and MaxUndo
+                    // Paper sides are rounded, with PaperShortSide taking the shorter and PaperLongSide the
+                    // longer. Example: a 297.0 × 210.0 paper size gives PaperShortSide 210 and PaperLongSide
                     // 297.
-                    SessionState.UndoCount = Math.Min((int)Math.Round(plSetting.PlotPaperSize.X), (int)Math.Round(plSetting.PlotPaperSize.Y));
-                    SessionState.MaxUndo = Math.Max((int)Math.Round(plSetting.PlotPaperSize.X), (int)Math.Round(plSetting.PlotPaperSize.Y));
+                    SessionState.PaperShortSide = Math.Min((int)Math.Round(plSetting.PlotPaperSize.X), (int)Math.Round(plSetting.PlotPaperSize.Y));
+                    SessionState.PaperLongSide = Math.Max((int)Math.Round(plSetting.PlotPaperSize.X), (int)Math.Round(plSetting.PlotPaperSize.Y));
                 }
                 // The validator, settings and transaction are all released before PlotSelection
                 // runs. What it gets is frames and the values set in SessionState.

@@ -13,27 +13,27 @@ namespace CalsaTra
     {
         private void AllButtonClick(object i, EventArgs o)
         {
-            // Shared attribute lists and the ready flag are reset before any check, so even a
+            // The frame caches and the cancel flag are reset before any check, so even a
             // rejected click leaves no results from an earlier run.
-            SessionState.ReferenceAttributes.Clear();
-            SessionState.BlockAttributes.Clear();
-            SessionState.IsReady = false;
+            SessionState.XrefFrameCache.Clear();
+            SessionState.BlockFrameCache.Clear();
+            SessionState.CancelRequested = false;
 
-            // User name and output folder are trimmed, so whitespace-only values count as missing;
-            // the layer name must only be non-empty.
-            if (SessionState.LayerName == "" || SessionState.UserName.Trim() == "" || SessionState.OutputFolder.Trim() == "")
+            // Media name and style sheet are trimmed, so whitespace-only values count as missing;
+            // the plot device name must only be non-empty.
+            if (SessionState.PlotDeviceName == "" || SessionState.MediaName.Trim() == "" || SessionState.PlotStyleSheet.Trim() == "")
             {
                 MessageBox.Show("请选择需要提取构件属性的构件类型!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            // At least one of the four component-type flags must be set.
-            if (!SessionState.SnapToGrid && !SessionState.ShowLabels && !SessionState.AutoSave && !SessionState.IsSelecting)
+            // At least one of the four frame detectors must be set.
+            if (!SessionState.FindBlockFrames && !SessionState.FindPolylineFrames && !SessionState.FindRegionFrames && !SessionState.FindLineFrames)
             {
                 MessageBox.Show("请选择需要提取构件属性的构件类型!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            // When SnapToGrid is the only flag set, a non-empty DefaultFont is also required.
-            if (SessionState.DefaultFont == "" && SessionState.SnapToGrid == true && SessionState.ShowLabels == false && SessionState.AutoSave == false && SessionState.IsSelecting == false)
+            // When FindBlockFrames is the only flag set, a non-empty FrameBlockNames is also required.
+            if (SessionState.FrameBlockNames == "" && SessionState.FindBlockFrames == true && SessionState.FindPolylineFrames == false && SessionState.FindRegionFrames == false && SessionState.FindLineFrames == false)
             {
                 MessageBox.Show("请选择需要提取构件属性的构件类型!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -42,31 +42,31 @@ namespace CalsaTra
             {
                 if (fileListView.Enabled && fileListView.Items.Count > 0)
                 {
-                    // The whole-drawing path queues with LayerCount 3; the window path uses 1.
-                    SessionState.LayerCount = 3;
-                    // RecentFiles is rebuilt from the list view in display order, replacing any
+                    // The whole-drawing path queues with BatchSpace 3; the window path uses 1.
+                    SessionState.BatchSpace = 3;
+                    // BatchFiles is rebuilt from the list view in display order, replacing any
                     // earlier contents.
-                    SessionState.RecentFiles.Clear();
+                    SessionState.BatchFiles.Clear();
                     for (int i_ = 0; i_ <= fileListView.Items.Count - 1; i_++)
                     {
-                        SessionState.RecentFiles.Add(fileListView.Items[i_].Text);
+                        SessionState.BatchFiles.Add(fileListView.Items[i_].Text);
                     }
                     PrepareQueue();
                 }
                 else
                 {
-                    // With no listed files, queueing happens only while IsPlotting is set;
+                    // With no listed files, queueing happens only while PlotOpenDrawings is set;
                     // otherwise the click does nothing further.
-                    if (SessionState.IsPlotting)
+                    if (SessionState.PlotOpenDrawings)
                     {
-                        SessionState.LayerCount = 3;
+                        SessionState.BatchSpace = 3;
                         PrepareQueue();
                     }
                 }
             }
             else
             {
-                SessionState.PendingCount = 1;
+                SessionState.FileSortMode = 1;
                 List<TkStruct> bComItemInfos = new List<TkStruct>();
                 // The empty filter and default points with true make the collection cover the
                 // whole drawing.
@@ -82,9 +82,9 @@ namespace CalsaTra
                     // The dialog is hidden only once components were found; on an empty result it
                     // stays open.
                     Hide();
-                    // A ColumnCount of 0 fills the table through BuildSortedTokenString; any other
+                    // An OutputMode of 0 fills the table through BuildSortedTokenString; any other
                     // value goes to PDFOutOneFileRune.
-                    if (SessionState.ColumnCount == 0)
+                    if (SessionState.OutputMode == 0)
                     {
                         AcadNativeMethods.BuildSortedTokenString(bComItemInfos);
                     }
@@ -98,21 +98,21 @@ namespace CalsaTra
 
         private void WindowButtonClick(object i, EventArgs o)
         {
-            SessionState.ReferenceAttributes.Clear();
-            SessionState.BlockAttributes.Clear();
-            SessionState.IsReady = false;
+            SessionState.XrefFrameCache.Clear();
+            SessionState.BlockFrameCache.Clear();
+            SessionState.CancelRequested = false;
 
-            if (SessionState.LayerName == "" || SessionState.UserName.Trim() == "" || SessionState.OutputFolder.Trim() == "")
+            if (SessionState.PlotDeviceName == "" || SessionState.MediaName.Trim() == "" || SessionState.PlotStyleSheet.Trim() == "")
             {
                 MessageBox.Show("模板设置不完整!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            if (!SessionState.SnapToGrid && !SessionState.ShowLabels && !SessionState.AutoSave && !SessionState.IsSelecting)
+            if (!SessionState.FindBlockFrames && !SessionState.FindPolylineFrames && !SessionState.FindRegionFrames && !SessionState.FindLineFrames)
             {
                 MessageBox.Show("请选择需要提取构件属性的构件类型!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            if (SessionState.DefaultFont == "" && SessionState.SnapToGrid == true && SessionState.ShowLabels == false && SessionState.AutoSave == false && SessionState.IsSelecting == false)
+            if (SessionState.FrameBlockNames == "" && SessionState.FindBlockFrames == true && SessionState.FindPolylineFrames == false && SessionState.FindRegionFrames == false && SessionState.FindLineFrames == false)
             {
                 MessageBox.Show("请选择需要提取构件属性的构件类型!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -121,19 +121,19 @@ namespace CalsaTra
             {
                 if (fileListView.Enabled && fileListView.Items.Count > 0)
                 {
-                    SessionState.LayerCount = 1;
-                    SessionState.RecentFiles.Clear();
+                    SessionState.BatchSpace = 1;
+                    SessionState.BatchFiles.Clear();
                     for (int i_ = 0; i_ <= fileListView.Items.Count - 1; i_++)
                     {
-                        SessionState.RecentFiles.Add(fileListView.Items[i_].Text);
+                        SessionState.BatchFiles.Add(fileListView.Items[i_].Text);
                     }
                     PrepareQueue();
                 }
                 else
                 {
-                    if (SessionState.IsPlotting)
+                    if (SessionState.PlotOpenDrawings)
                     {
-                        SessionState.LayerCount = 1;
+                        SessionState.BatchSpace = 1;
                         PrepareQueue();
                     }
                 }
@@ -144,7 +144,7 @@ namespace CalsaTra
                 // The dialog is hidden before prompting so points can be picked in the drawing;
                 // each failure path calls Show to bring it back.
                 Hide();
-                SessionState.PendingCount = 1;
+                SessionState.FileSortMode = 1;
                 Autodesk.AutoCAD.ApplicationServices.Document dm;
                 Autodesk.AutoCAD.DatabaseServices.Database db;
                 Autodesk.AutoCAD.EditorInput.Editor ed;
@@ -181,7 +181,7 @@ namespace CalsaTra
                 }
                 else
                 {
-                    if (SessionState.ColumnCount == 0)
+                    if (SessionState.OutputMode == 0)
                     {
                         AcadNativeMethods.BuildSortedTokenString(bComItemInfos);
                     }

@@ -166,17 +166,17 @@ namespace CalsaTra
             primaryPanel.Dock = DockStyle.Fill;
             secondaryPanel.Dock = DockStyle.Fill;
             CadInterop.AcadNativeMethods.LoadSettings();
-            scaleTextBox.Text = AppState.SessionState.GridSpacing.ToString();
-            copiesUpDown.Value = AppState.SessionState.EntityCount;
-            autoFitCheckBox.Checked = AppState.SessionState.ShowGrid;
-            commentCheckBox.Checked = AppState.SessionState.SnapToGrid;
-            commentDetailCheckBox.Checked = AppState.SessionState.ExtraOption;
-            lineweightCheckBox.Checked = AppState.SessionState.ShowLabels;
-            plotLineweightsCheckBox.Checked = AppState.SessionState.AutoSave;
-            plotTransparencyCheckBox.Checked = AppState.SessionState.IsSelecting;
+            scaleTextBox.Text = AppState.SessionState.DrawingUnitScale.ToString();
+            copiesUpDown.Value = AppState.SessionState.CopyCount;
+            autoFitCheckBox.Checked = AppState.SessionState.CollateCopies;
+            commentCheckBox.Checked = AppState.SessionState.FindBlockFrames;
+            commentDetailCheckBox.Checked = AppState.SessionState.ScanNestedReferences;
+            lineweightCheckBox.Checked = AppState.SessionState.FindPolylineFrames;
+            plotLineweightsCheckBox.Checked = AppState.SessionState.FindRegionFrames;
+            plotTransparencyCheckBox.Checked = AppState.SessionState.FindLineFrames;
             // The comment text is stored on one line with "%%%" as the line separator, the one the
             // title-block detector splits on. SaveSettings turns new lines back into "%%%".
-            commentTextBox.Text = AppState.SessionState.DefaultFont.Replace("%%%", Environment.NewLine);
+            commentTextBox.Text = AppState.SessionState.FrameBlockNames.Replace("%%%", Environment.NewLine);
             deviceComboBox.Items.Clear();
             PlotSettingsValidator psv = PlotSettingsValidator.Current;
             System.Collections.Specialized.StringCollection strCollec1 = psv.GetPlotDeviceList();
@@ -199,22 +199,22 @@ namespace CalsaTra
             psv.Dispose();
             // The saved texts are set only after the lists are filled, so a saved name that
             // matches an entry selects that entry.
-            deviceComboBox.Text = AppState.SessionState.LayerName;
-            paperSizeComboBox.Text = AppState.SessionState.UserName;
+            deviceComboBox.Text = AppState.SessionState.PlotDeviceName;
+            paperSizeComboBox.Text = AppState.SessionState.MediaName;
             // The stored index must be from -1 to Items.Count - 1. Otherwise setting SelectedIndex
             // throws ArgumentOutOfRangeException. SaveSettings writes -1 when nothing is selected,
             // and -1 is accepted here.
-            scaleModeComboBox.SelectedIndex = AppState.SessionState.RowCount;
-            plotStyleComboBox.Text = AppState.SessionState.OutputFolder;
-            centerPlotCheckBox.Checked = AppState.SessionState.IsDragging;
+            scaleModeComboBox.SelectedIndex = AppState.SessionState.FrameSizeMode;
+            plotStyleComboBox.Text = AppState.SessionState.PlotStyleSheet;
+            centerPlotCheckBox.Checked = AppState.SessionState.KeepLayoutStyleSheet;
             plotStampCheckBox.Checked = AppState.SessionState.ShowDimensions;
             plotHiddenCheckBox.Checked = AppState.SessionState.UseColor;
             openAfterPlotCheckBox.Checked = AppState.SessionState.ShowHidden;
-            fileNameTextBox.Text = AppState.SessionState.TemplatePath;
-            shadePlotComboBox.SelectedIndex = AppState.SessionState.ColumnCount;
+            fileNameTextBox.Text = AppState.SessionState.ImageOutputFolder;
+            shadePlotComboBox.SelectedIndex = AppState.SessionState.OutputMode;
             // Orientation is stored as 1 for landscape and 2 for portrait, matching SaveSettings.
             // Any value other than 1 is shown as portrait.
-            if (AppState.SessionState.ZoomLevel == 1)
+            if (AppState.SessionState.FrameOrder == 1)
             {
                 landscapeRadioButton.Checked = true;
             }
@@ -224,24 +224,24 @@ namespace CalsaTra
             }
             comboBox6.Items.Clear();
             System.Collections.Specialized.StringCollection sectionNames = new System.Collections.Specialized.StringCollection();
-            // The choices in comboBox6 are the section names of DefaultIni, and the saved name is
+            // The choices in comboBox6 are the section names of TkSetIni, and the saved name is
             // then set as the text.
-            AppState.SessionState.DefaultIni.ReadSections(sectionNames);
+            AppState.SessionState.TkSetIni.ReadSections(sectionNames);
             foreach (string nomeSecao in sectionNames)
             {
                 comboBox6.Items.Add(nomeSecao);
             }
-            comboBox6.Text = AppState.SessionState.ClipboardText;
-            rememberLayoutCheckBox.Checked = AppState.SessionState.ExportPdf;
-            // The filter fields are read straight from IniSettings under ProjectName, not from
+            comboBox6.Text = AppState.SessionState.TkSetName;
+            rememberLayoutCheckBox.Checked = AppState.SessionState.FitToPaper;
+            // The filter fields are read straight from IniSettings under SettingsSection, not from
             // SessionState. The given defaults apply when a key is absent.
-            excludeTextBox.Text = AppState.SessionState.IniSettings.ReadString(AppState.SessionState.ProjectName, StringTable.Get(7128), StringTable.Get(7154));
-            overwriteCheckBox.Checked = AppState.SessionState.IsLocked;
-            showLogCheckBox.Checked = AppState.SessionState.IniSettings.ReadBool(AppState.SessionState.ProjectName, StringTable.Get(7164), false);
-            containsTextBox.Text = AppState.SessionState.IniSettings.ReadString(AppState.SessionState.ProjectName, StringTable.Get(7190), "");
+            excludeTextBox.Text = AppState.SessionState.IniSettings.ReadString(AppState.SessionState.SettingsSection, StringTable.Get(7128), StringTable.Get(7154));
+            overwriteCheckBox.Checked = AppState.SessionState.FileSort;
+            showLogCheckBox.Checked = AppState.SessionState.IniSettings.ReadBool(AppState.SessionState.SettingsSection, StringTable.Get(7164), false);
+            containsTextBox.Text = AppState.SessionState.IniSettings.ReadString(AppState.SessionState.SettingsSection, StringTable.Get(7190), "");
             // A missing key counts as 1, which checks containsFilterRadio. A value outside 1 to 4
             // checks none of the four, so they keep their designer state.
-            switch (AppState.SessionState.IniSettings.ReadInteger(AppState.SessionState.ProjectName, StringTable.Get(7214), 1))
+            switch (AppState.SessionState.IniSettings.ReadInteger(AppState.SessionState.SettingsSection, StringTable.Get(7214), 1))
             {
                 case 1:
                     containsFilterRadio.Checked = true;
@@ -259,96 +259,96 @@ namespace CalsaTra
             fileListView.Items.Clear();
             // The list file path must match the one SaveSettings writes to, or the list of sheets
             // will not carry over between openings.
-            LoadListFile(AppState.SessionState.LastFilePath + @"\CalsaTra");
+            LoadListFile(AppState.SessionState.DllPath + @"\CalsaTra");
             // Runs after the list is loaded so that the button states reflect the loaded items.
             UpdateButtonStates();
         }
 
         /// <summary>
-        /// Centres the dialog on the window given by ParentHandle. Integer division rounds any odd
+        /// Centres the dialog on the window given by CadWindowHandle. Integer division rounds any odd
         /// pixel down. For example, a parent spanning Left 100 to Right 1100 and a form 400 wide
         /// give Left = 100 + (1000 - 400) / 2 = 400.
         /// </summary>
         private void CenterOnParent(object i, System.EventArgs o)
         {
             RECT rect = new RECT();
-            NativeApi.ControlFlags.GetWindowRect(AppState.SessionState.ParentHandle, ref rect);
+            NativeApi.ControlFlags.GetWindowRect(AppState.SessionState.CadWindowHandle, ref rect);
             this.Left = rect.Left + (rect.Right - rect.Left - this.Width) / 2;
             this.Top = rect.Top + (rect.Bottom - rect.Top - this.Height) / 2;
         }
 
         /// <summary>
         /// Runs on every close, however the form is closed, and writes every choice under the
-        /// ProjectName section.
+        /// SettingsSection.
         /// </summary>
         private void SaveSettings(object i, FormClosingEventArgs o)
         {
             // Spaces are removed from every text value before it is written, so no value read back
             // at the next opening contains spaces.
-            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, StringTable.Get(7274), scaleTextBox.Text.Replace(" ", ""));
-            AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, StringTable.Get(7314), System.Convert.ToInt32(copiesUpDown.Value));
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7344), autoFitCheckBox.Checked);
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7368), commentCheckBox.Checked);
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7390), commentDetailCheckBox.Checked);
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7418), lineweightCheckBox.Checked);
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7440), plotLineweightsCheckBox.Checked);
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7464), plotTransparencyCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.SettingsSection, StringTable.Get(7274), scaleTextBox.Text.Replace(" ", ""));
+            AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.SettingsSection, StringTable.Get(7314), System.Convert.ToInt32(copiesUpDown.Value));
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.SettingsSection, StringTable.Get(7344), autoFitCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.SettingsSection, StringTable.Get(7368), commentCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.SettingsSection, StringTable.Get(7390), commentDetailCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.SettingsSection, StringTable.Get(7418), lineweightCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.SettingsSection, StringTable.Get(7440), plotLineweightsCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.SettingsSection, StringTable.Get(7464), plotTransparencyCheckBox.Checked);
             // Spaces are removed first, then line breaks are stored as "%%%", which the constructor
             // splits back into lines.
-            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, StringTable.Get(7484), commentTextBox.Text.Replace(" ", "").Replace(Environment.NewLine, "%%%"));
-            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, StringTable.Get(7504), deviceComboBox.Text.Replace(" ", ""));
-            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, StringTable.Get(7526), paperSizeComboBox.Text.Replace(" ", ""));
+            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.SettingsSection, StringTable.Get(7484), commentTextBox.Text.Replace(" ", "").Replace(Environment.NewLine, "%%%"));
+            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.SettingsSection, StringTable.Get(7504), deviceComboBox.Text.Replace(" ", ""));
+            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.SettingsSection, StringTable.Get(7526), paperSizeComboBox.Text.Replace(" ", ""));
             // Writes -1 when no scale mode is selected, which the constructor accepts when it sets
             // SelectedIndex.
-            AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, StringTable.Get(7544), scaleModeComboBox.SelectedIndex);
-            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, StringTable.Get(7566), plotStyleComboBox.Text.Replace(" ", ""));
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7592), centerPlotCheckBox.Checked);
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7618), plotStampCheckBox.Checked);
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7642), plotHiddenCheckBox.Checked);
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7666), openAfterPlotCheckBox.Checked);
-            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, StringTable.Get(7688), fileNameTextBox.Text.Replace(" ", ""));
-            AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, StringTable.Get(7710), shadePlotComboBox.SelectedIndex);
+            AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.SettingsSection, StringTable.Get(7544), scaleModeComboBox.SelectedIndex);
+            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.SettingsSection, StringTable.Get(7566), plotStyleComboBox.Text.Replace(" ", ""));
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.SettingsSection, StringTable.Get(7592), centerPlotCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.SettingsSection, StringTable.Get(7618), plotStampCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.SettingsSection, StringTable.Get(7642), plotHiddenCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.SettingsSection, StringTable.Get(7666), openAfterPlotCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.SettingsSection, StringTable.Get(7688), fileNameTextBox.Text.Replace(" ", ""));
+            AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.SettingsSection, StringTable.Get(7710), shadePlotComboBox.SelectedIndex);
             // Only 1 is read back as landscape, so any value other than 1 loads as portrait.
             if (landscapeRadioButton.Checked)
             {
-                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, StringTable.Get(7738), 1);
+                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.SettingsSection, StringTable.Get(7738), 1);
             }
             else
             {
-                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.ProjectName, StringTable.Get(7738), 2);
+                AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.SettingsSection, StringTable.Get(7738), 2);
             }
-            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.ProjectName, StringTable.Get(7764), comboBox6.Text.Replace(" ", ""));
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7782), rememberLayoutCheckBox.Checked);
-            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.ProjectName, StringTable.Get(7808), overwriteCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteString(AppState.SessionState.SettingsSection, StringTable.Get(7764), comboBox6.Text.Replace(" ", ""));
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.SettingsSection, StringTable.Get(7782), rememberLayoutCheckBox.Checked);
+            AppState.SessionState.IniSettings.WriteBool(AppState.SessionState.SettingsSection, StringTable.Get(7808), overwriteCheckBox.Checked);
             // Uses the same path as LoadListFile in the constructor.
-            SaveListFile(AppState.SessionState.LastFilePath + @"\CalsaTra");
+            SaveListFile(AppState.SessionState.DllPath + @"\CalsaTra");
         }
 
         // Controles da aba 1
 
         private void OnScaleChanged(object i, EventArgs o)
         {
-            // Text that does not parse as a double under the current culture leaves GridSpacing
+            // Text that does not parse as a double under the current culture leaves DrawingUnitScale
             // unchanged. Partial input while typing therefore does not reset the stored value.
             double scale;
             if (double.TryParse(scaleTextBox.Text, out scale))
             {
-                AppState.SessionState.GridSpacing = scale;
+                AppState.SessionState.DrawingUnitScale = scale;
             }
         }
         private void OnCopiesChanged(object i, EventArgs o)
         {
             // Convert.ToInt32 rounds a decimal to the nearest integer, with halves going to the
             // even number, so 2.5 becomes 2.
-            AppState.SessionState.EntityCount = System.Convert.ToInt32(copiesUpDown.Value);
+            AppState.SessionState.CopyCount = System.Convert.ToInt32(copiesUpDown.Value);
         }
         private void OnAutoFitChanged(object i, EventArgs o)
         {
-            AppState.SessionState.ShowGrid = autoFitCheckBox.Checked;
+            AppState.SessionState.CollateCopies = autoFitCheckBox.Checked;
         }
         private void OnCommentToggled(object i, EventArgs o)
         {
-            AppState.SessionState.SnapToGrid = commentCheckBox.Checked;
+            AppState.SessionState.FindBlockFrames = commentCheckBox.Checked;
             // The comment detail box, label and text box can be used only while the comment box is
             // checked.
             commentDetailCheckBox.Enabled = commentCheckBox.Checked;
@@ -357,15 +357,15 @@ namespace CalsaTra
         }
         private void OnCommentDetailChanged(object i, EventArgs o)
         {
-            AppState.SessionState.ExtraOption = commentDetailCheckBox.Checked;
+            AppState.SessionState.ScanNestedReferences = commentDetailCheckBox.Checked;
         }
         private void OnLineweightChanged(object i, EventArgs o)
         {
-            AppState.SessionState.ShowLabels = lineweightCheckBox.Checked;
+            AppState.SessionState.FindPolylineFrames = lineweightCheckBox.Checked;
         }
         private void OnPlotLineweightsChanged(object i, EventArgs o)
         {
-            AppState.SessionState.AutoSave = plotLineweightsCheckBox.Checked;
+            AppState.SessionState.FindRegionFrames = plotLineweightsCheckBox.Checked;
         }
     }
 }

@@ -32,7 +32,7 @@ namespace CalsaTra
 
 		private void button1_Click(object sender, EventArgs e)
 		{
-			AppState.SessionState.IsReady = true;
+			AppState.SessionState.CancelRequested = true;
 			Close();
 		}
 
@@ -44,7 +44,7 @@ namespace CalsaTra
 			label1.Height = (int)(0.235294118 * num);
 			panel2.Height = (int)(0.411764706 * num);
 			RECT rECT = default(RECT);
-			NativeApi.ControlFlags.GetWindowRect(AppState.SessionState.ParentHandle, ref rECT);
+			NativeApi.ControlFlags.GetWindowRect(AppState.SessionState.CadWindowHandle, ref rECT);
 			// Centres on the host window's rectangle rather than the screen.
 			Left = rECT.Left + (rECT.Right - rECT.Left - Width) / 2;
 			Top = rECT.Top + (rECT.Bottom - rECT.Top - Height) / 2;

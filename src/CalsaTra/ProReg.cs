@@ -75,13 +75,13 @@ namespace CalsaTra
         }
 
         /// <summary>
-        /// Centres on the window from SessionState.ParentHandle. Example: host spanning 100 to
+        /// Centres on the window from SessionState.CadWindowHandle. Example: host spanning 100 to
         /// 1100, form width 430, gives Left = 100 + (1000 - 430) / 2 = 385.
         /// </summary>
         private void LoadProReg_Shown(object sender, System.EventArgs e)
         {
             RECT rect = new RECT();
-            NativeApi.ControlFlags.GetWindowRect(SessionState.ParentHandle, ref rect);
+            NativeApi.ControlFlags.GetWindowRect(SessionState.CadWindowHandle, ref rect);
             this.Left = rect.Left + (rect.Right - rect.Left - this.Width) / 2;
             this.Top = rect.Top + (rect.Bottom - rect.Top - this.Height) / 2;
         }

@@ -78,20 +78,20 @@ namespace CalsaTra
 
         public static string Belrevel_OutPrint(string FileName)
         {
-            if (SessionState.ProjectName.ToLower() == "pro")
+            if (SessionState.SettingsSection.ToLower() == "pro")
             {
                 AcadNativeMethods.SendCopyData((IntPtr)122112, "Sys_Execute");
             }
 
-            // IsReady is set by command 122012 and cleared only by 100002. While it is set, every
+            // CancelRequested is set by command 122012 and cleared only by 100002. While it is set, every
             // request returns Main.ContinuedCERROR without opening a drawing.
-            if (SessionState.IsReady) return Main.ContinuedCERROR;
+            if (SessionState.CancelRequested) return Main.ContinuedCERROR;
 
             ////
             Autodesk.AutoCAD.ApplicationServices.Document doc = null;
             // When not plotting, the named drawing is opened read-only and made active. Otherwise
             // the drawing that is already active is used and the file name is not checked.
-            if (SessionState.IsPlotting == false)
+            if (SessionState.PlotOpenDrawings == false)
             {
                 if (System.IO.File.Exists(FileName) == false)
                 {
@@ -116,26 +116,26 @@ namespace CalsaTra
             DocumentLock docLock = doc.LockDocument();
 
             ////
-            if (SessionState.PendingCount == 0)
+            if (SessionState.FileSortMode == 0)
             {
-                if (SessionState.ProjectName.ToLower() == "pro")
+                if (SessionState.SettingsSection.ToLower() == "pro")
                 {
                     AcadNativeMethods.LoadSettings();
                 }
 
                 //PdfMode
-                if (SessionState.IsLocked && SessionState.ColumnCount == 1) SessionState.PendingCount = 2;
-                else SessionState.PendingCount = 1;
+                if (SessionState.FileSort && SessionState.OutputMode == 1) SessionState.FileSortMode = 2;
+                else SessionState.FileSortMode = 1;
             }
 
             List<TkStruct> trpItem = new System.Collections.Generic.List<TkStruct>();
 
             TypedValue[] filList;
-            // The filter uses DXF group 67. LayerCount 1 selects everything, 2 selects model-space
+            // The filter uses DXF group 67. BatchSpace 1 selects everything, 2 selects model-space
             // entities only, and any other value selects paper-space entities only.
-            if (SessionState.LayerCount == 1)
+            if (SessionState.BatchSpace == 1)
                 filList = new TypedValue[0];
-            else if (SessionState.LayerCount == 2)
+            else if (SessionState.BatchSpace == 2)
                 filList = new TypedValue[] { new TypedValue((int)DxfCode.ViewportVisibility, 0) };
             else
                 filList = new TypedValue[] { new TypedValue((int)DxfCode.ViewportVisibility, 1) };
@@ -150,35 +150,35 @@ namespace CalsaTra
             string stPrint = "され";
             if (trpItem.Count > 0)
             {
-                if (SessionState.PendingCount == 1)
+                if (SessionState.FileSortMode == 1)
                 {
-                    if (SessionState.ColumnCount == 0)
+                    if (SessionState.OutputMode == 0)
                         stPrint = AcadNativeMethods.BuildSortedTokenString(trpItem);
                     else
                         stPrint = AcadNativeMethods.PDFOutOneFileRune(trpItem);
                 }
-                else if (SessionState.PendingCount == 2)
+                else if (SessionState.FileSortMode == 2)
                 {
                     stPrint = AcadNativeMethods.PDFOutOneFileRune(trpItem);
 
                     // In mode 2 the entries gathered for this file are tagged with its path and
-                    // document and queued in TkHistory, where the publish timer prints them one at
-                    // a time. TkEntries is cleared so the next file does not queue them again.
-                    for (int i = 0; i <= SessionState.TkEntries.Count - 1; i++)
+                    // document and queued in AllFileTkList, where the publish timer prints them one at
+                    // a time. FileTkList is cleared so the next file does not queue them again.
+                    for (int i = 0; i <= SessionState.FileTkList.Count - 1; i++)
                     {
-                        var tkItem = SessionState.TkEntries[i];
+                        var tkItem = SessionState.FileTkList[i];
                         tkItem.FileName = FileName;
                         tkItem.Doc = doc;
-                        SessionState.TkHistory.Add(tkItem);
+                        SessionState.AllFileTkList.Add(tkItem);
                     }
-                    SessionState.TkEntries.Clear();
+                    SessionState.FileTkList.Clear();
                 }
             }
 
             docLock.Dispose();
             //-------------
             //'*** 20140812 Doc非アクティブのバッチ出力でDimAssocが出来ないのでアクティブに
-            if (SessionState.IsPlotting == false)
+            if (SessionState.PlotOpenDrawings == false)
             {
                 Autodesk.AutoCAD.DatabaseServices.HostApplicationServices.WorkingDatabase = doc.Database; //AddDimensionでエラーになるのを回避
                 try
@@ -206,7 +206,7 @@ namespace CalsaTra
         {
             // Only WM_COPYDATA sent with the companion window's handle as wParam is handled here.
             // Handled messages never reach base.DefWndProc.
-            if (m.WParam == SessionState.WindowHandle && m.Msg == Win32Const.WM_COPYDATA)
+            if (m.WParam == SessionState.CompanionWindowHandle && m.Msg == Win32Const.WM_COPYDATA)
             {
                 //コピーデータ構造体からデータを取り出す
                 COPYDATASTRUCTW cds = new COPYDATASTRUCTW();
@@ -219,31 +219,31 @@ namespace CalsaTra
                     // Starts a new batch: clears the queued pages, the attributes, the page total
                     // and the stop flag.
                     case 100002:
-                        SessionState.TkHistory.Clear();
-                        SessionState.ReferenceAttributes.Clear();
-                        SessionState.BlockAttributes.Clear();
+                        SessionState.AllFileTkList.Clear();
+                        SessionState.XrefFrameCache.Clear();
+                        SessionState.BlockFrameCache.Clear();
                         SessionState.TotalPageCount = 0;
-                        SessionState.IsReady = false;
+                        SessionState.CancelRequested = false;
                         break;
                     // The work is deferred to the timer. The tick replies with 200001 (page total)
                     // and then 121112 (result).
                     case 121012:
-                        SessionState.PendingCount = 0;
+                        SessionState.FileSortMode = 0;
                         pendingFileName = cds.lpData;
                         tmrOutPrint.Enabled = true;
                         break;
 
                     case 122012:
-                        SessionState.IsReady = true;
+                        SessionState.CancelRequested = true;
                         break;
 
                     case 123012:
                         // This is the same condition that selects mode 2 when the pages are
                         // collected. Without it, nothing is sorted or published.
-                        if (SessionState.IsLocked && SessionState.ColumnCount == 1)
+                        if (SessionState.FileSort && SessionState.OutputMode == 1)
                         {
                             //指定用紙ページは出力しない
-                            string skipPage = SessionState.DefaultIni.ReadString(SessionState.ClipboardText, StringTable.Get(2056), "0000");
+                            string skipPage = SessionState.TkSetIni.ReadString(SessionState.TkSetName, StringTable.Get(2056), "0000");
                             // The value must have at least four characters. Sorts run from the
                             // last character to the first, so "0123" applies key four, then three,
                             // two and one. '4' and any other character skip that position.
@@ -251,10 +251,10 @@ namespace CalsaTra
                             {
                                 switch (skipPage[i])
                                 {
-                                    case '0': AcadNativeMethods.SortBySetOneKey(ref SessionState.TkHistory); break;
-                                    case '1': AcadNativeMethods.SortBySetTwoKey(ref SessionState.TkHistory); break;
-                                    case '2': AcadNativeMethods.SortBySetThreeKey(ref SessionState.TkHistory); break;
-                                    case '3': AcadNativeMethods.SortBySetFourKey(ref SessionState.TkHistory); break;
+                                    case '0': AcadNativeMethods.SortBySetOneKey(ref SessionState.AllFileTkList); break;
+                                    case '1': AcadNativeMethods.SortBySetTwoKey(ref SessionState.AllFileTkList); break;
+                                    case '2': AcadNativeMethods.SortBySetThreeKey(ref SessionState.AllFileTkList); break;
+                                    case '3': AcadNativeMethods.SortBySetFourKey(ref SessionState.AllFileTkList); break;
                                     case '4': break;
                                 }
                             }
@@ -400,9 +400,9 @@ namespace CalsaTra
 
                         // The companion window is enabled only while the dialog is shown. The
                         // 129112 reply is sent after ShowSettingsDialog returns.
-                        NativeApi.ControlFlags.EnableWindow(SessionState.ParentHandle, true);
+                        NativeApi.ControlFlags.EnableWindow(SessionState.CadWindowHandle, true);
                         AcadNativeMethods.SendCopyData((IntPtr)129112, AcadNativeMethods.ShowSettingsDialog(cds.lpData));
-                        NativeApi.ControlFlags.EnableWindow(SessionState.ParentHandle, false);
+                        NativeApi.ControlFlags.EnableWindow(SessionState.CadWindowHandle, false);
                         break;
                 }
             }
@@ -453,16 +453,16 @@ namespace CalsaTra
             // Sys_Execute is sent on every tick, before the stop check.
             AcadNativeMethods.SendCopyData((IntPtr)122112, "Sys_Execute");
 
-            if (SessionState.IsReady)
+            if (SessionState.CancelRequested)
             {
                 AcadNativeMethods.SendCopyData((IntPtr)123112, Main.BatchEndMessage);
             }
             else
             {
                 //いくつか残っていたら
-                if (SessionState.TkHistory.Count > 0)
+                if (SessionState.AllFileTkList.Count > 0)
                 {
-                    TkStruct tkItem = SessionState.TkHistory[0];
+                    TkStruct tkItem = SessionState.AllFileTkList[0];
 
 
                     Document doc = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
@@ -491,21 +491,21 @@ namespace CalsaTra
                     // The position counts from the total. For example, 10 pages with 3 still
                     // queued shows "8 / 10".
                     AcadNativeMethods.SendCopyData((IntPtr)200002, "メッセージ、"
-                       + (SessionState.TotalPageCount - SessionState.TkHistory.Count + 1).ToString()
+                       + (SessionState.TotalPageCount - SessionState.AllFileTkList.Count + 1).ToString()
                        + " / " + SessionState.TotalPageCount + " 件目、ページのヒントを探しています。");
 
                     //1ページずつ
                     AcadNativeMethods.PlotSelection(list, false);
 
                     // The entry is removed only after PlotSelection returns.
-                    SessionState.TkHistory.RemoveAt(0);
+                    SessionState.AllFileTkList.RemoveAt(0);
 
                     //残り件数、変更あり
-                    if (SessionState.TkHistory.Count > 0)
+                    if (SessionState.AllFileTkList.Count > 0)
                     {
                         // The drawing is closed only when the next page belongs to another file.
                         // If sorting separates the pages of one file, that file is opened again.
-                        if (SessionState.TkHistory[0].FileName.ToLower() != doc.Name.ToLower())
+                        if (SessionState.AllFileTkList[0].FileName.ToLower() != doc.Name.ToLower())
                         {
                             Autodesk.AutoCAD.DatabaseServices.HostApplicationServices.WorkingDatabase = doc.Database; //AddDimensionでエラーになるのを回避
                             try
@@ -535,12 +535,12 @@ namespace CalsaTra
                             Autodesk.AutoCAD.ApplicationServices.DocumentExtension.CloseAndDiscard(doc);
                         }
 
-                        // After the last page, the recent-file list and PendingCount are reset
+                        // After the last page, the batch file list and FileSortMode are reset
                         // before the end message is sent.
-                        SessionState.RecentFiles.Clear();
+                        SessionState.BatchFiles.Clear();
 
                         //全て完了
-                        SessionState.PendingCount = 0;
+                        SessionState.FileSortMode = 0;
                         AcadNativeMethods.SendCopyData((IntPtr)123112, Main.BatchEndMessage);
                     }
                 }

@@ -486,12 +486,12 @@ namespace CalsaTra
             {
                 // The second argument opens the drawing read-only.
                 this.document = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.Open(TkFileName, true);
-                AppState.SessionState.IsDrawing = true;
+                AppState.SessionState.TkSetDrawingOpen = true;
             }
             catch
             {
                 // Tells the rest of the add-in that no drawing is up for this dialog.
-                AppState.SessionState.IsDrawing = false;
+                AppState.SessionState.TkSetDrawingOpen = false;
                 return;
             }
             // Runs only after a successful open, so the zoom applies to the kit drawing.
@@ -892,7 +892,7 @@ namespace CalsaTra
             // An existing section with this exact name means the kit is already saved, so the user
             // is asked before its keys are replaced.
             StringCollection sections = new StringCollection();
-            AppState.SessionState.DefaultIni.ReadSections(sections);
+            AppState.SessionState.TkSetIni.ReadSections(sections);
             if (sections.IndexOf(this.testKitName) > -1)
             {
                 if (System.Windows.Forms.MessageBox.Show("Test Kit name exit, Do you want to overwrite it ?",
@@ -909,33 +909,33 @@ namespace CalsaTra
                             // columns 1 and 2, col 2 reads columns 3 and 4.
                             if (this.gridRegions[2 * col - 1, row].Value == null)
                             {
-                                AppState.SessionState.DefaultIni.WriteString(this.testKitName, "Row" + row.ToString() + "Col" + col.ToString() + "X", "");
+                                AppState.SessionState.TkSetIni.WriteString(this.testKitName, "Row" + row.ToString() + "Col" + col.ToString() + "X", "");
                             }
                             else
                             {
                                 // This writes the full double, not the three-decimal text shown in
                                 // the grid: 6.12345 shows as "6.123" but is written as "6.12345".
-                                AppState.SessionState.DefaultIni.WriteString(this.testKitName, "Row" + row.ToString() + "Col" + col.ToString() + "X", this.gridRegions[2 * col - 1, row].Value.ToString());
+                                AppState.SessionState.TkSetIni.WriteString(this.testKitName, "Row" + row.ToString() + "Col" + col.ToString() + "X", this.gridRegions[2 * col - 1, row].Value.ToString());
                             }
                             if (this.gridRegions[2 * col, row].Value == null)
                             {
-                                AppState.SessionState.DefaultIni.WriteString(this.testKitName, "Row" + row.ToString() + "Col" + col.ToString() + "Y", "");
+                                AppState.SessionState.TkSetIni.WriteString(this.testKitName, "Row" + row.ToString() + "Col" + col.ToString() + "Y", "");
                             }
                             else
                             {
-                                AppState.SessionState.DefaultIni.WriteString(this.testKitName, "Row" + row.ToString() + "Col" + col.ToString() + "Y", this.gridRegions[2 * col, row].Value.ToString());
+                                AppState.SessionState.TkSetIni.WriteString(this.testKitName, "Row" + row.ToString() + "Col" + col.ToString() + "Y", this.gridRegions[2 * col, row].Value.ToString());
                             }
                         }
                     }
                     // Order is the four selected indexes joined, with A=0, B=1, C=2, D=3 and
                     // None=4. For example, A, B, C, None gives "0124".
-                    AppState.SessionState.DefaultIni.WriteString(this.testKitName, StringTable.Get(2056), this.comboBoxSeg1.SelectedIndex.ToString()
+                    AppState.SessionState.TkSetIni.WriteString(this.testKitName, StringTable.Get(2056), this.comboBoxSeg1.SelectedIndex.ToString()
                                                                                                     + this.comboBoxSeg2.SelectedIndex.ToString()
                                                                                                     + this.comboBoxSeg3.SelectedIndex.ToString()
                                                                                                     + this.comboBoxSeg4.SelectedIndex.ToString());
                     // The saved kit's name goes to the shared session state for use after the
                     // dialog closes.
-                    AppState.SessionState.ClipboardText = this.testKitName;
+                    AppState.SessionState.TkSetName = this.testKitName;
                     this.DialogResult = DialogResult.OK;
                     this.Close();
                     return;
@@ -954,30 +954,30 @@ namespace CalsaTra
                     {
                         if (this.gridRegions[2 * col - 1, row].Value == null)
                         {
-                            AppState.SessionState.DefaultIni.WriteString(this.testKitName, "Row" + row.ToString() + "Col" + col.ToString() + "X", "");
+                            AppState.SessionState.TkSetIni.WriteString(this.testKitName, "Row" + row.ToString() + "Col" + col.ToString() + "X", "");
                         }
                         else
                         {
-                            AppState.SessionState.DefaultIni.WriteString(this.testKitName, "Row" + row.ToString() + "Col" + col.ToString() + "X", this.gridRegions[2 * col - 1, row].Value.ToString());
+                            AppState.SessionState.TkSetIni.WriteString(this.testKitName, "Row" + row.ToString() + "Col" + col.ToString() + "X", this.gridRegions[2 * col - 1, row].Value.ToString());
                         }
                         if (this.gridRegions[2 * col, row].Value == null)
                         {
-                            AppState.SessionState.DefaultIni.WriteString(this.testKitName, "Row" + row.ToString() + "Col" + col.ToString() + "Y", "");
+                            AppState.SessionState.TkSetIni.WriteString(this.testKitName, "Row" + row.ToString() + "Col" + col.ToString() + "Y", "");
                         }
                         else
                         {
-                            AppState.SessionState.DefaultIni.WriteString(this.testKitName, "Row" + row.ToString() + "Col" + col.ToString() + "Y", this.gridRegions[2 * col, row].Value.ToString());
+                            AppState.SessionState.TkSetIni.WriteString(this.testKitName, "Row" + row.ToString() + "Col" + col.ToString() + "Y", this.gridRegions[2 * col, row].Value.ToString());
                         }
                     }
                 }
                 // Column 4 of row 4 is NO Load's maximum Y offset. Convert.ToString writes an
                 // empty string when that cell is null.
-                AppState.SessionState.DefaultIni.WriteString(this.testKitName, "Row4Col4Z", Convert.ToString(this.gridRegions[4, 4].Value));
-                AppState.SessionState.DefaultIni.WriteString(this.testKitName, StringTable.Get(2056), this.comboBoxSeg1.SelectedIndex.ToString()
+                AppState.SessionState.TkSetIni.WriteString(this.testKitName, "Row4Col4Z", Convert.ToString(this.gridRegions[4, 4].Value));
+                AppState.SessionState.TkSetIni.WriteString(this.testKitName, StringTable.Get(2056), this.comboBoxSeg1.SelectedIndex.ToString()
                                                                                                 + this.comboBoxSeg2.SelectedIndex.ToString()
                                                                                                 + this.comboBoxSeg3.SelectedIndex.ToString()
                                                                                                 + this.comboBoxSeg4.SelectedIndex.ToString());
-                AppState.SessionState.ClipboardText = this.testKitName;
+                AppState.SessionState.TkSetName = this.testKitName;
                 this.DialogResult = DialogResult.OK;
                 this.Close();
             }
@@ -994,7 +994,7 @@ namespace CalsaTra
         private void TkSet_Shown(object i, EventArgs o)
         {
             RECT rect = new RECT();
-            NativeApi.ControlFlags.GetWindowRect(AppState.SessionState.ParentHandle, ref rect);
+            NativeApi.ControlFlags.GetWindowRect(AppState.SessionState.CadWindowHandle, ref rect);
             // Integer halves of the spare width. With a host from x=100 to 1100 and a dialog 320
             // wide, Left = 100 + (1000 - 320) / 2 = 440.
             this.Left = (int)((rect.Left + (rect.Right - rect.Left - this.Width) / 2));

@@ -65,15 +65,15 @@ namespace CalsaTra.Tests
         }
 
         // RunButtonClick's batch branch (reached only when removeButton shows a text that StringTable hides):
-        // LayerCount 2 (model space), the listed drawings queued, or with the list off the open ones.
+        // BatchSpace 2 (model space), the listed drawings queued, or with the list off the open ones.
         static void RunList(Print p)
         {
-            SessionState.IsReady = false;
-            SessionState.LayerCount = 2;
+            SessionState.CancelRequested = false;
+            SessionState.BatchSpace = 2;
             if (List(p).Enabled)
             {
-                SessionState.RecentFiles.Clear();
-                SessionState.RecentFiles.AddRange(List(p).Items.Cast<ListViewItem>().Select(i => i.Text));
+                SessionState.BatchFiles.Clear();
+                SessionState.BatchFiles.AddRange(List(p).Items.Cast<ListViewItem>().Select(i => i.Text));
             }
             Call(p, "PrepareQueue");
         }
@@ -138,7 +138,7 @@ namespace CalsaTra.Tests
             Print p = null;
             Cad.Answer(DialogResult.OK);
             Cad.InPrint(d => { p = d; Cad.Click(d, "ClearItems"); setup(d); RunList(d); });
-            Assert.True(Cad.Until(() => SessionState.LayerCount == 0 && !WinApp.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")
+            Assert.True(Cad.Until(() => SessionState.BatchSpace == 0 && !WinApp.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")
                 && PrintRes.PrintResLst.Count == 0), Cad.Log.ToString());
             Form results = Cad.Get<PrintRes>(p, "printResources");
             return Cad.Get<ListView>(results, "listViewResult").Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text).ToArray();
@@ -212,7 +212,7 @@ namespace CalsaTra.Tests
                         Cad.Get<CheckBox>(p, "overwriteCheckBox").Checked = true;
                     });
                 }
-                finally { SessionState.IsPlotting = false; }
+                finally { SessionState.PlotOpenDrawings = false; }
                 Assert.Equal(new[] { "Plan1.dwg", "Plan2.dwg" }, Application.DocumentManager.Cast<Document>().Select(d => Path.GetFileName(d.Name)));
                 Host.Quit();
             });
@@ -229,21 +229,21 @@ namespace CalsaTra.Tests
                 Start(Path.Combine(Cad.Samples, "Sample.dwg"));
                 Cad.InPrint(p =>
                 {
-                    SessionState.IsLocked = true;
-                    SessionState.ColumnCount = 1;
-                    SessionState.RecentFiles.Clear();
-                    SessionState.TkHistory.Clear();
-                    SessionState.LayerCount = 2;
+                    SessionState.FileSort = true;
+                    SessionState.OutputMode = 1;
+                    SessionState.BatchFiles.Clear();
+                    SessionState.AllFileTkList.Clear();
+                    SessionState.BatchSpace = 2;
                     typeof(Print).GetField("isInitialized", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(p, true);
                     Cad.Answer(DialogResult.OK);
                     Cad.Click(p, "OnProcessTick");
-                    Assert.True(Cad.Until(() => SessionState.LayerCount == 0, 5));
-                    SessionState.LayerCount = 2;
-                    SessionState.TkHistory.Add(new TkStruct { FileName = Path.Combine(Cad.Samples, "NoSuchDrawing.dwg") });
+                    Assert.True(Cad.Until(() => SessionState.BatchSpace == 0, 5));
+                    SessionState.BatchSpace = 2;
+                    SessionState.AllFileTkList.Add(new TkStruct { FileName = Path.Combine(Cad.Samples, "NoSuchDrawing.dwg") });
                     Cad.Answer(DialogResult.OK);
                     Cad.Click(p, "OnDocumentTick");
-                    Assert.True(Cad.Until(() => SessionState.LayerCount == 0, 5));
-                    Assert.Empty(SessionState.TkHistory);
+                    Assert.True(Cad.Until(() => SessionState.BatchSpace == 0, 5));
+                    Assert.Empty(SessionState.AllFileTkList);
                 });
                 Host.Quit();
             });
@@ -272,7 +272,7 @@ namespace CalsaTra.Tests
                         Cad.Click(p, "OnOpenFileClick");
                     });
                     Assert.True(Cad.Until(() => print.comboBox6.Text == "Plan1"), Cad.Log.ToString());
-                    Assert.Equal("1044", SessionState.DefaultIni.ReadString("Plan1", StringTable.Get(2056), ""));
+                    Assert.Equal("1044", SessionState.TkSetIni.ReadString("Plan1", StringTable.Get(2056), ""));
                     Cad.Log.GetStringBuilder().Clear();
                     string[] results = Run(p =>
                     {
@@ -292,10 +292,10 @@ namespace CalsaTra.Tests
                         Assert.Empty(p.comboBox6.Items);
                     });
                     var sections = new System.Collections.Specialized.StringCollection();
-                    SessionState.DefaultIni.ReadSections(sections);
+                    SessionState.TkSetIni.ReadSections(sections);
                     Assert.Empty(sections);
                 }
-                finally { SessionState.ClipboardText = ""; }
+                finally { SessionState.TkSetName = ""; }
                 Host.Quit();
             });
             Directory.Delete(dir, true);
@@ -314,7 +314,7 @@ namespace CalsaTra.Tests
                 Start(Path.Combine(dir, "Base.dwg"));
                 using (Cad.OnDialog<TkSet>(kit => Cad.Click(kit, "ButtonCancel_Click")))
                     Assert.Equal("", CadInterop.AcadNativeMethods.ShowSettingsDialog(Path.Combine(dir, drawing)));
-                Assert.Equal(drawing == "Plan1.dwg", SessionState.IsDrawing);
+                Assert.Equal(drawing == "Plan1.dwg", SessionState.TkSetDrawingOpen);
                 Host.Quit();
             });
             Directory.Delete(dir, true);
@@ -376,18 +376,18 @@ namespace CalsaTra.Tests
                 Cad.InPrint(p =>
                 {
                     Func<string, string, string, TkStruct> frame = (name, a, b) => new TkStruct { FileName = name, TkSet1 = new[] { a }, TkSet2 = new[] { b } };
-                    SessionState.TkHistory.AddRange(new[] { frame("F1", "2", "Y"), frame("F2", "10", "X"), frame("F3", "1", "Y") });
-                    SessionState.DefaultIni.WriteString("Kit", StringTable.Get(2056), order);
-                    SessionState.ClipboardText = "Kit";
-                    SessionState.IsLocked = true;
-                    SessionState.ColumnCount = 1;
-                    SessionState.RecentFiles.Clear();
+                    SessionState.AllFileTkList.AddRange(new[] { frame("F1", "2", "Y"), frame("F2", "10", "X"), frame("F3", "1", "Y") });
+                    SessionState.TkSetIni.WriteString("Kit", StringTable.Get(2056), order);
+                    SessionState.TkSetName = "Kit";
+                    SessionState.FileSort = true;
+                    SessionState.OutputMode = 1;
+                    SessionState.BatchFiles.Clear();
                     typeof(Print).GetField("isInitialized", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(p, true);
                     Cad.Click(p, "OnProcessTick");
                     Cad.Get<Timer>(p, "documentTimer").Enabled = false;
-                    string sorted = string.Join(" ", SessionState.TkHistory.Select(f => f.FileName));
-                    SessionState.TkHistory.Clear();
-                    SessionState.ClipboardText = "";
+                    string sorted = string.Join(" ", SessionState.AllFileTkList.Select(f => f.FileName));
+                    SessionState.AllFileTkList.Clear();
+                    SessionState.TkSetName = "";
                     Assert.Equal(expected, sorted);
                 });
                 Host.Quit();

@@ -110,7 +110,7 @@ namespace CalsaTra.Tests
         /// <summary>
         /// Belrevel_InPrint; inside its modal loop the dialog is set as a user would (plotter, A3, monochrome.ctb,
         /// the A/B series sizes, polyline frames, reading order, one copy, no margins), then act. A run hides the
-        /// dialog, else it is closed. GridSpacing is set as OnScaleChanged would: the scale box's mask is a hidden
+        /// dialog, else it is closed. DrawingUnitScale is set as OnScaleChanged would: the scale box's mask is a hidden
         /// text and lets no typed value through.
         /// </summary>
         public static void InPrint(Action<Print> act)
@@ -132,9 +132,9 @@ namespace CalsaTra.Tests
                     foreach (string box in new[] { "commentCheckBox", "autoFitCheckBox", "rememberLayoutCheckBox", "centerPlotCheckBox", "plotLineweightsCheckBox", "plotTransparencyCheckBox" })
                         Get<CheckBox>(p, box).Checked = false;
                     Get<CheckBox>(p, "lineweightCheckBox").Checked = true;
-                    AppState.SessionState.GridSpacing = 1;
-                    AppState.SessionState.OriginX = AppState.SessionState.ScaleX = AppState.SessionState.RotationAngle = AppState.SessionState.LineWidth = 0;
-                    AppState.SessionState.OriginY = AppState.SessionState.ScaleY = AppState.SessionState.TextHeight = AppState.SessionState.Tolerance = 0;
+                    AppState.SessionState.DrawingUnitScale = 1;
+                    AppState.SessionState.WindowMarginTop = AppState.SessionState.WindowMarginBottom = AppState.SessionState.WindowMarginLeft = AppState.SessionState.WindowMarginRight = 0;
+                    AppState.SessionState.PaperMarginTop = AppState.SessionState.PaperMarginBottom = AppState.SessionState.PaperMarginLeft = AppState.SessionState.PaperMarginRight = 0;
                     act(p);
                 }
                 catch (Exception x) { failure = ExceptionDispatchInfo.Capture(x is TargetInvocationException ? x.InnerException : x); }

@@ -19,7 +19,7 @@ namespace CalsaTra.Tests
                 Cad.Companion();
                 Assert.Null(Main.BelrevelBarForm);
                 Assert.Contains("reply 120112 ", Log);
-                Assert.False(System.Windows.Forms.Control.FromHandle(SessionState.ParentHandle).Visible);
+                Assert.False(System.Windows.Forms.Control.FromHandle(SessionState.CadWindowHandle).Visible);
                 Assert.Equal((short)0, Application.GetSystemVariable("OSMODE"));
                 Host.Quit();
             });
@@ -35,7 +35,7 @@ namespace CalsaTra.Tests
                 Assert.True(Cad.Until(() => Log.Contains("reply 121112")), Log);
                 Assert.Contains("reply 200001 0", Log);
                 Assert.Contains("reply 121112 " + Main.ContinuedCERROR, Log);
-                Assert.True(SessionState.IsReady);
+                Assert.True(SessionState.CancelRequested);
                 Host.Quit();
             });
         }
@@ -69,7 +69,7 @@ namespace CalsaTra.Tests
                 Assert.True(Cad.Until(() => Log.Contains("reply 129112")), Log);
                 Assert.Contains("reply 129112 Plan1", Log);
                 Assert.True(Application.MainWindow.Visible);
-                Assert.Equal("1044", SessionState.DefaultIni.ReadString("Plan1", StringTable.Get(2056), ""));
+                Assert.Equal("1044", SessionState.TkSetIni.ReadString("Plan1", StringTable.Get(2056), ""));
                 Host.Quit();
             });
         }
@@ -86,7 +86,7 @@ namespace CalsaTra.Tests
                     "121012 " + Path.Combine(Cad.Samples, "Plan1.dwg"), "121012 " + Path.Combine(Cad.Samples, "Plan2.dwg"), "123012" }).ToArray());
                 string[] kit = { "Row0Col1X=0", "Row0Col1Y=0", "Row0Col2X=420", "Row0Col2Y=297", "Row1Col1X=370", "Row1Col1Y=0",
                     "Row1Col2X=420", "Row1Col2Y=20", "Row2Col1X=370", "Row2Col1Y=20", "Row2Col2X=420", "Row2Col2Y=40", StringTable.Get(2056) + "=1044" };
-                foreach (string entry in kit) SessionState.DefaultIni.WriteString("Plan1", entry.Split('=')[0], entry.Split('=')[1]);
+                foreach (string entry in kit) SessionState.TkSetIni.WriteString("Plan1", entry.Split('=')[0], entry.Split('=')[1]);
                 foreach (Document d in Application.DocumentManager) d.CloseAndDiscard();
                 Assert.True(Cad.Until(() => Log.Contains("reply 123112")), Log);
                 Assert.Contains("reply 123112 " + Main.BatchEndMessage, Log);

@@ -18,7 +18,7 @@ namespace CalsaTra.Tests
     public class FrameTests
     {
         // The sample's frames as pages on A3 paper: layout, rotation (the plotter's default is portrait), window, scale
-        // (GridSpacing 1).
+        // (DrawingUnitScale 1).
         const string A3a = "Model 90 0,0 420,297 1", A3b = "Model 90 500,0 920,297 1", A4lines = "Model 90 1000,0 1297,210 0.707143",
             A4region = "Model 90 0,-400 297,-190 0.707143", A4paper = "Layout1 90 0,0 297,210 0.707143";
 
@@ -143,8 +143,8 @@ insert Model 0 TB 1000,0 1,1 0
         {
             Assert.Equal(new[] { "Model 90 865.025404,-501 1285.025404,-204 1" }, Plot(
                 "polyline Model 0 closed 1000,0 1361.99861878189535,209 1214.49861878189535,464.47749411640938 852.5,255.47749411640938\n",
-                "AllButtonClick", p => SessionState.OriginX = SessionState.ScaleX = SessionState.RotationAngle = SessionState.LineWidth
-                    = SessionState.OriginY = SessionState.ScaleY = SessionState.TextHeight = SessionState.Tolerance = 10));
+                "AllButtonClick", p => SessionState.WindowMarginTop = SessionState.WindowMarginBottom = SessionState.WindowMarginLeft = SessionState.WindowMarginRight
+                    = SessionState.PaperMarginTop = SessionState.PaperMarginBottom = SessionState.PaperMarginLeft = SessionState.PaperMarginRight = 10));
         }
 
         // BeforePlot keeps, and AfterPlot puts back, what the run changes: the layout, the UCS and the view it
@@ -171,21 +171,21 @@ insert Model 0 TB 1000,0 1,1 0
         }
 
         // The frames CollectSheetOutlines finds in the whole drawing, as the dialog's settings would have it: the
-        // plotter's A3 paper, no margins, the size list of the given RowCount, and the detectors asked for.
+        // plotter's A3 paper, no margins, the size list of the given FrameSizeMode, and the detectors asked for.
         static string[] Frames(string drawing, int rowCount, bool polylines, bool regions, bool lines, Func<TkStruct, string> show = null)
         {
             string[] found = null;
             Cad.Run(() =>
             {
                 string dir = Start("layout Layout1 1\n" + drawing);
-                SessionState.LayerName = "Plotter";
-                SessionState.UserName = "A3";
-                SessionState.RowCount = rowCount;
-                SessionState.SnapToGrid = false;
-                SessionState.ShowLabels = polylines;
-                SessionState.AutoSave = regions;
-                SessionState.IsSelecting = lines;
-                SessionState.OriginY = SessionState.ScaleY = SessionState.TextHeight = SessionState.Tolerance = 0;
+                SessionState.PlotDeviceName = "Plotter";
+                SessionState.MediaName = "A3";
+                SessionState.FrameSizeMode = rowCount;
+                SessionState.FindBlockFrames = false;
+                SessionState.FindPolylineFrames = polylines;
+                SessionState.FindRegionFrames = regions;
+                SessionState.FindLineFrames = lines;
+                SessionState.PaperMarginTop = SessionState.PaperMarginBottom = SessionState.PaperMarginLeft = SessionState.PaperMarginRight = 0;
                 found = AcadNativeMethods.CollectSheetOutlines(true, new Point3d(), new Point3d(), new TypedValue[0])
                     .Select(show ?? (f => f.TkLayout + " " + f.MinX + "," + f.MinY + " " + f.MaxX + "," + f.MaxY)).OrderBy(x => x).ToArray();
                 Host.Quit();
@@ -226,7 +226,7 @@ line Model 0 1797,-190 1850,-190";
             Assert.Equal(expected.Split('|'), Frames(Kinds, 1, polylines, regions, lines));
         }
 
-        // A3, A4, A3 at scale 2, 300 x 100 and 430 x 297 against A3 paper: RowCount 0 takes the paper's sides at
+        // A3, A4, A3 at scale 2, 300 x 100 and 430 x 297 against A3 paper: FrameSizeMode 0 takes the paper's sides at
         // a scale of tenths, 1 the A and B series, 2 the paper's side ratio within 10%.
         [Theory]
         [InlineData(0, "0,0|1000,0")]
@@ -271,9 +271,9 @@ polyline Layout1 0 closed 10,10 307,10 307,220 10,220";
                 f => string.Join(" ", new[] { f.PP1, f.PP2, f.PP3, f.PP4 }.Select(c => c.X + "," + c.Y)) + " " + f.Height + "x" + f.Width));
         }
 
-        // Layout after layout; on each, rows from the top, left to right (ZoomLevel 1, the landscape radio), or
-        // columns from the left, top to bottom (ZoomLevel 2). In the one-file mode of a batch (PendingCount 2)
-        // PDFOutOneFileRune leaves them so ordered in TkEntries.
+        // Layout after layout; on each, rows from the top, left to right (FrameOrder 1, the landscape radio), or
+        // columns from the left, top to bottom (FrameOrder 2). In the one-file mode of a batch (FileSortMode 2)
+        // PDFOutOneFileRune leaves them so ordered in FileTkList.
         [Theory]
         [InlineData(1, "ABCDEF")]
         [InlineData(2, "ADBECF")]
@@ -283,18 +283,18 @@ polyline Layout1 0 closed 10,10 307,10 307,220 10,220";
                 new TkStruct { FileName = name, TabOrder = tab, MinX = minX, MinY = minY, MaxX = maxX, MaxY = maxY };
             var frames = new List<TkStruct> { frame("F", 1, 0, 0, 297, 210), frame("E", 0, 500, 0, 797, 210), frame("C", 0, 1000, 300, 1297, 510),
                 frame("A", 0, 0, 300, 420, 597), frame("D", 0, 0, 0, 420, 297), frame("B", 0, 500, 320, 920, 617) };
-            SessionState.ZoomLevel = zoomLevel;
-            SessionState.PendingCount = 2;
-            SessionState.TkEntries.Clear();
+            SessionState.FrameOrder = zoomLevel;
+            SessionState.FileSortMode = 2;
+            SessionState.FileTkList.Clear();
             try
             {
                 Assert.Equal("6", AcadNativeMethods.PDFOutOneFileRune(frames));
-                Assert.Equal(expected, string.Concat(SessionState.TkEntries.Select(f => f.FileName)));
+                Assert.Equal(expected, string.Concat(SessionState.FileTkList.Select(f => f.FileName)));
             }
             finally
             {
-                SessionState.PendingCount = 0;
-                SessionState.TkEntries.Clear();
+                SessionState.FileSortMode = 0;
+                SessionState.FileTkList.Clear();
             }
         }
     }

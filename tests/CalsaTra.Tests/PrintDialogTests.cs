@@ -36,11 +36,11 @@ namespace CalsaTra.Tests
         static string[] PaperNames(string printer) => new PrinterSettings { PrinterName = printer }.PaperSizes.Cast<PaperSize>().Select(s => s.PaperName).ToArray();
 
         // The SessionState values the options' handlers set, in LoadSettings' order.
-        static string Session() => string.Join("|", SessionState.GridSpacing, SessionState.EntityCount, SessionState.ShowGrid, SessionState.SnapToGrid,
-            SessionState.ExtraOption, SessionState.ShowLabels, SessionState.AutoSave, SessionState.IsSelecting, SessionState.DefaultFont, SessionState.LayerName,
-            SessionState.UserName, SessionState.RowCount, SessionState.OutputFolder, SessionState.IsDragging, SessionState.ShowDimensions, SessionState.UseColor,
-            SessionState.ShowHidden, SessionState.TemplatePath, SessionState.ColumnCount, SessionState.ZoomLevel, SessionState.ClipboardText, SessionState.ExportPdf,
-            SessionState.IsLocked);
+        static string Session() => string.Join("|", SessionState.DrawingUnitScale, SessionState.CopyCount, SessionState.CollateCopies, SessionState.FindBlockFrames,
+            SessionState.ScanNestedReferences, SessionState.FindPolylineFrames, SessionState.FindRegionFrames, SessionState.FindLineFrames, SessionState.FrameBlockNames, SessionState.PlotDeviceName,
+            SessionState.MediaName, SessionState.FrameSizeMode, SessionState.PlotStyleSheet, SessionState.KeepLayoutStyleSheet, SessionState.ShowDimensions, SessionState.UseColor,
+            SessionState.ShowHidden, SessionState.ImageOutputFolder, SessionState.OutputMode, SessionState.FrameOrder, SessionState.TkSetName, SessionState.FitToPaper,
+            SessionState.FileSort);
 
         // Every option control's value, then the session's.
         static string State(Print p) => string.Join("|", p.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
@@ -53,10 +53,10 @@ namespace CalsaTra.Tests
             Cad.Run(() =>
             {
                 Cad.Start(Sample);
-                SessionState.DefaultIni.WriteString("KitA", "Row1Col1X", "10");
+                SessionState.TkSetIni.WriteString("KitA", "Row1Col1X", "10");
                 InPrint(p =>
                 {
-                    Control cad = Control.FromHandle(SessionState.ParentHandle);
+                    Control cad = Control.FromHandle(SessionState.CadWindowHandle);
                     Rectangle r = cad.Parent.RectangleToScreen(cad.Bounds);
                     Assert.InRange(2 * p.Left + p.Width - (2 * r.Left + r.Width), -1, 1);
                     Assert.InRange(2 * p.Top + p.Height - (2 * r.Top + r.Height), -1, 1);
@@ -76,7 +76,7 @@ namespace CalsaTra.Tests
             Cad.Run(() =>
             {
                 Cad.Start(Sample);
-                SessionState.DefaultIni.WriteString("KitA", "Row1Col1X", "10");
+                SessionState.TkSetIni.WriteString("KitA", "Row1Col1X", "10");
                 string before = null;
                 InPrint(p =>
                 {
@@ -129,8 +129,8 @@ namespace CalsaTra.Tests
                     Cad.Click(p, "OnPageMarginClick");
                 });
                 inMargins(m => { for (int i = 0; i < 8; i++) Cad.Get<NumericUpDown>(m, boxes[i]).Value = margins[i]; });
-                Assert.Equal(new double[] { 1, 2, 3, 4, -5, 6, 7, 8 }, new[] { SessionState.OriginX, SessionState.ScaleX, SessionState.RotationAngle, SessionState.LineWidth,
-                    SessionState.OriginY, SessionState.ScaleY, SessionState.TextHeight, SessionState.Tolerance });
+                Assert.Equal(new double[] { 1, 2, 3, 4, -5, 6, 7, 8 }, new[] { SessionState.WindowMarginTop, SessionState.WindowMarginBottom, SessionState.WindowMarginLeft, SessionState.WindowMarginRight,
+                    SessionState.PaperMarginTop, SessionState.PaperMarginBottom, SessionState.PaperMarginLeft, SessionState.PaperMarginRight });
                 Cad.Restart(Sample);
                 inMargins(m => shown = boxes.Select(b => Cad.Get<NumericUpDown>(m, b).Value).ToArray());
                 Assert.Equal(margins, shown);
