@@ -50,9 +50,9 @@ namespace CadInterop
         }
 
         /// <summary>
-        /// Layout after layout in tab order. On each layout, with FrameOrder 1 (the landscape radio), row after
+        /// Layout after layout in tab order. On each layout, with FrameOrder 1 (the rows radio), row after
         /// row from the top, left to right in a row, a row being the frames still left that overlap the topmost
-        /// of them vertically; with FrameOrder 2 (portrait), column after column from the left, top to bottom in
+        /// of them vertically; with FrameOrder 2 (the columns radio), column after column from the left, top to bottom in
         /// a column, a column being the frames still left that overlap the leftmost of them horizontally.
         /// </summary>
         static List<TkStruct> SortOutlines(List<TkStruct> outlines)

@@ -17,9 +17,9 @@ namespace CalsaTra
 {
 public partial class Print
 {
-	private void OnSelectAreaClick(object sender, EventArgs e)
+	private void PickAreaButtonClick(object sender, EventArgs e)
 	{
-		// The flag is cleared on each pick; OnProcessTick ends the run early when it is true.
+		// The flag is cleared on each pick; OnBatchTick ends the run early when it is true.
 		SessionState.CancelRequested = false;
 		// The printer, the media and the style sheet must all be set before a window can be
 		// picked.
@@ -152,19 +152,19 @@ public partial class Print
 		}
 	}
 
-	private void OnFileSelected(object sender, EventArgs e)
+	private void OnNewTkSetTimerTick(object sender, EventArgs e)
 	{
 		// The timer is stopped first so it does not fire again while the dialog is open. An empty
 		// result leaves the combo box unchanged.
-		fileDialogTimer.Enabled = false;
+		newTkSetTimer.Enabled = false;
 		string text = AcadNativeMethods.ShowSettingsDialog(openFileDialog.FileName);
 		if (text != "")
 		{
-			if (!comboBox6.Items.Contains(text))
+			if (!tkSetComboBox.Items.Contains(text))
 			{
-				comboBox6.Items.Add(text);
+				tkSetComboBox.Items.Add(text);
 			}
-			comboBox6.Text = text;
+			tkSetComboBox.Text = text;
 		}
 		// The command string is queued and runs after this handler returns.
 		CoreApp.DocumentManager.MdiActiveDocument.SendStringToExecute("window\n-PLOT\n", true, false, false);
@@ -182,7 +182,7 @@ public partial class Print
 		SessionState.AllFileTkList.Clear();
 		SessionState.PrintedCount = 0;
 		SessionState.FileSortMode = 0;
-		isInitialized = false;
+		resultListShown = false;
 		if (SessionState.PlotOpenDrawings)
 		{
 			foreach (Document item in CoreApp.DocumentManager)
@@ -196,29 +196,29 @@ public partial class Print
 			Database workingDatabase = HostApplicationServices.WorkingDatabase;
 			AcadNativeMethods.SetDatabaseModified(ref workingDatabase, 1);
 		}
-		processTimer.Enabled = true;
+		batchTimer.Enabled = true;
 	}
 
-	private void OnProcessTick(object sender, EventArgs e)
+	private void OnBatchTick(object sender, EventArgs e)
 	{
-		processTimer.Enabled = false;
+		batchTimer.Enabled = false;
 		// The first tick replaces any earlier progress window with one that lists the queued file
 		// names.
-		if (!isInitialized)
+		if (!resultListShown)
 		{
 			StringCollection stringCollection = new StringCollection();
 			for (int i = 0; i <= SessionState.BatchFiles.Count - 1; i++)
 			{
 				stringCollection.Add(System.IO.Path.GetFileName(SessionState.BatchFiles[i]));
 			}
-			if (printResources != null)
+			if (resultList != null)
 			{
-				printResources.Close();
-				printResources.Dispose();
+				resultList.Close();
+				resultList.Dispose();
 			}
-			printResources = new PrintRes(stringCollection);
+			resultList = new PrintRes(stringCollection);
 			Autodesk.AutoCAD.Windows.Window window = CoreApp.DocumentManager.MdiActiveDocument.Window;
-			AcadApp.ShowModelessDialog(printResources);
+			AcadApp.ShowModelessDialog(resultList);
 			// These members are looked up by reflection. Only the pair used by the branch taken
 			// has to exist.
 			PropertyInfo propertyInfo = window.GetType().GetProperty("Size");
@@ -239,9 +239,9 @@ public partial class Print
 			}
 			// The window sits at the document window's top-right: width 1600, dialog 300 and X 0
 			// give Left 1300.
-			printResources.Left = size.Width - printResources.Width + point.X;
-			printResources.Top = point.Y;
-			isInitialized = true;
+			resultList.Left = size.Width - resultList.Width + point.X;
+			resultList.Top = point.Y;
+			resultListShown = true;
 			// The parent window stays disabled until one of the finishing paths enables it again.
 			NativeApi.ControlFlags.EnableWindow(SessionState.CadWindowHandle, false);
 		}
@@ -258,7 +258,7 @@ public partial class Print
 			SessionState.BatchFiles.RemoveAt(0);
 			if (!SessionState.CancelRequested)
 			{
-				processTimer.Enabled = true;
+				batchTimer.Enabled = true;
 				return;
 			}
 			SessionState.BatchSpace = 0;
@@ -268,7 +268,7 @@ public partial class Print
 			return;
 		}
 		// Once every file has been handled, entries are sorted and plotted one per tick by
-		// documentTimer.
+		// fileSortTimer.
 		if (SessionState.FileSort && SessionState.OutputMode == 1)
 		{
 			string sortOrder = SessionState.TkSetIni.ReadString(SessionState.TkSetName, StringTable.Get(2056), StringTable.Get(2170));
@@ -293,7 +293,7 @@ public partial class Print
 						break;
 				}
 			}
-			documentTimer.Enabled = true;
+			fileSortTimer.Enabled = true;
 			return;
 		}
 		SessionState.BatchSpace = 0;
@@ -302,9 +302,9 @@ public partial class Print
 		MessageBox.Show(string.Concat("共成功打印图纸", SessionState.PrintedCount, "张！"), "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 	}
 
-	private void OnDocumentTick(object sender, EventArgs e)
+	private void OnFileSortTick(object sender, EventArgs e)
 	{
-		documentTimer.Enabled = false;
+		fileSortTimer.Enabled = false;
 		if (SessionState.AllFileTkList.Count > 0)
 		{
 			TkStruct tkStruct = SessionState.AllFileTkList[0];
@@ -327,7 +327,7 @@ public partial class Print
 					{
 						// The entry is dropped, and the next tick goes on with the rest.
 						SessionState.AllFileTkList.RemoveAt(0);
-						documentTimer.Enabled = true;
+						fileSortTimer.Enabled = true;
 						return;
 					}
 				}
@@ -359,7 +359,7 @@ public partial class Print
 						document.CloseAndDiscard();
 					}
 				}
-				documentTimer.Enabled = true;
+				fileSortTimer.Enabled = true;
 			}
 			else
 			{

@@ -32,186 +32,186 @@ namespace CalsaTra
             StringTable.Get(9236)}, -1);
 			System.Windows.Forms.ListViewItem listViewItem2 = new System.Windows.Forms.ListViewItem(StringTable.Get(9246));
 			this.leftGroup = new System.Windows.Forms.GroupBox();
-			this.styleTablePanel = new System.Windows.Forms.Panel();
-			this.autoFitCheckBox = new System.Windows.Forms.CheckBox();
-			this.styleSheetPanel = new System.Windows.Forms.Panel();
+			this.collatePanel = new System.Windows.Forms.Panel();
+			this.collateCheckBox = new System.Windows.Forms.CheckBox();
+			this.copiesPanel = new System.Windows.Forms.Panel();
 			this.copiesLabel = new System.Windows.Forms.Label();
 			this.copiesUpDown = new System.Windows.Forms.NumericUpDown();
-			this.paperPanel = new System.Windows.Forms.Panel();
-			this.paperLabel = new System.Windows.Forms.Label();
-			this.scaleTextBox = new System.Windows.Forms.MaskedTextBox();
-			this.paddingPanel = new System.Windows.Forms.Panel();
-			this.moveUpButton = new System.Windows.Forms.Button();
-			this.spacerPanel = new System.Windows.Forms.Panel();
-			this.moveDownButton = new System.Windows.Forms.Button();
-			this.settingPanel = new System.Windows.Forms.Panel();
-			this.helpButton = new System.Windows.Forms.Button();
-			this.rowPanel = new System.Windows.Forms.Panel();
-			this.addButton = new System.Windows.Forms.Button();
-			this.columnPanel = new System.Windows.Forms.Panel();
-			this.removeButton = new System.Windows.Forms.Button();
+			this.unitScalePanel = new System.Windows.Forms.Panel();
+			this.unitScaleLabel = new System.Windows.Forms.Label();
+			this.unitScaleTextBox = new System.Windows.Forms.MaskedTextBox();
+			this.pickAreaPanel = new System.Windows.Forms.Panel();
+			this.pickAreaButton = new System.Windows.Forms.Button();
+			this.pickFramesPanel = new System.Windows.Forms.Panel();
+			this.pickFramesButton = new System.Windows.Forms.Button();
+			this.windowPanel = new System.Windows.Forms.Panel();
+			this.windowButton = new System.Windows.Forms.Button();
+			this.wholeDrawingPanel = new System.Windows.Forms.Panel();
+			this.wholeDrawingButton = new System.Windows.Forms.Button();
+			this.currentLayoutPanel = new System.Windows.Forms.Panel();
+			this.currentLayoutButton = new System.Windows.Forms.Button();
 			this.toolTip = new System.Windows.Forms.ToolTip(this.components);
-			this.overwriteCheckBox = new System.Windows.Forms.CheckBox();
-			this.showLogCheckBox = new System.Windows.Forms.CheckBox();
-			this.centerPlotCheckBox = new System.Windows.Forms.CheckBox();
-			this.fileNameTextBox = new System.Windows.Forms.TextBox();
-			this.refreshButton = new System.Windows.Forms.Button();
+			this.fileSortCheckBox = new System.Windows.Forms.CheckBox();
+			this.plotOpenDrawingsCheckBox = new System.Windows.Forms.CheckBox();
+			this.keepLayoutStyleSheetCheckBox = new System.Windows.Forms.CheckBox();
+			this.imageOutputFolderTextBox = new System.Windows.Forms.TextBox();
+			this.browseImageOutputFolderButton = new System.Windows.Forms.Button();
 			this.plotStampCheckBox = new System.Windows.Forms.CheckBox();
 			this.openAfterPlotCheckBox = new System.Windows.Forms.CheckBox();
-			this.browseFileButton = new System.Windows.Forms.Button();
-			this.comboBox6 = new System.Windows.Forms.ComboBox();
-			this.commentTextBox = new System.Windows.Forms.TextBox();
-			this.toggleLayoutButton = new System.Windows.Forms.Button();
-			this.commentCheckBox = new System.Windows.Forms.CheckBox();
-			this.lineweightCheckBox = new System.Windows.Forms.CheckBox();
-			this.plotLineweightsCheckBox = new System.Windows.Forms.CheckBox();
-			this.commentDetailCheckBox = new System.Windows.Forms.CheckBox();
+			this.refreshDevicesButton = new System.Windows.Forms.Button();
+			this.tkSetComboBox = new System.Windows.Forms.ComboBox();
+			this.frameBlockNamesTextBox = new System.Windows.Forms.TextBox();
+			this.toggleBatchListButton = new System.Windows.Forms.Button();
+			this.blockFramesCheckBox = new System.Windows.Forms.CheckBox();
+			this.polylineFramesCheckBox = new System.Windows.Forms.CheckBox();
+			this.regionFramesCheckBox = new System.Windows.Forms.CheckBox();
+			this.nestedReferencesCheckBox = new System.Windows.Forms.CheckBox();
 			this.containsTextBox = new System.Windows.Forms.TextBox();
-			this.digitsOnlyRadio = new System.Windows.Forms.RadioButton();
-			this.lettersOnlyRadio = new System.Windows.Forms.RadioButton();
-			this.rotation270RadioButton = new System.Windows.Forms.RadioButton();
+			this.digitFirstRadio = new System.Windows.Forms.RadioButton();
+			this.letterFirstRadio = new System.Windows.Forms.RadioButton();
+			this.otherFirstRadio = new System.Windows.Forms.RadioButton();
 			this.containsFilterRadio = new System.Windows.Forms.RadioButton();
 			this.excludeTextBox = new System.Windows.Forms.TextBox();
-			this.listLabel = new System.Windows.Forms.Label();
+			this.excludeLabel = new System.Windows.Forms.Label();
 			this.plotHiddenCheckBox = new System.Windows.Forms.CheckBox();
-			this.rememberLayoutCheckBox = new System.Windows.Forms.CheckBox();
-			this.shadePlotComboBox = new System.Windows.Forms.ComboBox();
-			this.scaleModeComboBox = new System.Windows.Forms.ComboBox();
-			this.browseDeviceButton = new System.Windows.Forms.Button();
-			this.plotTransparencyCheckBox = new System.Windows.Forms.CheckBox();
-			this.removeSheetButton = new System.Windows.Forms.Button();
+			this.fitToPaperCheckBox = new System.Windows.Forms.CheckBox();
+			this.outputModeComboBox = new System.Windows.Forms.ComboBox();
+			this.frameSizeModeComboBox = new System.Windows.Forms.ComboBox();
+			this.pageMarginButton = new System.Windows.Forms.Button();
+			this.lineFramesCheckBox = new System.Windows.Forms.CheckBox();
+			this.sortListButton = new System.Windows.Forms.Button();
 			this.plotStyleComboBox = new System.Windows.Forms.ComboBox();
 			this.paperSizeComboBox = new System.Windows.Forms.ComboBox();
 			this.deviceComboBox = new System.Windows.Forms.ComboBox();
-			this.rightGroup = new System.Windows.Forms.GroupBox();
-			this.statusPanel = new System.Windows.Forms.Panel();
-			this.bannerPanel = new System.Windows.Forms.Panel();
-			this.iconPanel = new System.Windows.Forms.Panel();
-			this.containerPanel = new System.Windows.Forms.Panel();
-			this.scalePanel = new System.Windows.Forms.Panel();
-			this.statusLabel = new System.Windows.Forms.Label();
-			this.navigationPanel = new System.Windows.Forms.Panel();
-			this.checkPanel = new System.Windows.Forms.Panel();
-			this.stampPanel = new System.Windows.Forms.Panel();
-			this.marginPanel = new System.Windows.Forms.Panel();
-			this.toolbarPanel = new System.Windows.Forms.Panel();
-			this.layoutPanel = new System.Windows.Forms.Panel();
-			this.contextPanel = new System.Windows.Forms.Panel();
-			this.sectionPanel = new System.Windows.Forms.Panel();
-			this.fileNamePanel = new System.Windows.Forms.Panel();
+			this.settingsGroup = new System.Windows.Forms.GroupBox();
+			this.outputOptionsPanel = new System.Windows.Forms.Panel();
+			this.fitToPaperPanel = new System.Windows.Forms.Panel();
+			this.outputModeSpacerPanel = new System.Windows.Forms.Panel();
+			this.outputModePanel = new System.Windows.Forms.Panel();
+			this.outputModeRowPanel = new System.Windows.Forms.Panel();
+			this.outputModeLabel = new System.Windows.Forms.Label();
+			this.deviceOptionsSpacerPanel = new System.Windows.Forms.Panel();
+			this.deviceOptionsPanel = new System.Windows.Forms.Panel();
+			this.imageOutputFolderRowPanel = new System.Windows.Forms.Panel();
+			this.imageOutputFolderPanel = new System.Windows.Forms.Panel();
+			this.deviceOptionsRowPanel = new System.Windows.Forms.Panel();
+			this.plotSetupSpacerPanel = new System.Windows.Forms.Panel();
+			this.plotSetupPanel = new System.Windows.Forms.Panel();
+			this.plotSetupRowsPanel = new System.Windows.Forms.Panel();
+			this.styleSheetPanel = new System.Windows.Forms.Panel();
 			this.plotStyleLabel = new System.Windows.Forms.Label();
-			this.gridPanel = new System.Windows.Forms.Panel();
-			this.unitsPanel = new System.Windows.Forms.Panel();
+			this.paperSizePanel = new System.Windows.Forms.Panel();
+			this.paperSizeSpacerPanel = new System.Windows.Forms.Panel();
 			this.paperSizeLabel = new System.Windows.Forms.Label();
 			this.devicePanel = new System.Windows.Forms.Panel();
 			this.deviceLabel = new System.Windows.Forms.Label();
-			this.gridLayoutPanel = new System.Windows.Forms.Panel();
-			this.buttonPanel = new System.Windows.Forms.Panel();
-			this.headerPanel = new System.Windows.Forms.Panel();
-			this.commentLabel = new System.Windows.Forms.Label();
-			this.footerPanel = new System.Windows.Forms.Panel();
-			this.printerPanel = new System.Windows.Forms.Panel();
-			this.viewPanel = new System.Windows.Forms.Panel();
-			this.detailPanel = new System.Windows.Forms.Panel();
-			this.primaryPanel = new System.Windows.Forms.Panel();
-			this.portraitRadioButton = new System.Windows.Forms.RadioButton();
-			this.landscapeRadioButton = new System.Windows.Forms.RadioButton();
-			this.secondaryPanel = new System.Windows.Forms.Panel();
-			this.previewPanel = new System.Windows.Forms.Panel();
-			this.selectAllButton = new System.Windows.Forms.Button();
-			this.clearAllButton = new System.Windows.Forms.Button();
-			this.profilePanel = new System.Windows.Forms.Panel();
-			this.scaleLabel = new System.Windows.Forms.Label();
+			this.frameKindsSpacerPanel = new System.Windows.Forms.Panel();
+			this.frameKindsPanel = new System.Windows.Forms.Panel();
+			this.frameBlockNamesPanel = new System.Windows.Forms.Panel();
+			this.frameBlockNamesLabel = new System.Windows.Forms.Label();
+			this.frameKindChecksPanel = new System.Windows.Forms.Panel();
+			this.lineFramesRowPanel = new System.Windows.Forms.Panel();
+			this.polylineRegionRowPanel = new System.Windows.Forms.Panel();
+			this.blockFramesRowPanel = new System.Windows.Forms.Panel();
+			this.frameOrderPanel = new System.Windows.Forms.Panel();
+			this.columnOrderRadioButton = new System.Windows.Forms.RadioButton();
+			this.rowOrderRadioButton = new System.Windows.Forms.RadioButton();
+			this.tkSetPanel = new System.Windows.Forms.Panel();
+			this.tkSetButtonsPanel = new System.Windows.Forms.Panel();
+			this.newTkSetButton = new System.Windows.Forms.Button();
+			this.deleteTkSetButton = new System.Windows.Forms.Button();
+			this.tkSetNamePanel = new System.Windows.Forms.Panel();
+			this.tkSetLabel = new System.Windows.Forms.Label();
 			this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
 			this.folderDialog = new System.Windows.Forms.FolderBrowserDialog();
-			this.fileDialogTimer = new System.Windows.Forms.Timer(this.components);
-			this.orientationGroup = new System.Windows.Forms.GroupBox();
-			this.bottomPanel = new System.Windows.Forms.Panel();
+			this.newTkSetTimer = new System.Windows.Forms.Timer(this.components);
+			this.batchListGroup = new System.Windows.Forms.GroupBox();
+			this.listPanel = new System.Windows.Forms.Panel();
 			this.fileListView = new System.Windows.Forms.ListView();
 			this.nameColumnHeader = new System.Windows.Forms.ColumnHeader();
 			this.itemContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.removeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuSeparator = new System.Windows.Forms.ToolStripSeparator();
+			this.moveToTopMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.moveToBottomMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.moveUpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.moveDownMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.renameMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.propertiesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.sectionListPanel = new System.Windows.Forms.Panel();
-			this.addSheetButton = new System.Windows.Forms.Button();
-			this.importButton = new System.Windows.Forms.Button();
-			this.lowerButton = new System.Windows.Forms.Button();
-			this.printButton = new System.Windows.Forms.Button();
-			this.cancelButton = new System.Windows.Forms.Button();
-			this.upButton = new System.Windows.Forms.Button();
-			this.resetButton = new System.Windows.Forms.Button();
-			this.settingsButton = new System.Windows.Forms.Button();
-			this.downButton = new System.Windows.Forms.Button();
-			this.exportButton = new System.Windows.Forms.Button();
-			this.applyButton = new System.Windows.Forms.Button();
-			this.closeButton = new System.Windows.Forms.Button();
-			this.saveButton = new System.Windows.Forms.Button();
+			this.listButtonsPanel = new System.Windows.Forms.Panel();
+			this.spacerAboveSortButton = new System.Windows.Forms.Button();
+			this.moveDownButton = new System.Windows.Forms.Button();
+			this.moveUpButton = new System.Windows.Forms.Button();
+			this.moveToBottomButton = new System.Windows.Forms.Button();
+			this.moveToTopButton = new System.Windows.Forms.Button();
+			this.spacerAboveMoveButton = new System.Windows.Forms.Button();
+			this.removeFilesButton = new System.Windows.Forms.Button();
+			this.addFilesButton = new System.Windows.Forms.Button();
+			this.spacerAboveAddButton = new System.Windows.Forms.Button();
+			this.reverseListButton = new System.Windows.Forms.Button();
+			this.clearListButton = new System.Windows.Forms.Button();
+			this.saveListButton = new System.Windows.Forms.Button();
+			this.openListButton = new System.Windows.Forms.Button();
 			this.topSpacerButton = new System.Windows.Forms.Button();
-			this.rotationPanel = new System.Windows.Forms.Panel();
-			this.actionPanel = new System.Windows.Forms.Panel();
-			this.titlePanel = new System.Windows.Forms.Panel();
-			this.scrollPanel = new System.Windows.Forms.Panel();
+			this.listFilterPanel = new System.Windows.Forms.Panel();
+			this.containsRowPanel = new System.Windows.Forms.Panel();
+			this.excludeRowPanel = new System.Windows.Forms.Panel();
+			this.excludePanel = new System.Windows.Forms.Panel();
 			this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
-			this.processTimer = new System.Windows.Forms.Timer(this.components);
-			this.documentTimer = new System.Windows.Forms.Timer(this.components);
+			this.batchTimer = new System.Windows.Forms.Timer(this.components);
+			this.fileSortTimer = new System.Windows.Forms.Timer(this.components);
 			this.leftGroup.SuspendLayout();
-			this.styleTablePanel.SuspendLayout();
-			this.styleSheetPanel.SuspendLayout();
+			this.collatePanel.SuspendLayout();
+			this.copiesPanel.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.copiesUpDown)).BeginInit();
-			this.paperPanel.SuspendLayout();
-			this.paddingPanel.SuspendLayout();
-			this.spacerPanel.SuspendLayout();
-			this.settingPanel.SuspendLayout();
-			this.rowPanel.SuspendLayout();
-			this.columnPanel.SuspendLayout();
-			this.rightGroup.SuspendLayout();
-			this.statusPanel.SuspendLayout();
-			this.bannerPanel.SuspendLayout();
-			this.containerPanel.SuspendLayout();
-			this.scalePanel.SuspendLayout();
-			this.checkPanel.SuspendLayout();
-			this.stampPanel.SuspendLayout();
-			this.marginPanel.SuspendLayout();
-			this.toolbarPanel.SuspendLayout();
-			this.contextPanel.SuspendLayout();
-			this.sectionPanel.SuspendLayout();
-			this.fileNamePanel.SuspendLayout();
-			this.gridPanel.SuspendLayout();
+			this.unitScalePanel.SuspendLayout();
+			this.pickAreaPanel.SuspendLayout();
+			this.pickFramesPanel.SuspendLayout();
+			this.windowPanel.SuspendLayout();
+			this.wholeDrawingPanel.SuspendLayout();
+			this.currentLayoutPanel.SuspendLayout();
+			this.settingsGroup.SuspendLayout();
+			this.outputOptionsPanel.SuspendLayout();
+			this.fitToPaperPanel.SuspendLayout();
+			this.outputModePanel.SuspendLayout();
+			this.outputModeRowPanel.SuspendLayout();
+			this.deviceOptionsPanel.SuspendLayout();
+			this.imageOutputFolderRowPanel.SuspendLayout();
+			this.imageOutputFolderPanel.SuspendLayout();
+			this.deviceOptionsRowPanel.SuspendLayout();
+			this.plotSetupPanel.SuspendLayout();
+			this.plotSetupRowsPanel.SuspendLayout();
+			this.styleSheetPanel.SuspendLayout();
+			this.paperSizePanel.SuspendLayout();
 			this.devicePanel.SuspendLayout();
-			this.buttonPanel.SuspendLayout();
-			this.headerPanel.SuspendLayout();
-			this.footerPanel.SuspendLayout();
-			this.printerPanel.SuspendLayout();
-			this.viewPanel.SuspendLayout();
-			this.detailPanel.SuspendLayout();
-			this.primaryPanel.SuspendLayout();
-			this.secondaryPanel.SuspendLayout();
-			this.previewPanel.SuspendLayout();
-			this.profilePanel.SuspendLayout();
-			this.orientationGroup.SuspendLayout();
-			this.bottomPanel.SuspendLayout();
+			this.frameKindsPanel.SuspendLayout();
+			this.frameBlockNamesPanel.SuspendLayout();
+			this.frameKindChecksPanel.SuspendLayout();
+			this.lineFramesRowPanel.SuspendLayout();
+			this.polylineRegionRowPanel.SuspendLayout();
+			this.blockFramesRowPanel.SuspendLayout();
+			this.frameOrderPanel.SuspendLayout();
+			this.tkSetPanel.SuspendLayout();
+			this.tkSetButtonsPanel.SuspendLayout();
+			this.tkSetNamePanel.SuspendLayout();
+			this.batchListGroup.SuspendLayout();
+			this.listPanel.SuspendLayout();
 			this.itemContextMenu.SuspendLayout();
-			this.sectionListPanel.SuspendLayout();
-			this.rotationPanel.SuspendLayout();
-			this.actionPanel.SuspendLayout();
-			this.titlePanel.SuspendLayout();
-			this.scrollPanel.SuspendLayout();
+			this.listButtonsPanel.SuspendLayout();
+			this.listFilterPanel.SuspendLayout();
+			this.containsRowPanel.SuspendLayout();
+			this.excludeRowPanel.SuspendLayout();
+			this.excludePanel.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// leftGroup
 			// 
-			this.leftGroup.Controls.Add(this.styleTablePanel);
-			this.leftGroup.Controls.Add(this.styleSheetPanel);
-			this.leftGroup.Controls.Add(this.paperPanel);
-			this.leftGroup.Controls.Add(this.paddingPanel);
-			this.leftGroup.Controls.Add(this.spacerPanel);
-			this.leftGroup.Controls.Add(this.settingPanel);
-			this.leftGroup.Controls.Add(this.rowPanel);
-			this.leftGroup.Controls.Add(this.columnPanel);
+			this.leftGroup.Controls.Add(this.collatePanel);
+			this.leftGroup.Controls.Add(this.copiesPanel);
+			this.leftGroup.Controls.Add(this.unitScalePanel);
+			this.leftGroup.Controls.Add(this.pickAreaPanel);
+			this.leftGroup.Controls.Add(this.pickFramesPanel);
+			this.leftGroup.Controls.Add(this.windowPanel);
+			this.leftGroup.Controls.Add(this.wholeDrawingPanel);
+			this.leftGroup.Controls.Add(this.currentLayoutPanel);
 			this.leftGroup.Dock = System.Windows.Forms.DockStyle.Left;
 			this.leftGroup.Location = new System.Drawing.Point(0, 0);
 			this.leftGroup.Name = StringTable.Get(9258);
@@ -220,40 +220,40 @@ namespace CalsaTra
 			this.leftGroup.TabIndex = 0;
 			this.leftGroup.TabStop = false;
 			// 
-			// styleTablePanel
+			// collatePanel
 			// 
-			this.styleTablePanel.Controls.Add(this.autoFitCheckBox);
-			this.styleTablePanel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.styleTablePanel.Location = new System.Drawing.Point(4, 306);
-			this.styleTablePanel.Name = StringTable.Get(9280);
-			this.styleTablePanel.Size = new System.Drawing.Size(102, 28);
-			this.styleTablePanel.TabIndex = 7;
+			this.collatePanel.Controls.Add(this.collateCheckBox);
+			this.collatePanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.collatePanel.Location = new System.Drawing.Point(4, 306);
+			this.collatePanel.Name = StringTable.Get(9280);
+			this.collatePanel.Size = new System.Drawing.Size(102, 28);
+			this.collatePanel.TabIndex = 7;
 			// 
-			// autoFitCheckBox
+			// collateCheckBox
 			// 
-			this.autoFitCheckBox.Checked = true;
-			this.autoFitCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.autoFitCheckBox.Dock = System.Windows.Forms.DockStyle.Right;
-			this.autoFitCheckBox.Location = new System.Drawing.Point(27, 0);
-			this.autoFitCheckBox.Name = StringTable.Get(9290);
-			this.autoFitCheckBox.Size = new System.Drawing.Size(75, 28);
-			this.autoFitCheckBox.TabIndex = 0;
-			this.autoFitCheckBox.Text = StringTable.Get(9312);
-			this.autoFitCheckBox.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.toolTip.SetToolTip(this.autoFitCheckBox, StringTable.Get(9324));
-			this.autoFitCheckBox.UseVisualStyleBackColor = true;
-			this.autoFitCheckBox.CheckedChanged += new System.EventHandler(this.OnAutoFitChanged);
+			this.collateCheckBox.Checked = true;
+			this.collateCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.collateCheckBox.Dock = System.Windows.Forms.DockStyle.Right;
+			this.collateCheckBox.Location = new System.Drawing.Point(27, 0);
+			this.collateCheckBox.Name = StringTable.Get(9290);
+			this.collateCheckBox.Size = new System.Drawing.Size(75, 28);
+			this.collateCheckBox.TabIndex = 0;
+			this.collateCheckBox.Text = StringTable.Get(9312);
+			this.collateCheckBox.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.toolTip.SetToolTip(this.collateCheckBox, StringTable.Get(9324));
+			this.collateCheckBox.UseVisualStyleBackColor = true;
+			this.collateCheckBox.CheckedChanged += new System.EventHandler(this.OnCollateChanged);
 			// 
-			// styleSheetPanel
+			// copiesPanel
 			// 
-			this.styleSheetPanel.Controls.Add(this.copiesLabel);
-			this.styleSheetPanel.Controls.Add(this.copiesUpDown);
-			this.styleSheetPanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.styleSheetPanel.Location = new System.Drawing.Point(4, 275);
-			this.styleSheetPanel.Name = StringTable.Get(9370);
-			this.styleSheetPanel.Padding = new System.Windows.Forms.Padding(0, 5, 0, 5);
-			this.styleSheetPanel.Size = new System.Drawing.Size(102, 31);
-			this.styleSheetPanel.TabIndex = 6;
+			this.copiesPanel.Controls.Add(this.copiesLabel);
+			this.copiesPanel.Controls.Add(this.copiesUpDown);
+			this.copiesPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.copiesPanel.Location = new System.Drawing.Point(4, 275);
+			this.copiesPanel.Name = StringTable.Get(9370);
+			this.copiesPanel.Padding = new System.Windows.Forms.Padding(0, 5, 0, 5);
+			this.copiesPanel.Size = new System.Drawing.Size(102, 31);
+			this.copiesPanel.TabIndex = 6;
 			// 
 			// copiesLabel
 			// 
@@ -292,227 +292,227 @@ namespace CalsaTra
             0});
 			this.copiesUpDown.ValueChanged += new System.EventHandler(this.OnCopiesChanged);
 			// 
-			// paperPanel
+			// unitScalePanel
 			// 
-			this.paperPanel.Controls.Add(this.paperLabel);
-			this.paperPanel.Controls.Add(this.scaleTextBox);
-			this.paperPanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.paperPanel.Location = new System.Drawing.Point(4, 244);
-			this.paperPanel.Name = StringTable.Get(9440);
-			this.paperPanel.Padding = new System.Windows.Forms.Padding(0, 5, 0, 5);
-			this.paperPanel.Size = new System.Drawing.Size(102, 31);
-			this.paperPanel.TabIndex = 5;
+			this.unitScalePanel.Controls.Add(this.unitScaleLabel);
+			this.unitScalePanel.Controls.Add(this.unitScaleTextBox);
+			this.unitScalePanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.unitScalePanel.Location = new System.Drawing.Point(4, 244);
+			this.unitScalePanel.Name = StringTable.Get(9440);
+			this.unitScalePanel.Padding = new System.Windows.Forms.Padding(0, 5, 0, 5);
+			this.unitScalePanel.Size = new System.Drawing.Size(102, 31);
+			this.unitScalePanel.TabIndex = 5;
 			// 
-			// paperLabel
+			// unitScaleLabel
 			// 
-			this.paperLabel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.paperLabel.Location = new System.Drawing.Point(0, 5);
-			this.paperLabel.Name = StringTable.Get(374);
-			this.paperLabel.Padding = new System.Windows.Forms.Padding(1, 0, 0, 0);
-			this.paperLabel.Size = new System.Drawing.Size(62, 21);
-			this.paperLabel.TabIndex = 1;
-			this.paperLabel.Text = StringTable.Get(9450);
-			this.paperLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.unitScaleLabel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.unitScaleLabel.Location = new System.Drawing.Point(0, 5);
+			this.unitScaleLabel.Name = StringTable.Get(374);
+			this.unitScaleLabel.Padding = new System.Windows.Forms.Padding(1, 0, 0, 0);
+			this.unitScaleLabel.Size = new System.Drawing.Size(62, 21);
+			this.unitScaleLabel.TabIndex = 1;
+			this.unitScaleLabel.Text = StringTable.Get(9450);
+			this.unitScaleLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
-			// scaleTextBox
+			// unitScaleTextBox
 			// 
-			this.scaleTextBox.Dock = System.Windows.Forms.DockStyle.Right;
-			this.scaleTextBox.Location = new System.Drawing.Point(62, 5);
-			this.scaleTextBox.Mask = StringTable.Get(9462);
-			this.scaleTextBox.Name = StringTable.Get(9476);
-			this.scaleTextBox.PromptChar = '0';
-			this.scaleTextBox.Size = new System.Drawing.Size(40, 21);
-			this.scaleTextBox.TabIndex = 0;
-			this.scaleTextBox.Text = StringTable.Get(9508);
-			this.scaleTextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-			this.scaleTextBox.TextMaskFormat = System.Windows.Forms.MaskFormat.IncludePromptAndLiterals;
-			this.toolTip.SetToolTip(this.scaleTextBox, StringTable.Get(9514));
-			this.scaleTextBox.TextChanged += new System.EventHandler(this.OnScaleChanged);
+			this.unitScaleTextBox.Dock = System.Windows.Forms.DockStyle.Right;
+			this.unitScaleTextBox.Location = new System.Drawing.Point(62, 5);
+			this.unitScaleTextBox.Mask = StringTable.Get(9462);
+			this.unitScaleTextBox.Name = StringTable.Get(9476);
+			this.unitScaleTextBox.PromptChar = '0';
+			this.unitScaleTextBox.Size = new System.Drawing.Size(40, 21);
+			this.unitScaleTextBox.TabIndex = 0;
+			this.unitScaleTextBox.Text = StringTable.Get(9508);
+			this.unitScaleTextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+			this.unitScaleTextBox.TextMaskFormat = System.Windows.Forms.MaskFormat.IncludePromptAndLiterals;
+			this.toolTip.SetToolTip(this.unitScaleTextBox, StringTable.Get(9514));
+			this.unitScaleTextBox.TextChanged += new System.EventHandler(this.OnUnitScaleChanged);
 			// 
-			// paddingPanel
+			// pickAreaPanel
 			// 
-			this.paddingPanel.Controls.Add(this.moveUpButton);
-			this.paddingPanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.paddingPanel.Location = new System.Drawing.Point(4, 198);
-			this.paddingPanel.Name = StringTable.Get(9596);
-			this.paddingPanel.Padding = new System.Windows.Forms.Padding(0, 5, 0, 5);
-			this.paddingPanel.Size = new System.Drawing.Size(102, 46);
-			this.paddingPanel.TabIndex = 4;
+			this.pickAreaPanel.Controls.Add(this.pickAreaButton);
+			this.pickAreaPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.pickAreaPanel.Location = new System.Drawing.Point(4, 198);
+			this.pickAreaPanel.Name = StringTable.Get(9596);
+			this.pickAreaPanel.Padding = new System.Windows.Forms.Padding(0, 5, 0, 5);
+			this.pickAreaPanel.Size = new System.Drawing.Size(102, 46);
+			this.pickAreaPanel.TabIndex = 4;
 			// 
-			// moveUpButton
+			// pickAreaButton
 			// 
-			this.moveUpButton.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.moveUpButton.Font = new System.Drawing.Font(StringTable.Get(366), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-			this.moveUpButton.ForeColor = System.Drawing.Color.Navy;
-			this.moveUpButton.Location = new System.Drawing.Point(0, 5);
-			this.moveUpButton.Name = StringTable.Get(9606);
-			this.moveUpButton.Size = new System.Drawing.Size(102, 36);
-			this.moveUpButton.TabIndex = 0;
-			this.moveUpButton.Text = StringTable.Get(9620);
-			this.toolTip.SetToolTip(this.moveUpButton, StringTable.Get(9636));
-			this.moveUpButton.UseVisualStyleBackColor = true;
-			this.moveUpButton.Click += new System.EventHandler(this.OnSelectAreaClick);
+			this.pickAreaButton.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pickAreaButton.Font = new System.Drawing.Font(StringTable.Get(366), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.pickAreaButton.ForeColor = System.Drawing.Color.Navy;
+			this.pickAreaButton.Location = new System.Drawing.Point(0, 5);
+			this.pickAreaButton.Name = StringTable.Get(9606);
+			this.pickAreaButton.Size = new System.Drawing.Size(102, 36);
+			this.pickAreaButton.TabIndex = 0;
+			this.pickAreaButton.Text = StringTable.Get(9620);
+			this.toolTip.SetToolTip(this.pickAreaButton, StringTable.Get(9636));
+			this.pickAreaButton.UseVisualStyleBackColor = true;
+			this.pickAreaButton.Click += new System.EventHandler(this.PickAreaButtonClick);
 			// 
-			// spacerPanel
+			// pickFramesPanel
 			// 
-			this.spacerPanel.Controls.Add(this.moveDownButton);
-			this.spacerPanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.spacerPanel.Location = new System.Drawing.Point(4, 152);
-			this.spacerPanel.Name = StringTable.Get(9668);
-			this.spacerPanel.Padding = new System.Windows.Forms.Padding(0, 5, 0, 5);
-			this.spacerPanel.Size = new System.Drawing.Size(102, 46);
-			this.spacerPanel.TabIndex = 3;
+			this.pickFramesPanel.Controls.Add(this.pickFramesButton);
+			this.pickFramesPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.pickFramesPanel.Location = new System.Drawing.Point(4, 152);
+			this.pickFramesPanel.Name = StringTable.Get(9668);
+			this.pickFramesPanel.Padding = new System.Windows.Forms.Padding(0, 5, 0, 5);
+			this.pickFramesPanel.Size = new System.Drawing.Size(102, 46);
+			this.pickFramesPanel.TabIndex = 3;
 			// 
-			// moveDownButton
+			// pickFramesButton
 			// 
-			this.moveDownButton.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.moveDownButton.Font = new System.Drawing.Font(StringTable.Get(366), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-			this.moveDownButton.ForeColor = System.Drawing.Color.Navy;
-			this.moveDownButton.Location = new System.Drawing.Point(0, 5);
-			this.moveDownButton.Name = StringTable.Get(9678);
-			this.moveDownButton.Size = new System.Drawing.Size(102, 36);
-			this.moveDownButton.TabIndex = 0;
-			this.moveDownButton.Text = StringTable.Get(9692);
-			this.toolTip.SetToolTip(this.moveDownButton, StringTable.Get(9708));
-			this.moveDownButton.UseVisualStyleBackColor = true;
-			this.moveDownButton.Click += new System.EventHandler(this.OnCollectButtonClick);
+			this.pickFramesButton.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pickFramesButton.Font = new System.Drawing.Font(StringTable.Get(366), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.pickFramesButton.ForeColor = System.Drawing.Color.Navy;
+			this.pickFramesButton.Location = new System.Drawing.Point(0, 5);
+			this.pickFramesButton.Name = StringTable.Get(9678);
+			this.pickFramesButton.Size = new System.Drawing.Size(102, 36);
+			this.pickFramesButton.TabIndex = 0;
+			this.pickFramesButton.Text = StringTable.Get(9692);
+			this.toolTip.SetToolTip(this.pickFramesButton, StringTable.Get(9708));
+			this.pickFramesButton.UseVisualStyleBackColor = true;
+			this.pickFramesButton.Click += new System.EventHandler(this.PickFramesButtonClick);
 			// 
-			// settingPanel
+			// windowPanel
 			// 
-			this.settingPanel.Controls.Add(this.helpButton);
-			this.settingPanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.settingPanel.Location = new System.Drawing.Point(4, 106);
-			this.settingPanel.Name = StringTable.Get(9750);
-			this.settingPanel.Padding = new System.Windows.Forms.Padding(0, 5, 0, 5);
-			this.settingPanel.Size = new System.Drawing.Size(102, 46);
-			this.settingPanel.TabIndex = 2;
+			this.windowPanel.Controls.Add(this.windowButton);
+			this.windowPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.windowPanel.Location = new System.Drawing.Point(4, 106);
+			this.windowPanel.Name = StringTable.Get(9750);
+			this.windowPanel.Padding = new System.Windows.Forms.Padding(0, 5, 0, 5);
+			this.windowPanel.Size = new System.Drawing.Size(102, 46);
+			this.windowPanel.TabIndex = 2;
 			// 
-			// helpButton
+			// windowButton
 			// 
-			this.helpButton.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.helpButton.Font = new System.Drawing.Font(StringTable.Get(366), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-			this.helpButton.ForeColor = System.Drawing.Color.Navy;
-			this.helpButton.Location = new System.Drawing.Point(0, 5);
-			this.helpButton.Name = StringTable.Get(9760);
-			this.helpButton.Size = new System.Drawing.Size(102, 36);
-			this.helpButton.TabIndex = 0;
-			this.helpButton.Text = StringTable.Get(8062);
-			this.toolTip.SetToolTip(this.helpButton, StringTable.Get(8174));
-			this.helpButton.UseVisualStyleBackColor = true;
-			this.helpButton.Click += new System.EventHandler(this.WindowButtonClick);
+			this.windowButton.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.windowButton.Font = new System.Drawing.Font(StringTable.Get(366), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.windowButton.ForeColor = System.Drawing.Color.Navy;
+			this.windowButton.Location = new System.Drawing.Point(0, 5);
+			this.windowButton.Name = StringTable.Get(9760);
+			this.windowButton.Size = new System.Drawing.Size(102, 36);
+			this.windowButton.TabIndex = 0;
+			this.windowButton.Text = StringTable.Get(8062);
+			this.toolTip.SetToolTip(this.windowButton, StringTable.Get(8174));
+			this.windowButton.UseVisualStyleBackColor = true;
+			this.windowButton.Click += new System.EventHandler(this.WindowButtonClick);
 			// 
-			// rowPanel
+			// wholeDrawingPanel
 			// 
-			this.rowPanel.Controls.Add(this.addButton);
-			this.rowPanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.rowPanel.Location = new System.Drawing.Point(4, 60);
-			this.rowPanel.Name = StringTable.Get(9774);
-			this.rowPanel.Padding = new System.Windows.Forms.Padding(0, 5, 0, 5);
-			this.rowPanel.Size = new System.Drawing.Size(102, 46);
-			this.rowPanel.TabIndex = 1;
+			this.wholeDrawingPanel.Controls.Add(this.wholeDrawingButton);
+			this.wholeDrawingPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.wholeDrawingPanel.Location = new System.Drawing.Point(4, 60);
+			this.wholeDrawingPanel.Name = StringTable.Get(9774);
+			this.wholeDrawingPanel.Padding = new System.Windows.Forms.Padding(0, 5, 0, 5);
+			this.wholeDrawingPanel.Size = new System.Drawing.Size(102, 46);
+			this.wholeDrawingPanel.TabIndex = 1;
 			// 
-			// addButton
+			// wholeDrawingButton
 			// 
-			this.addButton.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.addButton.Font = new System.Drawing.Font(StringTable.Get(366), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-			this.addButton.ForeColor = System.Drawing.Color.Navy;
-			this.addButton.Location = new System.Drawing.Point(0, 5);
-			this.addButton.Name = StringTable.Get(9784);
-			this.addButton.Size = new System.Drawing.Size(102, 36);
-			this.addButton.TabIndex = 0;
-			this.addButton.Text = StringTable.Get(7892);
-			this.toolTip.SetToolTip(this.addButton, StringTable.Get(8126));
-			this.addButton.UseVisualStyleBackColor = true;
-			this.addButton.Click += new System.EventHandler(this.AllButtonClick);
+			this.wholeDrawingButton.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.wholeDrawingButton.Font = new System.Drawing.Font(StringTable.Get(366), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.wholeDrawingButton.ForeColor = System.Drawing.Color.Navy;
+			this.wholeDrawingButton.Location = new System.Drawing.Point(0, 5);
+			this.wholeDrawingButton.Name = StringTable.Get(9784);
+			this.wholeDrawingButton.Size = new System.Drawing.Size(102, 36);
+			this.wholeDrawingButton.TabIndex = 0;
+			this.wholeDrawingButton.Text = StringTable.Get(7892);
+			this.toolTip.SetToolTip(this.wholeDrawingButton, StringTable.Get(8126));
+			this.wholeDrawingButton.UseVisualStyleBackColor = true;
+			this.wholeDrawingButton.Click += new System.EventHandler(this.WholeDrawingButtonClick);
 			// 
-			// columnPanel
+			// currentLayoutPanel
 			// 
-			this.columnPanel.Controls.Add(this.removeButton);
-			this.columnPanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.columnPanel.Location = new System.Drawing.Point(4, 14);
-			this.columnPanel.Name = StringTable.Get(9798);
-			this.columnPanel.Padding = new System.Windows.Forms.Padding(0, 5, 0, 5);
-			this.columnPanel.Size = new System.Drawing.Size(102, 46);
-			this.columnPanel.TabIndex = 0;
+			this.currentLayoutPanel.Controls.Add(this.currentLayoutButton);
+			this.currentLayoutPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.currentLayoutPanel.Location = new System.Drawing.Point(4, 14);
+			this.currentLayoutPanel.Name = StringTable.Get(9798);
+			this.currentLayoutPanel.Padding = new System.Windows.Forms.Padding(0, 5, 0, 5);
+			this.currentLayoutPanel.Size = new System.Drawing.Size(102, 46);
+			this.currentLayoutPanel.TabIndex = 0;
 			// 
-			// removeButton
+			// currentLayoutButton
 			// 
-			this.removeButton.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.removeButton.Font = new System.Drawing.Font(StringTable.Get(366), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-			this.removeButton.ForeColor = System.Drawing.Color.Navy;
-			this.removeButton.Location = new System.Drawing.Point(0, 5);
-			this.removeButton.Name = StringTable.Get(9808);
-			this.removeButton.Size = new System.Drawing.Size(102, 36);
-			this.removeButton.TabIndex = 0;
-			this.removeButton.Text = StringTable.Get(8046);
-			this.toolTip.SetToolTip(this.removeButton, StringTable.Get(8078));
-			this.removeButton.UseVisualStyleBackColor = true;
-			this.removeButton.Click += new System.EventHandler(this.RunButtonClick);
+			this.currentLayoutButton.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.currentLayoutButton.Font = new System.Drawing.Font(StringTable.Get(366), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.currentLayoutButton.ForeColor = System.Drawing.Color.Navy;
+			this.currentLayoutButton.Location = new System.Drawing.Point(0, 5);
+			this.currentLayoutButton.Name = StringTable.Get(9808);
+			this.currentLayoutButton.Size = new System.Drawing.Size(102, 36);
+			this.currentLayoutButton.TabIndex = 0;
+			this.currentLayoutButton.Text = StringTable.Get(8046);
+			this.toolTip.SetToolTip(this.currentLayoutButton, StringTable.Get(8078));
+			this.currentLayoutButton.UseVisualStyleBackColor = true;
+			this.currentLayoutButton.Click += new System.EventHandler(this.CurrentLayoutButtonClick);
 			// 
-			// overwriteCheckBox
+			// fileSortCheckBox
 			// 
-			this.overwriteCheckBox.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.overwriteCheckBox.Enabled = false;
-			this.overwriteCheckBox.Font = new System.Drawing.Font(StringTable.Get(366), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-			this.overwriteCheckBox.Location = new System.Drawing.Point(227, 0);
-			this.overwriteCheckBox.Name = StringTable.Get(9822);
-			this.overwriteCheckBox.Padding = new System.Windows.Forms.Padding(2, 0, 0, 0);
-			this.overwriteCheckBox.Size = new System.Drawing.Size(131, 23);
-			this.overwriteCheckBox.TabIndex = 2;
-			this.overwriteCheckBox.Text = StringTable.Get(9846);
-			this.toolTip.SetToolTip(this.overwriteCheckBox, StringTable.Get(9866));
-			this.overwriteCheckBox.UseVisualStyleBackColor = true;
-			this.overwriteCheckBox.CheckedChanged += new System.EventHandler(this.OnOverwriteChanged);
+			this.fileSortCheckBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.fileSortCheckBox.Enabled = false;
+			this.fileSortCheckBox.Font = new System.Drawing.Font(StringTable.Get(366), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.fileSortCheckBox.Location = new System.Drawing.Point(227, 0);
+			this.fileSortCheckBox.Name = StringTable.Get(9822);
+			this.fileSortCheckBox.Padding = new System.Windows.Forms.Padding(2, 0, 0, 0);
+			this.fileSortCheckBox.Size = new System.Drawing.Size(131, 23);
+			this.fileSortCheckBox.TabIndex = 2;
+			this.fileSortCheckBox.Text = StringTable.Get(9846);
+			this.toolTip.SetToolTip(this.fileSortCheckBox, StringTable.Get(9866));
+			this.fileSortCheckBox.UseVisualStyleBackColor = true;
+			this.fileSortCheckBox.CheckedChanged += new System.EventHandler(this.OnFileSortChanged);
 			// 
-			// showLogCheckBox
+			// plotOpenDrawingsCheckBox
 			// 
-			this.showLogCheckBox.Dock = System.Windows.Forms.DockStyle.Right;
-			this.showLogCheckBox.Font = new System.Drawing.Font(StringTable.Get(366), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-			this.showLogCheckBox.Location = new System.Drawing.Point(358, 0);
-			this.showLogCheckBox.Name = StringTable.Get(9950);
-			this.showLogCheckBox.Size = new System.Drawing.Size(103, 23);
-			this.showLogCheckBox.TabIndex = 3;
-			this.showLogCheckBox.Text = StringTable.Get(9974);
-			this.toolTip.SetToolTip(this.showLogCheckBox, StringTable.Get(9990));
-			this.showLogCheckBox.UseVisualStyleBackColor = true;
-			this.showLogCheckBox.CheckedChanged += new System.EventHandler(this.OnUseDefaultChanged);
+			this.plotOpenDrawingsCheckBox.Dock = System.Windows.Forms.DockStyle.Right;
+			this.plotOpenDrawingsCheckBox.Font = new System.Drawing.Font(StringTable.Get(366), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.plotOpenDrawingsCheckBox.Location = new System.Drawing.Point(358, 0);
+			this.plotOpenDrawingsCheckBox.Name = StringTable.Get(9950);
+			this.plotOpenDrawingsCheckBox.Size = new System.Drawing.Size(103, 23);
+			this.plotOpenDrawingsCheckBox.TabIndex = 3;
+			this.plotOpenDrawingsCheckBox.Text = StringTable.Get(9974);
+			this.toolTip.SetToolTip(this.plotOpenDrawingsCheckBox, StringTable.Get(9990));
+			this.plotOpenDrawingsCheckBox.UseVisualStyleBackColor = true;
+			this.plotOpenDrawingsCheckBox.CheckedChanged += new System.EventHandler(this.OnPlotOpenDrawingsChanged);
 			// 
-			// centerPlotCheckBox
+			// keepLayoutStyleSheetCheckBox
 			// 
-			this.centerPlotCheckBox.Dock = System.Windows.Forms.DockStyle.Right;
-			this.centerPlotCheckBox.Location = new System.Drawing.Point(160, 4);
-			this.centerPlotCheckBox.Name = StringTable.Get(10038);
-			this.centerPlotCheckBox.Padding = new System.Windows.Forms.Padding(4, 0, 0, 0);
-			this.centerPlotCheckBox.Size = new System.Drawing.Size(102, 20);
-			this.centerPlotCheckBox.TabIndex = 2;
-			this.centerPlotCheckBox.Text = StringTable.Get(10060);
-			this.toolTip.SetToolTip(this.centerPlotCheckBox, StringTable.Get(10076));
-			this.centerPlotCheckBox.UseVisualStyleBackColor = true;
-			this.centerPlotCheckBox.CheckedChanged += new System.EventHandler(this.OnShowPreviewChecked);
+			this.keepLayoutStyleSheetCheckBox.Dock = System.Windows.Forms.DockStyle.Right;
+			this.keepLayoutStyleSheetCheckBox.Location = new System.Drawing.Point(160, 4);
+			this.keepLayoutStyleSheetCheckBox.Name = StringTable.Get(10038);
+			this.keepLayoutStyleSheetCheckBox.Padding = new System.Windows.Forms.Padding(4, 0, 0, 0);
+			this.keepLayoutStyleSheetCheckBox.Size = new System.Drawing.Size(102, 20);
+			this.keepLayoutStyleSheetCheckBox.TabIndex = 2;
+			this.keepLayoutStyleSheetCheckBox.Text = StringTable.Get(10060);
+			this.toolTip.SetToolTip(this.keepLayoutStyleSheetCheckBox, StringTable.Get(10076));
+			this.keepLayoutStyleSheetCheckBox.UseVisualStyleBackColor = true;
+			this.keepLayoutStyleSheetCheckBox.CheckedChanged += new System.EventHandler(this.OnKeepLayoutStyleSheetChanged);
 			// 
-			// fileNameTextBox
+			// imageOutputFolderTextBox
 			// 
-			this.fileNameTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.fileNameTextBox.Enabled = false;
-			this.fileNameTextBox.Location = new System.Drawing.Point(0, 2);
-			this.fileNameTextBox.Name = StringTable.Get(10156);
-			this.fileNameTextBox.ReadOnly = true;
-			this.fileNameTextBox.Size = new System.Drawing.Size(198, 21);
-			this.fileNameTextBox.TabIndex = 0;
-			this.toolTip.SetToolTip(this.fileNameTextBox, StringTable.Get(10176));
-			this.fileNameTextBox.TextChanged += new System.EventHandler(this.OnOutputPathChanged);
+			this.imageOutputFolderTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.imageOutputFolderTextBox.Enabled = false;
+			this.imageOutputFolderTextBox.Location = new System.Drawing.Point(0, 2);
+			this.imageOutputFolderTextBox.Name = StringTable.Get(10156);
+			this.imageOutputFolderTextBox.ReadOnly = true;
+			this.imageOutputFolderTextBox.Size = new System.Drawing.Size(198, 21);
+			this.imageOutputFolderTextBox.TabIndex = 0;
+			this.toolTip.SetToolTip(this.imageOutputFolderTextBox, StringTable.Get(10176));
+			this.imageOutputFolderTextBox.TextChanged += new System.EventHandler(this.OnImageOutputFolderChanged);
 			// 
-			// refreshButton
+			// browseImageOutputFolderButton
 			// 
-			this.refreshButton.Dock = System.Windows.Forms.DockStyle.Right;
-			this.refreshButton.Location = new System.Drawing.Point(200, 2);
-			this.refreshButton.Name = StringTable.Get(10210);
-			this.refreshButton.Size = new System.Drawing.Size(86, 24);
-			this.refreshButton.TabIndex = 1;
-			this.refreshButton.Text = StringTable.Get(10228);
-			this.toolTip.SetToolTip(this.refreshButton, StringTable.Get(10240));
-			this.refreshButton.UseVisualStyleBackColor = true;
-			this.refreshButton.Click += new System.EventHandler(this.BrowseOutputFolder);
+			this.browseImageOutputFolderButton.Dock = System.Windows.Forms.DockStyle.Right;
+			this.browseImageOutputFolderButton.Location = new System.Drawing.Point(200, 2);
+			this.browseImageOutputFolderButton.Name = StringTable.Get(10210);
+			this.browseImageOutputFolderButton.Size = new System.Drawing.Size(86, 24);
+			this.browseImageOutputFolderButton.TabIndex = 1;
+			this.browseImageOutputFolderButton.Text = StringTable.Get(10228);
+			this.toolTip.SetToolTip(this.browseImageOutputFolderButton, StringTable.Get(10240));
+			this.browseImageOutputFolderButton.UseVisualStyleBackColor = true;
+			this.browseImageOutputFolderButton.Click += new System.EventHandler(this.BrowseImageOutputFolder);
 			// 
 			// plotStampCheckBox
 			// 
@@ -526,7 +526,7 @@ namespace CalsaTra
 			this.plotStampCheckBox.Text = StringTable.Get(10300);
 			this.toolTip.SetToolTip(this.plotStampCheckBox, StringTable.Get(10328));
 			this.plotStampCheckBox.UseVisualStyleBackColor = true;
-			this.plotStampCheckBox.CheckedChanged += new System.EventHandler(this.OnEnableOptionsChanged);
+			this.plotStampCheckBox.CheckedChanged += new System.EventHandler(this.OnPlotStampChanged);
 			// 
 			// openAfterPlotCheckBox
 			// 
@@ -538,108 +538,108 @@ namespace CalsaTra
 			this.openAfterPlotCheckBox.Text = StringTable.Get(10406);
 			this.toolTip.SetToolTip(this.openAfterPlotCheckBox, StringTable.Get(10420));
 			this.openAfterPlotCheckBox.UseVisualStyleBackColor = true;
-			this.openAfterPlotCheckBox.CheckedChanged += new System.EventHandler(this.OnOptionThreeChanged);
+			this.openAfterPlotCheckBox.CheckedChanged += new System.EventHandler(this.OnOpenAfterPlotChanged);
 			// 
-			// browseFileButton
+			// refreshDevicesButton
 			// 
-			this.browseFileButton.Dock = System.Windows.Forms.DockStyle.Right;
-			this.browseFileButton.Font = new System.Drawing.Font(StringTable.Get(366), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-			this.browseFileButton.ForeColor = System.Drawing.Color.FromArgb(0, 0, 64);
-			this.browseFileButton.Location = new System.Drawing.Point(265, 1);
-			this.browseFileButton.Name = StringTable.Get(10468);
-			this.browseFileButton.Size = new System.Drawing.Size(24, 84);
-			this.browseFileButton.TabIndex = 1;
-			this.browseFileButton.Text = StringTable.Get(10486);
-			this.toolTip.SetToolTip(this.browseFileButton, StringTable.Get(10500));
-			this.browseFileButton.UseVisualStyleBackColor = true;
-			this.browseFileButton.Click += new System.EventHandler(this.LoadPlotDevices);
+			this.refreshDevicesButton.Dock = System.Windows.Forms.DockStyle.Right;
+			this.refreshDevicesButton.Font = new System.Drawing.Font(StringTable.Get(366), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.refreshDevicesButton.ForeColor = System.Drawing.Color.FromArgb(0, 0, 64);
+			this.refreshDevicesButton.Location = new System.Drawing.Point(265, 1);
+			this.refreshDevicesButton.Name = StringTable.Get(10468);
+			this.refreshDevicesButton.Size = new System.Drawing.Size(24, 84);
+			this.refreshDevicesButton.TabIndex = 1;
+			this.refreshDevicesButton.Text = StringTable.Get(10486);
+			this.toolTip.SetToolTip(this.refreshDevicesButton, StringTable.Get(10500));
+			this.refreshDevicesButton.UseVisualStyleBackColor = true;
+			this.refreshDevicesButton.Click += new System.EventHandler(this.LoadPlotDevices);
 			// 
-			// comboBox6
+			// tkSetComboBox
 			// 
-			this.comboBox6.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.comboBox6.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.comboBox6.FormattingEnabled = true;
-			this.comboBox6.Location = new System.Drawing.Point(80, 5);
-			this.comboBox6.Name = StringTable.Get(10518);
-			this.comboBox6.Size = new System.Drawing.Size(114, 20);
-			this.comboBox6.TabIndex = 1;
-			this.toolTip.SetToolTip(this.comboBox6, StringTable.Get(10540));
-			this.comboBox6.SelectedIndexChanged += new System.EventHandler(this.OnProfileSelectionChanged);
+			this.tkSetComboBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.tkSetComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.tkSetComboBox.FormattingEnabled = true;
+			this.tkSetComboBox.Location = new System.Drawing.Point(80, 5);
+			this.tkSetComboBox.Name = StringTable.Get(10518);
+			this.tkSetComboBox.Size = new System.Drawing.Size(114, 20);
+			this.tkSetComboBox.TabIndex = 1;
+			this.toolTip.SetToolTip(this.tkSetComboBox, StringTable.Get(10540));
+			this.tkSetComboBox.SelectedIndexChanged += new System.EventHandler(this.OnTkSetChanged);
 			// 
-			// commentTextBox
+			// frameBlockNamesTextBox
 			// 
-			this.commentTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.commentTextBox.Location = new System.Drawing.Point(22, 0);
-			this.commentTextBox.Multiline = true;
-			this.commentTextBox.Name = StringTable.Get(852);
-			this.commentTextBox.Size = new System.Drawing.Size(82, 72);
-			this.commentTextBox.TabIndex = 1;
-			this.toolTip.SetToolTip(this.commentTextBox, StringTable.Get(10564));
-			this.commentTextBox.WordWrap = false;
-			this.commentTextBox.Leave += new System.EventHandler(this.OnTrimAndReverseLines);
+			this.frameBlockNamesTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.frameBlockNamesTextBox.Location = new System.Drawing.Point(22, 0);
+			this.frameBlockNamesTextBox.Multiline = true;
+			this.frameBlockNamesTextBox.Name = StringTable.Get(852);
+			this.frameBlockNamesTextBox.Size = new System.Drawing.Size(82, 72);
+			this.frameBlockNamesTextBox.TabIndex = 1;
+			this.toolTip.SetToolTip(this.frameBlockNamesTextBox, StringTable.Get(10564));
+			this.frameBlockNamesTextBox.WordWrap = false;
+			this.frameBlockNamesTextBox.Leave += new System.EventHandler(this.OnFrameBlockNamesLeave);
 			// 
-			// toggleLayoutButton
+			// toggleBatchListButton
 			// 
-			this.toggleLayoutButton.Dock = System.Windows.Forms.DockStyle.Right;
-			this.toggleLayoutButton.Location = new System.Drawing.Point(104, 0);
-			this.toggleLayoutButton.Name = StringTable.Get(1052);
-			this.toggleLayoutButton.Size = new System.Drawing.Size(24, 72);
-			this.toggleLayoutButton.TabIndex = 2;
-			this.toggleLayoutButton.Text = StringTable.Get(7832);
-			this.toolTip.SetToolTip(this.toggleLayoutButton, StringTable.Get(10668));
-			this.toggleLayoutButton.UseVisualStyleBackColor = true;
-			this.toggleLayoutButton.Click += new System.EventHandler(this.OnToggleLayoutPanel);
+			this.toggleBatchListButton.Dock = System.Windows.Forms.DockStyle.Right;
+			this.toggleBatchListButton.Location = new System.Drawing.Point(104, 0);
+			this.toggleBatchListButton.Name = StringTable.Get(1052);
+			this.toggleBatchListButton.Size = new System.Drawing.Size(24, 72);
+			this.toggleBatchListButton.TabIndex = 2;
+			this.toggleBatchListButton.Text = StringTable.Get(7832);
+			this.toolTip.SetToolTip(this.toggleBatchListButton, StringTable.Get(10668));
+			this.toggleBatchListButton.UseVisualStyleBackColor = true;
+			this.toggleBatchListButton.Click += new System.EventHandler(this.OnToggleBatchList);
 			// 
-			// commentCheckBox
+			// blockFramesCheckBox
 			// 
-			this.commentCheckBox.Dock = System.Windows.Forms.DockStyle.Left;
-			this.commentCheckBox.Location = new System.Drawing.Point(0, 0);
-			this.commentCheckBox.Name = StringTable.Get(10700);
-			this.commentCheckBox.Size = new System.Drawing.Size(86, 24);
-			this.commentCheckBox.TabIndex = 1;
-			this.commentCheckBox.Text = StringTable.Get(10722);
-			this.toolTip.SetToolTip(this.commentCheckBox, StringTable.Get(10736));
-			this.commentCheckBox.UseVisualStyleBackColor = true;
-			this.commentCheckBox.CheckedChanged += new System.EventHandler(this.OnCommentToggled);
+			this.blockFramesCheckBox.Dock = System.Windows.Forms.DockStyle.Left;
+			this.blockFramesCheckBox.Location = new System.Drawing.Point(0, 0);
+			this.blockFramesCheckBox.Name = StringTable.Get(10700);
+			this.blockFramesCheckBox.Size = new System.Drawing.Size(86, 24);
+			this.blockFramesCheckBox.TabIndex = 1;
+			this.blockFramesCheckBox.Text = StringTable.Get(10722);
+			this.toolTip.SetToolTip(this.blockFramesCheckBox, StringTable.Get(10736));
+			this.blockFramesCheckBox.UseVisualStyleBackColor = true;
+			this.blockFramesCheckBox.CheckedChanged += new System.EventHandler(this.OnBlockFramesToggled);
 			// 
-			// lineweightCheckBox
+			// polylineFramesCheckBox
 			// 
-			this.lineweightCheckBox.Dock = System.Windows.Forms.DockStyle.Left;
-			this.lineweightCheckBox.Location = new System.Drawing.Point(0, 0);
-			this.lineweightCheckBox.Name = StringTable.Get(10918);
-			this.lineweightCheckBox.Padding = new System.Windows.Forms.Padding(0, 2, 0, 0);
-			this.lineweightCheckBox.Size = new System.Drawing.Size(86, 24);
-			this.lineweightCheckBox.TabIndex = 0;
-			this.lineweightCheckBox.Text = StringTable.Get(10940);
-			this.toolTip.SetToolTip(this.lineweightCheckBox, StringTable.Get(10954));
-			this.lineweightCheckBox.UseVisualStyleBackColor = true;
-			this.lineweightCheckBox.CheckedChanged += new System.EventHandler(this.OnLineweightChanged);
+			this.polylineFramesCheckBox.Dock = System.Windows.Forms.DockStyle.Left;
+			this.polylineFramesCheckBox.Location = new System.Drawing.Point(0, 0);
+			this.polylineFramesCheckBox.Name = StringTable.Get(10918);
+			this.polylineFramesCheckBox.Padding = new System.Windows.Forms.Padding(0, 2, 0, 0);
+			this.polylineFramesCheckBox.Size = new System.Drawing.Size(86, 24);
+			this.polylineFramesCheckBox.TabIndex = 0;
+			this.polylineFramesCheckBox.Text = StringTable.Get(10940);
+			this.toolTip.SetToolTip(this.polylineFramesCheckBox, StringTable.Get(10954));
+			this.polylineFramesCheckBox.UseVisualStyleBackColor = true;
+			this.polylineFramesCheckBox.CheckedChanged += new System.EventHandler(this.OnPolylineFramesChanged);
 			// 
-			// plotLineweightsCheckBox
+			// regionFramesCheckBox
 			// 
-			this.plotLineweightsCheckBox.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.plotLineweightsCheckBox.Location = new System.Drawing.Point(86, 0);
-			this.plotLineweightsCheckBox.Name = StringTable.Get(11102);
-			this.plotLineweightsCheckBox.Size = new System.Drawing.Size(74, 24);
-			this.plotLineweightsCheckBox.TabIndex = 3;
-			this.plotLineweightsCheckBox.Text = StringTable.Get(11124);
-			this.toolTip.SetToolTip(this.plotLineweightsCheckBox, StringTable.Get(11136));
-			this.plotLineweightsCheckBox.UseVisualStyleBackColor = true;
-			this.plotLineweightsCheckBox.CheckedChanged += new System.EventHandler(this.OnPlotLineweightsChanged);
+			this.regionFramesCheckBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.regionFramesCheckBox.Location = new System.Drawing.Point(86, 0);
+			this.regionFramesCheckBox.Name = StringTable.Get(11102);
+			this.regionFramesCheckBox.Size = new System.Drawing.Size(74, 24);
+			this.regionFramesCheckBox.TabIndex = 3;
+			this.regionFramesCheckBox.Text = StringTable.Get(11124);
+			this.toolTip.SetToolTip(this.regionFramesCheckBox, StringTable.Get(11136));
+			this.regionFramesCheckBox.UseVisualStyleBackColor = true;
+			this.regionFramesCheckBox.CheckedChanged += new System.EventHandler(this.OnRegionFramesChanged);
 			// 
-			// commentDetailCheckBox
+			// nestedReferencesCheckBox
 			// 
-			this.commentDetailCheckBox.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.commentDetailCheckBox.Enabled = false;
-			this.commentDetailCheckBox.ForeColor = System.Drawing.SystemColors.ControlText;
-			this.commentDetailCheckBox.Location = new System.Drawing.Point(86, 0);
-			this.commentDetailCheckBox.Name = StringTable.Get(11250);
-			this.commentDetailCheckBox.Size = new System.Drawing.Size(74, 24);
-			this.commentDetailCheckBox.TabIndex = 4;
-			this.commentDetailCheckBox.Text = StringTable.Get(11272);
-			this.toolTip.SetToolTip(this.commentDetailCheckBox, StringTable.Get(11282));
-			this.commentDetailCheckBox.UseVisualStyleBackColor = true;
-			this.commentDetailCheckBox.CheckedChanged += new System.EventHandler(this.OnCommentDetailChanged);
+			this.nestedReferencesCheckBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.nestedReferencesCheckBox.Enabled = false;
+			this.nestedReferencesCheckBox.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.nestedReferencesCheckBox.Location = new System.Drawing.Point(86, 0);
+			this.nestedReferencesCheckBox.Name = StringTable.Get(11250);
+			this.nestedReferencesCheckBox.Size = new System.Drawing.Size(74, 24);
+			this.nestedReferencesCheckBox.TabIndex = 4;
+			this.nestedReferencesCheckBox.Text = StringTable.Get(11272);
+			this.toolTip.SetToolTip(this.nestedReferencesCheckBox, StringTable.Get(11282));
+			this.nestedReferencesCheckBox.UseVisualStyleBackColor = true;
+			this.nestedReferencesCheckBox.CheckedChanged += new System.EventHandler(this.OnNestedReferencesChanged);
 			// 
 			// containsTextBox
 			// 
@@ -649,47 +649,47 @@ namespace CalsaTra
 			this.containsTextBox.Size = new System.Drawing.Size(139, 21);
 			this.containsTextBox.TabIndex = 1;
 			this.toolTip.SetToolTip(this.containsTextBox, StringTable.Get(11410));
-			this.containsTextBox.TextChanged += new System.EventHandler(this.SaveSubtitleText);
+			this.containsTextBox.TextChanged += new System.EventHandler(this.SaveContainsText);
 			// 
-			// digitsOnlyRadio
+			// digitFirstRadio
 			// 
-			this.digitsOnlyRadio.Dock = System.Windows.Forms.DockStyle.Right;
-			this.digitsOnlyRadio.Location = new System.Drawing.Point(227, 1);
-			this.digitsOnlyRadio.Name = StringTable.Get(11486);
-			this.digitsOnlyRadio.Padding = new System.Windows.Forms.Padding(2, 0, 0, 0);
-			this.digitsOnlyRadio.Size = new System.Drawing.Size(83, 21);
-			this.digitsOnlyRadio.TabIndex = 2;
-			this.digitsOnlyRadio.TabStop = true;
-			this.digitsOnlyRadio.Text = StringTable.Get(11514);
-			this.toolTip.SetToolTip(this.digitsOnlyRadio, StringTable.Get(11526));
-			this.digitsOnlyRadio.UseVisualStyleBackColor = true;
-			this.digitsOnlyRadio.CheckedChanged += new System.EventHandler(this.OnOptionTwoRadio);
+			this.digitFirstRadio.Dock = System.Windows.Forms.DockStyle.Right;
+			this.digitFirstRadio.Location = new System.Drawing.Point(227, 1);
+			this.digitFirstRadio.Name = StringTable.Get(11486);
+			this.digitFirstRadio.Padding = new System.Windows.Forms.Padding(2, 0, 0, 0);
+			this.digitFirstRadio.Size = new System.Drawing.Size(83, 21);
+			this.digitFirstRadio.TabIndex = 2;
+			this.digitFirstRadio.TabStop = true;
+			this.digitFirstRadio.Text = StringTable.Get(11514);
+			this.toolTip.SetToolTip(this.digitFirstRadio, StringTable.Get(11526));
+			this.digitFirstRadio.UseVisualStyleBackColor = true;
+			this.digitFirstRadio.CheckedChanged += new System.EventHandler(this.OnDigitFirstChecked);
 			// 
-			// lettersOnlyRadio
+			// letterFirstRadio
 			// 
-			this.lettersOnlyRadio.Dock = System.Windows.Forms.DockStyle.Right;
-			this.lettersOnlyRadio.Location = new System.Drawing.Point(310, 1);
-			this.lettersOnlyRadio.Name = StringTable.Get(11594);
-			this.lettersOnlyRadio.Size = new System.Drawing.Size(77, 21);
-			this.lettersOnlyRadio.TabIndex = 3;
-			this.lettersOnlyRadio.TabStop = true;
-			this.lettersOnlyRadio.Text = StringTable.Get(11622);
-			this.toolTip.SetToolTip(this.lettersOnlyRadio, StringTable.Get(11634));
-			this.lettersOnlyRadio.UseVisualStyleBackColor = true;
-			this.lettersOnlyRadio.CheckedChanged += new System.EventHandler(this.OnOptionThreeRadio);
+			this.letterFirstRadio.Dock = System.Windows.Forms.DockStyle.Right;
+			this.letterFirstRadio.Location = new System.Drawing.Point(310, 1);
+			this.letterFirstRadio.Name = StringTable.Get(11594);
+			this.letterFirstRadio.Size = new System.Drawing.Size(77, 21);
+			this.letterFirstRadio.TabIndex = 3;
+			this.letterFirstRadio.TabStop = true;
+			this.letterFirstRadio.Text = StringTable.Get(11622);
+			this.toolTip.SetToolTip(this.letterFirstRadio, StringTable.Get(11634));
+			this.letterFirstRadio.UseVisualStyleBackColor = true;
+			this.letterFirstRadio.CheckedChanged += new System.EventHandler(this.OnLetterFirstChecked);
 			// 
-			// rotation270RadioButton
+			// otherFirstRadio
 			// 
-			this.rotation270RadioButton.Dock = System.Windows.Forms.DockStyle.Right;
-			this.rotation270RadioButton.Location = new System.Drawing.Point(387, 1);
-			this.rotation270RadioButton.Name = StringTable.Get(11702);
-			this.rotation270RadioButton.Size = new System.Drawing.Size(74, 21);
-			this.rotation270RadioButton.TabIndex = 4;
-			this.rotation270RadioButton.TabStop = true;
-			this.rotation270RadioButton.Text = StringTable.Get(11730);
-			this.toolTip.SetToolTip(this.rotation270RadioButton, StringTable.Get(11742));
-			this.rotation270RadioButton.UseVisualStyleBackColor = true;
-			this.rotation270RadioButton.CheckedChanged += new System.EventHandler(this.OnOptionFourRadio);
+			this.otherFirstRadio.Dock = System.Windows.Forms.DockStyle.Right;
+			this.otherFirstRadio.Location = new System.Drawing.Point(387, 1);
+			this.otherFirstRadio.Name = StringTable.Get(11702);
+			this.otherFirstRadio.Size = new System.Drawing.Size(74, 21);
+			this.otherFirstRadio.TabIndex = 4;
+			this.otherFirstRadio.TabStop = true;
+			this.otherFirstRadio.Text = StringTable.Get(11730);
+			this.toolTip.SetToolTip(this.otherFirstRadio, StringTable.Get(11742));
+			this.otherFirstRadio.UseVisualStyleBackColor = true;
+			this.otherFirstRadio.CheckedChanged += new System.EventHandler(this.OnOtherFirstChecked);
 			// 
 			// containsFilterRadio
 			// 
@@ -703,7 +703,7 @@ namespace CalsaTra
 			this.containsFilterRadio.Text = StringTable.Get(11846);
 			this.toolTip.SetToolTip(this.containsFilterRadio, StringTable.Get(11410));
 			this.containsFilterRadio.UseVisualStyleBackColor = true;
-			this.containsFilterRadio.CheckedChanged += new System.EventHandler(this.OnOptionOneRadio);
+			this.containsFilterRadio.CheckedChanged += new System.EventHandler(this.OnContainsFilterChecked);
 			// 
 			// excludeTextBox
 			// 
@@ -715,19 +715,19 @@ namespace CalsaTra
 			this.excludeTextBox.TabIndex = 1;
 			this.excludeTextBox.Text = StringTable.Get(7154);
 			this.toolTip.SetToolTip(this.excludeTextBox, StringTable.Get(11880));
-			this.excludeTextBox.TextChanged += new System.EventHandler(this.SaveTitleText);
+			this.excludeTextBox.TextChanged += new System.EventHandler(this.SaveExcludeText);
 			// 
-			// listLabel
+			// excludeLabel
 			// 
-			this.listLabel.Dock = System.Windows.Forms.DockStyle.Left;
-			this.listLabel.Location = new System.Drawing.Point(4, 0);
-			this.listLabel.Name = StringTable.Get(11948);
-			this.listLabel.Padding = new System.Windows.Forms.Padding(11, 0, 0, 0);
-			this.listLabel.Size = new System.Drawing.Size(84, 23);
-			this.listLabel.TabIndex = 0;
-			this.listLabel.Text = StringTable.Get(11964);
-			this.listLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-			this.toolTip.SetToolTip(this.listLabel, StringTable.Get(11978));
+			this.excludeLabel.Dock = System.Windows.Forms.DockStyle.Left;
+			this.excludeLabel.Location = new System.Drawing.Point(4, 0);
+			this.excludeLabel.Name = StringTable.Get(11948);
+			this.excludeLabel.Padding = new System.Windows.Forms.Padding(11, 0, 0, 0);
+			this.excludeLabel.Size = new System.Drawing.Size(84, 23);
+			this.excludeLabel.TabIndex = 0;
+			this.excludeLabel.Text = StringTable.Get(11964);
+			this.excludeLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.toolTip.SetToolTip(this.excludeLabel, StringTable.Get(11978));
 			// 
 			// plotHiddenCheckBox
 			// 
@@ -739,89 +739,89 @@ namespace CalsaTra
 			this.plotHiddenCheckBox.Text = StringTable.Get(12064);
 			this.toolTip.SetToolTip(this.plotHiddenCheckBox, StringTable.Get(10076));
 			this.plotHiddenCheckBox.UseVisualStyleBackColor = true;
-			this.plotHiddenCheckBox.CheckedChanged += new System.EventHandler(this.OnCheckOptionChanged);
+			this.plotHiddenCheckBox.CheckedChanged += new System.EventHandler(this.OnPlotHiddenChanged);
 			// 
-			// rememberLayoutCheckBox
+			// fitToPaperCheckBox
 			// 
-			this.rememberLayoutCheckBox.Dock = System.Windows.Forms.DockStyle.Top;
-			this.rememberLayoutCheckBox.Location = new System.Drawing.Point(0, 0);
-			this.rememberLayoutCheckBox.Name = StringTable.Get(12076);
-			this.rememberLayoutCheckBox.Padding = new System.Windows.Forms.Padding(4, 0, 0, 0);
-			this.rememberLayoutCheckBox.Size = new System.Drawing.Size(88, 28);
-			this.rememberLayoutCheckBox.TabIndex = 2;
-			this.rememberLayoutCheckBox.Text = StringTable.Get(12100);
-			this.toolTip.SetToolTip(this.rememberLayoutCheckBox, StringTable.Get(12112));
-			this.rememberLayoutCheckBox.UseVisualStyleBackColor = true;
-			this.rememberLayoutCheckBox.CheckedChanged += new System.EventHandler(this.OnFlagFiveChanged);
+			this.fitToPaperCheckBox.Dock = System.Windows.Forms.DockStyle.Top;
+			this.fitToPaperCheckBox.Location = new System.Drawing.Point(0, 0);
+			this.fitToPaperCheckBox.Name = StringTable.Get(12076);
+			this.fitToPaperCheckBox.Padding = new System.Windows.Forms.Padding(4, 0, 0, 0);
+			this.fitToPaperCheckBox.Size = new System.Drawing.Size(88, 28);
+			this.fitToPaperCheckBox.TabIndex = 2;
+			this.fitToPaperCheckBox.Text = StringTable.Get(12100);
+			this.toolTip.SetToolTip(this.fitToPaperCheckBox, StringTable.Get(12112));
+			this.fitToPaperCheckBox.UseVisualStyleBackColor = true;
+			this.fitToPaperCheckBox.CheckedChanged += new System.EventHandler(this.OnFitToPaperChanged);
 			// 
-			// shadePlotComboBox
+			// outputModeComboBox
 			// 
-			this.shadePlotComboBox.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.shadePlotComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.shadePlotComboBox.FormattingEnabled = true;
-			this.shadePlotComboBox.Items.AddRange(new object[] {
+			this.outputModeComboBox.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.outputModeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.outputModeComboBox.FormattingEnabled = true;
+			this.outputModeComboBox.Items.AddRange(new object[] {
             StringTable.Get(12180),
             StringTable.Get(12194)});
-			this.shadePlotComboBox.Location = new System.Drawing.Point(84, 4);
-			this.shadePlotComboBox.Name = StringTable.Get(12208);
-			this.shadePlotComboBox.Size = new System.Drawing.Size(112, 20);
-			this.shadePlotComboBox.TabIndex = 3;
-			this.toolTip.SetToolTip(this.shadePlotComboBox, StringTable.Get(12230));
-			this.shadePlotComboBox.SelectedIndexChanged += new System.EventHandler(this.OnModeSelectionChanged);
+			this.outputModeComboBox.Location = new System.Drawing.Point(84, 4);
+			this.outputModeComboBox.Name = StringTable.Get(12208);
+			this.outputModeComboBox.Size = new System.Drawing.Size(112, 20);
+			this.outputModeComboBox.TabIndex = 3;
+			this.toolTip.SetToolTip(this.outputModeComboBox, StringTable.Get(12230));
+			this.outputModeComboBox.SelectedIndexChanged += new System.EventHandler(this.OnOutputModeChanged);
 			// 
-			// scaleModeComboBox
+			// frameSizeModeComboBox
 			// 
-			this.scaleModeComboBox.Dock = System.Windows.Forms.DockStyle.Right;
-			this.scaleModeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.scaleModeComboBox.FormattingEnabled = true;
-			this.scaleModeComboBox.Items.AddRange(new object[] {
+			this.frameSizeModeComboBox.Dock = System.Windows.Forms.DockStyle.Right;
+			this.frameSizeModeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.frameSizeModeComboBox.FormattingEnabled = true;
+			this.frameSizeModeComboBox.Items.AddRange(new object[] {
             StringTable.Get(12264),
             StringTable.Get(12280),
             StringTable.Get(12296)});
-			this.scaleModeComboBox.Location = new System.Drawing.Point(164, 4);
-			this.scaleModeComboBox.Name = StringTable.Get(972);
-			this.scaleModeComboBox.Size = new System.Drawing.Size(98, 20);
-			this.scaleModeComboBox.TabIndex = 2;
-			this.toolTip.SetToolTip(this.scaleModeComboBox, resources.GetString(StringTable.Get(12312)));
-			this.scaleModeComboBox.SelectedIndexChanged += new System.EventHandler(this.OnPlotStyleIndexChanged);
+			this.frameSizeModeComboBox.Location = new System.Drawing.Point(164, 4);
+			this.frameSizeModeComboBox.Name = StringTable.Get(972);
+			this.frameSizeModeComboBox.Size = new System.Drawing.Size(98, 20);
+			this.frameSizeModeComboBox.TabIndex = 2;
+			this.toolTip.SetToolTip(this.frameSizeModeComboBox, resources.GetString(StringTable.Get(12312)));
+			this.frameSizeModeComboBox.SelectedIndexChanged += new System.EventHandler(this.OnFrameSizeModeChanged);
 			// 
-			// browseDeviceButton
+			// pageMarginButton
 			// 
-			this.browseDeviceButton.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.browseDeviceButton.Location = new System.Drawing.Point(86, 0);
-			this.browseDeviceButton.Name = StringTable.Get(1078);
-			this.browseDeviceButton.Size = new System.Drawing.Size(74, 24);
-			this.browseDeviceButton.TabIndex = 9;
-			this.browseDeviceButton.Text = StringTable.Get(12350);
-			this.toolTip.SetToolTip(this.browseDeviceButton, StringTable.Get(12362));
-			this.browseDeviceButton.UseVisualStyleBackColor = true;
-			this.browseDeviceButton.Click += new System.EventHandler(this.OnPageMarginClick);
+			this.pageMarginButton.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pageMarginButton.Location = new System.Drawing.Point(86, 0);
+			this.pageMarginButton.Name = StringTable.Get(1078);
+			this.pageMarginButton.Size = new System.Drawing.Size(74, 24);
+			this.pageMarginButton.TabIndex = 9;
+			this.pageMarginButton.Text = StringTable.Get(12350);
+			this.toolTip.SetToolTip(this.pageMarginButton, StringTable.Get(12362));
+			this.pageMarginButton.UseVisualStyleBackColor = true;
+			this.pageMarginButton.Click += new System.EventHandler(this.OnPageMarginClick);
 			// 
-			// plotTransparencyCheckBox
+			// lineFramesCheckBox
 			// 
-			this.plotTransparencyCheckBox.Dock = System.Windows.Forms.DockStyle.Left;
-			this.plotTransparencyCheckBox.Location = new System.Drawing.Point(0, 0);
-			this.plotTransparencyCheckBox.Name = StringTable.Get(12408);
-			this.plotTransparencyCheckBox.Size = new System.Drawing.Size(86, 24);
-			this.plotTransparencyCheckBox.TabIndex = 8;
-			this.plotTransparencyCheckBox.Text = StringTable.Get(12430);
-			this.toolTip.SetToolTip(this.plotTransparencyCheckBox, StringTable.Get(12444));
-			this.plotTransparencyCheckBox.UseVisualStyleBackColor = true;
-			this.plotTransparencyCheckBox.CheckedChanged += new System.EventHandler(this.OnOptionOneChecked);
+			this.lineFramesCheckBox.Dock = System.Windows.Forms.DockStyle.Left;
+			this.lineFramesCheckBox.Location = new System.Drawing.Point(0, 0);
+			this.lineFramesCheckBox.Name = StringTable.Get(12408);
+			this.lineFramesCheckBox.Size = new System.Drawing.Size(86, 24);
+			this.lineFramesCheckBox.TabIndex = 8;
+			this.lineFramesCheckBox.Text = StringTable.Get(12430);
+			this.toolTip.SetToolTip(this.lineFramesCheckBox, StringTable.Get(12444));
+			this.lineFramesCheckBox.UseVisualStyleBackColor = true;
+			this.lineFramesCheckBox.CheckedChanged += new System.EventHandler(this.OnLineFramesChanged);
 			// 
-			// removeSheetButton
+			// sortListButton
 			// 
-			this.removeSheetButton.Dock = System.Windows.Forms.DockStyle.Top;
-			this.removeSheetButton.Enabled = false;
-			this.removeSheetButton.Font = new System.Drawing.Font(StringTable.Get(366), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-			this.removeSheetButton.Location = new System.Drawing.Point(0, 251);
-			this.removeSheetButton.Name = StringTable.Get(12622);
-			this.removeSheetButton.Size = new System.Drawing.Size(70, 22);
-			this.removeSheetButton.TabIndex = 14;
-			this.removeSheetButton.Text = StringTable.Get(12646);
-			this.toolTip.SetToolTip(this.removeSheetButton, StringTable.Get(12658));
-			this.removeSheetButton.UseVisualStyleBackColor = true;
-			this.removeSheetButton.Click += new System.EventHandler(this.SortItems);
+			this.sortListButton.Dock = System.Windows.Forms.DockStyle.Top;
+			this.sortListButton.Enabled = false;
+			this.sortListButton.Font = new System.Drawing.Font(StringTable.Get(366), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.sortListButton.Location = new System.Drawing.Point(0, 251);
+			this.sortListButton.Name = StringTable.Get(12622);
+			this.sortListButton.Size = new System.Drawing.Size(70, 22);
+			this.sortListButton.TabIndex = 14;
+			this.sortListButton.Text = StringTable.Get(12646);
+			this.toolTip.SetToolTip(this.sortListButton, StringTable.Get(12658));
+			this.sortListButton.UseVisualStyleBackColor = true;
+			this.sortListButton.Click += new System.EventHandler(this.SortItems);
 			// 
 			// plotStyleComboBox
 			// 
@@ -832,7 +832,7 @@ namespace CalsaTra
 			this.plotStyleComboBox.Name = StringTable.Get(994);
 			this.plotStyleComboBox.Size = new System.Drawing.Size(118, 20);
 			this.plotStyleComboBox.TabIndex = 1;
-			this.plotStyleComboBox.SelectedIndexChanged += new System.EventHandler(this.OnStampTextChanged);
+			this.plotStyleComboBox.SelectedIndexChanged += new System.EventHandler(this.OnStyleSheetChanged);
 			// 
 			// paperSizeComboBox
 			// 
@@ -856,178 +856,178 @@ namespace CalsaTra
 			this.deviceComboBox.TabIndex = 1;
 			this.deviceComboBox.SelectedIndexChanged += new System.EventHandler(this.RefreshPaperSizes);
 			// 
-			// rightGroup
+			// settingsGroup
 			// 
-			this.rightGroup.Controls.Add(this.statusPanel);
-			this.rightGroup.Controls.Add(this.navigationPanel);
-			this.rightGroup.Controls.Add(this.checkPanel);
-			this.rightGroup.Controls.Add(this.layoutPanel);
-			this.rightGroup.Controls.Add(this.contextPanel);
-			this.rightGroup.Controls.Add(this.gridLayoutPanel);
-			this.rightGroup.Controls.Add(this.buttonPanel);
-			this.rightGroup.Dock = System.Windows.Forms.DockStyle.Left;
-			this.rightGroup.Location = new System.Drawing.Point(110, 0);
-			this.rightGroup.Name = StringTable.Get(12690);
-			this.rightGroup.Padding = new System.Windows.Forms.Padding(4, 0, 4, 4);
-			this.rightGroup.Size = new System.Drawing.Size(300, 338);
-			this.rightGroup.TabIndex = 1;
-			this.rightGroup.TabStop = false;
+			this.settingsGroup.Controls.Add(this.outputOptionsPanel);
+			this.settingsGroup.Controls.Add(this.deviceOptionsSpacerPanel);
+			this.settingsGroup.Controls.Add(this.deviceOptionsPanel);
+			this.settingsGroup.Controls.Add(this.plotSetupSpacerPanel);
+			this.settingsGroup.Controls.Add(this.plotSetupPanel);
+			this.settingsGroup.Controls.Add(this.frameKindsSpacerPanel);
+			this.settingsGroup.Controls.Add(this.frameKindsPanel);
+			this.settingsGroup.Dock = System.Windows.Forms.DockStyle.Left;
+			this.settingsGroup.Location = new System.Drawing.Point(110, 0);
+			this.settingsGroup.Name = StringTable.Get(12690);
+			this.settingsGroup.Padding = new System.Windows.Forms.Padding(4, 0, 4, 4);
+			this.settingsGroup.Size = new System.Drawing.Size(300, 338);
+			this.settingsGroup.TabIndex = 1;
+			this.settingsGroup.TabStop = false;
 			// 
-			// statusPanel
+			// outputOptionsPanel
 			// 
-			this.statusPanel.Controls.Add(this.bannerPanel);
-			this.statusPanel.Controls.Add(this.iconPanel);
-			this.statusPanel.Controls.Add(this.containerPanel);
-			this.statusPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.statusPanel.Location = new System.Drawing.Point(4, 244);
-			this.statusPanel.Name = StringTable.Get(12712);
-			this.statusPanel.Size = new System.Drawing.Size(292, 90);
-			this.statusPanel.TabIndex = 6;
+			this.outputOptionsPanel.Controls.Add(this.fitToPaperPanel);
+			this.outputOptionsPanel.Controls.Add(this.outputModeSpacerPanel);
+			this.outputOptionsPanel.Controls.Add(this.outputModePanel);
+			this.outputOptionsPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.outputOptionsPanel.Location = new System.Drawing.Point(4, 244);
+			this.outputOptionsPanel.Name = StringTable.Get(12712);
+			this.outputOptionsPanel.Size = new System.Drawing.Size(292, 90);
+			this.outputOptionsPanel.TabIndex = 6;
 			// 
-			// bannerPanel
+			// fitToPaperPanel
 			// 
-			this.bannerPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.bannerPanel.Controls.Add(this.rememberLayoutCheckBox);
-			this.bannerPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.bannerPanel.Location = new System.Drawing.Point(202, 0);
-			this.bannerPanel.Name = StringTable.Get(12722);
-			this.bannerPanel.Size = new System.Drawing.Size(90, 90);
-			this.bannerPanel.TabIndex = 1;
+			this.fitToPaperPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.fitToPaperPanel.Controls.Add(this.fitToPaperCheckBox);
+			this.fitToPaperPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.fitToPaperPanel.Location = new System.Drawing.Point(202, 0);
+			this.fitToPaperPanel.Name = StringTable.Get(12722);
+			this.fitToPaperPanel.Size = new System.Drawing.Size(90, 90);
+			this.fitToPaperPanel.TabIndex = 1;
 			// 
-			// iconPanel
+			// outputModeSpacerPanel
 			// 
-			this.iconPanel.Dock = System.Windows.Forms.DockStyle.Left;
-			this.iconPanel.Location = new System.Drawing.Point(200, 0);
-			this.iconPanel.Name = StringTable.Get(1172);
-			this.iconPanel.Size = new System.Drawing.Size(2, 90);
-			this.iconPanel.TabIndex = 10;
+			this.outputModeSpacerPanel.Dock = System.Windows.Forms.DockStyle.Left;
+			this.outputModeSpacerPanel.Location = new System.Drawing.Point(200, 0);
+			this.outputModeSpacerPanel.Name = StringTable.Get(1172);
+			this.outputModeSpacerPanel.Size = new System.Drawing.Size(2, 90);
+			this.outputModeSpacerPanel.TabIndex = 10;
 			// 
-			// containerPanel
+			// outputModePanel
 			// 
-			this.containerPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.containerPanel.Controls.Add(this.scalePanel);
-			this.containerPanel.Dock = System.Windows.Forms.DockStyle.Left;
-			this.containerPanel.Location = new System.Drawing.Point(0, 0);
-			this.containerPanel.Name = StringTable.Get(12736);
-			this.containerPanel.Size = new System.Drawing.Size(200, 90);
-			this.containerPanel.TabIndex = 0;
+			this.outputModePanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.outputModePanel.Controls.Add(this.outputModeRowPanel);
+			this.outputModePanel.Dock = System.Windows.Forms.DockStyle.Left;
+			this.outputModePanel.Location = new System.Drawing.Point(0, 0);
+			this.outputModePanel.Name = StringTable.Get(12736);
+			this.outputModePanel.Size = new System.Drawing.Size(200, 90);
+			this.outputModePanel.TabIndex = 0;
 			// 
-			// scalePanel
+			// outputModeRowPanel
 			// 
-			this.scalePanel.Controls.Add(this.shadePlotComboBox);
-			this.scalePanel.Controls.Add(this.statusLabel);
-			this.scalePanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.scalePanel.Location = new System.Drawing.Point(0, 0);
-			this.scalePanel.Name = StringTable.Get(12750);
-			this.scalePanel.Padding = new System.Windows.Forms.Padding(4, 4, 2, 4);
-			this.scalePanel.Size = new System.Drawing.Size(198, 28);
-			this.scalePanel.TabIndex = 3;
+			this.outputModeRowPanel.Controls.Add(this.outputModeComboBox);
+			this.outputModeRowPanel.Controls.Add(this.outputModeLabel);
+			this.outputModeRowPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.outputModeRowPanel.Location = new System.Drawing.Point(0, 0);
+			this.outputModeRowPanel.Name = StringTable.Get(12750);
+			this.outputModeRowPanel.Padding = new System.Windows.Forms.Padding(4, 4, 2, 4);
+			this.outputModeRowPanel.Size = new System.Drawing.Size(198, 28);
+			this.outputModeRowPanel.TabIndex = 3;
 			// 
-			// statusLabel
+			// outputModeLabel
 			// 
-			this.statusLabel.Dock = System.Windows.Forms.DockStyle.Left;
-			this.statusLabel.Location = new System.Drawing.Point(4, 4);
-			this.statusLabel.Name = StringTable.Get(12768);
-			this.statusLabel.Size = new System.Drawing.Size(80, 20);
-			this.statusLabel.TabIndex = 4;
-			this.statusLabel.Text = StringTable.Get(12784);
-			this.statusLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.outputModeLabel.Dock = System.Windows.Forms.DockStyle.Left;
+			this.outputModeLabel.Location = new System.Drawing.Point(4, 4);
+			this.outputModeLabel.Name = StringTable.Get(12768);
+			this.outputModeLabel.Size = new System.Drawing.Size(80, 20);
+			this.outputModeLabel.TabIndex = 4;
+			this.outputModeLabel.Text = StringTable.Get(12784);
+			this.outputModeLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
-			// navigationPanel
+			// deviceOptionsSpacerPanel
 			// 
-			this.navigationPanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.navigationPanel.Location = new System.Drawing.Point(4, 242);
-			this.navigationPanel.Name = StringTable.Get(12800);
-			this.navigationPanel.Size = new System.Drawing.Size(292, 2);
-			this.navigationPanel.TabIndex = 11;
+			this.deviceOptionsSpacerPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.deviceOptionsSpacerPanel.Location = new System.Drawing.Point(4, 242);
+			this.deviceOptionsSpacerPanel.Name = StringTable.Get(12800);
+			this.deviceOptionsSpacerPanel.Size = new System.Drawing.Size(292, 2);
+			this.deviceOptionsSpacerPanel.TabIndex = 11;
 			// 
-			// checkPanel
+			// deviceOptionsPanel
 			// 
-			this.checkPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.checkPanel.Controls.Add(this.stampPanel);
-			this.checkPanel.Controls.Add(this.toolbarPanel);
-			this.checkPanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.checkPanel.Location = new System.Drawing.Point(4, 182);
-			this.checkPanel.Name = StringTable.Get(12810);
-			this.checkPanel.Padding = new System.Windows.Forms.Padding(1);
-			this.checkPanel.Size = new System.Drawing.Size(292, 60);
-			this.checkPanel.TabIndex = 2;
+			this.deviceOptionsPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.deviceOptionsPanel.Controls.Add(this.imageOutputFolderRowPanel);
+			this.deviceOptionsPanel.Controls.Add(this.deviceOptionsRowPanel);
+			this.deviceOptionsPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.deviceOptionsPanel.Location = new System.Drawing.Point(4, 182);
+			this.deviceOptionsPanel.Name = StringTable.Get(12810);
+			this.deviceOptionsPanel.Padding = new System.Windows.Forms.Padding(1);
+			this.deviceOptionsPanel.Size = new System.Drawing.Size(292, 60);
+			this.deviceOptionsPanel.TabIndex = 2;
 			// 
-			// stampPanel
+			// imageOutputFolderRowPanel
 			// 
-			this.stampPanel.Controls.Add(this.marginPanel);
-			this.stampPanel.Controls.Add(this.refreshButton);
-			this.stampPanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.stampPanel.Location = new System.Drawing.Point(1, 29);
-			this.stampPanel.Name = StringTable.Get(12820);
-			this.stampPanel.Padding = new System.Windows.Forms.Padding(2);
-			this.stampPanel.Size = new System.Drawing.Size(288, 28);
-			this.stampPanel.TabIndex = 1;
+			this.imageOutputFolderRowPanel.Controls.Add(this.imageOutputFolderPanel);
+			this.imageOutputFolderRowPanel.Controls.Add(this.browseImageOutputFolderButton);
+			this.imageOutputFolderRowPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.imageOutputFolderRowPanel.Location = new System.Drawing.Point(1, 29);
+			this.imageOutputFolderRowPanel.Name = StringTable.Get(12820);
+			this.imageOutputFolderRowPanel.Padding = new System.Windows.Forms.Padding(2);
+			this.imageOutputFolderRowPanel.Size = new System.Drawing.Size(288, 28);
+			this.imageOutputFolderRowPanel.TabIndex = 1;
 			// 
-			// marginPanel
+			// imageOutputFolderPanel
 			// 
-			this.marginPanel.Controls.Add(this.fileNameTextBox);
-			this.marginPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.marginPanel.Location = new System.Drawing.Point(2, 2);
-			this.marginPanel.Name = StringTable.Get(12834);
-			this.marginPanel.Padding = new System.Windows.Forms.Padding(0, 2, 0, 2);
-			this.marginPanel.Size = new System.Drawing.Size(198, 24);
-			this.marginPanel.TabIndex = 0;
+			this.imageOutputFolderPanel.Controls.Add(this.imageOutputFolderTextBox);
+			this.imageOutputFolderPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.imageOutputFolderPanel.Location = new System.Drawing.Point(2, 2);
+			this.imageOutputFolderPanel.Name = StringTable.Get(12834);
+			this.imageOutputFolderPanel.Padding = new System.Windows.Forms.Padding(0, 2, 0, 2);
+			this.imageOutputFolderPanel.Size = new System.Drawing.Size(198, 24);
+			this.imageOutputFolderPanel.TabIndex = 0;
 			// 
-			// toolbarPanel
+			// deviceOptionsRowPanel
 			// 
-			this.toolbarPanel.Controls.Add(this.plotStampCheckBox);
-			this.toolbarPanel.Controls.Add(this.plotHiddenCheckBox);
-			this.toolbarPanel.Controls.Add(this.openAfterPlotCheckBox);
-			this.toolbarPanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.toolbarPanel.Location = new System.Drawing.Point(1, 1);
-			this.toolbarPanel.Name = StringTable.Get(12852);
-			this.toolbarPanel.Padding = new System.Windows.Forms.Padding(2, 1, 1, 1);
-			this.toolbarPanel.Size = new System.Drawing.Size(288, 28);
-			this.toolbarPanel.TabIndex = 0;
+			this.deviceOptionsRowPanel.Controls.Add(this.plotStampCheckBox);
+			this.deviceOptionsRowPanel.Controls.Add(this.plotHiddenCheckBox);
+			this.deviceOptionsRowPanel.Controls.Add(this.openAfterPlotCheckBox);
+			this.deviceOptionsRowPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.deviceOptionsRowPanel.Location = new System.Drawing.Point(1, 1);
+			this.deviceOptionsRowPanel.Name = StringTable.Get(12852);
+			this.deviceOptionsRowPanel.Padding = new System.Windows.Forms.Padding(2, 1, 1, 1);
+			this.deviceOptionsRowPanel.Size = new System.Drawing.Size(288, 28);
+			this.deviceOptionsRowPanel.TabIndex = 0;
 			// 
-			// layoutPanel
+			// plotSetupSpacerPanel
 			// 
-			this.layoutPanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.layoutPanel.Location = new System.Drawing.Point(4, 180);
-			this.layoutPanel.Name = StringTable.Get(12866);
-			this.layoutPanel.Size = new System.Drawing.Size(292, 2);
-			this.layoutPanel.TabIndex = 10;
+			this.plotSetupSpacerPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.plotSetupSpacerPanel.Location = new System.Drawing.Point(4, 180);
+			this.plotSetupSpacerPanel.Name = StringTable.Get(12866);
+			this.plotSetupSpacerPanel.Size = new System.Drawing.Size(292, 2);
+			this.plotSetupSpacerPanel.TabIndex = 10;
 			// 
-			// contextPanel
+			// plotSetupPanel
 			// 
-			this.contextPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.contextPanel.Controls.Add(this.sectionPanel);
-			this.contextPanel.Controls.Add(this.browseFileButton);
-			this.contextPanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.contextPanel.Location = new System.Drawing.Point(4, 92);
-			this.contextPanel.Name = StringTable.Get(12876);
-			this.contextPanel.Padding = new System.Windows.Forms.Padding(1);
-			this.contextPanel.Size = new System.Drawing.Size(292, 88);
-			this.contextPanel.TabIndex = 1;
+			this.plotSetupPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.plotSetupPanel.Controls.Add(this.plotSetupRowsPanel);
+			this.plotSetupPanel.Controls.Add(this.refreshDevicesButton);
+			this.plotSetupPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.plotSetupPanel.Location = new System.Drawing.Point(4, 92);
+			this.plotSetupPanel.Name = StringTable.Get(12876);
+			this.plotSetupPanel.Padding = new System.Windows.Forms.Padding(1);
+			this.plotSetupPanel.Size = new System.Drawing.Size(292, 88);
+			this.plotSetupPanel.TabIndex = 1;
 			// 
-			// sectionPanel
+			// plotSetupRowsPanel
 			// 
-			this.sectionPanel.Controls.Add(this.fileNamePanel);
-			this.sectionPanel.Controls.Add(this.gridPanel);
-			this.sectionPanel.Controls.Add(this.devicePanel);
-			this.sectionPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.sectionPanel.Location = new System.Drawing.Point(1, 1);
-			this.sectionPanel.Name = StringTable.Get(12886);
-			this.sectionPanel.Size = new System.Drawing.Size(264, 84);
-			this.sectionPanel.TabIndex = 0;
+			this.plotSetupRowsPanel.Controls.Add(this.styleSheetPanel);
+			this.plotSetupRowsPanel.Controls.Add(this.paperSizePanel);
+			this.plotSetupRowsPanel.Controls.Add(this.devicePanel);
+			this.plotSetupRowsPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.plotSetupRowsPanel.Location = new System.Drawing.Point(1, 1);
+			this.plotSetupRowsPanel.Name = StringTable.Get(12886);
+			this.plotSetupRowsPanel.Size = new System.Drawing.Size(264, 84);
+			this.plotSetupRowsPanel.TabIndex = 0;
 			// 
-			// fileNamePanel
+			// styleSheetPanel
 			// 
-			this.fileNamePanel.Controls.Add(this.plotStyleComboBox);
-			this.fileNamePanel.Controls.Add(this.centerPlotCheckBox);
-			this.fileNamePanel.Controls.Add(this.plotStyleLabel);
-			this.fileNamePanel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.fileNamePanel.Location = new System.Drawing.Point(0, 56);
-			this.fileNamePanel.Name = StringTable.Get(12900);
-			this.fileNamePanel.Padding = new System.Windows.Forms.Padding(0, 4, 2, 4);
-			this.fileNamePanel.Size = new System.Drawing.Size(264, 28);
-			this.fileNamePanel.TabIndex = 2;
+			this.styleSheetPanel.Controls.Add(this.plotStyleComboBox);
+			this.styleSheetPanel.Controls.Add(this.keepLayoutStyleSheetCheckBox);
+			this.styleSheetPanel.Controls.Add(this.plotStyleLabel);
+			this.styleSheetPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.styleSheetPanel.Location = new System.Drawing.Point(0, 56);
+			this.styleSheetPanel.Name = StringTable.Get(12900);
+			this.styleSheetPanel.Padding = new System.Windows.Forms.Padding(0, 4, 2, 4);
+			this.styleSheetPanel.Size = new System.Drawing.Size(264, 28);
+			this.styleSheetPanel.TabIndex = 2;
 			// 
 			// plotStyleLabel
 			// 
@@ -1039,26 +1039,26 @@ namespace CalsaTra
 			this.plotStyleLabel.Text = StringTable.Get(12934);
 			this.plotStyleLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
-			// gridPanel
+			// paperSizePanel
 			// 
-			this.gridPanel.Controls.Add(this.paperSizeComboBox);
-			this.gridPanel.Controls.Add(this.unitsPanel);
-			this.gridPanel.Controls.Add(this.scaleModeComboBox);
-			this.gridPanel.Controls.Add(this.paperSizeLabel);
-			this.gridPanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.gridPanel.Location = new System.Drawing.Point(0, 28);
-			this.gridPanel.Name = StringTable.Get(12942);
-			this.gridPanel.Padding = new System.Windows.Forms.Padding(0, 4, 2, 4);
-			this.gridPanel.Size = new System.Drawing.Size(264, 28);
-			this.gridPanel.TabIndex = 1;
+			this.paperSizePanel.Controls.Add(this.paperSizeComboBox);
+			this.paperSizePanel.Controls.Add(this.paperSizeSpacerPanel);
+			this.paperSizePanel.Controls.Add(this.frameSizeModeComboBox);
+			this.paperSizePanel.Controls.Add(this.paperSizeLabel);
+			this.paperSizePanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.paperSizePanel.Location = new System.Drawing.Point(0, 28);
+			this.paperSizePanel.Name = StringTable.Get(12942);
+			this.paperSizePanel.Padding = new System.Windows.Forms.Padding(0, 4, 2, 4);
+			this.paperSizePanel.Size = new System.Drawing.Size(264, 28);
+			this.paperSizePanel.TabIndex = 1;
 			// 
-			// unitsPanel
+			// paperSizeSpacerPanel
 			// 
-			this.unitsPanel.Dock = System.Windows.Forms.DockStyle.Right;
-			this.unitsPanel.Location = new System.Drawing.Point(160, 4);
-			this.unitsPanel.Name = StringTable.Get(12960);
-			this.unitsPanel.Size = new System.Drawing.Size(4, 20);
-			this.unitsPanel.TabIndex = 3;
+			this.paperSizeSpacerPanel.Dock = System.Windows.Forms.DockStyle.Right;
+			this.paperSizeSpacerPanel.Location = new System.Drawing.Point(160, 4);
+			this.paperSizeSpacerPanel.Name = StringTable.Get(12960);
+			this.paperSizeSpacerPanel.Size = new System.Drawing.Size(4, 20);
+			this.paperSizeSpacerPanel.TabIndex = 3;
 			// 
 			// paperSizeLabel
 			// 
@@ -1091,188 +1091,188 @@ namespace CalsaTra
 			this.deviceLabel.Text = StringTable.Get(13028);
 			this.deviceLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
-			// gridLayoutPanel
+			// frameKindsSpacerPanel
 			// 
-			this.gridLayoutPanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.gridLayoutPanel.Location = new System.Drawing.Point(4, 90);
-			this.gridLayoutPanel.Name = StringTable.Get(13038);
-			this.gridLayoutPanel.Size = new System.Drawing.Size(292, 2);
-			this.gridLayoutPanel.TabIndex = 9;
+			this.frameKindsSpacerPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.frameKindsSpacerPanel.Location = new System.Drawing.Point(4, 90);
+			this.frameKindsSpacerPanel.Name = StringTable.Get(13038);
+			this.frameKindsSpacerPanel.Size = new System.Drawing.Size(292, 2);
+			this.frameKindsSpacerPanel.TabIndex = 9;
 			// 
-			// buttonPanel
+			// frameKindsPanel
 			// 
-			this.buttonPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.buttonPanel.Controls.Add(this.headerPanel);
-			this.buttonPanel.Controls.Add(this.footerPanel);
-			this.buttonPanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.buttonPanel.Location = new System.Drawing.Point(4, 14);
-			this.buttonPanel.Name = StringTable.Get(13048);
-			this.buttonPanel.Padding = new System.Windows.Forms.Padding(1);
-			this.buttonPanel.Size = new System.Drawing.Size(292, 76);
-			this.buttonPanel.TabIndex = 0;
+			this.frameKindsPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.frameKindsPanel.Controls.Add(this.frameBlockNamesPanel);
+			this.frameKindsPanel.Controls.Add(this.frameKindChecksPanel);
+			this.frameKindsPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.frameKindsPanel.Location = new System.Drawing.Point(4, 14);
+			this.frameKindsPanel.Name = StringTable.Get(13048);
+			this.frameKindsPanel.Padding = new System.Windows.Forms.Padding(1);
+			this.frameKindsPanel.Size = new System.Drawing.Size(292, 76);
+			this.frameKindsPanel.TabIndex = 0;
 			// 
-			// headerPanel
+			// frameBlockNamesPanel
 			// 
-			this.headerPanel.Controls.Add(this.commentTextBox);
-			this.headerPanel.Controls.Add(this.toggleLayoutButton);
-			this.headerPanel.Controls.Add(this.commentLabel);
-			this.headerPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.headerPanel.Location = new System.Drawing.Point(161, 1);
-			this.headerPanel.Name = StringTable.Get(13058);
-			this.headerPanel.Size = new System.Drawing.Size(128, 72);
-			this.headerPanel.TabIndex = 1;
+			this.frameBlockNamesPanel.Controls.Add(this.frameBlockNamesTextBox);
+			this.frameBlockNamesPanel.Controls.Add(this.toggleBatchListButton);
+			this.frameBlockNamesPanel.Controls.Add(this.frameBlockNamesLabel);
+			this.frameBlockNamesPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.frameBlockNamesPanel.Location = new System.Drawing.Point(161, 1);
+			this.frameBlockNamesPanel.Name = StringTable.Get(13058);
+			this.frameBlockNamesPanel.Size = new System.Drawing.Size(128, 72);
+			this.frameBlockNamesPanel.TabIndex = 1;
 			// 
-			// commentLabel
+			// frameBlockNamesLabel
 			// 
-			this.commentLabel.Dock = System.Windows.Forms.DockStyle.Left;
-			this.commentLabel.Location = new System.Drawing.Point(0, 0);
-			this.commentLabel.Name = StringTable.Get(13072);
-			this.commentLabel.Size = new System.Drawing.Size(22, 72);
-			this.commentLabel.TabIndex = 0;
-			this.commentLabel.Text = StringTable.Get(13088);
-			this.commentLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.frameBlockNamesLabel.Dock = System.Windows.Forms.DockStyle.Left;
+			this.frameBlockNamesLabel.Location = new System.Drawing.Point(0, 0);
+			this.frameBlockNamesLabel.Name = StringTable.Get(13072);
+			this.frameBlockNamesLabel.Size = new System.Drawing.Size(22, 72);
+			this.frameBlockNamesLabel.TabIndex = 0;
+			this.frameBlockNamesLabel.Text = StringTable.Get(13088);
+			this.frameBlockNamesLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
-			// footerPanel
+			// frameKindChecksPanel
 			// 
-			this.footerPanel.Controls.Add(this.printerPanel);
-			this.footerPanel.Controls.Add(this.viewPanel);
-			this.footerPanel.Controls.Add(this.detailPanel);
-			this.footerPanel.Dock = System.Windows.Forms.DockStyle.Left;
-			this.footerPanel.Location = new System.Drawing.Point(1, 1);
-			this.footerPanel.Name = StringTable.Get(13102);
-			this.footerPanel.Size = new System.Drawing.Size(160, 72);
-			this.footerPanel.TabIndex = 0;
+			this.frameKindChecksPanel.Controls.Add(this.lineFramesRowPanel);
+			this.frameKindChecksPanel.Controls.Add(this.polylineRegionRowPanel);
+			this.frameKindChecksPanel.Controls.Add(this.blockFramesRowPanel);
+			this.frameKindChecksPanel.Dock = System.Windows.Forms.DockStyle.Left;
+			this.frameKindChecksPanel.Location = new System.Drawing.Point(1, 1);
+			this.frameKindChecksPanel.Name = StringTable.Get(13102);
+			this.frameKindChecksPanel.Size = new System.Drawing.Size(160, 72);
+			this.frameKindChecksPanel.TabIndex = 0;
 			// 
-			// printerPanel
+			// lineFramesRowPanel
 			// 
-			this.printerPanel.Controls.Add(this.browseDeviceButton);
-			this.printerPanel.Controls.Add(this.plotTransparencyCheckBox);
-			this.printerPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.printerPanel.Location = new System.Drawing.Point(0, 48);
-			this.printerPanel.Name = StringTable.Get(13116);
-			this.printerPanel.Size = new System.Drawing.Size(160, 24);
-			this.printerPanel.TabIndex = 4;
+			this.lineFramesRowPanel.Controls.Add(this.pageMarginButton);
+			this.lineFramesRowPanel.Controls.Add(this.lineFramesCheckBox);
+			this.lineFramesRowPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.lineFramesRowPanel.Location = new System.Drawing.Point(0, 48);
+			this.lineFramesRowPanel.Name = StringTable.Get(13116);
+			this.lineFramesRowPanel.Size = new System.Drawing.Size(160, 24);
+			this.lineFramesRowPanel.TabIndex = 4;
 			// 
-			// viewPanel
+			// polylineRegionRowPanel
 			// 
-			this.viewPanel.Controls.Add(this.plotLineweightsCheckBox);
-			this.viewPanel.Controls.Add(this.lineweightCheckBox);
-			this.viewPanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.viewPanel.Location = new System.Drawing.Point(0, 24);
-			this.viewPanel.Name = StringTable.Get(13134);
-			this.viewPanel.Size = new System.Drawing.Size(160, 24);
-			this.viewPanel.TabIndex = 5;
+			this.polylineRegionRowPanel.Controls.Add(this.regionFramesCheckBox);
+			this.polylineRegionRowPanel.Controls.Add(this.polylineFramesCheckBox);
+			this.polylineRegionRowPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.polylineRegionRowPanel.Location = new System.Drawing.Point(0, 24);
+			this.polylineRegionRowPanel.Name = StringTable.Get(13134);
+			this.polylineRegionRowPanel.Size = new System.Drawing.Size(160, 24);
+			this.polylineRegionRowPanel.TabIndex = 5;
 			// 
-			// detailPanel
+			// blockFramesRowPanel
 			// 
-			this.detailPanel.Controls.Add(this.commentDetailCheckBox);
-			this.detailPanel.Controls.Add(this.commentCheckBox);
-			this.detailPanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.detailPanel.Location = new System.Drawing.Point(0, 0);
-			this.detailPanel.Name = StringTable.Get(13152);
-			this.detailPanel.Size = new System.Drawing.Size(160, 24);
-			this.detailPanel.TabIndex = 6;
+			this.blockFramesRowPanel.Controls.Add(this.nestedReferencesCheckBox);
+			this.blockFramesRowPanel.Controls.Add(this.blockFramesCheckBox);
+			this.blockFramesRowPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.blockFramesRowPanel.Location = new System.Drawing.Point(0, 0);
+			this.blockFramesRowPanel.Name = StringTable.Get(13152);
+			this.blockFramesRowPanel.Size = new System.Drawing.Size(160, 24);
+			this.blockFramesRowPanel.TabIndex = 6;
 			// 
-			// primaryPanel
+			// frameOrderPanel
 			// 
-			this.primaryPanel.Controls.Add(this.portraitRadioButton);
-			this.primaryPanel.Controls.Add(this.landscapeRadioButton);
-			this.primaryPanel.Location = new System.Drawing.Point(70, 60);
-			this.primaryPanel.Name = StringTable.Get(13170);
-			this.primaryPanel.Size = new System.Drawing.Size(200, 60);
-			this.primaryPanel.TabIndex = 6;
-			this.primaryPanel.Visible = false;
+			this.frameOrderPanel.Controls.Add(this.columnOrderRadioButton);
+			this.frameOrderPanel.Controls.Add(this.rowOrderRadioButton);
+			this.frameOrderPanel.Location = new System.Drawing.Point(70, 60);
+			this.frameOrderPanel.Name = StringTable.Get(13170);
+			this.frameOrderPanel.Size = new System.Drawing.Size(200, 60);
+			this.frameOrderPanel.TabIndex = 6;
+			this.frameOrderPanel.Visible = false;
 			// 
-			// portraitRadioButton
+			// columnOrderRadioButton
 			// 
-			this.portraitRadioButton.AutoSize = true;
-			this.portraitRadioButton.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.portraitRadioButton.Location = new System.Drawing.Point(0, 30);
-			this.portraitRadioButton.Name = StringTable.Get(13188);
-			this.portraitRadioButton.Padding = new System.Windows.Forms.Padding(2, 0, 0, 0);
-			this.portraitRadioButton.Size = new System.Drawing.Size(200, 30);
-			this.portraitRadioButton.TabIndex = 1;
-			this.portraitRadioButton.Text = StringTable.Get(13216);
-			this.portraitRadioButton.UseVisualStyleBackColor = true;
-			this.portraitRadioButton.CheckedChanged += new System.EventHandler(this.SetModeTwo);
+			this.columnOrderRadioButton.AutoSize = true;
+			this.columnOrderRadioButton.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.columnOrderRadioButton.Location = new System.Drawing.Point(0, 30);
+			this.columnOrderRadioButton.Name = StringTable.Get(13188);
+			this.columnOrderRadioButton.Padding = new System.Windows.Forms.Padding(2, 0, 0, 0);
+			this.columnOrderRadioButton.Size = new System.Drawing.Size(200, 30);
+			this.columnOrderRadioButton.TabIndex = 1;
+			this.columnOrderRadioButton.Text = StringTable.Get(13216);
+			this.columnOrderRadioButton.UseVisualStyleBackColor = true;
+			this.columnOrderRadioButton.CheckedChanged += new System.EventHandler(this.OnColumnOrderChecked);
 			// 
-			// landscapeRadioButton
+			// rowOrderRadioButton
 			// 
-			this.landscapeRadioButton.Checked = true;
-			this.landscapeRadioButton.Dock = System.Windows.Forms.DockStyle.Top;
-			this.landscapeRadioButton.Location = new System.Drawing.Point(0, 0);
-			this.landscapeRadioButton.Name = StringTable.Get(13252);
-			this.landscapeRadioButton.Padding = new System.Windows.Forms.Padding(2, 0, 0, 0);
-			this.landscapeRadioButton.Size = new System.Drawing.Size(200, 30);
-			this.landscapeRadioButton.TabIndex = 0;
-			this.landscapeRadioButton.TabStop = true;
-			this.landscapeRadioButton.Text = StringTable.Get(13280);
-			this.landscapeRadioButton.UseVisualStyleBackColor = true;
-			this.landscapeRadioButton.CheckedChanged += new System.EventHandler(this.SetModeOne);
+			this.rowOrderRadioButton.Checked = true;
+			this.rowOrderRadioButton.Dock = System.Windows.Forms.DockStyle.Top;
+			this.rowOrderRadioButton.Location = new System.Drawing.Point(0, 0);
+			this.rowOrderRadioButton.Name = StringTable.Get(13252);
+			this.rowOrderRadioButton.Padding = new System.Windows.Forms.Padding(2, 0, 0, 0);
+			this.rowOrderRadioButton.Size = new System.Drawing.Size(200, 30);
+			this.rowOrderRadioButton.TabIndex = 0;
+			this.rowOrderRadioButton.TabStop = true;
+			this.rowOrderRadioButton.Text = StringTable.Get(13280);
+			this.rowOrderRadioButton.UseVisualStyleBackColor = true;
+			this.rowOrderRadioButton.CheckedChanged += new System.EventHandler(this.OnRowOrderChecked);
 			// 
-			// secondaryPanel
+			// tkSetPanel
 			// 
-			this.secondaryPanel.Controls.Add(this.previewPanel);
-			this.secondaryPanel.Controls.Add(this.profilePanel);
-			this.secondaryPanel.Location = new System.Drawing.Point(70, 125);
-			this.secondaryPanel.Name = StringTable.Get(13316);
-			this.secondaryPanel.Padding = new System.Windows.Forms.Padding(2, 0, 2, 0);
-			this.secondaryPanel.Size = new System.Drawing.Size(198, 60);
-			this.secondaryPanel.TabIndex = 5;
-			this.secondaryPanel.Visible = false;
+			this.tkSetPanel.Controls.Add(this.tkSetButtonsPanel);
+			this.tkSetPanel.Controls.Add(this.tkSetNamePanel);
+			this.tkSetPanel.Location = new System.Drawing.Point(70, 125);
+			this.tkSetPanel.Name = StringTable.Get(13316);
+			this.tkSetPanel.Padding = new System.Windows.Forms.Padding(2, 0, 2, 0);
+			this.tkSetPanel.Size = new System.Drawing.Size(198, 60);
+			this.tkSetPanel.TabIndex = 5;
+			this.tkSetPanel.Visible = false;
 			// 
-			// previewPanel
+			// tkSetButtonsPanel
 			// 
-			this.previewPanel.Controls.Add(this.selectAllButton);
-			this.previewPanel.Controls.Add(this.clearAllButton);
-			this.previewPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.previewPanel.Location = new System.Drawing.Point(2, 30);
-			this.previewPanel.Name = StringTable.Get(13334);
-			this.previewPanel.Size = new System.Drawing.Size(194, 30);
-			this.previewPanel.TabIndex = 1;
+			this.tkSetButtonsPanel.Controls.Add(this.newTkSetButton);
+			this.tkSetButtonsPanel.Controls.Add(this.deleteTkSetButton);
+			this.tkSetButtonsPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.tkSetButtonsPanel.Location = new System.Drawing.Point(2, 30);
+			this.tkSetButtonsPanel.Name = StringTable.Get(13334);
+			this.tkSetButtonsPanel.Size = new System.Drawing.Size(194, 30);
+			this.tkSetButtonsPanel.TabIndex = 1;
 			// 
-			// selectAllButton
+			// newTkSetButton
 			// 
-			this.selectAllButton.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.selectAllButton.Location = new System.Drawing.Point(80, 0);
-			this.selectAllButton.Name = StringTable.Get(13356);
-			this.selectAllButton.Size = new System.Drawing.Size(114, 30);
-			this.selectAllButton.TabIndex = 1;
-			this.selectAllButton.Text = StringTable.Get(13374);
-			this.selectAllButton.UseVisualStyleBackColor = true;
-			this.selectAllButton.Click += new System.EventHandler(this.OnOpenFileClick);
+			this.newTkSetButton.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.newTkSetButton.Location = new System.Drawing.Point(80, 0);
+			this.newTkSetButton.Name = StringTable.Get(13356);
+			this.newTkSetButton.Size = new System.Drawing.Size(114, 30);
+			this.newTkSetButton.TabIndex = 1;
+			this.newTkSetButton.Text = StringTable.Get(13374);
+			this.newTkSetButton.UseVisualStyleBackColor = true;
+			this.newTkSetButton.Click += new System.EventHandler(this.OnNewTkSetClick);
 			// 
-			// clearAllButton
+			// deleteTkSetButton
 			// 
-			this.clearAllButton.Dock = System.Windows.Forms.DockStyle.Left;
-			this.clearAllButton.Location = new System.Drawing.Point(0, 0);
-			this.clearAllButton.Name = StringTable.Get(13390);
-			this.clearAllButton.Size = new System.Drawing.Size(80, 30);
-			this.clearAllButton.TabIndex = 0;
-			this.clearAllButton.Text = StringTable.Get(13408);
-			this.clearAllButton.UseVisualStyleBackColor = true;
-			this.clearAllButton.Click += new System.EventHandler(this.OnDeleteProfileClick);
+			this.deleteTkSetButton.Dock = System.Windows.Forms.DockStyle.Left;
+			this.deleteTkSetButton.Location = new System.Drawing.Point(0, 0);
+			this.deleteTkSetButton.Name = StringTable.Get(13390);
+			this.deleteTkSetButton.Size = new System.Drawing.Size(80, 30);
+			this.deleteTkSetButton.TabIndex = 0;
+			this.deleteTkSetButton.Text = StringTable.Get(13408);
+			this.deleteTkSetButton.UseVisualStyleBackColor = true;
+			this.deleteTkSetButton.Click += new System.EventHandler(this.OnDeleteTkSetClick);
 			// 
-			// profilePanel
+			// tkSetNamePanel
 			// 
-			this.profilePanel.Controls.Add(this.comboBox6);
-			this.profilePanel.Controls.Add(this.scaleLabel);
-			this.profilePanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.profilePanel.Location = new System.Drawing.Point(2, 0);
-			this.profilePanel.Name = StringTable.Get(13420);
-			this.profilePanel.Padding = new System.Windows.Forms.Padding(0, 5, 0, 5);
-			this.profilePanel.Size = new System.Drawing.Size(194, 30);
-			this.profilePanel.TabIndex = 0;
+			this.tkSetNamePanel.Controls.Add(this.tkSetComboBox);
+			this.tkSetNamePanel.Controls.Add(this.tkSetLabel);
+			this.tkSetNamePanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.tkSetNamePanel.Location = new System.Drawing.Point(2, 0);
+			this.tkSetNamePanel.Name = StringTable.Get(13420);
+			this.tkSetNamePanel.Padding = new System.Windows.Forms.Padding(0, 5, 0, 5);
+			this.tkSetNamePanel.Size = new System.Drawing.Size(194, 30);
+			this.tkSetNamePanel.TabIndex = 0;
 			// 
-			// scaleLabel
+			// tkSetLabel
 			// 
-			this.scaleLabel.Dock = System.Windows.Forms.DockStyle.Left;
-			this.scaleLabel.Location = new System.Drawing.Point(0, 5);
-			this.scaleLabel.Name = StringTable.Get(13442);
-			this.scaleLabel.Size = new System.Drawing.Size(80, 20);
-			this.scaleLabel.TabIndex = 0;
-			this.scaleLabel.Text = StringTable.Get(13458);
-			this.scaleLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.tkSetLabel.Dock = System.Windows.Forms.DockStyle.Left;
+			this.tkSetLabel.Location = new System.Drawing.Point(0, 5);
+			this.tkSetLabel.Name = StringTable.Get(13442);
+			this.tkSetLabel.Size = new System.Drawing.Size(80, 20);
+			this.tkSetLabel.TabIndex = 0;
+			this.tkSetLabel.Text = StringTable.Get(13458);
+			this.tkSetLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
 			// openFileDialog
 			// 
@@ -1282,34 +1282,34 @@ namespace CalsaTra
 			// 
 			this.folderDialog.Description = StringTable.Get(13474);
 			// 
-			// fileDialogTimer
+			// newTkSetTimer
 			// 
-			this.fileDialogTimer.Tick += new System.EventHandler(this.OnFileSelected);
+			this.newTkSetTimer.Tick += new System.EventHandler(this.OnNewTkSetTimerTick);
 			// 
-			// orientationGroup
+			// batchListGroup
 			// 
-			this.orientationGroup.Controls.Add(this.bottomPanel);
-			this.orientationGroup.Controls.Add(this.rotationPanel);
-			this.orientationGroup.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.orientationGroup.Location = new System.Drawing.Point(410, 0);
-			this.orientationGroup.Name = StringTable.Get(13508);
-			this.orientationGroup.Padding = new System.Windows.Forms.Padding(4, 0, 4, 4);
-			this.orientationGroup.Size = new System.Drawing.Size(470, 338);
-			this.orientationGroup.TabIndex = 2;
-			this.orientationGroup.TabStop = false;
+			this.batchListGroup.Controls.Add(this.listPanel);
+			this.batchListGroup.Controls.Add(this.listFilterPanel);
+			this.batchListGroup.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.batchListGroup.Location = new System.Drawing.Point(410, 0);
+			this.batchListGroup.Name = StringTable.Get(13508);
+			this.batchListGroup.Padding = new System.Windows.Forms.Padding(4, 0, 4, 4);
+			this.batchListGroup.Size = new System.Drawing.Size(470, 338);
+			this.batchListGroup.TabIndex = 2;
+			this.batchListGroup.TabStop = false;
 			// 
-			// bottomPanel
+			// listPanel
 			// 
-			this.bottomPanel.Controls.Add(this.primaryPanel);
-			this.bottomPanel.Controls.Add(this.secondaryPanel);
-			this.bottomPanel.Controls.Add(this.fileListView);
-			this.bottomPanel.Controls.Add(this.sectionListPanel);
-			this.bottomPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.bottomPanel.Location = new System.Drawing.Point(4, 60);
-			this.bottomPanel.Name = StringTable.Get(13530);
-			this.bottomPanel.Padding = new System.Windows.Forms.Padding(1, 0, 0, 0);
-			this.bottomPanel.Size = new System.Drawing.Size(462, 274);
-			this.bottomPanel.TabIndex = 1;
+			this.listPanel.Controls.Add(this.frameOrderPanel);
+			this.listPanel.Controls.Add(this.tkSetPanel);
+			this.listPanel.Controls.Add(this.fileListView);
+			this.listPanel.Controls.Add(this.listButtonsPanel);
+			this.listPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.listPanel.Location = new System.Drawing.Point(4, 60);
+			this.listPanel.Name = StringTable.Get(13530);
+			this.listPanel.Padding = new System.Windows.Forms.Padding(1, 0, 0, 0);
+			this.listPanel.Size = new System.Drawing.Size(462, 274);
+			this.listPanel.TabIndex = 1;
 			// 
 			// fileListView
 			// 
@@ -1348,10 +1348,10 @@ namespace CalsaTra
 			this.itemContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.removeMenuItem,
             this.menuSeparator,
+            this.moveToTopMenuItem,
+            this.moveToBottomMenuItem,
             this.moveUpMenuItem,
-            this.moveDownMenuItem,
-            this.renameMenuItem,
-            this.propertiesMenuItem});
+            this.moveDownMenuItem});
 			this.itemContextMenu.Name = StringTable.Get(4514);
 			this.itemContextMenu.Size = new System.Drawing.Size(125, 120);
 			this.itemContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.UpdateContextMenu);
@@ -1368,204 +1368,204 @@ namespace CalsaTra
 			this.menuSeparator.Name = StringTable.Get(4788);
 			this.menuSeparator.Size = new System.Drawing.Size(121, 6);
 			// 
+			// moveToTopMenuItem
+			// 
+			this.moveToTopMenuItem.Name = StringTable.Get(13598);
+			this.moveToTopMenuItem.Size = new System.Drawing.Size(124, 22);
+			this.moveToTopMenuItem.Text = StringTable.Get(13644);
+			this.moveToTopMenuItem.Click += new System.EventHandler(this.MoveToTopMenuClick);
+			// 
+			// moveToBottomMenuItem
+			// 
+			this.moveToBottomMenuItem.Name = StringTable.Get(13656);
+			this.moveToBottomMenuItem.Size = new System.Drawing.Size(124, 22);
+			this.moveToBottomMenuItem.Text = StringTable.Get(13702);
+			this.moveToBottomMenuItem.Click += new System.EventHandler(this.MoveToBottomMenuClick);
+			// 
 			// moveUpMenuItem
 			// 
-			this.moveUpMenuItem.Name = StringTable.Get(13598);
+			this.moveUpMenuItem.Name = StringTable.Get(13714);
 			this.moveUpMenuItem.Size = new System.Drawing.Size(124, 22);
-			this.moveUpMenuItem.Text = StringTable.Get(13644);
-			this.moveUpMenuItem.Click += new System.EventHandler(this.MoveToTopMenuClick);
+			this.moveUpMenuItem.Text = StringTable.Get(13760);
+			this.moveUpMenuItem.Click += new System.EventHandler(this.MoveUpMenuClick);
 			// 
 			// moveDownMenuItem
 			// 
-			this.moveDownMenuItem.Name = StringTable.Get(13656);
+			this.moveDownMenuItem.Name = StringTable.Get(13772);
 			this.moveDownMenuItem.Size = new System.Drawing.Size(124, 22);
-			this.moveDownMenuItem.Text = StringTable.Get(13702);
-			this.moveDownMenuItem.Click += new System.EventHandler(this.MoveToBottomMenuClick);
+			this.moveDownMenuItem.Text = StringTable.Get(13818);
+			this.moveDownMenuItem.Click += new System.EventHandler(this.MoveDownMenuClick);
 			// 
-			// renameMenuItem
+			// listButtonsPanel
 			// 
-			this.renameMenuItem.Name = StringTable.Get(13714);
-			this.renameMenuItem.Size = new System.Drawing.Size(124, 22);
-			this.renameMenuItem.Text = StringTable.Get(13760);
-			this.renameMenuItem.Click += new System.EventHandler(this.MoveDownMenuClick);
+			this.listButtonsPanel.Controls.Add(this.sortListButton);
+			this.listButtonsPanel.Controls.Add(this.spacerAboveSortButton);
+			this.listButtonsPanel.Controls.Add(this.moveDownButton);
+			this.listButtonsPanel.Controls.Add(this.moveUpButton);
+			this.listButtonsPanel.Controls.Add(this.moveToBottomButton);
+			this.listButtonsPanel.Controls.Add(this.moveToTopButton);
+			this.listButtonsPanel.Controls.Add(this.spacerAboveMoveButton);
+			this.listButtonsPanel.Controls.Add(this.removeFilesButton);
+			this.listButtonsPanel.Controls.Add(this.addFilesButton);
+			this.listButtonsPanel.Controls.Add(this.spacerAboveAddButton);
+			this.listButtonsPanel.Controls.Add(this.reverseListButton);
+			this.listButtonsPanel.Controls.Add(this.clearListButton);
+			this.listButtonsPanel.Controls.Add(this.saveListButton);
+			this.listButtonsPanel.Controls.Add(this.openListButton);
+			this.listButtonsPanel.Controls.Add(this.topSpacerButton);
+			this.listButtonsPanel.Dock = System.Windows.Forms.DockStyle.Right;
+			this.listButtonsPanel.Location = new System.Drawing.Point(392, 0);
+			this.listButtonsPanel.Name = StringTable.Get(13830);
+			this.listButtonsPanel.Size = new System.Drawing.Size(70, 274);
+			this.listButtonsPanel.TabIndex = 1;
 			// 
-			// propertiesMenuItem
+			// spacerAboveSortButton
 			// 
-			this.propertiesMenuItem.Name = StringTable.Get(13772);
-			this.propertiesMenuItem.Size = new System.Drawing.Size(124, 22);
-			this.propertiesMenuItem.Text = StringTable.Get(13818);
-			this.propertiesMenuItem.Click += new System.EventHandler(this.MoveUpMenuClick);
+			this.spacerAboveSortButton.Dock = System.Windows.Forms.DockStyle.Top;
+			this.spacerAboveSortButton.Enabled = false;
+			this.spacerAboveSortButton.Location = new System.Drawing.Point(0, 243);
+			this.spacerAboveSortButton.Name = StringTable.Get(13844);
+			this.spacerAboveSortButton.Size = new System.Drawing.Size(70, 8);
+			this.spacerAboveSortButton.TabIndex = 13;
+			this.spacerAboveSortButton.UseVisualStyleBackColor = true;
 			// 
-			// sectionListPanel
+			// moveDownButton
 			// 
-			this.sectionListPanel.Controls.Add(this.removeSheetButton);
-			this.sectionListPanel.Controls.Add(this.addSheetButton);
-			this.sectionListPanel.Controls.Add(this.importButton);
-			this.sectionListPanel.Controls.Add(this.lowerButton);
-			this.sectionListPanel.Controls.Add(this.printButton);
-			this.sectionListPanel.Controls.Add(this.cancelButton);
-			this.sectionListPanel.Controls.Add(this.upButton);
-			this.sectionListPanel.Controls.Add(this.resetButton);
-			this.sectionListPanel.Controls.Add(this.settingsButton);
-			this.sectionListPanel.Controls.Add(this.downButton);
-			this.sectionListPanel.Controls.Add(this.exportButton);
-			this.sectionListPanel.Controls.Add(this.applyButton);
-			this.sectionListPanel.Controls.Add(this.closeButton);
-			this.sectionListPanel.Controls.Add(this.saveButton);
-			this.sectionListPanel.Controls.Add(this.topSpacerButton);
-			this.sectionListPanel.Dock = System.Windows.Forms.DockStyle.Right;
-			this.sectionListPanel.Location = new System.Drawing.Point(392, 0);
-			this.sectionListPanel.Name = StringTable.Get(13830);
-			this.sectionListPanel.Size = new System.Drawing.Size(70, 274);
-			this.sectionListPanel.TabIndex = 1;
+			this.moveDownButton.Dock = System.Windows.Forms.DockStyle.Top;
+			this.moveDownButton.Enabled = false;
+			this.moveDownButton.Location = new System.Drawing.Point(0, 221);
+			this.moveDownButton.Name = StringTable.Get(13864);
+			this.moveDownButton.Size = new System.Drawing.Size(70, 22);
+			this.moveDownButton.TabIndex = 9;
+			this.moveDownButton.Text = StringTable.Get(13818);
+			this.moveDownButton.UseVisualStyleBackColor = true;
+			this.moveDownButton.Click += new System.EventHandler(this.MoveSelectedDown);
 			// 
-			// addSheetButton
+			// moveUpButton
 			// 
-			this.addSheetButton.Dock = System.Windows.Forms.DockStyle.Top;
-			this.addSheetButton.Enabled = false;
-			this.addSheetButton.Location = new System.Drawing.Point(0, 243);
-			this.addSheetButton.Name = StringTable.Get(13844);
-			this.addSheetButton.Size = new System.Drawing.Size(70, 8);
-			this.addSheetButton.TabIndex = 13;
-			this.addSheetButton.UseVisualStyleBackColor = true;
+			this.moveUpButton.Dock = System.Windows.Forms.DockStyle.Top;
+			this.moveUpButton.Enabled = false;
+			this.moveUpButton.Location = new System.Drawing.Point(0, 199);
+			this.moveUpButton.Name = StringTable.Get(13888);
+			this.moveUpButton.Size = new System.Drawing.Size(70, 22);
+			this.moveUpButton.TabIndex = 8;
+			this.moveUpButton.Text = StringTable.Get(13760);
+			this.moveUpButton.UseVisualStyleBackColor = true;
+			this.moveUpButton.Click += new System.EventHandler(this.MoveSelectedUp);
 			// 
-			// importButton
+			// moveToBottomButton
 			// 
-			this.importButton.Dock = System.Windows.Forms.DockStyle.Top;
-			this.importButton.Enabled = false;
-			this.importButton.Location = new System.Drawing.Point(0, 221);
-			this.importButton.Name = StringTable.Get(13864);
-			this.importButton.Size = new System.Drawing.Size(70, 22);
-			this.importButton.TabIndex = 9;
-			this.importButton.Text = StringTable.Get(13818);
-			this.importButton.UseVisualStyleBackColor = true;
-			this.importButton.Click += new System.EventHandler(this.MoveSelectedUp);
+			this.moveToBottomButton.Dock = System.Windows.Forms.DockStyle.Top;
+			this.moveToBottomButton.Enabled = false;
+			this.moveToBottomButton.Location = new System.Drawing.Point(0, 177);
+			this.moveToBottomButton.Name = StringTable.Get(13910);
+			this.moveToBottomButton.Size = new System.Drawing.Size(70, 22);
+			this.moveToBottomButton.TabIndex = 7;
+			this.moveToBottomButton.Text = StringTable.Get(13702);
+			this.moveToBottomButton.UseVisualStyleBackColor = true;
+			this.moveToBottomButton.Click += new System.EventHandler(this.MoveSelectedToBottom);
 			// 
-			// lowerButton
+			// moveToTopButton
 			// 
-			this.lowerButton.Dock = System.Windows.Forms.DockStyle.Top;
-			this.lowerButton.Enabled = false;
-			this.lowerButton.Location = new System.Drawing.Point(0, 199);
-			this.lowerButton.Name = StringTable.Get(13888);
-			this.lowerButton.Size = new System.Drawing.Size(70, 22);
-			this.lowerButton.TabIndex = 8;
-			this.lowerButton.Text = StringTable.Get(13760);
-			this.lowerButton.UseVisualStyleBackColor = true;
-			this.lowerButton.Click += new System.EventHandler(this.MoveSelectedDown);
+			this.moveToTopButton.Dock = System.Windows.Forms.DockStyle.Top;
+			this.moveToTopButton.Enabled = false;
+			this.moveToTopButton.Location = new System.Drawing.Point(0, 155);
+			this.moveToTopButton.Name = StringTable.Get(13932);
+			this.moveToTopButton.Size = new System.Drawing.Size(70, 22);
+			this.moveToTopButton.TabIndex = 6;
+			this.moveToTopButton.Text = StringTable.Get(13644);
+			this.moveToTopButton.UseVisualStyleBackColor = true;
+			this.moveToTopButton.Click += new System.EventHandler(this.MoveSelectedToTop);
 			// 
-			// printButton
+			// spacerAboveMoveButton
 			// 
-			this.printButton.Dock = System.Windows.Forms.DockStyle.Top;
-			this.printButton.Enabled = false;
-			this.printButton.Location = new System.Drawing.Point(0, 177);
-			this.printButton.Name = StringTable.Get(13910);
-			this.printButton.Size = new System.Drawing.Size(70, 22);
-			this.printButton.TabIndex = 7;
-			this.printButton.Text = StringTable.Get(13702);
-			this.printButton.UseVisualStyleBackColor = true;
-			this.printButton.Click += new System.EventHandler(this.MoveSelectedToBottom);
+			this.spacerAboveMoveButton.Dock = System.Windows.Forms.DockStyle.Top;
+			this.spacerAboveMoveButton.Enabled = false;
+			this.spacerAboveMoveButton.Location = new System.Drawing.Point(0, 147);
+			this.spacerAboveMoveButton.Name = StringTable.Get(13954);
+			this.spacerAboveMoveButton.Size = new System.Drawing.Size(70, 8);
+			this.spacerAboveMoveButton.TabIndex = 12;
+			this.spacerAboveMoveButton.UseVisualStyleBackColor = true;
 			// 
-			// cancelButton
+			// removeFilesButton
 			// 
-			this.cancelButton.Dock = System.Windows.Forms.DockStyle.Top;
-			this.cancelButton.Enabled = false;
-			this.cancelButton.Location = new System.Drawing.Point(0, 155);
-			this.cancelButton.Name = StringTable.Get(13932);
-			this.cancelButton.Size = new System.Drawing.Size(70, 22);
-			this.cancelButton.TabIndex = 6;
-			this.cancelButton.Text = StringTable.Get(13644);
-			this.cancelButton.UseVisualStyleBackColor = true;
-			this.cancelButton.Click += new System.EventHandler(this.MoveSelectedToTop);
+			this.removeFilesButton.Dock = System.Windows.Forms.DockStyle.Top;
+			this.removeFilesButton.Enabled = false;
+			this.removeFilesButton.Location = new System.Drawing.Point(0, 125);
+			this.removeFilesButton.Name = StringTable.Get(13974);
+			this.removeFilesButton.Size = new System.Drawing.Size(70, 22);
+			this.removeFilesButton.TabIndex = 5;
+			this.removeFilesButton.Text = StringTable.Get(13586);
+			this.removeFilesButton.UseVisualStyleBackColor = true;
+			this.removeFilesButton.Click += new System.EventHandler(this.RemoveSelected);
 			// 
-			// upButton
+			// addFilesButton
 			// 
-			this.upButton.Dock = System.Windows.Forms.DockStyle.Top;
-			this.upButton.Enabled = false;
-			this.upButton.Location = new System.Drawing.Point(0, 147);
-			this.upButton.Name = StringTable.Get(13954);
-			this.upButton.Size = new System.Drawing.Size(70, 8);
-			this.upButton.TabIndex = 12;
-			this.upButton.UseVisualStyleBackColor = true;
+			this.addFilesButton.Dock = System.Windows.Forms.DockStyle.Top;
+			this.addFilesButton.Location = new System.Drawing.Point(0, 103);
+			this.addFilesButton.Name = StringTable.Get(13996);
+			this.addFilesButton.Size = new System.Drawing.Size(70, 22);
+			this.addFilesButton.TabIndex = 4;
+			this.addFilesButton.Text = StringTable.Get(14018);
+			this.addFilesButton.UseVisualStyleBackColor = true;
+			this.addFilesButton.Click += new System.EventHandler(this.AddFiles);
 			// 
-			// resetButton
+			// spacerAboveAddButton
 			// 
-			this.resetButton.Dock = System.Windows.Forms.DockStyle.Top;
-			this.resetButton.Enabled = false;
-			this.resetButton.Location = new System.Drawing.Point(0, 125);
-			this.resetButton.Name = StringTable.Get(13974);
-			this.resetButton.Size = new System.Drawing.Size(70, 22);
-			this.resetButton.TabIndex = 5;
-			this.resetButton.Text = StringTable.Get(13586);
-			this.resetButton.UseVisualStyleBackColor = true;
-			this.resetButton.Click += new System.EventHandler(this.RemoveSelected);
+			this.spacerAboveAddButton.Dock = System.Windows.Forms.DockStyle.Top;
+			this.spacerAboveAddButton.Enabled = false;
+			this.spacerAboveAddButton.Location = new System.Drawing.Point(0, 95);
+			this.spacerAboveAddButton.Name = StringTable.Get(14030);
+			this.spacerAboveAddButton.Size = new System.Drawing.Size(70, 8);
+			this.spacerAboveAddButton.TabIndex = 11;
+			this.spacerAboveAddButton.UseVisualStyleBackColor = true;
 			// 
-			// settingsButton
+			// reverseListButton
 			// 
-			this.settingsButton.Dock = System.Windows.Forms.DockStyle.Top;
-			this.settingsButton.Location = new System.Drawing.Point(0, 103);
-			this.settingsButton.Name = StringTable.Get(13996);
-			this.settingsButton.Size = new System.Drawing.Size(70, 22);
-			this.settingsButton.TabIndex = 4;
-			this.settingsButton.Text = StringTable.Get(14018);
-			this.settingsButton.UseVisualStyleBackColor = true;
-			this.settingsButton.Click += new System.EventHandler(this.AddFiles);
+			this.reverseListButton.Dock = System.Windows.Forms.DockStyle.Top;
+			this.reverseListButton.Enabled = false;
+			this.reverseListButton.Location = new System.Drawing.Point(0, 73);
+			this.reverseListButton.Name = StringTable.Get(14050);
+			this.reverseListButton.Size = new System.Drawing.Size(70, 22);
+			this.reverseListButton.TabIndex = 3;
+			this.reverseListButton.Text = StringTable.Get(14072);
+			this.reverseListButton.UseVisualStyleBackColor = true;
+			this.reverseListButton.Click += new System.EventHandler(this.ReverseItems);
 			// 
-			// downButton
+			// clearListButton
 			// 
-			this.downButton.Dock = System.Windows.Forms.DockStyle.Top;
-			this.downButton.Enabled = false;
-			this.downButton.Location = new System.Drawing.Point(0, 95);
-			this.downButton.Name = StringTable.Get(14030);
-			this.downButton.Size = new System.Drawing.Size(70, 8);
-			this.downButton.TabIndex = 11;
-			this.downButton.UseVisualStyleBackColor = true;
+			this.clearListButton.Dock = System.Windows.Forms.DockStyle.Top;
+			this.clearListButton.Enabled = false;
+			this.clearListButton.Location = new System.Drawing.Point(0, 51);
+			this.clearListButton.Name = StringTable.Get(14084);
+			this.clearListButton.Size = new System.Drawing.Size(70, 22);
+			this.clearListButton.TabIndex = 2;
+			this.clearListButton.Text = StringTable.Get(14106);
+			this.clearListButton.UseVisualStyleBackColor = true;
+			this.clearListButton.Click += new System.EventHandler(this.ClearItems);
 			// 
-			// exportButton
+			// saveListButton
 			// 
-			this.exportButton.Dock = System.Windows.Forms.DockStyle.Top;
-			this.exportButton.Enabled = false;
-			this.exportButton.Location = new System.Drawing.Point(0, 73);
-			this.exportButton.Name = StringTable.Get(14050);
-			this.exportButton.Size = new System.Drawing.Size(70, 22);
-			this.exportButton.TabIndex = 3;
-			this.exportButton.Text = StringTable.Get(14072);
-			this.exportButton.UseVisualStyleBackColor = true;
-			this.exportButton.Click += new System.EventHandler(this.ReverseItems);
+			this.saveListButton.Dock = System.Windows.Forms.DockStyle.Top;
+			this.saveListButton.Enabled = false;
+			this.saveListButton.Location = new System.Drawing.Point(0, 29);
+			this.saveListButton.Name = StringTable.Get(14118);
+			this.saveListButton.Size = new System.Drawing.Size(70, 22);
+			this.saveListButton.TabIndex = 1;
+			this.saveListButton.Text = StringTable.Get(14140);
+			this.saveListButton.UseVisualStyleBackColor = true;
+			this.saveListButton.Click += new System.EventHandler(this.SaveListAs);
 			// 
-			// applyButton
+			// openListButton
 			// 
-			this.applyButton.Dock = System.Windows.Forms.DockStyle.Top;
-			this.applyButton.Enabled = false;
-			this.applyButton.Location = new System.Drawing.Point(0, 51);
-			this.applyButton.Name = StringTable.Get(14084);
-			this.applyButton.Size = new System.Drawing.Size(70, 22);
-			this.applyButton.TabIndex = 2;
-			this.applyButton.Text = StringTable.Get(14106);
-			this.applyButton.UseVisualStyleBackColor = true;
-			this.applyButton.Click += new System.EventHandler(this.ClearItems);
-			// 
-			// closeButton
-			// 
-			this.closeButton.Dock = System.Windows.Forms.DockStyle.Top;
-			this.closeButton.Enabled = false;
-			this.closeButton.Location = new System.Drawing.Point(0, 29);
-			this.closeButton.Name = StringTable.Get(14118);
-			this.closeButton.Size = new System.Drawing.Size(70, 22);
-			this.closeButton.TabIndex = 1;
-			this.closeButton.Text = StringTable.Get(14140);
-			this.closeButton.UseVisualStyleBackColor = true;
-			this.closeButton.Click += new System.EventHandler(this.SaveListAs);
-			// 
-			// saveButton
-			// 
-			this.saveButton.Dock = System.Windows.Forms.DockStyle.Top;
-			this.saveButton.Location = new System.Drawing.Point(0, 7);
-			this.saveButton.Name = StringTable.Get(14152);
-			this.saveButton.Size = new System.Drawing.Size(70, 22);
-			this.saveButton.TabIndex = 0;
-			this.saveButton.Text = StringTable.Get(14174);
-			this.saveButton.UseVisualStyleBackColor = true;
-			this.saveButton.Click += new System.EventHandler(this.OpenListFile);
+			this.openListButton.Dock = System.Windows.Forms.DockStyle.Top;
+			this.openListButton.Location = new System.Drawing.Point(0, 7);
+			this.openListButton.Name = StringTable.Get(14152);
+			this.openListButton.Size = new System.Drawing.Size(70, 22);
+			this.openListButton.TabIndex = 0;
+			this.openListButton.Text = StringTable.Get(14174);
+			this.openListButton.UseVisualStyleBackColor = true;
+			this.openListButton.Click += new System.EventHandler(this.OpenListFile);
 			// 
 			// topSpacerButton
 			// 
@@ -1577,72 +1577,72 @@ namespace CalsaTra
 			this.topSpacerButton.TabIndex = 10;
 			this.topSpacerButton.UseVisualStyleBackColor = true;
 			// 
-			// rotationPanel
+			// listFilterPanel
 			// 
-			this.rotationPanel.Controls.Add(this.actionPanel);
-			this.rotationPanel.Controls.Add(this.titlePanel);
-			this.rotationPanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.rotationPanel.Location = new System.Drawing.Point(4, 14);
-			this.rotationPanel.Name = StringTable.Get(14206);
-			this.rotationPanel.Size = new System.Drawing.Size(462, 46);
-			this.rotationPanel.TabIndex = 0;
+			this.listFilterPanel.Controls.Add(this.containsRowPanel);
+			this.listFilterPanel.Controls.Add(this.excludeRowPanel);
+			this.listFilterPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.listFilterPanel.Location = new System.Drawing.Point(4, 14);
+			this.listFilterPanel.Name = StringTable.Get(14206);
+			this.listFilterPanel.Size = new System.Drawing.Size(462, 46);
+			this.listFilterPanel.TabIndex = 0;
 			// 
-			// actionPanel
+			// containsRowPanel
 			// 
-			this.actionPanel.Controls.Add(this.containsTextBox);
-			this.actionPanel.Controls.Add(this.digitsOnlyRadio);
-			this.actionPanel.Controls.Add(this.lettersOnlyRadio);
-			this.actionPanel.Controls.Add(this.rotation270RadioButton);
-			this.actionPanel.Controls.Add(this.containsFilterRadio);
-			this.actionPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.actionPanel.Location = new System.Drawing.Point(0, 23);
-			this.actionPanel.Name = StringTable.Get(14216);
-			this.actionPanel.Padding = new System.Windows.Forms.Padding(4, 1, 1, 1);
-			this.actionPanel.Size = new System.Drawing.Size(462, 23);
-			this.actionPanel.TabIndex = 1;
+			this.containsRowPanel.Controls.Add(this.containsTextBox);
+			this.containsRowPanel.Controls.Add(this.digitFirstRadio);
+			this.containsRowPanel.Controls.Add(this.letterFirstRadio);
+			this.containsRowPanel.Controls.Add(this.otherFirstRadio);
+			this.containsRowPanel.Controls.Add(this.containsFilterRadio);
+			this.containsRowPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.containsRowPanel.Location = new System.Drawing.Point(0, 23);
+			this.containsRowPanel.Name = StringTable.Get(14216);
+			this.containsRowPanel.Padding = new System.Windows.Forms.Padding(4, 1, 1, 1);
+			this.containsRowPanel.Size = new System.Drawing.Size(462, 23);
+			this.containsRowPanel.TabIndex = 1;
 			// 
-			// titlePanel
+			// excludeRowPanel
 			// 
-			this.titlePanel.Controls.Add(this.overwriteCheckBox);
-			this.titlePanel.Controls.Add(this.showLogCheckBox);
-			this.titlePanel.Controls.Add(this.scrollPanel);
-			this.titlePanel.Controls.Add(this.listLabel);
-			this.titlePanel.Dock = System.Windows.Forms.DockStyle.Top;
-			this.titlePanel.Location = new System.Drawing.Point(0, 0);
-			this.titlePanel.Name = StringTable.Get(14230);
-			this.titlePanel.Padding = new System.Windows.Forms.Padding(4, 0, 1, 0);
-			this.titlePanel.Size = new System.Drawing.Size(462, 23);
-			this.titlePanel.TabIndex = 0;
+			this.excludeRowPanel.Controls.Add(this.fileSortCheckBox);
+			this.excludeRowPanel.Controls.Add(this.plotOpenDrawingsCheckBox);
+			this.excludeRowPanel.Controls.Add(this.excludePanel);
+			this.excludeRowPanel.Controls.Add(this.excludeLabel);
+			this.excludeRowPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.excludeRowPanel.Location = new System.Drawing.Point(0, 0);
+			this.excludeRowPanel.Name = StringTable.Get(14230);
+			this.excludeRowPanel.Padding = new System.Windows.Forms.Padding(4, 0, 1, 0);
+			this.excludeRowPanel.Size = new System.Drawing.Size(462, 23);
+			this.excludeRowPanel.TabIndex = 0;
 			// 
-			// scrollPanel
+			// excludePanel
 			// 
-			this.scrollPanel.Controls.Add(this.excludeTextBox);
-			this.scrollPanel.Dock = System.Windows.Forms.DockStyle.Left;
-			this.scrollPanel.Location = new System.Drawing.Point(88, 0);
-			this.scrollPanel.Name = StringTable.Get(14244);
-			this.scrollPanel.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
-			this.scrollPanel.Size = new System.Drawing.Size(139, 23);
-			this.scrollPanel.TabIndex = 4;
+			this.excludePanel.Controls.Add(this.excludeTextBox);
+			this.excludePanel.Dock = System.Windows.Forms.DockStyle.Left;
+			this.excludePanel.Location = new System.Drawing.Point(88, 0);
+			this.excludePanel.Name = StringTable.Get(14244);
+			this.excludePanel.Padding = new System.Windows.Forms.Padding(0, 1, 0, 1);
+			this.excludePanel.Size = new System.Drawing.Size(139, 23);
+			this.excludePanel.TabIndex = 4;
 			// 
 			// saveFileDialog
 			// 
 			this.saveFileDialog.RestoreDirectory = true;
 			// 
-			// processTimer
+			// batchTimer
 			// 
-			this.processTimer.Tick += new System.EventHandler(this.OnProcessTick);
+			this.batchTimer.Tick += new System.EventHandler(this.OnBatchTick);
 			// 
-			// documentTimer
+			// fileSortTimer
 			// 
-			this.documentTimer.Tick += new System.EventHandler(this.OnDocumentTick);
+			this.fileSortTimer.Tick += new System.EventHandler(this.OnFileSortTick);
 			// 
 			// Print
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(880, 338);
-			this.Controls.Add(this.orientationGroup);
-			this.Controls.Add(this.rightGroup);
+			this.Controls.Add(this.batchListGroup);
+			this.Controls.Add(this.settingsGroup);
 			this.Controls.Add(this.leftGroup);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.MaximizeBox = false;
@@ -1654,53 +1654,53 @@ namespace CalsaTra
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SaveSettings);
 			this.Shown += new System.EventHandler(this.CenterOnParent);
 			this.leftGroup.ResumeLayout(false);
-			this.styleTablePanel.ResumeLayout(false);
-			this.styleSheetPanel.ResumeLayout(false);
+			this.collatePanel.ResumeLayout(false);
+			this.copiesPanel.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.copiesUpDown)).EndInit();
-			this.paperPanel.ResumeLayout(false);
-			this.paperPanel.PerformLayout();
-			this.paddingPanel.ResumeLayout(false);
-			this.spacerPanel.ResumeLayout(false);
-			this.settingPanel.ResumeLayout(false);
-			this.rowPanel.ResumeLayout(false);
-			this.columnPanel.ResumeLayout(false);
-			this.rightGroup.ResumeLayout(false);
-			this.statusPanel.ResumeLayout(false);
-			this.bannerPanel.ResumeLayout(false);
-			this.containerPanel.ResumeLayout(false);
-			this.scalePanel.ResumeLayout(false);
-			this.checkPanel.ResumeLayout(false);
-			this.stampPanel.ResumeLayout(false);
-			this.marginPanel.ResumeLayout(false);
-			this.marginPanel.PerformLayout();
-			this.toolbarPanel.ResumeLayout(false);
-			this.contextPanel.ResumeLayout(false);
-			this.sectionPanel.ResumeLayout(false);
-			this.fileNamePanel.ResumeLayout(false);
-			this.gridPanel.ResumeLayout(false);
+			this.unitScalePanel.ResumeLayout(false);
+			this.unitScalePanel.PerformLayout();
+			this.pickAreaPanel.ResumeLayout(false);
+			this.pickFramesPanel.ResumeLayout(false);
+			this.windowPanel.ResumeLayout(false);
+			this.wholeDrawingPanel.ResumeLayout(false);
+			this.currentLayoutPanel.ResumeLayout(false);
+			this.settingsGroup.ResumeLayout(false);
+			this.outputOptionsPanel.ResumeLayout(false);
+			this.fitToPaperPanel.ResumeLayout(false);
+			this.outputModePanel.ResumeLayout(false);
+			this.outputModeRowPanel.ResumeLayout(false);
+			this.deviceOptionsPanel.ResumeLayout(false);
+			this.imageOutputFolderRowPanel.ResumeLayout(false);
+			this.imageOutputFolderPanel.ResumeLayout(false);
+			this.imageOutputFolderPanel.PerformLayout();
+			this.deviceOptionsRowPanel.ResumeLayout(false);
+			this.plotSetupPanel.ResumeLayout(false);
+			this.plotSetupRowsPanel.ResumeLayout(false);
+			this.styleSheetPanel.ResumeLayout(false);
+			this.paperSizePanel.ResumeLayout(false);
 			this.devicePanel.ResumeLayout(false);
-			this.buttonPanel.ResumeLayout(false);
-			this.headerPanel.ResumeLayout(false);
-			this.headerPanel.PerformLayout();
-			this.footerPanel.ResumeLayout(false);
-			this.printerPanel.ResumeLayout(false);
-			this.viewPanel.ResumeLayout(false);
-			this.detailPanel.ResumeLayout(false);
-			this.primaryPanel.ResumeLayout(false);
-			this.primaryPanel.PerformLayout();
-			this.secondaryPanel.ResumeLayout(false);
-			this.previewPanel.ResumeLayout(false);
-			this.profilePanel.ResumeLayout(false);
-			this.orientationGroup.ResumeLayout(false);
-			this.bottomPanel.ResumeLayout(false);
+			this.frameKindsPanel.ResumeLayout(false);
+			this.frameBlockNamesPanel.ResumeLayout(false);
+			this.frameBlockNamesPanel.PerformLayout();
+			this.frameKindChecksPanel.ResumeLayout(false);
+			this.lineFramesRowPanel.ResumeLayout(false);
+			this.polylineRegionRowPanel.ResumeLayout(false);
+			this.blockFramesRowPanel.ResumeLayout(false);
+			this.frameOrderPanel.ResumeLayout(false);
+			this.frameOrderPanel.PerformLayout();
+			this.tkSetPanel.ResumeLayout(false);
+			this.tkSetButtonsPanel.ResumeLayout(false);
+			this.tkSetNamePanel.ResumeLayout(false);
+			this.batchListGroup.ResumeLayout(false);
+			this.listPanel.ResumeLayout(false);
 			this.itemContextMenu.ResumeLayout(false);
-			this.sectionListPanel.ResumeLayout(false);
-			this.rotationPanel.ResumeLayout(false);
-			this.actionPanel.ResumeLayout(false);
-			this.actionPanel.PerformLayout();
-			this.titlePanel.ResumeLayout(false);
-			this.scrollPanel.ResumeLayout(false);
-			this.scrollPanel.PerformLayout();
+			this.listButtonsPanel.ResumeLayout(false);
+			this.listFilterPanel.ResumeLayout(false);
+			this.containsRowPanel.ResumeLayout(false);
+			this.containsRowPanel.PerformLayout();
+			this.excludeRowPanel.ResumeLayout(false);
+			this.excludePanel.ResumeLayout(false);
+			this.excludePanel.PerformLayout();
 			this.ResumeLayout(false);
 
 		}

@@ -259,17 +259,17 @@ namespace CalsaTra
                 }
                 else if ((fileName[0] >= '0' && fileName[0] <= '9'))        //忽略数字开头的
                 {
-                    // With rotation270RadioButton checked, both digit-first and letter-first names
+                    // With otherFirstRadio checked, both digit-first and letter-first names
                     // are removed, so only names in the other class remain.
-                    if (lettersOnlyRadio.Checked || rotation270RadioButton.Checked)
+                    if (letterFirstRadio.Checked || otherFirstRadio.Checked)
                         PLStings.RemoveAt(i);
                 }
                 else if (((fileName[0] >= 'A' && fileName[0] <= 'Z') || (fileName[0] >= 'a' && fileName[0] <= 'z')))        //忽略字母开头的
                 {
-                    if (digitsOnlyRadio.Checked || rotation270RadioButton.Checked)
+                    if (digitFirstRadio.Checked || otherFirstRadio.Checked)
                         PLStings.RemoveAt(i);
                 }
-                else if (digitsOnlyRadio.Checked || lettersOnlyRadio.Checked)     //忽略非数字、字母开头的
+                else if (digitFirstRadio.Checked || letterFirstRadio.Checked)     //忽略非数字、字母开头的
                 {
                     PLStings.RemoveAt(i);
                 }
@@ -493,7 +493,7 @@ namespace CalsaTra
         //
         //上移
         //
-        private void MoveSelectedDown(object sender, EventArgs e)
+        private void MoveSelectedUp(object sender, EventArgs e)
         {
             int first = fileListView.SelectedItems[0].Index;
             int count = fileListView.SelectedItems.Count;
@@ -509,7 +509,7 @@ namespace CalsaTra
         }
 
         //下移
-        private void MoveSelectedUp(object sender, EventArgs e)
+        private void MoveSelectedDown(object sender, EventArgs e)
         {
             int first = fileListView.SelectedItems[0].Index;
             int count = fileListView.SelectedItems.Count;
@@ -660,21 +660,21 @@ namespace CalsaTra
             MoveSelectedToBottom(null, null);
         }
 
-        private void MoveDownMenuClick(object sender, EventArgs e)
-        {
-            MoveSelectedDown(null, null);
-        }
-
         private void MoveUpMenuClick(object sender, EventArgs e)
         {
             MoveSelectedUp(null, null);
+        }
+
+        private void MoveDownMenuClick(object sender, EventArgs e)
+        {
+            MoveSelectedDown(null, null);
         }
 
 
         //
         //执行转图片
         //
-        private void RunButtonClick(object sender, EventArgs e)
+        private void CurrentLayoutButtonClick(object sender, EventArgs e)
         {
             // These are cleared and CancelRequested reset before validation, so they stay cleared even
             // when a check below rejects the run.
@@ -704,7 +704,7 @@ namespace CalsaTra
 
             // The button text decides the mode. This text runs batch plotting, and any other text
             // runs image export of the current layout.
-            if (removeButton.Text == "创建清单")
+            if (currentLayoutButton.Text == "创建清单")
             {
                 if (fileListView.Enabled && fileListView.Items.Count > 0)
                 {

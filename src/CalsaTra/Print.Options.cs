@@ -19,9 +19,9 @@ namespace CalsaTra
         /// The shown handlers copy each control straight into a differently named
         /// AppState.SessionState field. Keep these pairings when renaming either side.
         /// </summary>
-        private void OnOptionOneChecked(object sender, EventArgs e)
+        private void OnLineFramesChanged(object sender, EventArgs e)
         {
-            AppState.SessionState.FindLineFrames = plotTransparencyCheckBox.Checked;
+            AppState.SessionState.FindLineFrames = lineFramesCheckBox.Checked;
         }
 
         private void OnPageMarginClick(object sender, EventArgs e)
@@ -38,61 +38,61 @@ namespace CalsaTra
         /// order is kept and only blank lines are dropped. The session value gets "&amp;" removed
         /// and the lines joined with "%%%". For example, " a ", "", "b" becomes "a%%%b".
         /// </summary>
-        private void OnTrimAndReverseLines(object sender, EventArgs e)
+        private void OnFrameBlockNamesLeave(object sender, EventArgs e)
         {
             List<string> li = new List<string>();
-            for (int i = commentTextBox.Lines.Length - 1; i >= 0; i--)
+            for (int i = frameBlockNamesTextBox.Lines.Length - 1; i >= 0; i--)
             {
-                if (commentTextBox.Lines[i].Trim() != "") li.Add(commentTextBox.Lines[i].Trim());
+                if (frameBlockNamesTextBox.Lines[i].Trim() != "") li.Add(frameBlockNamesTextBox.Lines[i].Trim());
             }
             li.Reverse();
-            commentTextBox.Lines = li.ToArray();
-            AppState.SessionState.FrameBlockNames = commentTextBox.Text.Replace("&", "").Replace(System.Environment.NewLine, "%%%");
+            frameBlockNamesTextBox.Lines = li.ToArray();
+            AppState.SessionState.FrameBlockNames = frameBlockNamesTextBox.Text.Replace("&", "").Replace(System.Environment.NewLine, "%%%");
 
         }
-        private void OnToggleLayoutPanel(object sender, EventArgs e)
+        private void OnToggleBatchList(object sender, EventArgs e)
         {
             // The button text doubles as the toggle state. Text matching neither label changes
             // nothing.
-            if (toggleLayoutButton.Text == "重量")
+            if (toggleBatchListButton.Text == "重量")
             {
-                // The form grows by leftGroup.Width plus 1.2 × rightGroup.Width and moves left by
+                // The form grows by leftGroup.Width plus 1.2 × settingsGroup.Width and moves left by
                 // half of that, so it stays centred. For example, with widths 200 and 150 it grows
                 // by 380 and moves 190 left.
-                this.Width = this.Width + leftGroup.Width + (int)(rightGroup.Width * 1.2);
-                this.Left = this.Left - (int)((leftGroup.Width + rightGroup.Width * 1.2) / 2);
-                toggleLayoutButton.Text = "重磅纸标签";
-                removeButton.ForeColor = Color.Red;
-                addButton.ForeColor = Color.Red;
-                helpButton.ForeColor = Color.Red;
-                removeButton.Text = "请设定需要优先标签纸张";
-                addButton.Text = "重磅纸质预览";
-                helpButton.Text = "点击设定优先标签纸";
-                toolTip.SetToolTip(removeButton, "请设定需要优先使用的标签纸张，如果该标签纸之前未安装，则系统已默认安装，请您检查！");
-                toolTip.SetToolTip(addButton, "单击进行重磅纸质显示样式预览。");
-                toolTip.SetToolTip(helpButton, "请设定优先使用的标签纸张。如果该标签纸之前未安装，则系统已默认安装，请您检查！");
-                // Moving sheets up or down is blocked while the panel is expanded.
-                moveDownButton.Enabled = false;
-                moveUpButton.Enabled = false;
+                this.Width = this.Width + leftGroup.Width + (int)(settingsGroup.Width * 1.2);
+                this.Left = this.Left - (int)((leftGroup.Width + settingsGroup.Width * 1.2) / 2);
+                toggleBatchListButton.Text = "重磅纸标签";
+                currentLayoutButton.ForeColor = Color.Red;
+                wholeDrawingButton.ForeColor = Color.Red;
+                windowButton.ForeColor = Color.Red;
+                currentLayoutButton.Text = "请设定需要优先标签纸张";
+                wholeDrawingButton.Text = "重磅纸质预览";
+                windowButton.Text = "点击设定优先标签纸";
+                toolTip.SetToolTip(currentLayoutButton, "请设定需要优先使用的标签纸张，如果该标签纸之前未安装，则系统已默认安装，请您检查！");
+                toolTip.SetToolTip(wholeDrawingButton, "单击进行重磅纸质显示样式预览。");
+                toolTip.SetToolTip(windowButton, "请设定优先使用的标签纸张。如果该标签纸之前未安装，则系统已默认安装，请您检查！");
+                // Picking frames or an area is blocked while the batch list is shown.
+                pickFramesButton.Enabled = false;
+                pickAreaButton.Enabled = false;
             }
-            else if (toggleLayoutButton.Text == "重磅纸标签")
+            else if (toggleBatchListButton.Text == "重磅纸标签")
             {
                 // This mirrors the expand step with the same expressions. The form only returns to
                 // its old size and position if the group widths have not changed in between.
-                this.Width = this.Width - leftGroup.Width - (int)(rightGroup.Width * 1.2);
-                this.Left = this.Left + (int)((leftGroup.Width + rightGroup.Width * 1.2) / 2);
-                toggleLayoutButton.Text = "重量";
-                removeButton.ForeColor = Color.Navy;
-                addButton.ForeColor = Color.Navy;
-                helpButton.ForeColor = Color.Navy;
-                removeButton.Text = "设定优先应用标签";
-                addButton.Text = "点击设定优先标签纸";
-                helpButton.Text = "切换普通标签纸";
-                toolTip.SetToolTip(removeButton, "请设定需要优先使用的标签纸张，如果该标签纸之前未安装，则系统已默认安装，请您检查！");
-                toolTip.SetToolTip(addButton, "单击切换是否显示标签纸张重量。");
-                toolTip.SetToolTip(helpButton, "单击，切换显示多重磅标签纸张，或者为普通标签纸！");
-                moveDownButton.Enabled = true;
-                moveUpButton.Enabled = true;
+                this.Width = this.Width - leftGroup.Width - (int)(settingsGroup.Width * 1.2);
+                this.Left = this.Left + (int)((leftGroup.Width + settingsGroup.Width * 1.2) / 2);
+                toggleBatchListButton.Text = "重量";
+                currentLayoutButton.ForeColor = Color.Navy;
+                wholeDrawingButton.ForeColor = Color.Navy;
+                windowButton.ForeColor = Color.Navy;
+                currentLayoutButton.Text = "设定优先应用标签";
+                wholeDrawingButton.Text = "点击设定优先标签纸";
+                windowButton.Text = "切换普通标签纸";
+                toolTip.SetToolTip(currentLayoutButton, "请设定需要优先使用的标签纸张，如果该标签纸之前未安装，则系统已默认安装，请您检查！");
+                toolTip.SetToolTip(wholeDrawingButton, "单击切换是否显示标签纸张重量。");
+                toolTip.SetToolTip(windowButton, "单击，切换显示多重磅标签纸张，或者为普通标签纸！");
+                pickFramesButton.Enabled = true;
+                pickAreaButton.Enabled = true;
 
             }
         }
@@ -148,7 +148,7 @@ namespace CalsaTra
                 paperSizeComboBox.Items.Add("A5 Transverse");
                 paperSizeComboBox.Items.Add("A6");
                 paperSizeComboBox.Items.Add("A6 Transverse");
-                checkPanel.Enabled = false;
+                deviceOptionsPanel.Enabled = false;
             }
             else if (m == 2 || m == 3)
             {
@@ -166,15 +166,15 @@ namespace CalsaTra
                 AddPaperSizeIfAvailable(250, 353, "A6");
                 AddPaperSizeIfAvailable(176, 250, "A6 Transverse");
             }
-            // checkPanel is enabled only for m == 2, and this overrides the assignment in the m ==
+            // deviceOptionsPanel is enabled only for m == 2, and this overrides the assignment in the m ==
             // 1 branch.
             if (m == 2)
             {
-                checkPanel.Enabled = true;
+                deviceOptionsPanel.Enabled = true;
             }
             else
             {
-                checkPanel.Enabled = false;
+                deviceOptionsPanel.Enabled = false;
             }
             Transaction t = HostApplicationServices.WorkingDatabase.TransactionManager.StartTransaction();
             DBDictionary layoutDic = (DBDictionary)t.GetObject(Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database.LayoutDictionaryId, OpenMode.ForRead);
@@ -214,19 +214,19 @@ namespace CalsaTra
             AppState.SessionState.MediaName = paperSizeComboBox.Text.Replace("&", "");
         }
 
-        private void OnPlotStyleIndexChanged(object sender, EventArgs e)
+        private void OnFrameSizeModeChanged(object sender, EventArgs e)
         {
-            AppState.SessionState.FrameSizeMode = scaleModeComboBox.SelectedIndex;
+            AppState.SessionState.FrameSizeMode = frameSizeModeComboBox.SelectedIndex;
         }
 
-        private void OnStampTextChanged(object sender, EventArgs e)
+        private void OnStyleSheetChanged(object sender, EventArgs e)
         {
             AppState.SessionState.PlotStyleSheet = plotStyleComboBox.Text.Replace("&", "");
         }
 
-        private void OnShowPreviewChecked(object sender, EventArgs e)
+        private void OnKeepLayoutStyleSheetChanged(object sender, EventArgs e)
         {
-            AppState.SessionState.KeepLayoutStyleSheet = centerPlotCheckBox.Checked;
+            AppState.SessionState.KeepLayoutStyleSheet = keepLayoutStyleSheetCheckBox.Checked;
         }
 
         private void LoadPlotDevices(object sender, EventArgs e)
@@ -244,89 +244,89 @@ namespace CalsaTra
             v.Dispose();
         }
 
-        private void OnEnableOptionsChanged(object sender, EventArgs e)
+        private void OnPlotStampChanged(object sender, EventArgs e)
         {
             AppState.SessionState.ShowDimensions = plotStampCheckBox.Checked;
             // These dependent controls stay usable only while the stamp box is both checked and
             // itself enabled.
             plotHiddenCheckBox.Enabled = (plotStampCheckBox.Checked && plotStampCheckBox.Enabled);
-            refreshButton.Enabled = (plotStampCheckBox.Checked && plotStampCheckBox.Enabled);
+            browseImageOutputFolderButton.Enabled = (plotStampCheckBox.Checked && plotStampCheckBox.Enabled);
         }
 
-        private void OnCheckOptionChanged(object sender, EventArgs e)
+        private void OnPlotHiddenChanged(object sender, EventArgs e)
         {
             AppState.SessionState.UseColor = plotHiddenCheckBox.Checked;
 
         }
 
-        private void OnOptionThreeChanged(object sender, EventArgs e)
+        private void OnOpenAfterPlotChanged(object sender, EventArgs e)
         {
             AppState.SessionState.ShowHidden = openAfterPlotCheckBox.Checked;
         }
 
-        private void OnOutputPathChanged(object sender, EventArgs e)
+        private void OnImageOutputFolderChanged(object sender, EventArgs e)
         {
-            AppState.SessionState.ImageOutputFolder = fileNameTextBox.Text.Trim();
+            AppState.SessionState.ImageOutputFolder = imageOutputFolderTextBox.Text.Trim();
         }
 
-        private void BrowseOutputFolder(object sender, EventArgs e)
+        private void BrowseImageOutputFolder(object sender, EventArgs e)
         {
             // The dialog always starts at the desktop. Only OK puts SelectedPath plus a fixed
             // subfolder in the box; Cancel leaves it as it was. TrimEnd avoids a doubled
             // backslash, so a drive root "D:\" gives "D:\下载图片".
             folderDialog.SelectedPath = System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
             if (folderDialog.ShowDialog(this) == DialogResult.OK)
-                fileNameTextBox.Text = folderDialog.SelectedPath.TrimEnd('\\') + "\\下载图片";
+                imageOutputFolderTextBox.Text = folderDialog.SelectedPath.TrimEnd('\\') + "\\下载图片";
         }
 
-        private void OnModeSelectionChanged(object sender, EventArgs e)
+        private void OnOutputModeChanged(object sender, EventArgs e)
         {
-            AppState.SessionState.OutputMode = shadePlotComboBox.SelectedIndex;
+            AppState.SessionState.OutputMode = outputModeComboBox.SelectedIndex;
             // Only indexes 0 and 1 switch panels. Any other index just stores the value.
-            if (shadePlotComboBox.SelectedIndex == 0)
+            if (outputModeComboBox.SelectedIndex == 0)
             {
-                secondaryPanel.Visible = false;
-                primaryPanel.Visible = true;
-                overwriteCheckBox.Enabled = false;
+                tkSetPanel.Visible = false;
+                frameOrderPanel.Visible = true;
+                fileSortCheckBox.Enabled = false;
             }
-            else if (shadePlotComboBox.SelectedIndex == 1)
+            else if (outputModeComboBox.SelectedIndex == 1)
             {
-                primaryPanel.Visible = false;
-                secondaryPanel.Visible = true;
-                overwriteCheckBox.Enabled = true;
+                frameOrderPanel.Visible = false;
+                tkSetPanel.Visible = true;
+                fileSortCheckBox.Enabled = true;
 
-                // Deleting a profile needs a non-blank profile name.
-                if (comboBox6.Text.Trim() != "")
+                // Deleting a kit needs a non-blank kit name.
+                if (tkSetComboBox.Text.Trim() != "")
                 {
-                    clearAllButton.Enabled = true;
+                    deleteTkSetButton.Enabled = true;
                 }
                 else
                 {
-                    clearAllButton.Enabled = false;
+                    deleteTkSetButton.Enabled = false;
                 }
             }
         }
 
-        private void SetModeOne(object sender, EventArgs e)
+        private void OnRowOrderChecked(object sender, EventArgs e)
         {
             AppState.SessionState.FrameOrder = 1;
         }
 
-        private void SetModeTwo(object sender, EventArgs e)
+        private void OnColumnOrderChecked(object sender, EventArgs e)
         {
             AppState.SessionState.FrameOrder = 2;
         }
 
-        private void OnProfileSelectionChanged(object sender, EventArgs e)
+        private void OnTkSetChanged(object sender, EventArgs e)
         {
-            AppState.SessionState.TkSetName = comboBox6.Text.Replace("&", "");
-            if (comboBox6.SelectedIndex > -1)
+            AppState.SessionState.TkSetName = tkSetComboBox.Text.Replace("&", "");
+            if (tkSetComboBox.SelectedIndex > -1)
             {
-                clearAllButton.Enabled = true;
+                deleteTkSetButton.Enabled = true;
             }
             else
             {
-                clearAllButton.Enabled = false;
+                deleteTkSetButton.Enabled = false;
             }
 
         }
@@ -334,23 +334,23 @@ namespace CalsaTra
         /// <summary>
         /// The INI section named by the current text is erased before the entry goes from the list.
         /// </summary>
-        private void OnDeleteProfileClick(object sender, EventArgs e)
+        private void OnDeleteTkSetClick(object sender, EventArgs e)
         {
-            AppState.SessionState.TkSetIni.EraseSection(comboBox6.Text);
-            comboBox6.Items.Remove(comboBox6.Text);
-            if (comboBox6.Items.Count > 0)
+            AppState.SessionState.TkSetIni.EraseSection(tkSetComboBox.Text);
+            tkSetComboBox.Items.Remove(tkSetComboBox.Text);
+            if (tkSetComboBox.Items.Count > 0)
             {
-                // Selecting the first remaining profile raises the selection handler, which
+                // Selecting the first remaining kit raises the selection handler, which
                 // re-enables the delete button.
-                comboBox6.SelectedIndex = 0;
+                tkSetComboBox.SelectedIndex = 0;
             }
             else
             {
-                clearAllButton.Enabled = false;
+                deleteTkSetButton.Enabled = false;
             }
         }
 
-        private void OnOpenFileClick(object sender, EventArgs e)
+        private void OnNewTkSetClick(object sender, EventArgs e)
         {
             openFileDialog.Filter = "colorBMP图像文件(*.bmp)|*.bmp|黑白BMP图像文件 (*.bmp) |*.bmp";
             openFileDialog.Title = "请选择在白纸上绘制好的墨迹签名图片";
@@ -362,36 +362,36 @@ namespace CalsaTra
             if (DialogResult.OK == r || DialogResult.Yes == r)
             {
                 this.Hide();
-                fileDialogTimer.Enabled = true;
+                newTkSetTimer.Enabled = true;
             }
 
 
         }
 
-        private void OnFlagFiveChanged(object sender, EventArgs e)
+        private void OnFitToPaperChanged(object sender, EventArgs e)
         {
-            AppState.SessionState.FitToPaper = rememberLayoutCheckBox.Checked;
+            AppState.SessionState.FitToPaper = fitToPaperCheckBox.Checked;
         }
 
-        private void SaveTitleText(object sender, EventArgs e)
+        private void SaveExcludeText(object sender, EventArgs e)
         {
             AppState.SessionState.IniSettings.WriteString(AppState.SessionState.SettingsSection, StringTable.Get(7128), excludeTextBox.Text.Trim());
         }
 
-        private void OnOverwriteChanged(object sender, EventArgs e)
+        private void OnFileSortChanged(object sender, EventArgs e)
         {
-            AppState.SessionState.FileSort = overwriteCheckBox.Checked;
+            AppState.SessionState.FileSort = fileSortCheckBox.Checked;
         }
 
-        private void OnUseDefaultChanged(object sender, EventArgs e)
+        private void OnPlotOpenDrawingsChanged(object sender, EventArgs e)
         {
 
-            fileListView.Enabled = !showLogCheckBox.Checked;
-            AppState.SessionState.PlotOpenDrawings = showLogCheckBox.Checked;
+            fileListView.Enabled = !plotOpenDrawingsCheckBox.Checked;
+            AppState.SessionState.PlotOpenDrawings = plotOpenDrawingsCheckBox.Checked;
 
         }
 
-        private void SaveSubtitleText(object sender, EventArgs e)
+        private void SaveContainsText(object sender, EventArgs e)
         {
 
 
@@ -404,7 +404,7 @@ namespace CalsaTra
         /// only when checked keeps one "Type" write per switch, with values 1 to 4 for the four
         /// radios.
         /// </summary>
-        private void OnOptionOneRadio(object sender, EventArgs e)
+        private void OnContainsFilterChecked(object sender, EventArgs e)
         {
             if (containsFilterRadio.Checked)
             {
@@ -414,27 +414,27 @@ namespace CalsaTra
             containsTextBox.Enabled = containsFilterRadio.Checked;
         }
 
-        private void OnOptionTwoRadio(object sender, EventArgs e)
+        private void OnDigitFirstChecked(object sender, EventArgs e)
         {
-            if (digitsOnlyRadio.Checked)
+            if (digitFirstRadio.Checked)
             {
                 AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.SettingsSection, StringTable.Get(7214), 2);
             }
         }
 
-        private void OnOptionThreeRadio(object sender, EventArgs e)
+        private void OnLetterFirstChecked(object sender, EventArgs e)
         {
-            if (lettersOnlyRadio.Checked)
+            if (letterFirstRadio.Checked)
             {
                 AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.SettingsSection, StringTable.Get(7214), 3);
 
             }
         }
 
-        private void OnOptionFourRadio(object sender, EventArgs e)
+        private void OnOtherFirstChecked(object sender, EventArgs e)
         {
 
-            if (rotation270RadioButton.Checked)
+            if (otherFirstRadio.Checked)
             {
                 AppState.SessionState.IniSettings.WriteInteger(AppState.SessionState.SettingsSection, StringTable.Get(7214), 4);
 
@@ -449,59 +449,59 @@ namespace CalsaTra
 
             if (fileListView.Items.Count == 0)
             {
-                closeButton.Enabled = false;
-                applyButton.Enabled = false;
-                exportButton.Enabled = false;
-                resetButton.Enabled = false;
-                cancelButton.Enabled = false;
-                printButton.Enabled = false;
-                lowerButton.Enabled = false;
-                importButton.Enabled = false;
-                removeSheetButton.Enabled = false;
+                saveListButton.Enabled = false;
+                clearListButton.Enabled = false;
+                reverseListButton.Enabled = false;
+                removeFilesButton.Enabled = false;
+                moveToTopButton.Enabled = false;
+                moveToBottomButton.Enabled = false;
+                moveUpButton.Enabled = false;
+                moveDownButton.Enabled = false;
+                sortListButton.Enabled = false;
                 return;
             }
             else
             {
-                closeButton.Enabled = true;
-                applyButton.Enabled = true;
+                saveListButton.Enabled = true;
+                clearListButton.Enabled = true;
 
             }
             // With a single sheet, only close and apply stay available from the set above.
             if (fileListView.Items.Count == 1)
             {
-                exportButton.Enabled = false;
-                cancelButton.Enabled = false;
-                printButton.Enabled = false;
-                lowerButton.Enabled = false;
-                importButton.Enabled = false;
+                reverseListButton.Enabled = false;
+                moveToTopButton.Enabled = false;
+                moveToBottomButton.Enabled = false;
+                moveUpButton.Enabled = false;
+                moveDownButton.Enabled = false;
                 if (fileListView.SelectedItems.Count == 0)
                 {
-                    resetButton.Enabled = false;
+                    removeFilesButton.Enabled = false;
                 }
                 else
                 {
                     if (fileListView.SelectedItems[0].Index == 0)
                     {
-                        resetButton.Enabled = true;
+                        removeFilesButton.Enabled = true;
                     }
                 }
             }
             else if (fileListView.Items.Count > 1)
             {
-                exportButton.Enabled = true;
-                removeSheetButton.Enabled = true;
+                reverseListButton.Enabled = true;
+                sortListButton.Enabled = true;
                 if (fileListView.SelectedItems.Count == 0)
                 {
-                    resetButton.Enabled = false;
-                    cancelButton.Enabled = false;
-                    printButton.Enabled = false;
-                    lowerButton.Enabled = false;
-                    importButton.Enabled = false;
+                    removeFilesButton.Enabled = false;
+                    moveToTopButton.Enabled = false;
+                    moveToBottomButton.Enabled = false;
+                    moveUpButton.Enabled = false;
+                    moveDownButton.Enabled = false;
                     return;
                 }
                 else
                 {
-                    resetButton.Enabled = true;
+                    removeFilesButton.Enabled = true;
                 }
                 // This assumes SelectedItems lists items in ascending index order, so iFirst is
                 // the lowest selected index.
@@ -511,8 +511,8 @@ namespace CalsaTra
                 // disabled without the contiguity check.
                 if (fileListView.Items[0].Selected)
                 {
-                    cancelButton.Enabled = false;
-                    lowerButton.Enabled = false;
+                    moveToTopButton.Enabled = false;
+                    moveUpButton.Enabled = false;
                 }
                 else
                 {
@@ -529,14 +529,14 @@ namespace CalsaTra
                             break;
                         }
                     }
-                    cancelButton.Enabled = bok;
-                    lowerButton.Enabled = bok;
+                    moveToTopButton.Enabled = bok;
+                    moveUpButton.Enabled = bok;
                 }
                 // Likewise, a selection that includes the last sheet cannot move down.
                 if (fileListView.Items[fileListView.Items.Count - 1].Selected)
                 {
-                    printButton.Enabled = false;
-                    importButton.Enabled = false;
+                    moveToBottomButton.Enabled = false;
+                    moveDownButton.Enabled = false;
                     return;
                 }
                 else
@@ -550,8 +550,8 @@ namespace CalsaTra
                             break;
                         }
                     }
-                    printButton.Enabled = bok;
-                    importButton.Enabled = bok;
+                    moveToBottomButton.Enabled = bok;
+                    moveDownButton.Enabled = bok;
                 }
             }
         }

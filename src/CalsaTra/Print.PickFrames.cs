@@ -22,7 +22,7 @@ namespace CalsaTra
         /// rules, builds a TkStruct per frame, reads the paper size for the chosen device and
         /// media, and hands the frames to PlotSelection.
         /// </summary>
-        private void OnCollectButtonClick(object sender, EventArgs args)
+        private void PickFramesButtonClick(object sender, EventArgs args)
         {
             // The extents caches and the ready flag are reset on every run, so boxes from an
             // earlier drawing or an edited block are never reused.

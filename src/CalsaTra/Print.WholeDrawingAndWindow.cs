@@ -11,7 +11,7 @@ namespace CalsaTra
 {
     public partial class Print : Form
     {
-        private void AllButtonClick(object i, EventArgs o)
+        private void WholeDrawingButtonClick(object i, EventArgs o)
         {
             // The frame caches and the cancel flag are reset before any check, so even a
             // rejected click leaves no results from an earlier run.
@@ -38,7 +38,7 @@ namespace CalsaTra
                 MessageBox.Show("请选择需要提取构件属性的构件类型!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            if (addButton.Text == "添加图片")
+            if (wholeDrawingButton.Text == "添加图片")
             {
                 if (fileListView.Enabled && fileListView.Items.Count > 0)
                 {
@@ -117,7 +117,7 @@ namespace CalsaTra
                 MessageBox.Show("请选择需要提取构件属性的构件类型!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            if (helpButton.Text == "添加图片")
+            if (windowButton.Text == "添加图片")
             {
                 if (fileListView.Enabled && fileListView.Items.Count > 0)
                 {

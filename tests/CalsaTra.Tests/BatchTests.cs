@@ -55,8 +55,8 @@ namespace CalsaTra.Tests
         static string Names(Print p) => string.Join(" ", List(p).Items.Cast<ListViewItem>().Select(i => Path.GetFileNameWithoutExtension(i.Text)));
 
         // UpdateButtonStates' buttons, 1 enabled: save, clear, reverse, remove, top, bottom, up, down, sort.
-        static string Buttons(Print p) => string.Concat(new[] { "closeButton", "applyButton", "exportButton", "resetButton", "cancelButton", "printButton",
-            "lowerButton", "importButton", "removeSheetButton" }.Select(b => Cad.Get<Button>(p, b).Enabled ? "1" : "0"));
+        static string Buttons(Print p) => string.Concat(new[] { "saveListButton", "clearListButton", "reverseListButton", "removeFilesButton", "moveToTopButton", "moveToBottomButton",
+            "moveUpButton", "moveDownButton", "sortListButton" }.Select(b => Cad.Get<Button>(p, b).Enabled ? "1" : "0"));
 
         static void Select(Print p, int index)
         {
@@ -64,7 +64,7 @@ namespace CalsaTra.Tests
             List(p).Items[index].Selected = true;
         }
 
-        // RunButtonClick's batch branch (reached only when removeButton shows a text that StringTable hides):
+        // CurrentLayoutButtonClick's batch branch (reached only when currentLayoutButton shows a text that StringTable hides):
         // BatchSpace 2 (model space), the listed drawings queued, or with the list off the open ones.
         static void RunList(Print p)
         {
@@ -97,12 +97,12 @@ namespace CalsaTra.Tests
                     Assert.Equal("Plan1 c a2 a10 111000001", Names(p) + " " + Buttons(p));
                     Select(p, 1);
                     Assert.Equal("111111111", Buttons(p));
-                    Cad.Click(p, "MoveSelectedDown");
+                    Cad.Click(p, "MoveSelectedUp");
                     Assert.Equal("c Plan1 a2 a10 111101011", Names(p) + " " + Buttons(p));
                     Cad.Click(p, "MoveSelectedToBottom");
                     Assert.Equal("Plan1 a2 a10 c 111110101", Names(p) + " " + Buttons(p));
                     Cad.Click(p, "MoveSelectedToTop");
-                    Cad.Click(p, "MoveSelectedUp");
+                    Cad.Click(p, "MoveSelectedDown");
                     Assert.Equal("Plan1 c a2 a10", Names(p));
                     Cad.Click(p, "ReverseItems");
                     Assert.Equal("a10 a2 c Plan1", Names(p));
@@ -140,7 +140,7 @@ namespace CalsaTra.Tests
             Cad.InPrint(d => { p = d; Cad.Click(d, "ClearItems"); setup(d); RunList(d); });
             Assert.True(Cad.Until(() => SessionState.BatchSpace == 0 && !WinApp.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")
                 && PrintRes.PrintResLst.Count == 0), Cad.Log.ToString());
-            Form results = Cad.Get<PrintRes>(p, "printResources");
+            Form results = Cad.Get<PrintRes>(p, "resultList");
             return Cad.Get<ListView>(results, "listViewResult").Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text).ToArray();
         }
 
@@ -181,7 +181,7 @@ namespace CalsaTra.Tests
         // The drawings whose plot records the log names, in order.
         static string Plotted() => string.Join(" ", Regex.Matches(Cad.Log.ToString(), @"(Plan\d)8276\.plot\.txt").Cast<Match>().Select(m => m.Groups[1].Value));
 
-        // With the open drawings to plot (showLogCheckBox) the list is off, and the run's branch for it queues
+        // With the open drawings to plot (plotOpenDrawingsCheckBox) the list is off, and the run's branch for it queues
         // the drawings that are open, each plotted while it is active, and leaves them open: after a run cancelled
         // on the first drawing, and in the sorted one-file mode too.
         [Fact]
@@ -193,7 +193,7 @@ namespace CalsaTra.Tests
                 Start(Path.Combine(dir, "Plan1.dwg"), Path.Combine(dir, "Plan2.dwg"));
                 Action<Print> openDrawings = p =>
                 {
-                    Cad.Get<CheckBox>(p, "showLogCheckBox").Checked = true;
+                    Cad.Get<CheckBox>(p, "plotOpenDrawingsCheckBox").Checked = true;
                     Assert.False(List(p).Enabled);
                 };
                 try
@@ -208,8 +208,8 @@ namespace CalsaTra.Tests
                     Run(p =>
                     {
                         openDrawings(p);
-                        Cad.Get<ComboBox>(p, "shadePlotComboBox").SelectedIndex = 1;
-                        Cad.Get<CheckBox>(p, "overwriteCheckBox").Checked = true;
+                        Cad.Get<ComboBox>(p, "outputModeComboBox").SelectedIndex = 1;
+                        Cad.Get<CheckBox>(p, "fileSortCheckBox").Checked = true;
                     });
                 }
                 finally { SessionState.PlotOpenDrawings = false; }
@@ -234,14 +234,14 @@ namespace CalsaTra.Tests
                     SessionState.BatchFiles.Clear();
                     SessionState.AllFileTkList.Clear();
                     SessionState.BatchSpace = 2;
-                    typeof(Print).GetField("isInitialized", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(p, true);
+                    typeof(Print).GetField("resultListShown", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(p, true);
                     Cad.Answer(DialogResult.OK);
-                    Cad.Click(p, "OnProcessTick");
+                    Cad.Click(p, "OnBatchTick");
                     Assert.True(Cad.Until(() => SessionState.BatchSpace == 0, 5));
                     SessionState.BatchSpace = 2;
                     SessionState.AllFileTkList.Add(new TkStruct { FileName = Path.Combine(Cad.Samples, "NoSuchDrawing.dwg") });
                     Cad.Answer(DialogResult.OK);
-                    Cad.Click(p, "OnDocumentTick");
+                    Cad.Click(p, "OnFileSortTick");
                     Assert.True(Cad.Until(() => SessionState.BatchSpace == 0, 5));
                     Assert.Empty(SessionState.AllFileTkList);
                 });
@@ -249,11 +249,11 @@ namespace CalsaTra.Tests
             });
         }
 
-        // selectAllButton's file dialog names the kit's drawing, where TkSet takes the frame (Input 1) and the
+        // newTkSetButton's file dialog names the kit's drawing, where TkSet takes the frame (Input 1) and the
         // title-block areas of the number (A) and the series letter (B) from typed corners; B then A is chosen
         // and the kit saved, and the dialog lists it. The batch in the sorted one-file mode then plots the frames
         // of Plan1 and Plan2 by letter, then number in natural order: Plan2's X 9, Plan1's X 10, Plan1's Y 1,
-        // Plan2's Y 2. clearAllButton deletes the kit.
+        // Plan2's Y 2. deleteTkSetButton deletes the kit.
         [Fact]
         public void AKitSavedInItsDialogSortsTheFramesOfABatchByTheirTexts()
         {
@@ -269,17 +269,17 @@ namespace CalsaTra.Tests
                         print = p;
                         Cad.OnDialog<TkSet>(Cad.SaveKit);
                         Type(Cad.Get<OpenFileDialog>(p, "openFileDialog"), Path.Combine(dir, "Plan1.dwg"));
-                        Cad.Click(p, "OnOpenFileClick");
+                        Cad.Click(p, "OnNewTkSetClick");
                     });
-                    Assert.True(Cad.Until(() => print.comboBox6.Text == "Plan1"), Cad.Log.ToString());
+                    Assert.True(Cad.Until(() => print.tkSetComboBox.Text == "Plan1"), Cad.Log.ToString());
                     Assert.Equal("1044", SessionState.TkSetIni.ReadString("Plan1", StringTable.Get(2056), ""));
                     Cad.Log.GetStringBuilder().Clear();
                     string[] results = Run(p =>
                     {
                         AddPlans(p, dir);
-                        Cad.Get<ComboBox>(p, "shadePlotComboBox").SelectedIndex = 1;
-                        Cad.Get<CheckBox>(p, "overwriteCheckBox").Checked = true;
-                        p.comboBox6.SelectedItem = "Plan1";
+                        Cad.Get<ComboBox>(p, "outputModeComboBox").SelectedIndex = 1;
+                        Cad.Get<CheckBox>(p, "fileSortCheckBox").Checked = true;
+                        p.tkSetComboBox.SelectedItem = "Plan1";
                     });
                     Assert.Equal(new[] { "2 Plan1.dwg", "2 Plan2.dwg" }, results);
                     Assert.Equal("Plan2 Plan1 Plan1 Plan2", Plotted());
@@ -287,9 +287,9 @@ namespace CalsaTra.Tests
                     Assert.Equal("Model|0,0 420,297", Pages(dir, "Plan2"));
                     Cad.InPrint(p =>
                     {
-                        Assert.Equal("Plan1", p.comboBox6.Text);
-                        Cad.Click(p, "OnDeleteProfileClick");
-                        Assert.Empty(p.comboBox6.Items);
+                        Assert.Equal("Plan1", p.tkSetComboBox.Text);
+                        Cad.Click(p, "OnDeleteTkSetClick");
+                        Assert.Empty(p.tkSetComboBox.Items);
                     });
                     var sections = new System.Collections.Specialized.StringCollection();
                     SessionState.TkSetIni.ReadSections(sections);
@@ -325,9 +325,9 @@ namespace CalsaTra.Tests
         [Theory]
         [InlineData("containsFilterRadio", "bak", "", "2b Ab _x cat")]
         [InlineData("containsFilterRadio", "", "A", "Plan_BAK Ab cat")]
-        [InlineData("digitsOnlyRadio", "", "A", "2b")]
-        [InlineData("lettersOnlyRadio", "cat", "", "Plan_BAK Ab")]
-        [InlineData("rotation270RadioButton", "", "", "_x")]
+        [InlineData("digitFirstRadio", "", "A", "2b")]
+        [InlineData("letterFirstRadio", "cat", "", "Plan_BAK Ab")]
+        [InlineData("otherFirstRadio", "", "", "_x")]
         public void TheNameFiltersKeepTheDrawingsTheyName(string radio, string exclude, string contains, string kept)
         {
             Cad.Run(() =>
@@ -382,9 +382,9 @@ namespace CalsaTra.Tests
                     SessionState.FileSort = true;
                     SessionState.OutputMode = 1;
                     SessionState.BatchFiles.Clear();
-                    typeof(Print).GetField("isInitialized", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(p, true);
-                    Cad.Click(p, "OnProcessTick");
-                    Cad.Get<Timer>(p, "documentTimer").Enabled = false;
+                    typeof(Print).GetField("resultListShown", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(p, true);
+                    Cad.Click(p, "OnBatchTick");
+                    Cad.Get<Timer>(p, "fileSortTimer").Enabled = false;
                     string sorted = string.Join(" ", SessionState.AllFileTkList.Select(f => f.FileName));
                     SessionState.AllFileTkList.Clear();
                     SessionState.TkSetName = "";

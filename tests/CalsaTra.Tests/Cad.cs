@@ -110,7 +110,7 @@ namespace CalsaTra.Tests
         /// <summary>
         /// Belrevel_InPrint; inside its modal loop the dialog is set as a user would (plotter, A3, monochrome.ctb,
         /// the A/B series sizes, polyline frames, reading order, one copy, no margins), then act. A run hides the
-        /// dialog, else it is closed. DrawingUnitScale is set as OnScaleChanged would: the scale box's mask is a hidden
+        /// dialog, else it is closed. DrawingUnitScale is set as OnUnitScaleChanged would: the scale box's mask is a hidden
         /// text and lets no typed value through.
         /// </summary>
         public static void InPrint(Action<Print> act)
@@ -126,12 +126,12 @@ namespace CalsaTra.Tests
                     Get<ComboBox>(p, "deviceComboBox").SelectedItem = "Plotter";
                     Get<ComboBox>(p, "paperSizeComboBox").SelectedItem = "A3";
                     Get<ComboBox>(p, "plotStyleComboBox").SelectedItem = "monochrome.ctb";
-                    Get<ComboBox>(p, "scaleModeComboBox").SelectedIndex = 1;
-                    Get<RadioButton>(p, "landscapeRadioButton").Checked = true;
+                    Get<ComboBox>(p, "frameSizeModeComboBox").SelectedIndex = 1;
+                    Get<RadioButton>(p, "rowOrderRadioButton").Checked = true;
                     Get<NumericUpDown>(p, "copiesUpDown").Value = 1;
-                    foreach (string box in new[] { "commentCheckBox", "autoFitCheckBox", "rememberLayoutCheckBox", "centerPlotCheckBox", "plotLineweightsCheckBox", "plotTransparencyCheckBox" })
+                    foreach (string box in new[] { "blockFramesCheckBox", "collateCheckBox", "fitToPaperCheckBox", "keepLayoutStyleSheetCheckBox", "regionFramesCheckBox", "lineFramesCheckBox" })
                         Get<CheckBox>(p, box).Checked = false;
-                    Get<CheckBox>(p, "lineweightCheckBox").Checked = true;
+                    Get<CheckBox>(p, "polylineFramesCheckBox").Checked = true;
                     AppState.SessionState.DrawingUnitScale = 1;
                     AppState.SessionState.WindowMarginTop = AppState.SessionState.WindowMarginBottom = AppState.SessionState.WindowMarginLeft = AppState.SessionState.WindowMarginRight = 0;
                     AppState.SessionState.PaperMarginTop = AppState.SessionState.PaperMarginBottom = AppState.SessionState.PaperMarginLeft = AppState.SessionState.PaperMarginRight = 0;

@@ -33,14 +33,14 @@ namespace CalsaTra.Tests
             return dir;
         }
 
-        // Cad.InPrint's settings with regions and loose lines too and shaded plot off; the typed lines are
+        // Cad.InPrint's settings with regions and loose lines too and output mode 0; the typed lines are
         // queued and the button's handler runs.
         static void Click(string handler, Action<Print> more = null, params string[] typed)
         {
             Cad.InPrint(p =>
             {
-                Cad.Get<ComboBox>(p, "shadePlotComboBox").SelectedIndex = 0;
-                foreach (string box in new[] { "plotLineweightsCheckBox", "plotTransparencyCheckBox" })
+                Cad.Get<ComboBox>(p, "outputModeComboBox").SelectedIndex = 0;
+                foreach (string box in new[] { "regionFramesCheckBox", "lineFramesCheckBox" })
                     Cad.Get<CheckBox>(p, box).Checked = true;
                 more?.Invoke(p);
                 Host.Execute(string.Join("\n", typed.Concat(new[] { "" })));
@@ -79,7 +79,7 @@ namespace CalsaTra.Tests
         [Fact]
         public void AllPlotsTheFramesOfTheWholeDrawingInReadingOrder()
         {
-            Assert.Equal(new[] { A3a, A3b, A4lines, A4region, A4paper }, Plot(Sample, "AllButtonClick"));
+            Assert.Equal(new[] { A3a, A3b, A4lines, A4region, A4paper }, Plot(Sample, "WholeDrawingButtonClick"));
         }
 
         [Fact]
@@ -89,7 +89,7 @@ namespace CalsaTra.Tests
             {
                 string dir = Start(Sample);
                 SessionState.PrintedCount = 0;
-                Click("AllButtonClick", p => Cad.CancelProgress());
+                Click("WholeDrawingButtonClick", p => Cad.CancelProgress());
                 Assert.Equal(new[] { A3a }, Pages(dir));
                 Assert.Equal(1, SessionState.PrintedCount);
                 Host.Quit();
@@ -107,19 +107,19 @@ namespace CalsaTra.Tests
         [Fact]
         public void RunPlotsTheFramesOfTheCurrentLayout()
         {
-            Assert.Equal(new[] { A3a, A3b, A4lines, A4region }, Plot(Sample, "RunButtonClick"));
+            Assert.Equal(new[] { A3a, A3b, A4lines, A4region }, Plot(Sample, "CurrentLayoutButtonClick"));
         }
 
         [Fact]
         public void CollectPlotsTheFramesPickedUntilAnEmptyLine()
         {
-            Assert.Equal(new[] { A4region, A3a, A3b }, Plot(Sample, "OnCollectButtonClick", null, "0,-300", "420,100", "920,100"));
+            Assert.Equal(new[] { A4region, A3a, A3b }, Plot(Sample, "PickFramesButtonClick", null, "0,-300", "420,100", "920,100"));
         }
 
         [Fact]
         public void SelectAreaPlotsATypedAreaAsOneSheet()
         {
-            Assert.Equal(new[] { "Model 90 -10,-410 1310,310 3.142857" }, Plot(Sample, "OnSelectAreaClick", null, "-10,-410", "1310,310"));
+            Assert.Equal(new[] { "Model 90 -10,-410 1310,310 3.142857" }, Plot(Sample, "PickAreaButtonClick", null, "-10,-410", "1310,310"));
         }
 
         [Fact]
@@ -132,7 +132,7 @@ polyline3d Model 0 closed 500,0 920,0 920,297 500,297
 insert Model 0 TB 1000,0 1,1 0
 ";
             Assert.Equal(new[] { "Model 90 0,0 420,297 1", "Model 90 500,0 920,297 1", "Model 90 1000,0 1420,297 1" },
-                Plot(kinds, "OnCollectButtonClick", p => Cad.Get<CheckBox>(p, "commentCheckBox").Checked = true, "420,100", "920,100", "1420,100"));
+                Plot(kinds, "PickFramesButtonClick", p => Cad.Get<CheckBox>(p, "blockFramesCheckBox").Checked = true, "420,100", "920,100", "1420,100"));
         }
 
         // The window is the frame widened by the margins (tenths of a millimetre) times the scale, in the view
@@ -143,7 +143,7 @@ insert Model 0 TB 1000,0 1,1 0
         {
             Assert.Equal(new[] { "Model 90 865.025404,-501 1285.025404,-204 1" }, Plot(
                 "polyline Model 0 closed 1000,0 1361.99861878189535,209 1214.49861878189535,464.47749411640938 852.5,255.47749411640938\n",
-                "AllButtonClick", p => SessionState.WindowMarginTop = SessionState.WindowMarginBottom = SessionState.WindowMarginLeft = SessionState.WindowMarginRight
+                "WholeDrawingButtonClick", p => SessionState.WindowMarginTop = SessionState.WindowMarginBottom = SessionState.WindowMarginLeft = SessionState.WindowMarginRight
                     = SessionState.PaperMarginTop = SessionState.PaperMarginBottom = SessionState.PaperMarginLeft = SessionState.PaperMarginRight = 10));
         }
 
@@ -159,7 +159,7 @@ insert Model 0 TB 1000,0 1,1 0
                 var ed = Application.DocumentManager.MdiActiveDocument.Editor;
                 Func<string> view = () => { ViewTableRecord v = ed.GetCurrentView(); return v.CenterPoint.X + "," + v.CenterPoint.Y + " " + v.Width + "x" + v.Height + " " + v.ViewTwist; };
                 string before = view();
-                Click("AllButtonClick");
+                Click("WholeDrawingButtonClick");
                 Assert.Equal(5, Pages(dir).Length);
                 Assert.Equal("Layout1", LayoutManager.Current.CurrentLayout);
                 Assert.Equal(new Point3d(7, 5, 0), new Point3d(7, 5, 0).TransformBy(ed.CurrentUserCoordinateSystem));
@@ -271,7 +271,7 @@ polyline Layout1 0 closed 10,10 307,10 307,220 10,220";
                 f => string.Join(" ", new[] { f.PP1, f.PP2, f.PP3, f.PP4 }.Select(c => c.X + "," + c.Y)) + " " + f.Height + "x" + f.Width));
         }
 
-        // Layout after layout; on each, rows from the top, left to right (FrameOrder 1, the landscape radio), or
+        // Layout after layout; on each, rows from the top, left to right (FrameOrder 1, the rows radio), or
         // columns from the left, top to bottom (FrameOrder 2). In the one-file mode of a batch (FileSortMode 2)
         // PDFOutOneFileRune leaves them so ordered in FileTkList.
         [Theory]

@@ -45,7 +45,7 @@ namespace CalsaTra.Tests
         // Every option control's value, then the session's.
         static string State(Print p) => string.Join("|", p.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
             .Select(f => f.GetValue(p)).Select(c => c is CheckBox b ? b.Name + b.Checked : c is RadioButton r ? r.Name + r.Checked : c is ComboBox x ? x.Name + x.Text
-                : c is NumericUpDown n ? n.Name + n.Value : c is TextBoxBase t ? t.Name + t.Text : null).Where(s => s != null)) + p.comboBox6.Text + Session();
+                : c is NumericUpDown n ? n.Name + n.Value : c is TextBoxBase t ? t.Name + t.Text : null).Where(s => s != null)) + p.tkSetComboBox.Text + Session();
 
         [Fact]
         public void OpensCentredOnTheCadWindowWithDevicesStyleSheetsKitsAndTheDeviceMedia()
@@ -62,7 +62,7 @@ namespace CalsaTra.Tests
                     Assert.InRange(2 * p.Top + p.Height - (2 * r.Top + r.Height), -1, 1);
                     Assert.Contains("Plotter", Items(p, "deviceComboBox"));
                     Assert.Equal(new[] { "acad.ctb", "monochrome.ctb" }, Items(p, "plotStyleComboBox"));
-                    Assert.Equal(new[] { "KitA" }, Items(p, "comboBox6"));
+                    Assert.Equal(new[] { "KitA" }, Items(p, "tkSetComboBox"));
                     Cad.Get<ComboBox>(p, "deviceComboBox").SelectedItem = "Plotter";
                     Assert.Contains("A4", Items(p, "paperSizeComboBox"));
                 });
@@ -80,27 +80,27 @@ namespace CalsaTra.Tests
                 string before = null;
                 InPrint(p =>
                 {
-                    Cad.Get<MaskedTextBox>(p, "scaleTextBox").Text = "5";
+                    Cad.Get<MaskedTextBox>(p, "unitScaleTextBox").Text = "5";
                     Cad.Get<NumericUpDown>(p, "copiesUpDown").Value = 3;
-                    foreach (string box in new[] { "commentCheckBox", "commentDetailCheckBox", "lineweightCheckBox", "plotLineweightsCheckBox", "plotTransparencyCheckBox",
-                        "centerPlotCheckBox", "plotHiddenCheckBox", "openAfterPlotCheckBox", "rememberLayoutCheckBox", "overwriteCheckBox" })
+                    foreach (string box in new[] { "blockFramesCheckBox", "nestedReferencesCheckBox", "polylineFramesCheckBox", "regionFramesCheckBox", "lineFramesCheckBox",
+                        "keepLayoutStyleSheetCheckBox", "plotHiddenCheckBox", "openAfterPlotCheckBox", "fitToPaperCheckBox", "fileSortCheckBox" })
                         Cad.Get<CheckBox>(p, box).Checked = true;
-                    Cad.Get<CheckBox>(p, "autoFitCheckBox").Checked = false;
+                    Cad.Get<CheckBox>(p, "collateCheckBox").Checked = false;
                     Cad.Get<CheckBox>(p, "plotStampCheckBox").Checked = false;
-                    Cad.Get<TextBox>(p, "commentTextBox").Lines = new[] { " TB1 ", "", "TB2" };
-                    Cad.Click(p, "OnTrimAndReverseLines");
+                    Cad.Get<TextBox>(p, "frameBlockNamesTextBox").Lines = new[] { " TB1 ", "", "TB2" };
+                    Cad.Click(p, "OnFrameBlockNamesLeave");
                     Cad.Get<ComboBox>(p, "deviceComboBox").SelectedItem = "Plotter";
                     Cad.Get<ComboBox>(p, "paperSizeComboBox").SelectedItem = "A4";
                     Cad.Get<ComboBox>(p, "plotStyleComboBox").SelectedItem = "monochrome.ctb";
-                    Cad.Get<TextBox>(p, "fileNameTextBox").Text = "/tmp/plots";
-                    Cad.Get<RadioButton>(p, "portraitRadioButton").Checked = true;
-                    Cad.Get<ComboBox>(p, "scaleModeComboBox").SelectedIndex = 2;
-                    Cad.Get<ComboBox>(p, "shadePlotComboBox").SelectedIndex = 1;
-                    p.comboBox6.SelectedItem = "KitA";
+                    Cad.Get<TextBox>(p, "imageOutputFolderTextBox").Text = "/tmp/plots";
+                    Cad.Get<RadioButton>(p, "columnOrderRadioButton").Checked = true;
+                    Cad.Get<ComboBox>(p, "frameSizeModeComboBox").SelectedIndex = 2;
+                    Cad.Get<ComboBox>(p, "outputModeComboBox").SelectedIndex = 1;
+                    p.tkSetComboBox.SelectedItem = "KitA";
                     Cad.Get<TextBox>(p, "excludeTextBox").Text = "X1";
                     Cad.Get<TextBox>(p, "containsTextBox").Text = "C2";
-                    Cad.Get<RadioButton>(p, "lettersOnlyRadio").Checked = true;
-                    // The scale text passes the box's hidden mask ("9462"); the comment lines are joined with the
+                    Cad.Get<RadioButton>(p, "letterFirstRadio").Checked = true;
+                    // The scale text passes the box's hidden mask ("9462"); the frame block names are joined with the
                     // title-block detector's "%%%".
                     Assert.Equal("5462|3|False|True|True|True|True|True|TB1%%%TB2|Plotter|A4|2|monochrome.ctb|True|False|True|True|/tmp/plots|1|2|KitA|True|True", Session());
                     before = State(p);
