@@ -17,18 +17,18 @@ namespace CadInterop
         /// Plots the frames in order (SortOutlines), with the progress dialog, and returns PlotSelection's
         /// result text.
         /// </summary>
-        public static string BuildSortedTokenString(List<TkStruct> outlines)
+        public static string PlotInOrder(List<TkStruct> outlines)
         {
             return PlotSelection(SortOutlines(outlines), true);
         }
 
         /// <summary>
-        /// The same order as BuildSortedTokenString. With FileSortMode 2 (the one-file mode of a batch) the
+        /// The same order as PlotInOrder. With FileSortMode 2 (the one-file mode of a batch) the
         /// ordered frames, each with the texts of the kit's areas in TkSet1..TkSet4, are only added to
         /// SessionState.FileTkList, which the caller queues for the publish timer, and the text is their count;
         /// otherwise they are plotted at once.
         /// </summary>
-        public static string PDFOutOneFileRune(List<TkStruct> outlines)
+        public static string PlotOrQueueInOrder(List<TkStruct> outlines)
         {
             List<TkStruct> sorted = SortOutlines(outlines);
             if (SessionState.FileSortMode == 2)
@@ -199,7 +199,7 @@ namespace CadInterop
         /// Opens the frame-kit dialog on the drawing and returns the name of the kit it saved (TkSet leaves it in
         /// TkSetName), or "" when the drawing did not open or no kit was saved.
         /// </summary>
-        public static string ShowSettingsDialog(string fileName)
+        public static string ShowTkSetDialog(string fileName)
         {
             string kit = "";
             TkSet dialog = new TkSet(fileName);

@@ -256,7 +256,7 @@ namespace CadInterop
                         infoValidator.Validate(plotInfo);
                         if (showProgress == true)
                         {
-                            progressForm.label1.Text = StringTable.Get(16018) + plotIndex + StringTable.Get(262) + (SelTkLst.Count * copiesPerSheet * passCount) + StringTable.Get(272);
+                            progressForm.labelStatus.Text = StringTable.Get(16018) + plotIndex + StringTable.Get(262) + (SelTkLst.Count * copiesPerSheet * passCount) + StringTable.Get(272);
                             progressForm.BringToFront();
                         }
                         else
@@ -312,22 +312,22 @@ namespace CadInterop
                         engine.BeginPage(pageInfo, plotInfo, false, null);
                         if (showProgress == true)
                         {
-                            progressForm.progressBar1.PerformStep();
+                            progressForm.progressBar.PerformStep();
                         }
                         engine.BeginGenerateGraphics(null);
                         if (showProgress == true)
                         {
-                            progressForm.progressBar1.PerformStep();
+                            progressForm.progressBar.PerformStep();
                         }
                         engine.EndGenerateGraphics(null);
                         if (showProgress == true)
                         {
-                            progressForm.progressBar1.PerformStep();
+                            progressForm.progressBar.PerformStep();
                         }
                         engine.EndPage(null);
                         if (showProgress == true)
                         {
-                            progressForm.progressBar1.PerformStep();
+                            progressForm.progressBar.PerformStep();
                         }
 
                         plotIndex++;

@@ -157,7 +157,7 @@ public partial class Print
 		// The timer is stopped first so it does not fire again while the dialog is open. An empty
 		// result leaves the combo box unchanged.
 		newTkSetTimer.Enabled = false;
-		string text = AcadNativeMethods.ShowSettingsDialog(openFileDialog.FileName);
+		string text = AcadNativeMethods.ShowTkSetDialog(openFileDialog.FileName);
 		if (text != "")
 		{
 			if (!tkSetComboBox.Items.Contains(text))

@@ -753,11 +753,11 @@ namespace CalsaTra
                 // OutputMode selects which routine handles the outlines.
                 if (AppState.SessionState.OutputMode == 0)
                 {
-                    CadInterop.AcadNativeMethods.BuildSortedTokenString(outlines);
+                    CadInterop.AcadNativeMethods.PlotInOrder(outlines);
                 }
                 else
                 {
-                    CadInterop.AcadNativeMethods.PDFOutOneFileRune(outlines);
+                    CadInterop.AcadNativeMethods.PlotOrQueueInOrder(outlines);
                 }
 
             }

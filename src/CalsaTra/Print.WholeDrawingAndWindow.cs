@@ -82,15 +82,15 @@ namespace CalsaTra
                     // The dialog is hidden only once components were found; on an empty result it
                     // stays open.
                     Hide();
-                    // An OutputMode of 0 fills the table through BuildSortedTokenString; any other
-                    // value goes to PDFOutOneFileRune.
+                    // An OutputMode of 0 fills the table through PlotInOrder; any other
+                    // value goes to PlotOrQueueInOrder.
                     if (SessionState.OutputMode == 0)
                     {
-                        AcadNativeMethods.BuildSortedTokenString(bComItemInfos);
+                        AcadNativeMethods.PlotInOrder(bComItemInfos);
                     }
                     else
                     {
-                        AcadNativeMethods.PDFOutOneFileRune(bComItemInfos);
+                        AcadNativeMethods.PlotOrQueueInOrder(bComItemInfos);
                     }
                 }
             }
@@ -183,11 +183,11 @@ namespace CalsaTra
                 {
                     if (SessionState.OutputMode == 0)
                     {
-                        AcadNativeMethods.BuildSortedTokenString(bComItemInfos);
+                        AcadNativeMethods.PlotInOrder(bComItemInfos);
                     }
                     else
                     {
-                        AcadNativeMethods.PDFOutOneFileRune(bComItemInfos);
+                        AcadNativeMethods.PlotOrQueueInOrder(bComItemInfos);
                     }
                 }
             }

@@ -11,26 +11,26 @@ namespace CalsaTra
 	{
 		private IContainer components;
 
-		private Panel panel1;
+		private Panel panelMain;
 
-		public ProgressBar progressBar1;
+		public ProgressBar progressBar;
 
-		private Panel panel2;
+		private Panel panelButtons;
 
-		private Button button1;
+		private Button buttonCancel;
 
-		public Label label1;
+		public Label labelStatus;
 
-		public Timer timer1;
+		public Timer showTimer;
 
 		public PrintProgress(int MaxNum)
 		{
 			InitializeComponent();
 			Control.CheckForIllegalCrossThreadCalls = false;
-			progressBar1.Maximum = MaxNum;
+			progressBar.Maximum = MaxNum;
 		}
 
-		private void button1_Click(object sender, EventArgs e)
+		private void buttonCancel_Click(object sender, EventArgs e)
 		{
 			AppState.SessionState.CancelRequested = true;
 			Close();
@@ -40,20 +40,20 @@ namespace CalsaTra
 		{
 			// Usable height inside the padding: with the designer size, 112 - 10 - 10 = 92, giving
 			// the label 21 and the button panel 37, while the progress bar fills the rest.
-			int num = panel1.Height - panel1.Padding.Top - panel1.Padding.Bottom;
-			label1.Height = (int)(0.235294118 * num);
-			panel2.Height = (int)(0.411764706 * num);
-			RECT rECT = default(RECT);
-			NativeApi.ControlFlags.GetWindowRect(AppState.SessionState.CadWindowHandle, ref rECT);
+			int usableHeight = panelMain.Height - panelMain.Padding.Top - panelMain.Padding.Bottom;
+			labelStatus.Height = (int)(0.235294118 * usableHeight);
+			panelButtons.Height = (int)(0.411764706 * usableHeight);
+			RECT rect = default(RECT);
+			NativeApi.ControlFlags.GetWindowRect(AppState.SessionState.CadWindowHandle, ref rect);
 			// Centres on the host window's rectangle rather than the screen.
-			Left = rECT.Left + (rECT.Right - rECT.Left - Width) / 2;
-			Top = rECT.Top + (rECT.Bottom - rECT.Top - Height) / 2;
+			Left = rect.Left + (rect.Right - rect.Left - Width) / 2;
+			Top = rect.Top + (rect.Bottom - rect.Top - Height) / 2;
 		}
 
-		private void timer1_Tick(object sender, EventArgs e)
+		private void showTimer_Tick(object sender, EventArgs e)
 		{
 			// The timer is stopped before showing the dialog, so it is opened only once.
-			timer1.Enabled = false;
+			showTimer.Enabled = false;
 			Autodesk.AutoCAD.ApplicationServices.Application.ShowModelessDialog(this);
 		}
 
@@ -69,58 +69,58 @@ namespace CalsaTra
 		private void InitializeComponent()
 		{
 			components = new Container();
-			panel1 = new Panel();
-			progressBar1 = new ProgressBar();
-			panel2 = new Panel();
-			button1 = new Button();
-			label1 = new Label();
-			timer1 = new Timer(components);
-			panel1.SuspendLayout();
-			panel2.SuspendLayout();
+			panelMain = new Panel();
+			progressBar = new ProgressBar();
+			panelButtons = new Panel();
+			buttonCancel = new Button();
+			labelStatus = new Label();
+			showTimer = new Timer(components);
+			panelMain.SuspendLayout();
+			panelButtons.SuspendLayout();
 			SuspendLayout();
-			panel1.Controls.Add(progressBar1);
-			panel1.Controls.Add(panel2);
-			panel1.Controls.Add(label1);
-			panel1.Dock = DockStyle.Fill;
-			panel1.Location = new Point(0, 0);
-			panel1.Name = StringTable.Get(820);
-			panel1.Padding = new Padding(22, 10, 22, 10);
-			panel1.Size = new Size(358, 112);
-			panel1.TabIndex = 1;
-			progressBar1.Dock = DockStyle.Fill;
-			progressBar1.Location = new Point(22, 35);
-			progressBar1.Name = StringTable.Get(14310);
-			progressBar1.Size = new Size(314, 27);
-			progressBar1.Step = 2;
-			progressBar1.Style = ProgressBarStyle.Continuous;
-			progressBar1.TabIndex = 1;
-			panel2.Controls.Add(button1);
-			panel2.Dock = DockStyle.Bottom;
-			panel2.Location = new Point(22, 62);
-			panel2.Name = StringTable.Get(1124);
-			panel2.Padding = new Padding(0, 5, 0, 0);
-			panel2.Size = new Size(314, 40);
-			panel2.TabIndex = 2;
-			button1.Dock = DockStyle.Right;
-			button1.Location = new Point(234, 5);
-			button1.Name = StringTable.Get(1078);
-			button1.Size = new Size(80, 35);
-			button1.TabIndex = 0;
-			button1.Text = StringTable.Get(14338);
-			button1.UseVisualStyleBackColor = true;
-			button1.Click += button1_Click;
-			label1.Dock = DockStyle.Top;
-			label1.Location = new Point(22, 10);
-			label1.Name = StringTable.Get(374);
-			label1.Size = new Size(314, 25);
-			label1.TabIndex = 0;
-			label1.Text = StringTable.Get(14350);
-			timer1.Tick += timer1_Tick;
+			panelMain.Controls.Add(progressBar);
+			panelMain.Controls.Add(panelButtons);
+			panelMain.Controls.Add(labelStatus);
+			panelMain.Dock = DockStyle.Fill;
+			panelMain.Location = new Point(0, 0);
+			panelMain.Name = StringTable.Get(820);
+			panelMain.Padding = new Padding(22, 10, 22, 10);
+			panelMain.Size = new Size(358, 112);
+			panelMain.TabIndex = 1;
+			progressBar.Dock = DockStyle.Fill;
+			progressBar.Location = new Point(22, 35);
+			progressBar.Name = StringTable.Get(14310);
+			progressBar.Size = new Size(314, 27);
+			progressBar.Step = 2;
+			progressBar.Style = ProgressBarStyle.Continuous;
+			progressBar.TabIndex = 1;
+			panelButtons.Controls.Add(buttonCancel);
+			panelButtons.Dock = DockStyle.Bottom;
+			panelButtons.Location = new Point(22, 62);
+			panelButtons.Name = StringTable.Get(1124);
+			panelButtons.Padding = new Padding(0, 5, 0, 0);
+			panelButtons.Size = new Size(314, 40);
+			panelButtons.TabIndex = 2;
+			buttonCancel.Dock = DockStyle.Right;
+			buttonCancel.Location = new Point(234, 5);
+			buttonCancel.Name = StringTable.Get(1078);
+			buttonCancel.Size = new Size(80, 35);
+			buttonCancel.TabIndex = 0;
+			buttonCancel.Text = StringTable.Get(14338);
+			buttonCancel.UseVisualStyleBackColor = true;
+			buttonCancel.Click += buttonCancel_Click;
+			labelStatus.Dock = DockStyle.Top;
+			labelStatus.Location = new Point(22, 10);
+			labelStatus.Name = StringTable.Get(374);
+			labelStatus.Size = new Size(314, 25);
+			labelStatus.TabIndex = 0;
+			labelStatus.Text = StringTable.Get(14350);
+			showTimer.Tick += showTimer_Tick;
 			AutoScaleDimensions = new SizeF(96f, 96f);
 			AutoScaleMode = AutoScaleMode.Dpi;
 			ClientSize = new Size(358, 112);
 			ControlBox = false;
-			base.Controls.Add(panel1);
+			base.Controls.Add(panelMain);
 			FormBorderStyle = FormBorderStyle.FixedSingle;
 			MaximizeBox = false;
 			MinimizeBox = false;
@@ -130,8 +130,8 @@ namespace CalsaTra
 			StartPosition = FormStartPosition.CenterParent;
 			Text = StringTable.Get(14406);
 			base.Shown += PrintProgress_Shown;
-			panel1.ResumeLayout(false);
-			panel2.ResumeLayout(false);
+			panelMain.ResumeLayout(false);
+			panelButtons.ResumeLayout(false);
 			ResumeLayout(false);
 		}
 	}

@@ -153,13 +153,13 @@ namespace CalsaTra
                 if (SessionState.FileSortMode == 1)
                 {
                     if (SessionState.OutputMode == 0)
-                        stPrint = AcadNativeMethods.BuildSortedTokenString(trpItem);
+                        stPrint = AcadNativeMethods.PlotInOrder(trpItem);
                     else
-                        stPrint = AcadNativeMethods.PDFOutOneFileRune(trpItem);
+                        stPrint = AcadNativeMethods.PlotOrQueueInOrder(trpItem);
                 }
                 else if (SessionState.FileSortMode == 2)
                 {
-                    stPrint = AcadNativeMethods.PDFOutOneFileRune(trpItem);
+                    stPrint = AcadNativeMethods.PlotOrQueueInOrder(trpItem);
 
                     // In mode 2 the entries gathered for this file are tagged with its path and
                     // document and queued in AllFileTkList, where the publish timer prints them one at
@@ -399,9 +399,9 @@ namespace CalsaTra
                         Autodesk.AutoCAD.ApplicationServices.Core.Application.MainWindow.Visible = true;
 
                         // The companion window is enabled only while the dialog is shown. The
-                        // 129112 reply is sent after ShowSettingsDialog returns.
+                        // 129112 reply is sent after ShowTkSetDialog returns.
                         NativeApi.ControlFlags.EnableWindow(SessionState.CadWindowHandle, true);
-                        AcadNativeMethods.SendCopyData((IntPtr)129112, AcadNativeMethods.ShowSettingsDialog(cds.lpData));
+                        AcadNativeMethods.SendCopyData((IntPtr)129112, AcadNativeMethods.ShowTkSetDialog(cds.lpData));
                         NativeApi.ControlFlags.EnableWindow(SessionState.CadWindowHandle, false);
                         break;
                 }

@@ -301,7 +301,7 @@ namespace CalsaTra.Tests
             Directory.Delete(dir, true);
         }
 
-        // ShowSettingsDialog gives "" when the kit's dialog is cancelled, and when the drawing does not open
+        // ShowTkSetDialog gives "" when the kit's dialog is cancelled, and when the drawing does not open
         // (then no dialog comes up).
         [Theory]
         [InlineData("Plan1.dwg")]
@@ -313,7 +313,7 @@ namespace CalsaTra.Tests
             {
                 Start(Path.Combine(dir, "Base.dwg"));
                 using (Cad.OnDialog<TkSet>(kit => Cad.Click(kit, "ButtonCancel_Click")))
-                    Assert.Equal("", CadInterop.AcadNativeMethods.ShowSettingsDialog(Path.Combine(dir, drawing)));
+                    Assert.Equal("", CadInterop.AcadNativeMethods.ShowTkSetDialog(Path.Combine(dir, drawing)));
                 Assert.Equal(drawing == "Plan1.dwg", SessionState.TkSetDrawingOpen);
                 Host.Quit();
             });

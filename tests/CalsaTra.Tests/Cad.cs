@@ -156,7 +156,7 @@ namespace CalsaTra.Tests
                     {
                         timer.Dispose();
                         while (!progress.Visible) System.Windows.Forms.Application.DoEvents();
-                        Click(progress, "button1_Click");
+                        Click(progress, "buttonCancel_Click");
                         return;
                     }
             };

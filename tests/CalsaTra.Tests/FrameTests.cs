@@ -273,7 +273,7 @@ polyline Layout1 0 closed 10,10 307,10 307,220 10,220";
 
         // Layout after layout; on each, rows from the top, left to right (FrameOrder 1, the rows radio), or
         // columns from the left, top to bottom (FrameOrder 2). In the one-file mode of a batch (FileSortMode 2)
-        // PDFOutOneFileRune leaves them so ordered in FileTkList.
+        // PlotOrQueueInOrder leaves them so ordered in FileTkList.
         [Theory]
         [InlineData(1, "ABCDEF")]
         [InlineData(2, "ADBECF")]
@@ -288,7 +288,7 @@ polyline Layout1 0 closed 10,10 307,10 307,220 10,220";
             SessionState.FileTkList.Clear();
             try
             {
-                Assert.Equal("6", AcadNativeMethods.PDFOutOneFileRune(frames));
+                Assert.Equal("6", AcadNativeMethods.PlotOrQueueInOrder(frames));
                 Assert.Equal(expected, string.Concat(SessionState.FileTkList.Select(f => f.FileName)));
             }
             finally
