@@ -14,18 +14,18 @@ namespace CalsaTra
         private Label lbMenuImeLbl;
         private ComboBox cbMenuImeLang;
         private GroupBox gpAtributes;
-        private Panel pnAttrBlockName;
+        private Panel pnAttrLang;
         private ComboBox cbMenuAtrLang;
-        private Label lbAttrReferenceNameLbl;
+        private Label lbAttrLangLbl;
         private Panel pnAttrReferenceName;
         private TextBox edMenuAttrRefName;
-        private Label lbAtrrBlockNamelbl;
+        private Label lbAttrReferenceNameLbl;
         private GroupBox gpComand;
-        private Panel pnComand;
-        private Label lbMenuComandLocaleLbl;
-        private ComboBox cbMenuComandLang;
         private Panel pnComandName;
-        private Label lbMenuComandLbl;
+        private Label lbMenuComandNameLbl;
+        private ComboBox cbMenuComandLang;
+        private Panel pnComandLang;
+        private Label lbMenuComandLangLbl;
         private TextBox edMenuComandName;
 
         public ImeReatorSet()
@@ -102,25 +102,25 @@ namespace CalsaTra
             this.cbMenuImeLang = new System.Windows.Forms.ComboBox();
             this.gpAtributes = new System.Windows.Forms.GroupBox();
             this.pnAttrReferenceName = new System.Windows.Forms.Panel();
+            this.lbAttrLangLbl = new System.Windows.Forms.Label();
+            this.pnAttrLang = new System.Windows.Forms.Panel();
             this.lbAttrReferenceNameLbl = new System.Windows.Forms.Label();
-            this.pnAttrBlockName = new System.Windows.Forms.Panel();
-            this.lbAtrrBlockNamelbl = new System.Windows.Forms.Label();
             this.edMenuAttrRefName = new System.Windows.Forms.TextBox();
             this.gpComand = new System.Windows.Forms.GroupBox();
-            this.pnComandName = new System.Windows.Forms.Panel();
-            this.lbMenuComandLbl = new System.Windows.Forms.Label();
+            this.pnComandLang = new System.Windows.Forms.Panel();
+            this.lbMenuComandLangLbl = new System.Windows.Forms.Label();
             this.edMenuComandName = new System.Windows.Forms.TextBox();
-            this.pnComand = new System.Windows.Forms.Panel();
+            this.pnComandName = new System.Windows.Forms.Panel();
             this.cbMenuComandLang = new System.Windows.Forms.ComboBox();
-            this.lbMenuComandLocaleLbl = new System.Windows.Forms.Label();
+            this.lbMenuComandNameLbl = new System.Windows.Forms.Label();
             this.cbMenuAtrLang = new System.Windows.Forms.ComboBox();
             this.pnImePluginMenu.SuspendLayout();
             this.gpAtributes.SuspendLayout();
             this.pnAttrReferenceName.SuspendLayout();
-            this.pnAttrBlockName.SuspendLayout();
+            this.pnAttrLang.SuspendLayout();
             this.gpComand.SuspendLayout();
+            this.pnComandLang.SuspendLayout();
             this.pnComandName.SuspendLayout();
-            this.pnComand.SuspendLayout();
             this.SuspendLayout();
             // 
             // pnImePluginMenu
@@ -157,7 +157,7 @@ namespace CalsaTra
             // 
             // gpAtributes
             // 
-            this.gpAtributes.Controls.Add(this.pnAttrBlockName);
+            this.gpAtributes.Controls.Add(this.pnAttrLang);
             this.gpAtributes.Controls.Add(this.pnAttrReferenceName);
             this.gpAtributes.Dock = System.Windows.Forms.DockStyle.Top;
             this.gpAtributes.Location = new System.Drawing.Point(2, 30);
@@ -169,7 +169,7 @@ namespace CalsaTra
             // 
             // pnAttrReferenceName
             // 
-            this.pnAttrReferenceName.Controls.Add(this.lbAtrrBlockNamelbl);
+            this.pnAttrReferenceName.Controls.Add(this.lbAttrReferenceNameLbl);
             this.pnAttrReferenceName.Controls.Add(this.edMenuAttrRefName);
             this.pnAttrReferenceName.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnAttrReferenceName.Location = new System.Drawing.Point(3, 17);
@@ -178,36 +178,36 @@ namespace CalsaTra
             this.pnAttrReferenceName.Size = new System.Drawing.Size(344, 29);
             this.pnAttrReferenceName.TabIndex = 5;
             // 
+            // lbAttrLangLbl
+            // 
+            this.lbAttrLangLbl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lbAttrLangLbl.Location = new System.Drawing.Point(4, 4);
+            this.lbAttrLangLbl.Name = "lbAttrLangLbl";
+            this.lbAttrLangLbl.Size = new System.Drawing.Size(96, 20);
+            this.lbAttrLangLbl.TabIndex = 1;
+            this.lbAttrLangLbl.Text = "Idioma iTEXT";
+            this.lbAttrLangLbl.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // pnAttrLang
+            // 
+            this.pnAttrLang.Controls.Add(this.lbAttrLangLbl);
+            this.pnAttrLang.Controls.Add(this.cbMenuAtrLang);
+            this.pnAttrLang.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pnAttrLang.Location = new System.Drawing.Point(3, 46);
+            this.pnAttrLang.Name = "pnAttrLang";
+            this.pnAttrLang.Padding = new System.Windows.Forms.Padding(4);
+            this.pnAttrLang.Size = new System.Drawing.Size(344, 28);
+            this.pnAttrLang.TabIndex = 6;
+            // 
             // lbAttrReferenceNameLbl
             // 
             this.lbAttrReferenceNameLbl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lbAttrReferenceNameLbl.Location = new System.Drawing.Point(4, 4);
             this.lbAttrReferenceNameLbl.Name = "lbAttrReferenceNameLbl";
-            this.lbAttrReferenceNameLbl.Size = new System.Drawing.Size(96, 20);
+            this.lbAttrReferenceNameLbl.Size = new System.Drawing.Size(96, 21);
             this.lbAttrReferenceNameLbl.TabIndex = 1;
-            this.lbAttrReferenceNameLbl.Text = "Idioma iTEXT";
+            this.lbAttrReferenceNameLbl.Text = "Atributo";
             this.lbAttrReferenceNameLbl.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            // 
-            // pnAttrBlockName
-            // 
-            this.pnAttrBlockName.Controls.Add(this.lbAttrReferenceNameLbl);
-            this.pnAttrBlockName.Controls.Add(this.cbMenuAtrLang);
-            this.pnAttrBlockName.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pnAttrBlockName.Location = new System.Drawing.Point(3, 46);
-            this.pnAttrBlockName.Name = "pnAttrBlockName";
-            this.pnAttrBlockName.Padding = new System.Windows.Forms.Padding(4);
-            this.pnAttrBlockName.Size = new System.Drawing.Size(344, 28);
-            this.pnAttrBlockName.TabIndex = 6;
-            // 
-            // lbAtrrBlockNamelbl
-            // 
-            this.lbAtrrBlockNamelbl.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lbAtrrBlockNamelbl.Location = new System.Drawing.Point(4, 4);
-            this.lbAtrrBlockNamelbl.Name = "lbAtrrBlockNamelbl";
-            this.lbAtrrBlockNamelbl.Size = new System.Drawing.Size(96, 21);
-            this.lbAtrrBlockNamelbl.TabIndex = 1;
-            this.lbAtrrBlockNamelbl.Text = "Atributo";
-            this.lbAtrrBlockNamelbl.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // edMenuAttrRefName
             // 
@@ -221,8 +221,8 @@ namespace CalsaTra
             // 
             // gpComand
             // 
+            this.gpComand.Controls.Add(this.pnComandLang);
             this.gpComand.Controls.Add(this.pnComandName);
-            this.gpComand.Controls.Add(this.pnComand);
             this.gpComand.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gpComand.Location = new System.Drawing.Point(2, 107);
             this.gpComand.Name = "gpComand";
@@ -231,26 +231,26 @@ namespace CalsaTra
             this.gpComand.TabStop = false;
             this.gpComand.Text = "Comando";
             // 
-            // pnComandName
+            // pnComandLang
             // 
-            this.pnComandName.Controls.Add(this.lbMenuComandLbl);
-            this.pnComandName.Controls.Add(this.cbMenuComandLang);
-            this.pnComandName.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pnComandName.Location = new System.Drawing.Point(3, 46);
-            this.pnComandName.Name = "pnComandName";
-            this.pnComandName.Padding = new System.Windows.Forms.Padding(4);
-            this.pnComandName.Size = new System.Drawing.Size(344, 28);
-            this.pnComandName.TabIndex = 6;
+            this.pnComandLang.Controls.Add(this.lbMenuComandLangLbl);
+            this.pnComandLang.Controls.Add(this.cbMenuComandLang);
+            this.pnComandLang.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pnComandLang.Location = new System.Drawing.Point(3, 46);
+            this.pnComandLang.Name = "pnComandLang";
+            this.pnComandLang.Padding = new System.Windows.Forms.Padding(4);
+            this.pnComandLang.Size = new System.Drawing.Size(344, 28);
+            this.pnComandLang.TabIndex = 6;
             // 
-            // lbMenuComandLbl
+            // lbMenuComandLangLbl
             // 
-            this.lbMenuComandLbl.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lbMenuComandLbl.Location = new System.Drawing.Point(4, 4);
-            this.lbMenuComandLbl.Name = "lbMenuComandLbl";
-            this.lbMenuComandLbl.Size = new System.Drawing.Size(96, 20);
-            this.lbMenuComandLbl.TabIndex = 1;
-            this.lbMenuComandLbl.Text = "Idioma iTEXT";
-            this.lbMenuComandLbl.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.lbMenuComandLangLbl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lbMenuComandLangLbl.Location = new System.Drawing.Point(4, 4);
+            this.lbMenuComandLangLbl.Name = "lbMenuComandLangLbl";
+            this.lbMenuComandLangLbl.Size = new System.Drawing.Size(96, 20);
+            this.lbMenuComandLangLbl.TabIndex = 1;
+            this.lbMenuComandLangLbl.Text = "Idioma iTEXT";
+            this.lbMenuComandLangLbl.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // edMenuComandName
             // 
@@ -262,16 +262,16 @@ namespace CalsaTra
             this.edMenuComandName.Text = "*-AR-*";
             this.edMenuComandName.TextChanged += new System.EventHandler(this.edMenuComandName_TextChanged);
             // 
-            // pnComand
+            // pnComandName
             // 
-            this.pnComand.Controls.Add(this.lbMenuComandLocaleLbl);
-            this.pnComand.Controls.Add(this.edMenuComandName);
-            this.pnComand.Dock = System.Windows.Forms.DockStyle.Top;
-            this.pnComand.Location = new System.Drawing.Point(3, 17);
-            this.pnComand.Name = "pnComand";
-            this.pnComand.Padding = new System.Windows.Forms.Padding(4);
-            this.pnComand.Size = new System.Drawing.Size(344, 29);
-            this.pnComand.TabIndex = 5;
+            this.pnComandName.Controls.Add(this.lbMenuComandNameLbl);
+            this.pnComandName.Controls.Add(this.edMenuComandName);
+            this.pnComandName.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pnComandName.Location = new System.Drawing.Point(3, 17);
+            this.pnComandName.Name = "pnComandName";
+            this.pnComandName.Padding = new System.Windows.Forms.Padding(4);
+            this.pnComandName.Size = new System.Drawing.Size(344, 29);
+            this.pnComandName.TabIndex = 5;
             // 
             // cbMenuComandLang
             // 
@@ -284,15 +284,15 @@ namespace CalsaTra
             this.cbMenuComandLang.TabIndex = 1;
             this.cbMenuComandLang.SelectedIndexChanged += new System.EventHandler(this.cbMenuComandLang_SelectedIndexChanged);
             // 
-            // lbMenuComandLocaleLbl
+            // lbMenuComandNameLbl
             // 
-            this.lbMenuComandLocaleLbl.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lbMenuComandLocaleLbl.Location = new System.Drawing.Point(4, 4);
-            this.lbMenuComandLocaleLbl.Name = "lbMenuComandLocaleLbl";
-            this.lbMenuComandLocaleLbl.Size = new System.Drawing.Size(96, 21);
-            this.lbMenuComandLocaleLbl.TabIndex = 1;
-            this.lbMenuComandLocaleLbl.Text = "Atributo";
-            this.lbMenuComandLocaleLbl.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.lbMenuComandNameLbl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lbMenuComandNameLbl.Location = new System.Drawing.Point(4, 4);
+            this.lbMenuComandNameLbl.Name = "lbMenuComandNameLbl";
+            this.lbMenuComandNameLbl.Size = new System.Drawing.Size(96, 21);
+            this.lbMenuComandNameLbl.TabIndex = 1;
+            this.lbMenuComandNameLbl.Text = "Atributo";
+            this.lbMenuComandNameLbl.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // cbMenuAtrLang
             // 
@@ -323,11 +323,11 @@ namespace CalsaTra
             this.gpAtributes.ResumeLayout(false);
             this.pnAttrReferenceName.ResumeLayout(false);
             this.pnAttrReferenceName.PerformLayout();
-            this.pnAttrBlockName.ResumeLayout(false);
+            this.pnAttrLang.ResumeLayout(false);
             this.gpComand.ResumeLayout(false);
+            this.pnComandLang.ResumeLayout(false);
             this.pnComandName.ResumeLayout(false);
-            this.pnComand.ResumeLayout(false);
-            this.pnComand.PerformLayout();
+            this.pnComandName.PerformLayout();
             this.ResumeLayout(false);
 
         }
