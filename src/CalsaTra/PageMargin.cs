@@ -17,65 +17,65 @@ namespace CalsaTra
     public class PageMargin : Form
     {
         private IContainer components;
-        private GroupBox leftGroupBox;
-        private Panel leftRowPanel4;
-        private Label leftUnitLabel4;
-        private Label leftCaptionLabel4;
-        private Panel leftRowPanel3;
-        private Label leftUnitLabel3;
-        private Label leftCaptionLabel3;
-        private Panel leftRowPanel2;
-        private Label leftUnitLabel2;
-        private Label leftCaptionLabel2;
-        private Panel leftRowPanel1;
-        private Label leftUnitLabel1;
-        private Label leftCaptionLabel1;
-        private GroupBox rightGroupBox;
-        private Panel rightRowPanel4;
-        private Label rightUnitLabel4;
-        private Label rightCaptionLabel4;
-        private Panel rightRowPanel3;
-        private Label rightUnitLabel3;
-        private Label rightCaptionLabel3;
-        private Panel rightRowPanel2;
-        private Label rightUnitLabel2;
-        private Label rightCaptionLabel2;
-        private Panel rightRowPanel1;
-        private Label rightUnitLabel1;
-        private Label rightCaptionLabel1;
-        private NumericUpDown leftNumeric4;
-        private NumericUpDown leftNumeric3;
-        private NumericUpDown leftNumeric2;
-        private NumericUpDown leftNumeric1;
-        private NumericUpDown rightNumeric4;
-        private NumericUpDown rightNumeric3;
-        private NumericUpDown rightNumeric2;
-        private NumericUpDown rightNumeric1;
+        private GroupBox windowMarginGroupBox;
+        private Panel windowMarginRightPanel;
+        private Label windowMarginRightUnitLabel;
+        private Label windowMarginRightCaptionLabel;
+        private Panel windowMarginLeftPanel;
+        private Label windowMarginLeftUnitLabel;
+        private Label windowMarginLeftCaptionLabel;
+        private Panel windowMarginBottomPanel;
+        private Label windowMarginBottomUnitLabel;
+        private Label windowMarginBottomCaptionLabel;
+        private Panel windowMarginTopPanel;
+        private Label windowMarginTopUnitLabel;
+        private Label windowMarginTopCaptionLabel;
+        private GroupBox paperMarginGroupBox;
+        private Panel paperMarginRightPanel;
+        private Label paperMarginRightUnitLabel;
+        private Label paperMarginRightCaptionLabel;
+        private Panel paperMarginLeftPanel;
+        private Label paperMarginLeftUnitLabel;
+        private Label paperMarginLeftCaptionLabel;
+        private Panel paperMarginBottomPanel;
+        private Label paperMarginBottomUnitLabel;
+        private Label paperMarginBottomCaptionLabel;
+        private Panel paperMarginTopPanel;
+        private Label paperMarginTopUnitLabel;
+        private Label paperMarginTopCaptionLabel;
+        private NumericUpDown windowMarginRightNumeric;
+        private NumericUpDown windowMarginLeftNumeric;
+        private NumericUpDown windowMarginBottomNumeric;
+        private NumericUpDown windowMarginTopNumeric;
+        private NumericUpDown paperMarginRightNumeric;
+        private NumericUpDown paperMarginLeftNumeric;
+        private NumericUpDown paperMarginBottomNumeric;
+        private NumericUpDown paperMarginTopNumeric;
         private Label noteLabel;
 
         public PageMargin()
         {
             InitializeComponent();
-            leftNumeric1.Value = Convert.ToDecimal(SessionState.WindowMarginTop);
-            leftNumeric2.Value = Convert.ToDecimal(SessionState.WindowMarginBottom);
-            leftNumeric3.Value = Convert.ToDecimal(SessionState.WindowMarginLeft);
-            leftNumeric4.Value = Convert.ToDecimal(SessionState.WindowMarginRight);
-            rightNumeric1.Value = Convert.ToDecimal(SessionState.PaperMarginTop);
-            rightNumeric2.Value = Convert.ToDecimal(SessionState.PaperMarginBottom);
-            rightNumeric3.Value = Convert.ToDecimal(SessionState.PaperMarginLeft);
-            rightNumeric4.Value = Convert.ToDecimal(SessionState.PaperMarginRight);
+            windowMarginTopNumeric.Value = Convert.ToDecimal(SessionState.WindowMarginTop);
+            windowMarginBottomNumeric.Value = Convert.ToDecimal(SessionState.WindowMarginBottom);
+            windowMarginLeftNumeric.Value = Convert.ToDecimal(SessionState.WindowMarginLeft);
+            windowMarginRightNumeric.Value = Convert.ToDecimal(SessionState.WindowMarginRight);
+            paperMarginTopNumeric.Value = Convert.ToDecimal(SessionState.PaperMarginTop);
+            paperMarginBottomNumeric.Value = Convert.ToDecimal(SessionState.PaperMarginBottom);
+            paperMarginLeftNumeric.Value = Convert.ToDecimal(SessionState.PaperMarginLeft);
+            paperMarginRightNumeric.Value = Convert.ToDecimal(SessionState.PaperMarginRight);
         }
 
         private void PageMargin_FormClosing(object sender, FormClosingEventArgs e)
         {
-            SessionState.WindowMarginTop = (double)Math.Round(leftNumeric1.Value, 0);
-            SessionState.WindowMarginBottom = (double)Math.Round(leftNumeric2.Value, 0);
-            SessionState.WindowMarginLeft = (double)Math.Round(leftNumeric3.Value, 0);
-            SessionState.WindowMarginRight = (double)Math.Round(leftNumeric4.Value, 0);
-            SessionState.PaperMarginTop = (double)Math.Round(rightNumeric1.Value, 0);
-            SessionState.PaperMarginBottom = (double)Math.Round(rightNumeric2.Value, 0);
-            SessionState.PaperMarginLeft = (double)Math.Round(rightNumeric3.Value, 0);
-            SessionState.PaperMarginRight = (double)Math.Round(rightNumeric4.Value, 0);
+            SessionState.WindowMarginTop = (double)Math.Round(windowMarginTopNumeric.Value, 0);
+            SessionState.WindowMarginBottom = (double)Math.Round(windowMarginBottomNumeric.Value, 0);
+            SessionState.WindowMarginLeft = (double)Math.Round(windowMarginLeftNumeric.Value, 0);
+            SessionState.WindowMarginRight = (double)Math.Round(windowMarginRightNumeric.Value, 0);
+            SessionState.PaperMarginTop = (double)Math.Round(paperMarginTopNumeric.Value, 0);
+            SessionState.PaperMarginBottom = (double)Math.Round(paperMarginBottomNumeric.Value, 0);
+            SessionState.PaperMarginLeft = (double)Math.Round(paperMarginLeftNumeric.Value, 0);
+            SessionState.PaperMarginRight = (double)Math.Round(paperMarginRightNumeric.Value, 0);
             SessionState.IniSettings.WriteInteger(SessionState.SettingsSection, StringTable.Get(14826), (int)SessionState.WindowMarginTop);
             SessionState.IniSettings.WriteInteger(SessionState.SettingsSection, StringTable.Get(14882), (int)SessionState.WindowMarginBottom);
             SessionState.IniSettings.WriteInteger(SessionState.SettingsSection, StringTable.Get(14938), (int)SessionState.WindowMarginLeft);
@@ -103,433 +103,433 @@ namespace CalsaTra
         /// </summary>
         private void InitializeComponent()
         {
-            leftGroupBox = new System.Windows.Forms.GroupBox();
-            leftRowPanel4 = new System.Windows.Forms.Panel();
-            leftNumeric4 = new System.Windows.Forms.NumericUpDown();
-            leftUnitLabel4 = new System.Windows.Forms.Label();
-            leftCaptionLabel4 = new System.Windows.Forms.Label();
-            leftRowPanel3 = new System.Windows.Forms.Panel();
-            leftNumeric3 = new System.Windows.Forms.NumericUpDown();
-            leftUnitLabel3 = new System.Windows.Forms.Label();
-            leftCaptionLabel3 = new System.Windows.Forms.Label();
-            leftRowPanel2 = new System.Windows.Forms.Panel();
-            leftNumeric2 = new System.Windows.Forms.NumericUpDown();
-            leftUnitLabel2 = new System.Windows.Forms.Label();
-            leftCaptionLabel2 = new System.Windows.Forms.Label();
-            leftRowPanel1 = new System.Windows.Forms.Panel();
-            leftNumeric1 = new System.Windows.Forms.NumericUpDown();
-            leftUnitLabel1 = new System.Windows.Forms.Label();
-            leftCaptionLabel1 = new System.Windows.Forms.Label();
-            rightGroupBox = new System.Windows.Forms.GroupBox();
-            rightRowPanel4 = new System.Windows.Forms.Panel();
-            rightNumeric4 = new System.Windows.Forms.NumericUpDown();
-            rightUnitLabel4 = new System.Windows.Forms.Label();
-            rightCaptionLabel4 = new System.Windows.Forms.Label();
-            rightRowPanel3 = new System.Windows.Forms.Panel();
-            rightNumeric3 = new System.Windows.Forms.NumericUpDown();
-            rightUnitLabel3 = new System.Windows.Forms.Label();
-            rightCaptionLabel3 = new System.Windows.Forms.Label();
-            rightRowPanel2 = new System.Windows.Forms.Panel();
-            rightNumeric2 = new System.Windows.Forms.NumericUpDown();
-            rightUnitLabel2 = new System.Windows.Forms.Label();
-            rightCaptionLabel2 = new System.Windows.Forms.Label();
-            rightRowPanel1 = new System.Windows.Forms.Panel();
-            rightNumeric1 = new System.Windows.Forms.NumericUpDown();
-            rightUnitLabel1 = new System.Windows.Forms.Label();
-            rightCaptionLabel1 = new System.Windows.Forms.Label();
+            windowMarginGroupBox = new System.Windows.Forms.GroupBox();
+            windowMarginRightPanel = new System.Windows.Forms.Panel();
+            windowMarginRightNumeric = new System.Windows.Forms.NumericUpDown();
+            windowMarginRightUnitLabel = new System.Windows.Forms.Label();
+            windowMarginRightCaptionLabel = new System.Windows.Forms.Label();
+            windowMarginLeftPanel = new System.Windows.Forms.Panel();
+            windowMarginLeftNumeric = new System.Windows.Forms.NumericUpDown();
+            windowMarginLeftUnitLabel = new System.Windows.Forms.Label();
+            windowMarginLeftCaptionLabel = new System.Windows.Forms.Label();
+            windowMarginBottomPanel = new System.Windows.Forms.Panel();
+            windowMarginBottomNumeric = new System.Windows.Forms.NumericUpDown();
+            windowMarginBottomUnitLabel = new System.Windows.Forms.Label();
+            windowMarginBottomCaptionLabel = new System.Windows.Forms.Label();
+            windowMarginTopPanel = new System.Windows.Forms.Panel();
+            windowMarginTopNumeric = new System.Windows.Forms.NumericUpDown();
+            windowMarginTopUnitLabel = new System.Windows.Forms.Label();
+            windowMarginTopCaptionLabel = new System.Windows.Forms.Label();
+            paperMarginGroupBox = new System.Windows.Forms.GroupBox();
+            paperMarginRightPanel = new System.Windows.Forms.Panel();
+            paperMarginRightNumeric = new System.Windows.Forms.NumericUpDown();
+            paperMarginRightUnitLabel = new System.Windows.Forms.Label();
+            paperMarginRightCaptionLabel = new System.Windows.Forms.Label();
+            paperMarginLeftPanel = new System.Windows.Forms.Panel();
+            paperMarginLeftNumeric = new System.Windows.Forms.NumericUpDown();
+            paperMarginLeftUnitLabel = new System.Windows.Forms.Label();
+            paperMarginLeftCaptionLabel = new System.Windows.Forms.Label();
+            paperMarginBottomPanel = new System.Windows.Forms.Panel();
+            paperMarginBottomNumeric = new System.Windows.Forms.NumericUpDown();
+            paperMarginBottomUnitLabel = new System.Windows.Forms.Label();
+            paperMarginBottomCaptionLabel = new System.Windows.Forms.Label();
+            paperMarginTopPanel = new System.Windows.Forms.Panel();
+            paperMarginTopNumeric = new System.Windows.Forms.NumericUpDown();
+            paperMarginTopUnitLabel = new System.Windows.Forms.Label();
+            paperMarginTopCaptionLabel = new System.Windows.Forms.Label();
             noteLabel = new System.Windows.Forms.Label();
-            leftGroupBox.SuspendLayout();
-            leftRowPanel4.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(leftNumeric4)).BeginInit();
-            leftRowPanel3.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(leftNumeric3)).BeginInit();
-            leftRowPanel2.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(leftNumeric2)).BeginInit();
-            leftRowPanel1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(leftNumeric1)).BeginInit();
-            rightGroupBox.SuspendLayout();
-            rightRowPanel4.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(rightNumeric4)).BeginInit();
-            rightRowPanel3.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(rightNumeric3)).BeginInit();
-            rightRowPanel2.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(rightNumeric2)).BeginInit();
-            rightRowPanel1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(rightNumeric1)).BeginInit();
+            windowMarginGroupBox.SuspendLayout();
+            windowMarginRightPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(windowMarginRightNumeric)).BeginInit();
+            windowMarginLeftPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(windowMarginLeftNumeric)).BeginInit();
+            windowMarginBottomPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(windowMarginBottomNumeric)).BeginInit();
+            windowMarginTopPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(windowMarginTopNumeric)).BeginInit();
+            paperMarginGroupBox.SuspendLayout();
+            paperMarginRightPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(paperMarginRightNumeric)).BeginInit();
+            paperMarginLeftPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(paperMarginLeftNumeric)).BeginInit();
+            paperMarginBottomPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(paperMarginBottomNumeric)).BeginInit();
+            paperMarginTopPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(paperMarginTopNumeric)).BeginInit();
             SuspendLayout();
             // 
-            // leftGroupBox
-            // 
-            leftGroupBox.Controls.Add(leftRowPanel4);
-            leftGroupBox.Controls.Add(leftRowPanel3);
-            leftGroupBox.Controls.Add(leftRowPanel2);
-            leftGroupBox.Controls.Add(leftRowPanel1);
-            leftGroupBox.Dock = System.Windows.Forms.DockStyle.Left;
-            leftGroupBox.Location = new System.Drawing.Point(4, 4);
-            leftGroupBox.Name = StringTable.Get(9258);
-            leftGroupBox.Size = new System.Drawing.Size(140, 128);
-            leftGroupBox.TabIndex = 0;
-            leftGroupBox.TabStop = false;
-            leftGroupBox.Text = StringTable.Get(16786);
-            // 
-            // leftRowPanel4
-            // 
-            leftRowPanel4.Controls.Add(leftNumeric4);
-            leftRowPanel4.Controls.Add(leftUnitLabel4);
-            leftRowPanel4.Controls.Add(leftCaptionLabel4);
-            leftRowPanel4.Dock = System.Windows.Forms.DockStyle.Fill;
-            leftRowPanel4.Location = new System.Drawing.Point(3, 98);
-            leftRowPanel4.Name = StringTable.Get(1172);
-            leftRowPanel4.Padding = new System.Windows.Forms.Padding(3);
-            leftRowPanel4.Size = new System.Drawing.Size(134, 27);
-            leftRowPanel4.TabIndex = 3;
-            // 
-            // leftNumeric4
-            // 
-            leftNumeric4.Dock = System.Windows.Forms.DockStyle.Fill;
-            leftNumeric4.Location = new System.Drawing.Point(33, 3);
-            leftNumeric4.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
-            leftNumeric4.Minimum = new decimal(new int[] { 999, 0, 0, -2147483648 });
-            leftNumeric4.Name = StringTable.Get(16798);
-            leftNumeric4.Size = new System.Drawing.Size(58, 21);
-            leftNumeric4.TabIndex = 4;
-            leftNumeric4.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            // 
-            // leftUnitLabel4
-            // 
-            leftUnitLabel4.Dock = System.Windows.Forms.DockStyle.Right;
-            leftUnitLabel4.Location = new System.Drawing.Point(91, 3);
-            leftUnitLabel4.Name = StringTable.Get(12768);
-            leftUnitLabel4.Size = new System.Drawing.Size(40, 21);
-            leftUnitLabel4.TabIndex = 2;
-            leftUnitLabel4.Text = StringTable.Get(16830);
-            leftUnitLabel4.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            // 
-            // leftCaptionLabel4
-            // 
-            leftCaptionLabel4.Dock = System.Windows.Forms.DockStyle.Left;
-            leftCaptionLabel4.Location = new System.Drawing.Point(3, 3);
-            leftCaptionLabel4.Name = StringTable.Get(13442);
-            leftCaptionLabel4.Size = new System.Drawing.Size(30, 21);
-            leftCaptionLabel4.TabIndex = 0;
-            leftCaptionLabel4.Text = StringTable.Get(16844);
-            leftCaptionLabel4.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            // 
-            // leftRowPanel3
-            // 
-            leftRowPanel3.Controls.Add(leftNumeric3);
-            leftRowPanel3.Controls.Add(leftUnitLabel3);
-            leftRowPanel3.Controls.Add(leftCaptionLabel3);
-            leftRowPanel3.Dock = System.Windows.Forms.DockStyle.Top;
-            leftRowPanel3.Location = new System.Drawing.Point(3, 71);
-            leftRowPanel3.Name = StringTable.Get(1188);
-            leftRowPanel3.Padding = new System.Windows.Forms.Padding(3);
-            leftRowPanel3.Size = new System.Drawing.Size(134, 27);
-            leftRowPanel3.TabIndex = 2;
-            // 
-            // leftNumeric3
-            // 
-            leftNumeric3.Dock = System.Windows.Forms.DockStyle.Fill;
-            leftNumeric3.Location = new System.Drawing.Point(33, 3);
-            leftNumeric3.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
-            leftNumeric3.Minimum = new decimal(new int[] { 999, 0, 0, -2147483648 });
-            leftNumeric3.Name = StringTable.Get(16852);
-            leftNumeric3.Size = new System.Drawing.Size(58, 21);
-            leftNumeric3.TabIndex = 4;
-            leftNumeric3.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            // 
-            // leftUnitLabel3
-            // 
-            leftUnitLabel3.Dock = System.Windows.Forms.DockStyle.Right;
-            leftUnitLabel3.Location = new System.Drawing.Point(91, 3);
-            leftUnitLabel3.Name = StringTable.Get(13012);
-            leftUnitLabel3.Size = new System.Drawing.Size(40, 21);
-            leftUnitLabel3.TabIndex = 2;
-            leftUnitLabel3.Text = StringTable.Get(16830);
-            leftUnitLabel3.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            // 
-            // leftCaptionLabel3
-            // 
-            leftCaptionLabel3.Dock = System.Windows.Forms.DockStyle.Left;
-            leftCaptionLabel3.Location = new System.Drawing.Point(3, 3);
-            leftCaptionLabel3.Name = StringTable.Get(12918);
-            leftCaptionLabel3.Size = new System.Drawing.Size(30, 21);
-            leftCaptionLabel3.TabIndex = 0;
-            leftCaptionLabel3.Text = StringTable.Get(16884);
-            leftCaptionLabel3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            // 
-            // leftRowPanel2
-            // 
-            leftRowPanel2.Controls.Add(leftNumeric2);
-            leftRowPanel2.Controls.Add(leftUnitLabel2);
-            leftRowPanel2.Controls.Add(leftCaptionLabel2);
-            leftRowPanel2.Dock = System.Windows.Forms.DockStyle.Top;
-            leftRowPanel2.Location = new System.Drawing.Point(3, 44);
-            leftRowPanel2.Name = StringTable.Get(1124);
-            leftRowPanel2.Padding = new System.Windows.Forms.Padding(3);
-            leftRowPanel2.Size = new System.Drawing.Size(134, 27);
-            leftRowPanel2.TabIndex = 1;
-            // 
-            // leftNumeric2
-            // 
-            leftNumeric2.Dock = System.Windows.Forms.DockStyle.Fill;
-            leftNumeric2.Location = new System.Drawing.Point(33, 3);
-            leftNumeric2.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
-            leftNumeric2.Minimum = new decimal(new int[] { 999, 0, 0, -2147483648 });
-            leftNumeric2.Name = StringTable.Get(16892);
-            leftNumeric2.Size = new System.Drawing.Size(58, 21);
-            leftNumeric2.TabIndex = 4;
-            leftNumeric2.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            // 
-            // leftUnitLabel2
-            // 
-            leftUnitLabel2.Dock = System.Windows.Forms.DockStyle.Right;
-            leftUnitLabel2.Location = new System.Drawing.Point(91, 3);
-            leftUnitLabel2.Name = StringTable.Get(1204);
-            leftUnitLabel2.Size = new System.Drawing.Size(40, 21);
-            leftUnitLabel2.TabIndex = 2;
-            leftUnitLabel2.Text = StringTable.Get(16830);
-            leftUnitLabel2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            // 
-            // leftCaptionLabel2
-            // 
-            leftCaptionLabel2.Dock = System.Windows.Forms.DockStyle.Left;
-            leftCaptionLabel2.Location = new System.Drawing.Point(3, 3);
-            leftCaptionLabel2.Name = StringTable.Get(13072);
-            leftCaptionLabel2.Size = new System.Drawing.Size(30, 21);
-            leftCaptionLabel2.TabIndex = 0;
-            leftCaptionLabel2.Text = StringTable.Get(16924);
-            leftCaptionLabel2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            // 
-            // leftRowPanel1
-            // 
-            leftRowPanel1.Controls.Add(leftNumeric1);
-            leftRowPanel1.Controls.Add(leftUnitLabel1);
-            leftRowPanel1.Controls.Add(leftCaptionLabel1);
-            leftRowPanel1.Dock = System.Windows.Forms.DockStyle.Top;
-            leftRowPanel1.Location = new System.Drawing.Point(3, 17);
-            leftRowPanel1.Name = StringTable.Get(820);
-            leftRowPanel1.Padding = new System.Windows.Forms.Padding(3);
-            leftRowPanel1.Size = new System.Drawing.Size(134, 27);
-            leftRowPanel1.TabIndex = 0;
-            // 
-            // leftNumeric1
-            // 
-            leftNumeric1.Dock = System.Windows.Forms.DockStyle.Fill;
-            leftNumeric1.Location = new System.Drawing.Point(33, 3);
-            leftNumeric1.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
-            leftNumeric1.Minimum = new decimal(new int[] { 999, 0, 0, -2147483648 });
-            leftNumeric1.Name = StringTable.Get(9392);
-            leftNumeric1.Size = new System.Drawing.Size(58, 21);
-            leftNumeric1.TabIndex = 3;
-            leftNumeric1.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            // 
-            // leftUnitLabel1
-            // 
-            leftUnitLabel1.Dock = System.Windows.Forms.DockStyle.Right;
-            leftUnitLabel1.Location = new System.Drawing.Point(91, 3);
-            leftUnitLabel1.Name = StringTable.Get(12970);
-            leftUnitLabel1.Size = new System.Drawing.Size(40, 21);
-            leftUnitLabel1.TabIndex = 2;
-            leftUnitLabel1.Text = StringTable.Get(16830);
-            leftUnitLabel1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            // 
-            // leftCaptionLabel1
-            // 
-            leftCaptionLabel1.Dock = System.Windows.Forms.DockStyle.Left;
-            leftCaptionLabel1.Location = new System.Drawing.Point(3, 3);
-            leftCaptionLabel1.Name = StringTable.Get(374);
-            leftCaptionLabel1.Size = new System.Drawing.Size(30, 21);
-            leftCaptionLabel1.TabIndex = 0;
-            leftCaptionLabel1.Text = StringTable.Get(16932);
-            leftCaptionLabel1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            // 
-            // rightGroupBox
-            // 
-            rightGroupBox.Controls.Add(rightRowPanel4);
-            rightGroupBox.Controls.Add(rightRowPanel3);
-            rightGroupBox.Controls.Add(rightRowPanel2);
-            rightGroupBox.Controls.Add(rightRowPanel1);
-            rightGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
-            rightGroupBox.Location = new System.Drawing.Point(144, 4);
-            rightGroupBox.Name = StringTable.Get(12690);
-            rightGroupBox.Size = new System.Drawing.Size(140, 128);
-            rightGroupBox.TabIndex = 1;
-            rightGroupBox.TabStop = false;
-            rightGroupBox.Text = StringTable.Get(16940);
-            // 
-            // rightRowPanel4
-            // 
-            rightRowPanel4.Controls.Add(rightNumeric4);
-            rightRowPanel4.Controls.Add(rightUnitLabel4);
-            rightRowPanel4.Controls.Add(rightCaptionLabel4);
-            rightRowPanel4.Dock = System.Windows.Forms.DockStyle.Fill;
-            rightRowPanel4.Location = new System.Drawing.Point(3, 98);
-            rightRowPanel4.Name = StringTable.Get(16952);
-            rightRowPanel4.Padding = new System.Windows.Forms.Padding(3);
-            rightRowPanel4.Size = new System.Drawing.Size(134, 27);
-            rightRowPanel4.TabIndex = 4;
-            // 
-            // rightNumeric4
-            // 
-            rightNumeric4.Dock = System.Windows.Forms.DockStyle.Fill;
-            rightNumeric4.Location = new System.Drawing.Point(33, 3);
-            rightNumeric4.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
-            rightNumeric4.Minimum = new decimal(new int[] { 999, 0, 0, -2147483648 });
-            rightNumeric4.Name = StringTable.Get(16968);
-            rightNumeric4.Size = new System.Drawing.Size(58, 21);
-            rightNumeric4.TabIndex = 5;
-            rightNumeric4.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            rightNumeric4.Value = new decimal(new int[] { 11, 0, 0, 65536 });
-            // 
-            // rightUnitLabel4
-            // 
-            rightUnitLabel4.Dock = System.Windows.Forms.DockStyle.Right;
-            rightUnitLabel4.Location = new System.Drawing.Point(91, 3);
-            rightUnitLabel4.Name = StringTable.Get(17000);
-            rightUnitLabel4.Size = new System.Drawing.Size(40, 21);
-            rightUnitLabel4.TabIndex = 2;
-            rightUnitLabel4.Text = StringTable.Get(16830);
-            rightUnitLabel4.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            // 
-            // rightCaptionLabel4
-            // 
-            rightCaptionLabel4.Dock = System.Windows.Forms.DockStyle.Left;
-            rightCaptionLabel4.Location = new System.Drawing.Point(3, 3);
-            rightCaptionLabel4.Name = StringTable.Get(17018);
-            rightCaptionLabel4.Size = new System.Drawing.Size(30, 21);
-            rightCaptionLabel4.TabIndex = 0;
-            rightCaptionLabel4.Text = StringTable.Get(16844);
-            rightCaptionLabel4.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            // 
-            // rightRowPanel3
-            // 
-            rightRowPanel3.Controls.Add(rightNumeric3);
-            rightRowPanel3.Controls.Add(rightUnitLabel3);
-            rightRowPanel3.Controls.Add(rightCaptionLabel3);
-            rightRowPanel3.Dock = System.Windows.Forms.DockStyle.Top;
-            rightRowPanel3.Location = new System.Drawing.Point(3, 71);
-            rightRowPanel3.Name = StringTable.Get(836);
-            rightRowPanel3.Padding = new System.Windows.Forms.Padding(3);
-            rightRowPanel3.Size = new System.Drawing.Size(134, 27);
-            rightRowPanel3.TabIndex = 3;
-            // 
-            // rightNumeric3
-            // 
-            rightNumeric3.Dock = System.Windows.Forms.DockStyle.Fill;
-            rightNumeric3.Location = new System.Drawing.Point(33, 3);
-            rightNumeric3.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
-            rightNumeric3.Minimum = new decimal(new int[] { 999, 0, 0, -2147483648 });
-            rightNumeric3.Name = StringTable.Get(17036);
-            rightNumeric3.Size = new System.Drawing.Size(58, 21);
-            rightNumeric3.TabIndex = 5;
-            rightNumeric3.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            // 
-            // rightUnitLabel3
-            // 
-            rightUnitLabel3.Dock = System.Windows.Forms.DockStyle.Right;
-            rightUnitLabel3.Location = new System.Drawing.Point(91, 3);
-            rightUnitLabel3.Name = StringTable.Get(17068);
-            rightUnitLabel3.Size = new System.Drawing.Size(40, 21);
-            rightUnitLabel3.TabIndex = 2;
-            rightUnitLabel3.Text = StringTable.Get(16830);
-            rightUnitLabel3.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            // 
-            // rightCaptionLabel3
-            // 
-            rightCaptionLabel3.Dock = System.Windows.Forms.DockStyle.Left;
-            rightCaptionLabel3.Location = new System.Drawing.Point(3, 3);
-            rightCaptionLabel3.Name = StringTable.Get(17086);
-            rightCaptionLabel3.Size = new System.Drawing.Size(30, 21);
-            rightCaptionLabel3.TabIndex = 0;
-            rightCaptionLabel3.Text = StringTable.Get(16884);
-            rightCaptionLabel3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            // 
-            // rightRowPanel2
-            // 
-            rightRowPanel2.Controls.Add(rightNumeric2);
-            rightRowPanel2.Controls.Add(rightUnitLabel2);
-            rightRowPanel2.Controls.Add(rightCaptionLabel2);
-            rightRowPanel2.Dock = System.Windows.Forms.DockStyle.Top;
-            rightRowPanel2.Location = new System.Drawing.Point(3, 44);
-            rightRowPanel2.Name = StringTable.Get(1140);
-            rightRowPanel2.Padding = new System.Windows.Forms.Padding(3);
-            rightRowPanel2.Size = new System.Drawing.Size(134, 27);
-            rightRowPanel2.TabIndex = 2;
-            // 
-            // rightNumeric2
-            // 
-            rightNumeric2.Dock = System.Windows.Forms.DockStyle.Fill;
-            rightNumeric2.Location = new System.Drawing.Point(33, 3);
-            rightNumeric2.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
-            rightNumeric2.Minimum = new decimal(new int[] { 999, 0, 0, -2147483648 });
-            rightNumeric2.Name = StringTable.Get(17104);
-            rightNumeric2.Size = new System.Drawing.Size(58, 21);
-            rightNumeric2.TabIndex = 5;
-            rightNumeric2.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            // 
-            // rightUnitLabel2
-            // 
-            rightUnitLabel2.Dock = System.Windows.Forms.DockStyle.Right;
-            rightUnitLabel2.Location = new System.Drawing.Point(91, 3);
-            rightUnitLabel2.Name = StringTable.Get(17136);
-            rightUnitLabel2.Size = new System.Drawing.Size(40, 21);
-            rightUnitLabel2.TabIndex = 2;
-            rightUnitLabel2.Text = StringTable.Get(16830);
-            rightUnitLabel2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            // 
-            // rightCaptionLabel2
-            // 
-            rightCaptionLabel2.Dock = System.Windows.Forms.DockStyle.Left;
-            rightCaptionLabel2.Location = new System.Drawing.Point(3, 3);
-            rightCaptionLabel2.Name = StringTable.Get(17154);
-            rightCaptionLabel2.Size = new System.Drawing.Size(30, 21);
-            rightCaptionLabel2.TabIndex = 0;
-            rightCaptionLabel2.Text = StringTable.Get(16924);
-            rightCaptionLabel2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            // 
-            // rightRowPanel1
-            // 
-            rightRowPanel1.Controls.Add(rightNumeric1);
-            rightRowPanel1.Controls.Add(rightUnitLabel1);
-            rightRowPanel1.Controls.Add(rightCaptionLabel1);
-            rightRowPanel1.Dock = System.Windows.Forms.DockStyle.Top;
-            rightRowPanel1.Location = new System.Drawing.Point(3, 17);
-            rightRowPanel1.Name = StringTable.Get(1156);
-            rightRowPanel1.Padding = new System.Windows.Forms.Padding(3);
-            rightRowPanel1.Size = new System.Drawing.Size(134, 27);
-            rightRowPanel1.TabIndex = 1;
-            // 
-            // rightNumeric1
-            // 
-            rightNumeric1.Dock = System.Windows.Forms.DockStyle.Fill;
-            rightNumeric1.Location = new System.Drawing.Point(33, 3);
-            rightNumeric1.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
-            rightNumeric1.Minimum = new decimal(new int[] { 999, 0, 0, -2147483648 });
-            rightNumeric1.Name = StringTable.Get(17172);
-            rightNumeric1.Size = new System.Drawing.Size(58, 21);
-            rightNumeric1.TabIndex = 4;
-            rightNumeric1.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            // 
-            // rightUnitLabel1
-            // 
-            rightUnitLabel1.Dock = System.Windows.Forms.DockStyle.Right;
-            rightUnitLabel1.Location = new System.Drawing.Point(91, 3);
-            rightUnitLabel1.Name = StringTable.Get(11948);
-            rightUnitLabel1.Size = new System.Drawing.Size(40, 21);
-            rightUnitLabel1.TabIndex = 2;
-            rightUnitLabel1.Text = StringTable.Get(16830);
-            rightUnitLabel1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            // 
-            // rightCaptionLabel1
-            // 
-            rightCaptionLabel1.Dock = System.Windows.Forms.DockStyle.Left;
-            rightCaptionLabel1.Location = new System.Drawing.Point(3, 3);
-            rightCaptionLabel1.Name = StringTable.Get(17204);
-            rightCaptionLabel1.Size = new System.Drawing.Size(30, 21);
-            rightCaptionLabel1.TabIndex = 0;
-            rightCaptionLabel1.Text = StringTable.Get(16932);
-            rightCaptionLabel1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // windowMarginGroupBox
+            // 
+            windowMarginGroupBox.Controls.Add(windowMarginRightPanel);
+            windowMarginGroupBox.Controls.Add(windowMarginLeftPanel);
+            windowMarginGroupBox.Controls.Add(windowMarginBottomPanel);
+            windowMarginGroupBox.Controls.Add(windowMarginTopPanel);
+            windowMarginGroupBox.Dock = System.Windows.Forms.DockStyle.Left;
+            windowMarginGroupBox.Location = new System.Drawing.Point(4, 4);
+            windowMarginGroupBox.Name = StringTable.Get(9258);
+            windowMarginGroupBox.Size = new System.Drawing.Size(140, 128);
+            windowMarginGroupBox.TabIndex = 0;
+            windowMarginGroupBox.TabStop = false;
+            windowMarginGroupBox.Text = StringTable.Get(16786);
+            // 
+            // windowMarginRightPanel
+            // 
+            windowMarginRightPanel.Controls.Add(windowMarginRightNumeric);
+            windowMarginRightPanel.Controls.Add(windowMarginRightUnitLabel);
+            windowMarginRightPanel.Controls.Add(windowMarginRightCaptionLabel);
+            windowMarginRightPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            windowMarginRightPanel.Location = new System.Drawing.Point(3, 98);
+            windowMarginRightPanel.Name = StringTable.Get(1172);
+            windowMarginRightPanel.Padding = new System.Windows.Forms.Padding(3);
+            windowMarginRightPanel.Size = new System.Drawing.Size(134, 27);
+            windowMarginRightPanel.TabIndex = 3;
+            // 
+            // windowMarginRightNumeric
+            // 
+            windowMarginRightNumeric.Dock = System.Windows.Forms.DockStyle.Fill;
+            windowMarginRightNumeric.Location = new System.Drawing.Point(33, 3);
+            windowMarginRightNumeric.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
+            windowMarginRightNumeric.Minimum = new decimal(new int[] { 999, 0, 0, -2147483648 });
+            windowMarginRightNumeric.Name = StringTable.Get(16798);
+            windowMarginRightNumeric.Size = new System.Drawing.Size(58, 21);
+            windowMarginRightNumeric.TabIndex = 4;
+            windowMarginRightNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            // 
+            // windowMarginRightUnitLabel
+            // 
+            windowMarginRightUnitLabel.Dock = System.Windows.Forms.DockStyle.Right;
+            windowMarginRightUnitLabel.Location = new System.Drawing.Point(91, 3);
+            windowMarginRightUnitLabel.Name = StringTable.Get(12768);
+            windowMarginRightUnitLabel.Size = new System.Drawing.Size(40, 21);
+            windowMarginRightUnitLabel.TabIndex = 2;
+            windowMarginRightUnitLabel.Text = StringTable.Get(16830);
+            windowMarginRightUnitLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // windowMarginRightCaptionLabel
+            // 
+            windowMarginRightCaptionLabel.Dock = System.Windows.Forms.DockStyle.Left;
+            windowMarginRightCaptionLabel.Location = new System.Drawing.Point(3, 3);
+            windowMarginRightCaptionLabel.Name = StringTable.Get(13442);
+            windowMarginRightCaptionLabel.Size = new System.Drawing.Size(30, 21);
+            windowMarginRightCaptionLabel.TabIndex = 0;
+            windowMarginRightCaptionLabel.Text = StringTable.Get(16844);
+            windowMarginRightCaptionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // windowMarginLeftPanel
+            // 
+            windowMarginLeftPanel.Controls.Add(windowMarginLeftNumeric);
+            windowMarginLeftPanel.Controls.Add(windowMarginLeftUnitLabel);
+            windowMarginLeftPanel.Controls.Add(windowMarginLeftCaptionLabel);
+            windowMarginLeftPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            windowMarginLeftPanel.Location = new System.Drawing.Point(3, 71);
+            windowMarginLeftPanel.Name = StringTable.Get(1188);
+            windowMarginLeftPanel.Padding = new System.Windows.Forms.Padding(3);
+            windowMarginLeftPanel.Size = new System.Drawing.Size(134, 27);
+            windowMarginLeftPanel.TabIndex = 2;
+            // 
+            // windowMarginLeftNumeric
+            // 
+            windowMarginLeftNumeric.Dock = System.Windows.Forms.DockStyle.Fill;
+            windowMarginLeftNumeric.Location = new System.Drawing.Point(33, 3);
+            windowMarginLeftNumeric.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
+            windowMarginLeftNumeric.Minimum = new decimal(new int[] { 999, 0, 0, -2147483648 });
+            windowMarginLeftNumeric.Name = StringTable.Get(16852);
+            windowMarginLeftNumeric.Size = new System.Drawing.Size(58, 21);
+            windowMarginLeftNumeric.TabIndex = 4;
+            windowMarginLeftNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            // 
+            // windowMarginLeftUnitLabel
+            // 
+            windowMarginLeftUnitLabel.Dock = System.Windows.Forms.DockStyle.Right;
+            windowMarginLeftUnitLabel.Location = new System.Drawing.Point(91, 3);
+            windowMarginLeftUnitLabel.Name = StringTable.Get(13012);
+            windowMarginLeftUnitLabel.Size = new System.Drawing.Size(40, 21);
+            windowMarginLeftUnitLabel.TabIndex = 2;
+            windowMarginLeftUnitLabel.Text = StringTable.Get(16830);
+            windowMarginLeftUnitLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // windowMarginLeftCaptionLabel
+            // 
+            windowMarginLeftCaptionLabel.Dock = System.Windows.Forms.DockStyle.Left;
+            windowMarginLeftCaptionLabel.Location = new System.Drawing.Point(3, 3);
+            windowMarginLeftCaptionLabel.Name = StringTable.Get(12918);
+            windowMarginLeftCaptionLabel.Size = new System.Drawing.Size(30, 21);
+            windowMarginLeftCaptionLabel.TabIndex = 0;
+            windowMarginLeftCaptionLabel.Text = StringTable.Get(16884);
+            windowMarginLeftCaptionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // windowMarginBottomPanel
+            // 
+            windowMarginBottomPanel.Controls.Add(windowMarginBottomNumeric);
+            windowMarginBottomPanel.Controls.Add(windowMarginBottomUnitLabel);
+            windowMarginBottomPanel.Controls.Add(windowMarginBottomCaptionLabel);
+            windowMarginBottomPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            windowMarginBottomPanel.Location = new System.Drawing.Point(3, 44);
+            windowMarginBottomPanel.Name = StringTable.Get(1124);
+            windowMarginBottomPanel.Padding = new System.Windows.Forms.Padding(3);
+            windowMarginBottomPanel.Size = new System.Drawing.Size(134, 27);
+            windowMarginBottomPanel.TabIndex = 1;
+            // 
+            // windowMarginBottomNumeric
+            // 
+            windowMarginBottomNumeric.Dock = System.Windows.Forms.DockStyle.Fill;
+            windowMarginBottomNumeric.Location = new System.Drawing.Point(33, 3);
+            windowMarginBottomNumeric.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
+            windowMarginBottomNumeric.Minimum = new decimal(new int[] { 999, 0, 0, -2147483648 });
+            windowMarginBottomNumeric.Name = StringTable.Get(16892);
+            windowMarginBottomNumeric.Size = new System.Drawing.Size(58, 21);
+            windowMarginBottomNumeric.TabIndex = 4;
+            windowMarginBottomNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            // 
+            // windowMarginBottomUnitLabel
+            // 
+            windowMarginBottomUnitLabel.Dock = System.Windows.Forms.DockStyle.Right;
+            windowMarginBottomUnitLabel.Location = new System.Drawing.Point(91, 3);
+            windowMarginBottomUnitLabel.Name = StringTable.Get(1204);
+            windowMarginBottomUnitLabel.Size = new System.Drawing.Size(40, 21);
+            windowMarginBottomUnitLabel.TabIndex = 2;
+            windowMarginBottomUnitLabel.Text = StringTable.Get(16830);
+            windowMarginBottomUnitLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // windowMarginBottomCaptionLabel
+            // 
+            windowMarginBottomCaptionLabel.Dock = System.Windows.Forms.DockStyle.Left;
+            windowMarginBottomCaptionLabel.Location = new System.Drawing.Point(3, 3);
+            windowMarginBottomCaptionLabel.Name = StringTable.Get(13072);
+            windowMarginBottomCaptionLabel.Size = new System.Drawing.Size(30, 21);
+            windowMarginBottomCaptionLabel.TabIndex = 0;
+            windowMarginBottomCaptionLabel.Text = StringTable.Get(16924);
+            windowMarginBottomCaptionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // windowMarginTopPanel
+            // 
+            windowMarginTopPanel.Controls.Add(windowMarginTopNumeric);
+            windowMarginTopPanel.Controls.Add(windowMarginTopUnitLabel);
+            windowMarginTopPanel.Controls.Add(windowMarginTopCaptionLabel);
+            windowMarginTopPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            windowMarginTopPanel.Location = new System.Drawing.Point(3, 17);
+            windowMarginTopPanel.Name = StringTable.Get(820);
+            windowMarginTopPanel.Padding = new System.Windows.Forms.Padding(3);
+            windowMarginTopPanel.Size = new System.Drawing.Size(134, 27);
+            windowMarginTopPanel.TabIndex = 0;
+            // 
+            // windowMarginTopNumeric
+            // 
+            windowMarginTopNumeric.Dock = System.Windows.Forms.DockStyle.Fill;
+            windowMarginTopNumeric.Location = new System.Drawing.Point(33, 3);
+            windowMarginTopNumeric.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
+            windowMarginTopNumeric.Minimum = new decimal(new int[] { 999, 0, 0, -2147483648 });
+            windowMarginTopNumeric.Name = StringTable.Get(9392);
+            windowMarginTopNumeric.Size = new System.Drawing.Size(58, 21);
+            windowMarginTopNumeric.TabIndex = 3;
+            windowMarginTopNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            // 
+            // windowMarginTopUnitLabel
+            // 
+            windowMarginTopUnitLabel.Dock = System.Windows.Forms.DockStyle.Right;
+            windowMarginTopUnitLabel.Location = new System.Drawing.Point(91, 3);
+            windowMarginTopUnitLabel.Name = StringTable.Get(12970);
+            windowMarginTopUnitLabel.Size = new System.Drawing.Size(40, 21);
+            windowMarginTopUnitLabel.TabIndex = 2;
+            windowMarginTopUnitLabel.Text = StringTable.Get(16830);
+            windowMarginTopUnitLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // windowMarginTopCaptionLabel
+            // 
+            windowMarginTopCaptionLabel.Dock = System.Windows.Forms.DockStyle.Left;
+            windowMarginTopCaptionLabel.Location = new System.Drawing.Point(3, 3);
+            windowMarginTopCaptionLabel.Name = StringTable.Get(374);
+            windowMarginTopCaptionLabel.Size = new System.Drawing.Size(30, 21);
+            windowMarginTopCaptionLabel.TabIndex = 0;
+            windowMarginTopCaptionLabel.Text = StringTable.Get(16932);
+            windowMarginTopCaptionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // paperMarginGroupBox
+            // 
+            paperMarginGroupBox.Controls.Add(paperMarginRightPanel);
+            paperMarginGroupBox.Controls.Add(paperMarginLeftPanel);
+            paperMarginGroupBox.Controls.Add(paperMarginBottomPanel);
+            paperMarginGroupBox.Controls.Add(paperMarginTopPanel);
+            paperMarginGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            paperMarginGroupBox.Location = new System.Drawing.Point(144, 4);
+            paperMarginGroupBox.Name = StringTable.Get(12690);
+            paperMarginGroupBox.Size = new System.Drawing.Size(140, 128);
+            paperMarginGroupBox.TabIndex = 1;
+            paperMarginGroupBox.TabStop = false;
+            paperMarginGroupBox.Text = StringTable.Get(16940);
+            // 
+            // paperMarginRightPanel
+            // 
+            paperMarginRightPanel.Controls.Add(paperMarginRightNumeric);
+            paperMarginRightPanel.Controls.Add(paperMarginRightUnitLabel);
+            paperMarginRightPanel.Controls.Add(paperMarginRightCaptionLabel);
+            paperMarginRightPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            paperMarginRightPanel.Location = new System.Drawing.Point(3, 98);
+            paperMarginRightPanel.Name = StringTable.Get(16952);
+            paperMarginRightPanel.Padding = new System.Windows.Forms.Padding(3);
+            paperMarginRightPanel.Size = new System.Drawing.Size(134, 27);
+            paperMarginRightPanel.TabIndex = 4;
+            // 
+            // paperMarginRightNumeric
+            // 
+            paperMarginRightNumeric.Dock = System.Windows.Forms.DockStyle.Fill;
+            paperMarginRightNumeric.Location = new System.Drawing.Point(33, 3);
+            paperMarginRightNumeric.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
+            paperMarginRightNumeric.Minimum = new decimal(new int[] { 999, 0, 0, -2147483648 });
+            paperMarginRightNumeric.Name = StringTable.Get(16968);
+            paperMarginRightNumeric.Size = new System.Drawing.Size(58, 21);
+            paperMarginRightNumeric.TabIndex = 5;
+            paperMarginRightNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            paperMarginRightNumeric.Value = new decimal(new int[] { 11, 0, 0, 65536 });
+            // 
+            // paperMarginRightUnitLabel
+            // 
+            paperMarginRightUnitLabel.Dock = System.Windows.Forms.DockStyle.Right;
+            paperMarginRightUnitLabel.Location = new System.Drawing.Point(91, 3);
+            paperMarginRightUnitLabel.Name = StringTable.Get(17000);
+            paperMarginRightUnitLabel.Size = new System.Drawing.Size(40, 21);
+            paperMarginRightUnitLabel.TabIndex = 2;
+            paperMarginRightUnitLabel.Text = StringTable.Get(16830);
+            paperMarginRightUnitLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // paperMarginRightCaptionLabel
+            // 
+            paperMarginRightCaptionLabel.Dock = System.Windows.Forms.DockStyle.Left;
+            paperMarginRightCaptionLabel.Location = new System.Drawing.Point(3, 3);
+            paperMarginRightCaptionLabel.Name = StringTable.Get(17018);
+            paperMarginRightCaptionLabel.Size = new System.Drawing.Size(30, 21);
+            paperMarginRightCaptionLabel.TabIndex = 0;
+            paperMarginRightCaptionLabel.Text = StringTable.Get(16844);
+            paperMarginRightCaptionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // paperMarginLeftPanel
+            // 
+            paperMarginLeftPanel.Controls.Add(paperMarginLeftNumeric);
+            paperMarginLeftPanel.Controls.Add(paperMarginLeftUnitLabel);
+            paperMarginLeftPanel.Controls.Add(paperMarginLeftCaptionLabel);
+            paperMarginLeftPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            paperMarginLeftPanel.Location = new System.Drawing.Point(3, 71);
+            paperMarginLeftPanel.Name = StringTable.Get(836);
+            paperMarginLeftPanel.Padding = new System.Windows.Forms.Padding(3);
+            paperMarginLeftPanel.Size = new System.Drawing.Size(134, 27);
+            paperMarginLeftPanel.TabIndex = 3;
+            // 
+            // paperMarginLeftNumeric
+            // 
+            paperMarginLeftNumeric.Dock = System.Windows.Forms.DockStyle.Fill;
+            paperMarginLeftNumeric.Location = new System.Drawing.Point(33, 3);
+            paperMarginLeftNumeric.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
+            paperMarginLeftNumeric.Minimum = new decimal(new int[] { 999, 0, 0, -2147483648 });
+            paperMarginLeftNumeric.Name = StringTable.Get(17036);
+            paperMarginLeftNumeric.Size = new System.Drawing.Size(58, 21);
+            paperMarginLeftNumeric.TabIndex = 5;
+            paperMarginLeftNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            // 
+            // paperMarginLeftUnitLabel
+            // 
+            paperMarginLeftUnitLabel.Dock = System.Windows.Forms.DockStyle.Right;
+            paperMarginLeftUnitLabel.Location = new System.Drawing.Point(91, 3);
+            paperMarginLeftUnitLabel.Name = StringTable.Get(17068);
+            paperMarginLeftUnitLabel.Size = new System.Drawing.Size(40, 21);
+            paperMarginLeftUnitLabel.TabIndex = 2;
+            paperMarginLeftUnitLabel.Text = StringTable.Get(16830);
+            paperMarginLeftUnitLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // paperMarginLeftCaptionLabel
+            // 
+            paperMarginLeftCaptionLabel.Dock = System.Windows.Forms.DockStyle.Left;
+            paperMarginLeftCaptionLabel.Location = new System.Drawing.Point(3, 3);
+            paperMarginLeftCaptionLabel.Name = StringTable.Get(17086);
+            paperMarginLeftCaptionLabel.Size = new System.Drawing.Size(30, 21);
+            paperMarginLeftCaptionLabel.TabIndex = 0;
+            paperMarginLeftCaptionLabel.Text = StringTable.Get(16884);
+            paperMarginLeftCaptionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // paperMarginBottomPanel
+            // 
+            paperMarginBottomPanel.Controls.Add(paperMarginBottomNumeric);
+            paperMarginBottomPanel.Controls.Add(paperMarginBottomUnitLabel);
+            paperMarginBottomPanel.Controls.Add(paperMarginBottomCaptionLabel);
+            paperMarginBottomPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            paperMarginBottomPanel.Location = new System.Drawing.Point(3, 44);
+            paperMarginBottomPanel.Name = StringTable.Get(1140);
+            paperMarginBottomPanel.Padding = new System.Windows.Forms.Padding(3);
+            paperMarginBottomPanel.Size = new System.Drawing.Size(134, 27);
+            paperMarginBottomPanel.TabIndex = 2;
+            // 
+            // paperMarginBottomNumeric
+            // 
+            paperMarginBottomNumeric.Dock = System.Windows.Forms.DockStyle.Fill;
+            paperMarginBottomNumeric.Location = new System.Drawing.Point(33, 3);
+            paperMarginBottomNumeric.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
+            paperMarginBottomNumeric.Minimum = new decimal(new int[] { 999, 0, 0, -2147483648 });
+            paperMarginBottomNumeric.Name = StringTable.Get(17104);
+            paperMarginBottomNumeric.Size = new System.Drawing.Size(58, 21);
+            paperMarginBottomNumeric.TabIndex = 5;
+            paperMarginBottomNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            // 
+            // paperMarginBottomUnitLabel
+            // 
+            paperMarginBottomUnitLabel.Dock = System.Windows.Forms.DockStyle.Right;
+            paperMarginBottomUnitLabel.Location = new System.Drawing.Point(91, 3);
+            paperMarginBottomUnitLabel.Name = StringTable.Get(17136);
+            paperMarginBottomUnitLabel.Size = new System.Drawing.Size(40, 21);
+            paperMarginBottomUnitLabel.TabIndex = 2;
+            paperMarginBottomUnitLabel.Text = StringTable.Get(16830);
+            paperMarginBottomUnitLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // paperMarginBottomCaptionLabel
+            // 
+            paperMarginBottomCaptionLabel.Dock = System.Windows.Forms.DockStyle.Left;
+            paperMarginBottomCaptionLabel.Location = new System.Drawing.Point(3, 3);
+            paperMarginBottomCaptionLabel.Name = StringTable.Get(17154);
+            paperMarginBottomCaptionLabel.Size = new System.Drawing.Size(30, 21);
+            paperMarginBottomCaptionLabel.TabIndex = 0;
+            paperMarginBottomCaptionLabel.Text = StringTable.Get(16924);
+            paperMarginBottomCaptionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // paperMarginTopPanel
+            // 
+            paperMarginTopPanel.Controls.Add(paperMarginTopNumeric);
+            paperMarginTopPanel.Controls.Add(paperMarginTopUnitLabel);
+            paperMarginTopPanel.Controls.Add(paperMarginTopCaptionLabel);
+            paperMarginTopPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            paperMarginTopPanel.Location = new System.Drawing.Point(3, 17);
+            paperMarginTopPanel.Name = StringTable.Get(1156);
+            paperMarginTopPanel.Padding = new System.Windows.Forms.Padding(3);
+            paperMarginTopPanel.Size = new System.Drawing.Size(134, 27);
+            paperMarginTopPanel.TabIndex = 1;
+            // 
+            // paperMarginTopNumeric
+            // 
+            paperMarginTopNumeric.Dock = System.Windows.Forms.DockStyle.Fill;
+            paperMarginTopNumeric.Location = new System.Drawing.Point(33, 3);
+            paperMarginTopNumeric.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
+            paperMarginTopNumeric.Minimum = new decimal(new int[] { 999, 0, 0, -2147483648 });
+            paperMarginTopNumeric.Name = StringTable.Get(17172);
+            paperMarginTopNumeric.Size = new System.Drawing.Size(58, 21);
+            paperMarginTopNumeric.TabIndex = 4;
+            paperMarginTopNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            // 
+            // paperMarginTopUnitLabel
+            // 
+            paperMarginTopUnitLabel.Dock = System.Windows.Forms.DockStyle.Right;
+            paperMarginTopUnitLabel.Location = new System.Drawing.Point(91, 3);
+            paperMarginTopUnitLabel.Name = StringTable.Get(11948);
+            paperMarginTopUnitLabel.Size = new System.Drawing.Size(40, 21);
+            paperMarginTopUnitLabel.TabIndex = 2;
+            paperMarginTopUnitLabel.Text = StringTable.Get(16830);
+            paperMarginTopUnitLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // paperMarginTopCaptionLabel
+            // 
+            paperMarginTopCaptionLabel.Dock = System.Windows.Forms.DockStyle.Left;
+            paperMarginTopCaptionLabel.Location = new System.Drawing.Point(3, 3);
+            paperMarginTopCaptionLabel.Name = StringTable.Get(17204);
+            paperMarginTopCaptionLabel.Size = new System.Drawing.Size(30, 21);
+            paperMarginTopCaptionLabel.TabIndex = 0;
+            paperMarginTopCaptionLabel.Text = StringTable.Get(16932);
+            paperMarginTopCaptionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // noteLabel
             // 
@@ -546,8 +546,8 @@ namespace CalsaTra
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(288, 266);
-            Controls.Add(rightGroupBox);
-            Controls.Add(leftGroupBox);
+            Controls.Add(paperMarginGroupBox);
+            Controls.Add(windowMarginGroupBox);
             Controls.Add(noteLabel);
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             MaximizeBox = false;
@@ -559,24 +559,24 @@ namespace CalsaTra
             StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             Text = StringTable.Get(17512);
             FormClosing += new System.Windows.Forms.FormClosingEventHandler(PageMargin_FormClosing);
-            leftGroupBox.ResumeLayout(false);
-            leftRowPanel4.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(leftNumeric4)).EndInit();
-            leftRowPanel3.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(leftNumeric3)).EndInit();
-            leftRowPanel2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(leftNumeric2)).EndInit();
-            leftRowPanel1.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(leftNumeric1)).EndInit();
-            rightGroupBox.ResumeLayout(false);
-            rightRowPanel4.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(rightNumeric4)).EndInit();
-            rightRowPanel3.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(rightNumeric3)).EndInit();
-            rightRowPanel2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(rightNumeric2)).EndInit();
-            rightRowPanel1.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(rightNumeric1)).EndInit();
+            windowMarginGroupBox.ResumeLayout(false);
+            windowMarginRightPanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(windowMarginRightNumeric)).EndInit();
+            windowMarginLeftPanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(windowMarginLeftNumeric)).EndInit();
+            windowMarginBottomPanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(windowMarginBottomNumeric)).EndInit();
+            windowMarginTopPanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(windowMarginTopNumeric)).EndInit();
+            paperMarginGroupBox.ResumeLayout(false);
+            paperMarginRightPanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(paperMarginRightNumeric)).EndInit();
+            paperMarginLeftPanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(paperMarginLeftNumeric)).EndInit();
+            paperMarginBottomPanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(paperMarginBottomNumeric)).EndInit();
+            paperMarginTopPanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(paperMarginTopNumeric)).EndInit();
             ResumeLayout(false);
         }
 

@@ -118,7 +118,7 @@ namespace CalsaTra.Tests
             {
                 Cad.Start(Sample);
                 decimal[] margins = { 1, 2, 3, 4, -5, 6, 7, 8 }, shown = null;
-                string[] boxes = { "leftNumeric1", "leftNumeric2", "leftNumeric3", "leftNumeric4", "rightNumeric1", "rightNumeric2", "rightNumeric3", "rightNumeric4" };
+                string[] boxes = { "windowMarginTopNumeric", "windowMarginBottomNumeric", "windowMarginLeftNumeric", "windowMarginRightNumeric", "paperMarginTopNumeric", "paperMarginBottomNumeric", "paperMarginLeftNumeric", "paperMarginRightNumeric" };
                 Action<Action<Form>> inMargins = act => InPrint(p =>
                 {
                     Cad.OnDialog<PageMargin>(m =>
