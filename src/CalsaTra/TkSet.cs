@@ -38,10 +38,10 @@ namespace CalsaTra
         private Panel panelSeg1;
         private Label labelSegNo;
         private DataGridViewButtonColumn columnInput;
-        private DataGridViewTextBoxColumn columnX;
-        private DataGridViewTextBoxColumn columnY;
-        private DataGridViewTextBoxColumn columnDepth;
-        private DataGridViewTextBoxColumn columnHeight;
+        private DataGridViewTextBoxColumn columnMinX;
+        private DataGridViewTextBoxColumn columnMinY;
+        private DataGridViewTextBoxColumn columnMaxX;
+        private DataGridViewTextBoxColumn columnMaxY;
 
         /// <summary>
         /// Null when the drawing failed to open in the constructor.
@@ -94,10 +94,10 @@ namespace CalsaTra
             this.panelSeg1 = new Panel();
             this.labelSegNo = new Label();
             this.columnInput = new DataGridViewButtonColumn();
-            this.columnX = new DataGridViewTextBoxColumn();
-            this.columnY = new DataGridViewTextBoxColumn();
-            this.columnDepth = new DataGridViewTextBoxColumn();
-            this.columnHeight = new DataGridViewTextBoxColumn();
+            this.columnMinX = new DataGridViewTextBoxColumn();
+            this.columnMinY = new DataGridViewTextBoxColumn();
+            this.columnMaxX = new DataGridViewTextBoxColumn();
+            this.columnMaxY = new DataGridViewTextBoxColumn();
             this.panelTop.SuspendLayout();
             this.panelNameBox.SuspendLayout();
             this.panelButtons.SuspendLayout();
@@ -275,10 +275,10 @@ namespace CalsaTra
             this.gridRegions.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             this.gridRegions.Columns.AddRange(new DataGridViewColumn[] {
             this.columnInput,
-            this.columnX,
-            this.columnY,
-            this.columnDepth,
-            this.columnHeight});
+            this.columnMinX,
+            this.columnMinY,
+            this.columnMaxX,
+            this.columnMaxY});
             this.gridRegions.Dock = DockStyle.Fill;
             this.gridRegions.Location = new System.Drawing.Point(2, 31);
             this.gridRegions.MultiSelect = false;
@@ -379,65 +379,65 @@ namespace CalsaTra
             this.columnInput.Resizable = DataGridViewTriState.False;
             this.columnInput.Width = 60;
             //
-            // columnX
+            // columnMinX
             //
-            this.columnX.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+            this.columnMinX.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
             DataGridViewCellStyle dataGridViewCellStyle3 = new DataGridViewCellStyle();
             dataGridViewCellStyle3.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle3.Format = "F3";
             dataGridViewCellStyle3.NullValue = "";
-            this.columnX.DefaultCellStyle = dataGridViewCellStyle3;
-            this.columnX.FillWeight = 116.9086F;
-            this.columnX.HeaderText = "X (mm)";
-            this.columnX.Name = "X";
-            this.columnX.Resizable = DataGridViewTriState.False;
-            this.columnX.SortMode = DataGridViewColumnSortMode.NotSortable;
-            this.columnX.Width = 62;
+            this.columnMinX.DefaultCellStyle = dataGridViewCellStyle3;
+            this.columnMinX.FillWeight = 116.9086F;
+            this.columnMinX.HeaderText = "X (mm)";
+            this.columnMinX.Name = "MinX";
+            this.columnMinX.Resizable = DataGridViewTriState.False;
+            this.columnMinX.SortMode = DataGridViewColumnSortMode.NotSortable;
+            this.columnMinX.Width = 62;
             //
-            // columnY
+            // columnMinY
             //
-            this.columnY.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+            this.columnMinY.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
             DataGridViewCellStyle dataGridViewCellStyle4 = new DataGridViewCellStyle();
             dataGridViewCellStyle4.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle4.Format = "F3";
             dataGridViewCellStyle4.NullValue = "";
-            this.columnY.DefaultCellStyle = dataGridViewCellStyle4;
-            this.columnY.FillWeight = 63.30097F;
-            this.columnY.HeaderText = "Y (mm)";
-            this.columnY.Name = "Y";
-            this.columnY.Resizable = DataGridViewTriState.False;
-            this.columnY.SortMode = DataGridViewColumnSortMode.NotSortable;
-            this.columnY.Width = 62;
+            this.columnMinY.DefaultCellStyle = dataGridViewCellStyle4;
+            this.columnMinY.FillWeight = 63.30097F;
+            this.columnMinY.HeaderText = "Y (mm)";
+            this.columnMinY.Name = "MinY";
+            this.columnMinY.Resizable = DataGridViewTriState.False;
+            this.columnMinY.SortMode = DataGridViewColumnSortMode.NotSortable;
+            this.columnMinY.Width = 62;
             //
-            // columnDepth
+            // columnMaxX
             //
-            this.columnDepth.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+            this.columnMaxX.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
             DataGridViewCellStyle dataGridViewCellStyle5 = new DataGridViewCellStyle();
             dataGridViewCellStyle5.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle5.Format = "F3";
             dataGridViewCellStyle5.NullValue = "";
-            this.columnDepth.DefaultCellStyle = dataGridViewCellStyle5;
-            this.columnDepth.FillWeight = 75.19878F;
-            this.columnDepth.HeaderText = "Depth (mm)";
-            this.columnDepth.Name = "Height";
-            this.columnDepth.Resizable = DataGridViewTriState.False;
-            this.columnDepth.SortMode = DataGridViewColumnSortMode.NotSortable;
-            this.columnDepth.Width = 62;
+            this.columnMaxX.DefaultCellStyle = dataGridViewCellStyle5;
+            this.columnMaxX.FillWeight = 75.19878F;
+            this.columnMaxX.HeaderText = "Depth (mm)";
+            this.columnMaxX.Name = "MaxX";
+            this.columnMaxX.Resizable = DataGridViewTriState.False;
+            this.columnMaxX.SortMode = DataGridViewColumnSortMode.NotSortable;
+            this.columnMaxX.Width = 62;
             //
-            // columnHeight
+            // columnMaxY
             //
-            this.columnHeight.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+            this.columnMaxY.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
             DataGridViewCellStyle dataGridViewCellStyle6 = new DataGridViewCellStyle();
             dataGridViewCellStyle6.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle6.Format = "F3";
             dataGridViewCellStyle6.NullValue = "";
-            this.columnHeight.DefaultCellStyle = dataGridViewCellStyle6;
-            this.columnHeight.FillWeight = 92.30732F;
-            this.columnHeight.HeaderText = "Height (mm)";
-            this.columnHeight.Name = "Depth";
-            this.columnHeight.Resizable = DataGridViewTriState.False;
-            this.columnHeight.SortMode = DataGridViewColumnSortMode.NotSortable;
-            this.columnHeight.Width = 62;
+            this.columnMaxY.DefaultCellStyle = dataGridViewCellStyle6;
+            this.columnMaxY.FillWeight = 92.30732F;
+            this.columnMaxY.HeaderText = "Height (mm)";
+            this.columnMaxY.Name = "MaxY";
+            this.columnMaxY.Resizable = DataGridViewTriState.False;
+            this.columnMaxY.SortMode = DataGridViewColumnSortMode.NotSortable;
+            this.columnMaxY.Width = 62;
             //
             // TkSet
             //
