@@ -523,7 +523,7 @@ namespace CalsaTra
             this.comboBoxSeg4.Text = "None";
         }
 
-        private void TextBoxKitName_TextChanged(object i, EventArgs o)
+        private void TextBoxKitName_TextChanged(object sender, EventArgs e)
         {
             this.testKitName = this.textBoxKitName.Text.Trim();
         }
@@ -532,14 +532,14 @@ namespace CalsaTra
         /// Only the Input button column starts a pick. Header clicks have RowIndex -1 and match no
         /// case.
         /// </summary>
-        private void GridRegions_CellClick(object i, DataGridViewCellEventArgs o)
+        private void GridRegions_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (o.ColumnIndex == 0)
+            if (e.ColumnIndex == 0)
             {
                 PromptPointResult p;
                 Point3d p2;
                 Point3d p3;
-                switch (o.RowIndex)
+                switch (e.RowIndex)
                 {
                     case 0:
                         // The dialog is hidden while the user picks in the drawing, and every exit
@@ -717,7 +717,7 @@ namespace CalsaTra
         /// Keeps each letter in at most one segment box. The letter just chosen is cleared to
         /// "None" in any other box holding it. "None" may repeat.
         /// </summary>
-        private void ComboBoxSeg1_SelectedIndexChanged(object i, EventArgs o)
+        private void ComboBoxSeg1_SelectedIndexChanged(object sender, EventArgs e)
         {
             // An empty Text means nothing is selected, so it falls back to "None".
             if (this.comboBoxSeg1.Text == "")
@@ -741,7 +741,7 @@ namespace CalsaTra
             }
         }
 
-        private void ComboBoxSeg2_SelectedIndexChanged(object i, EventArgs o)
+        private void ComboBoxSeg2_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.comboBoxSeg2.Text == "")
             {
@@ -762,7 +762,7 @@ namespace CalsaTra
             }
         }
 
-        private void ComboBoxSeg3_SelectedIndexChanged(object i, EventArgs o)
+        private void ComboBoxSeg3_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.comboBoxSeg3.Text == "")
             {
@@ -783,7 +783,7 @@ namespace CalsaTra
             }
         }
 
-        private void ComboBoxSeg4_SelectedIndexChanged(object i, EventArgs o)
+        private void ComboBoxSeg4_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.comboBoxSeg4.Text == "")
             {
@@ -809,7 +809,7 @@ namespace CalsaTra
         /// complete Input 1, a complete row for each letter in use, and at least one letter. Grid
         /// cells are null until picked, which is what the checks test.
         /// </summary>
-        private void ButtonSave_Click(object i, EventArgs o)
+        private void ButtonSave_Click(object sender, EventArgs e)
         {
             if (this.testKitName == "")
             {
@@ -983,7 +983,7 @@ namespace CalsaTra
             }
         }
 
-        private void ButtonCancel_Click(object i, EventArgs o)
+        private void ButtonCancel_Click(object sender, EventArgs e)
         {
             this.Close();
         }
@@ -991,7 +991,7 @@ namespace CalsaTra
         /// <summary>
         /// Centres the dialog on the host window instead of the screen.
         /// </summary>
-        private void TkSet_Shown(object i, EventArgs o)
+        private void TkSet_Shown(object sender, EventArgs e)
         {
             RECT rect = new RECT();
             NativeApi.ControlFlags.GetWindowRect(AppState.SessionState.CadWindowHandle, ref rect);
