@@ -536,36 +536,36 @@ namespace CalsaTra
         {
             if (e.ColumnIndex == 0)
             {
-                PromptPointResult p;
-                Point3d p2;
-                Point3d p3;
+                PromptPointResult pick;
+                Point3d corner;
+                Point3d oppositeCorner;
                 switch (e.RowIndex)
                 {
                     case 0:
                         // The dialog is hidden while the user picks in the drawing, and every exit
                         // path below shows it again.
                         this.Hide();
-                        p = this.document.Editor.GetPoint("Pick Vertices for Input 1: ");
-                        if (p.Status != PromptStatus.OK)
+                        pick = this.document.Editor.GetPoint("Pick Vertices for Input 1: ");
+                        if (pick.Status != PromptStatus.OK)
                         {
                             this.Show();
                             System.Windows.Forms.MessageBox.Show("Input 1 not define!", "MicroEII", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                             return;
                         }
-                        p2 = p.Value;
-                        p = this.document.Editor.GetCorner("Opposite Corner : ", p2);
-                        if (p.Status != PromptStatus.OK)
+                        corner = pick.Value;
+                        pick = this.document.Editor.GetCorner("Opposite Corner : ", corner);
+                        if (pick.Status != PromptStatus.OK)
                         {
                             this.Show();
                             System.Windows.Forms.MessageBox.Show("Input 1 not define!", "MicroEII", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                             return;
                         }
-                        p3 = p.Value;
+                        oppositeCorner = pick.Value;
                         // The two picks may be in any corner order; Min and Max normalise them.
                         // Picking Input 1 again moves the origin, and the rows already picked are
                         // shifted by as much, so they keep their places in the drawing.
                         Point2d oldOrigin = this.origin;
-                        this.origin = new Point2d(Math.Min(p2.X, p3.X), Math.Min(p2.Y, p3.Y));
+                        this.origin = new Point2d(Math.Min(corner.X, oppositeCorner.X), Math.Min(corner.Y, oppositeCorner.Y));
                         if (this.originSet)
                         {
                             for (int row = 1; row < 5; row++)
@@ -576,10 +576,10 @@ namespace CalsaTra
                         this.originSet = true;
                         // Input 1 always gets 0 and 0 here, and its last two columns hold its
                         // size. Picks (10,20) and (4,26) give origin (4,20) and values 0, 0, 6, 6.
-                        this.gridRegions[1, 0].Value = Math.Min(p2.X, p3.X) - this.origin.X;
-                        this.gridRegions[2, 0].Value = Math.Min(p2.Y, p3.Y) - this.origin.Y;
-                        this.gridRegions[3, 0].Value = Math.Max(p2.X, p3.X) - this.origin.X;
-                        this.gridRegions[4, 0].Value = Math.Max(p2.Y, p3.Y) - this.origin.Y;
+                        this.gridRegions[1, 0].Value = Math.Min(corner.X, oppositeCorner.X) - this.origin.X;
+                        this.gridRegions[2, 0].Value = Math.Min(corner.Y, oppositeCorner.Y) - this.origin.Y;
+                        this.gridRegions[3, 0].Value = Math.Max(corner.X, oppositeCorner.X) - this.origin.X;
+                        this.gridRegions[4, 0].Value = Math.Max(corner.Y, oppositeCorner.Y) - this.origin.Y;
                         // Moves the selection to the next row's Input button so the rows can be
                         // worked down in order.
                         this.gridRegions.CurrentCell = this.gridRegions[0, 1];
@@ -593,29 +593,29 @@ namespace CalsaTra
                             return;
                         }
                         this.Hide();
-                        p = this.document.Editor.GetPoint("Pick Vertices for Input 2: ");
-                        if (p.Status != PromptStatus.OK)
+                        pick = this.document.Editor.GetPoint("Pick Vertices for Input 2: ");
+                        if (pick.Status != PromptStatus.OK)
                         {
                             this.Show();
                             System.Windows.Forms.MessageBox.Show("Input 1 not define!", "MicroEII", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                             return;
                         }
-                        p2 = p.Value;
-                        p = this.document.Editor.GetCorner("Opposite Corner : ", p2);
-                        if (p.Status != PromptStatus.OK)
+                        corner = pick.Value;
+                        pick = this.document.Editor.GetCorner("Opposite Corner : ", corner);
+                        if (pick.Status != PromptStatus.OK)
                         {
                             this.Show();
                             System.Windows.Forms.MessageBox.Show("Input 1 not define!", "MicroEII", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                             return;
                         }
-                        p3 = p.Value;
+                        oppositeCorner = pick.Value;
                         // Values are offsets from Input 1's corner and go negative for regions
                         // left of or below it. With origin (4,20), picks (1,30) and (3,35) give
                         // -3, 10, -1, 15.
-                        this.gridRegions[1, 1].Value = Math.Min(p2.X, p3.X) - this.origin.X;
-                        this.gridRegions[2, 1].Value = Math.Min(p2.Y, p3.Y) - this.origin.Y;
-                        this.gridRegions[3, 1].Value = Math.Max(p2.X, p3.X) - this.origin.X;
-                        this.gridRegions[4, 1].Value = Math.Max(p2.Y, p3.Y) - this.origin.Y;
+                        this.gridRegions[1, 1].Value = Math.Min(corner.X, oppositeCorner.X) - this.origin.X;
+                        this.gridRegions[2, 1].Value = Math.Min(corner.Y, oppositeCorner.Y) - this.origin.Y;
+                        this.gridRegions[3, 1].Value = Math.Max(corner.X, oppositeCorner.X) - this.origin.X;
+                        this.gridRegions[4, 1].Value = Math.Max(corner.Y, oppositeCorner.Y) - this.origin.Y;
                         this.gridRegions.CurrentCell = this.gridRegions[0, 2];
                         this.Show();
                         break;
@@ -626,26 +626,26 @@ namespace CalsaTra
                             return;
                         }
                         this.Hide();
-                        p = this.document.Editor.GetPoint("Pick Vertices for Input 3: ");
-                        if (p.Status != PromptStatus.OK)
+                        pick = this.document.Editor.GetPoint("Pick Vertices for Input 3: ");
+                        if (pick.Status != PromptStatus.OK)
                         {
                             this.Show();
                             System.Windows.Forms.MessageBox.Show("Input 1 not define!", "MicroEII", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                             return;
                         }
-                        p2 = p.Value;
-                        p = this.document.Editor.GetCorner("Opposite Corner : ", p2);
-                        if (p.Status != PromptStatus.OK)
+                        corner = pick.Value;
+                        pick = this.document.Editor.GetCorner("Opposite Corner : ", corner);
+                        if (pick.Status != PromptStatus.OK)
                         {
                             this.Show();
                             System.Windows.Forms.MessageBox.Show("Input 1 not define!", "MicroEII", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                             return;
                         }
-                        p3 = p.Value;
-                        this.gridRegions[1, 2].Value = Math.Min(p2.X, p3.X) - this.origin.X;
-                        this.gridRegions[2, 2].Value = Math.Min(p2.Y, p3.Y) - this.origin.Y;
-                        this.gridRegions[3, 2].Value = Math.Max(p2.X, p3.X) - this.origin.X;
-                        this.gridRegions[4, 2].Value = Math.Max(p2.Y, p3.Y) - this.origin.Y;
+                        oppositeCorner = pick.Value;
+                        this.gridRegions[1, 2].Value = Math.Min(corner.X, oppositeCorner.X) - this.origin.X;
+                        this.gridRegions[2, 2].Value = Math.Min(corner.Y, oppositeCorner.Y) - this.origin.Y;
+                        this.gridRegions[3, 2].Value = Math.Max(corner.X, oppositeCorner.X) - this.origin.X;
+                        this.gridRegions[4, 2].Value = Math.Max(corner.Y, oppositeCorner.Y) - this.origin.Y;
                         this.gridRegions.CurrentCell = this.gridRegions[0, 3];
                         this.Show();
                         break;
@@ -656,26 +656,26 @@ namespace CalsaTra
                             return;
                         }
                         this.Hide();
-                        p = this.document.Editor.GetPoint("Pick Vertices for Input 4: ");
-                        if (p.Status != PromptStatus.OK)
+                        pick = this.document.Editor.GetPoint("Pick Vertices for Input 4: ");
+                        if (pick.Status != PromptStatus.OK)
                         {
                             this.Show();
                             System.Windows.Forms.MessageBox.Show("Input 1 not define!", "MicroEII", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                             return;
                         }
-                        p2 = p.Value;
-                        p = this.document.Editor.GetCorner("Opposite Corner : ", p2);
-                        if (p.Status != PromptStatus.OK)
+                        corner = pick.Value;
+                        pick = this.document.Editor.GetCorner("Opposite Corner : ", corner);
+                        if (pick.Status != PromptStatus.OK)
                         {
                             this.Show();
                             System.Windows.Forms.MessageBox.Show("Input 1 not define!", "MicroEII", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                             return;
                         }
-                        p3 = p.Value;
-                        this.gridRegions[1, 3].Value = Math.Min(p2.X, p3.X) - this.origin.X;
-                        this.gridRegions[2, 3].Value = Math.Min(p2.Y, p3.Y) - this.origin.Y;
-                        this.gridRegions[3, 3].Value = Math.Max(p2.X, p3.X) - this.origin.X;
-                        this.gridRegions[4, 3].Value = Math.Max(p2.Y, p3.Y) - this.origin.Y;
+                        oppositeCorner = pick.Value;
+                        this.gridRegions[1, 3].Value = Math.Min(corner.X, oppositeCorner.X) - this.origin.X;
+                        this.gridRegions[2, 3].Value = Math.Min(corner.Y, oppositeCorner.Y) - this.origin.Y;
+                        this.gridRegions[3, 3].Value = Math.Max(corner.X, oppositeCorner.X) - this.origin.X;
+                        this.gridRegions[4, 3].Value = Math.Max(corner.Y, oppositeCorner.Y) - this.origin.Y;
                         this.gridRegions.CurrentCell = this.gridRegions[0, 4];
                         this.Show();
                         break;
@@ -686,26 +686,26 @@ namespace CalsaTra
                             return;
                         }
                         this.Hide();
-                        p = this.document.Editor.GetPoint("Pick Vertices for NO Load: ");
-                        if (p.Status != PromptStatus.OK)
+                        pick = this.document.Editor.GetPoint("Pick Vertices for NO Load: ");
+                        if (pick.Status != PromptStatus.OK)
                         {
                             this.Show();
                             System.Windows.Forms.MessageBox.Show("Input 1 not define!", "MicroEII", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                             return;
                         }
-                        p2 = p.Value;
-                        p = this.document.Editor.GetCorner("Opposite Corner : ", p2);
-                        if (p.Status != PromptStatus.OK)
+                        corner = pick.Value;
+                        pick = this.document.Editor.GetCorner("Opposite Corner : ", corner);
+                        if (pick.Status != PromptStatus.OK)
                         {
                             this.Show();
                             System.Windows.Forms.MessageBox.Show("Input 1 not define!", "MicroEII", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                             return;
                         }
-                        p3 = p.Value;
-                        this.gridRegions[1, 4].Value = Math.Min(p2.X, p3.X) - this.origin.X;
-                        this.gridRegions[2, 4].Value = Math.Min(p2.Y, p3.Y) - this.origin.Y;
-                        this.gridRegions[3, 4].Value = Math.Max(p2.X, p3.X) - this.origin.X;
-                        this.gridRegions[4, 4].Value = Math.Max(p2.Y, p3.Y) - this.origin.Y;
+                        oppositeCorner = pick.Value;
+                        this.gridRegions[1, 4].Value = Math.Min(corner.X, oppositeCorner.X) - this.origin.X;
+                        this.gridRegions[2, 4].Value = Math.Min(corner.Y, oppositeCorner.Y) - this.origin.Y;
+                        this.gridRegions[3, 4].Value = Math.Max(corner.X, oppositeCorner.X) - this.origin.X;
+                        this.gridRegions[4, 4].Value = Math.Max(corner.Y, oppositeCorner.Y) - this.origin.Y;
                         // Last row, so the selection is left where it is.
                         this.Show();
                         break;
