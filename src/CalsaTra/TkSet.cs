@@ -997,8 +997,8 @@ namespace CalsaTra
             NativeApi.ControlFlags.GetWindowRect(AppState.SessionState.CadWindowHandle, ref rect);
             // Integer halves of the spare width. With a host from x=100 to 1100 and a dialog 320
             // wide, Left = 100 + (1000 - 320) / 2 = 440.
-            this.Left = (int)((rect.Left + (rect.Right - rect.Left - this.Width) / 2));
-            this.Top = (int)((rect.Top + (rect.Bottom - rect.Top - this.Height) / 2));
+            this.Left = rect.Left + (rect.Right - rect.Left - this.Width) / 2;
+            this.Top = rect.Top + (rect.Bottom - rect.Top - this.Height) / 2;
         }
     }
 }
