@@ -369,14 +369,14 @@ namespace CalsaTra
                     // Sends the plot device names as 128112 and the .ctb style sheets, matched
                     // case-insensitively, as 128212.
                     case 128012:
-                        string stPaperSize = ""; string stStyleSheet = "";
+                        string stPlotDevices = ""; string stStyleSheet = "";
                         if (Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.Count == 0) Autodesk.AutoCAD.ApplicationServices.DocumentCollectionExtension.Add(Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager, "");
 
                         //--------------
                         PlotSettingsValidator PSV = PlotSettingsValidator.Current;
                         foreach (string sPDev in PSV.GetPlotDeviceList())
                         {
-                            stPaperSize = stPaperSize + "|" + sPDev;
+                            stPlotDevices = stPlotDevices + "|" + sPDev;
                         }
                         foreach (string sSt in PSV.GetPlotStyleSheetList())
                         {
@@ -388,10 +388,10 @@ namespace CalsaTra
                         }
                         //..-----------
                         PSV.Dispose();
-                        stPaperSize = stPaperSize.TrimStart('|');
+                        stPlotDevices = stPlotDevices.TrimStart('|');
 
                         stStyleSheet = stStyleSheet.TrimStart('|');
-                        AcadNativeMethods.SendCopyData((IntPtr)128112, stPaperSize);
+                        AcadNativeMethods.SendCopyData((IntPtr)128112, stPlotDevices);
                         AcadNativeMethods.SendCopyData((IntPtr)128212, stStyleSheet);
                         break;
 
