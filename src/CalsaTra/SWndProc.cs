@@ -128,7 +128,7 @@ namespace CalsaTra
                 else SessionState.FileSortMode = 1;
             }
 
-            List<TkStruct> trpItem = new System.Collections.Generic.List<TkStruct>();
+            List<TkStruct> trpItem;
 
             TypedValue[] filList;
             // The filter uses DXF group 67. BatchSpace 1 selects everything, 2 selects model-space
@@ -209,11 +209,10 @@ namespace CalsaTra
             if (m.WParam == SessionState.CompanionWindowHandle && m.Msg == Win32Const.WM_COPYDATA)
             {
                 //コピーデータ構造体からデータを取り出す
-                COPYDATASTRUCTW cds = new COPYDATASTRUCTW();
-                cds = (COPYDATASTRUCTW)m.GetLParam(cds.GetType());
+                COPYDATASTRUCTW cds = (COPYDATASTRUCTW)m.GetLParam(typeof(COPYDATASTRUCTW));
 
                 // dwData carries the command code. Replies use the matching 1xx112 code.
-                int nIndex = IntPtr.Add(cds.dwData, 0).ToInt32();
+                int nIndex = cds.dwData.ToInt32();
                 switch (nIndex) //コマンドラインのインデックス(AcadWindowのdwDataの中身)
                 {
                     // Starts a new batch: clears the queued pages, the attributes, the page total
@@ -296,7 +295,7 @@ namespace CalsaTra
                         if (Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.Count == 0) Autodesk.AutoCAD.ApplicationServices.DocumentCollectionExtension.Add(Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager, "");
 
                         object[] args = new object[1]; args[0] = printerName;
-                        int printerKind = ((IntPtr)AcadNativeMethods.InvokeBelrevelData(new System.Text.StringBuilder("Pav_PrinterType"), ref args, args.Length)).ToInt32();
+                        int printerKind = AcadNativeMethods.InvokeBelrevelData(new System.Text.StringBuilder("Pav_PrinterType"), ref args, args.Length).ToInt32();
                         // Kind 1 lists all twelve sizes without checking them. Kinds 2 and 3 list
                         // only the sizes AddCustomPaper accepts. Other kinds add only the device's
                         // own media below.
@@ -333,7 +332,7 @@ namespace CalsaTra
 
                         Transaction tr = Autodesk.AutoCAD.DatabaseServices.HostApplicationServices.WorkingDatabase.TransactionManager.StartTransaction();
                         DBDictionary layoutDict = (DBDictionary)tr.GetObject(Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database.LayoutDictionaryId, OpenMode.ForRead);
-                        Layout layout = (Layout)tr.GetObject((ObjectId)layoutDict[LayoutManager.Current.CurrentLayout], OpenMode.ForRead);
+                        Layout layout = (Layout)tr.GetObject(layoutDict[LayoutManager.Current.CurrentLayout], OpenMode.ForRead);
                         PlotSettingsValidator validator = PlotSettingsValidator.Current;
                         // The device is set on a copy; the layout itself is only opened for read.
                         PlotSettings plotSettings = new PlotSettings(layout.ModelType);
@@ -420,7 +419,7 @@ namespace CalsaTra
         {
             //sBufferはプリンタ名　stName参考。他のプリンタに行けばA2が無いなどあり
             object[] arg = new object[3]; arg[0] = sBuffer; arg[1] = width; arg[2] = height;
-            if (((IntPtr)AcadNativeMethods.InvokeBelrevelData(new System.Text.StringBuilder("Pav_isPaper"), ref arg, arg.Length)).ToInt32() == 1) //用紙が使えるなら
+            if (AcadNativeMethods.InvokeBelrevelData(new System.Text.StringBuilder("Pav_isPaper"), ref arg, arg.Length).ToInt32() == 1) //用紙が使えるなら
             {
                 PrinterSettings tmpObj = new PrinterSettings();
                 tmpObj.PrinterName = sBuffer;
