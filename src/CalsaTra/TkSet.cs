@@ -20,8 +20,8 @@ namespace CalsaTra
         private IContainer components;
         private Panel panelTop;
         private Panel panelNameBox;
-        private Label labelKitName;
-        private TextBox textBoxKitName;
+        private Label labelSegmentName;
+        private TextBox textBoxSegmentName;
         private ComboBox comboBoxSeg1;
         private ComboBox comboBoxSeg2;
         private ComboBox comboBoxSeg3;
@@ -76,8 +76,8 @@ namespace CalsaTra
         {
             this.panelTop = new Panel();
             this.panelNameBox = new Panel();
-            this.textBoxKitName = new TextBox();
-            this.labelKitName = new Label();
+            this.textBoxSegmentName = new TextBox();
+            this.labelSegmentName = new Label();
             this.comboBoxSeg1 = new ComboBox();
             this.comboBoxSeg2 = new ComboBox();
             this.comboBoxSeg3 = new ComboBox();
@@ -112,7 +112,7 @@ namespace CalsaTra
             // panelTop
             //
             this.panelTop.Controls.Add(this.panelNameBox);
-            this.panelTop.Controls.Add(this.labelKitName);
+            this.panelTop.Controls.Add(this.labelSegmentName);
             this.panelTop.Dock = DockStyle.Top;
             this.panelTop.Location = new System.Drawing.Point(2, 2);
             this.panelTop.Name = "";
@@ -122,7 +122,7 @@ namespace CalsaTra
             //
             // panelNameBox
             //
-            this.panelNameBox.Controls.Add(this.textBoxKitName);
+            this.panelNameBox.Controls.Add(this.textBoxSegmentName);
             this.panelNameBox.Dock = DockStyle.Fill;
             this.panelNameBox.Location = new System.Drawing.Point(91, 2);
             this.panelNameBox.Name = "";
@@ -130,24 +130,24 @@ namespace CalsaTra
             this.panelNameBox.Size = new System.Drawing.Size(218, 25);
             this.panelNameBox.TabIndex = 1;
             //
-            // textBoxKitName
+            // textBoxSegmentName
             //
-            this.textBoxKitName.Dock = DockStyle.Fill;
-            this.textBoxKitName.Location = new System.Drawing.Point(0, 2);
-            this.textBoxKitName.Name = "";
-            this.textBoxKitName.Size = new System.Drawing.Size(218, 21);
-            this.textBoxKitName.TabIndex = 0;
-            this.textBoxKitName.TextChanged += new EventHandler(this.TextBoxKitName_TextChanged);
+            this.textBoxSegmentName.Dock = DockStyle.Fill;
+            this.textBoxSegmentName.Location = new System.Drawing.Point(0, 2);
+            this.textBoxSegmentName.Name = "";
+            this.textBoxSegmentName.Size = new System.Drawing.Size(218, 21);
+            this.textBoxSegmentName.TabIndex = 0;
+            this.textBoxSegmentName.TextChanged += new EventHandler(this.TextBoxSegmentName_TextChanged);
             //
-            // labelKitName
+            // labelSegmentName
             //
-            this.labelKitName.Dock = DockStyle.Left;
-            this.labelKitName.Location = new System.Drawing.Point(1, 2);
-            this.labelKitName.Name = "";
-            this.labelKitName.Size = new System.Drawing.Size(90, 25);
-            this.labelKitName.TabIndex = 0;
-            this.labelKitName.Text = "Segment Name(s):";
-            this.labelKitName.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.labelSegmentName.Dock = DockStyle.Left;
+            this.labelSegmentName.Location = new System.Drawing.Point(1, 2);
+            this.labelSegmentName.Name = "";
+            this.labelSegmentName.Size = new System.Drawing.Size(90, 25);
+            this.labelSegmentName.TabIndex = 0;
+            this.labelSegmentName.Text = "Segment Name(s):";
+            this.labelSegmentName.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             //
             // comboBoxSeg1
             //
@@ -498,8 +498,8 @@ namespace CalsaTra
             CadInterop.AcadNativeMethods.ZoomToExtentsScaled(1.05);
 
             // The default kit name is the drawing's file name, e.g. "Kit7.dwg" gives "Kit7".
-            this.textBoxKitName.Text = System.IO.Path.GetFileNameWithoutExtension(this.document.Name);
-            this.testKitName = this.textBoxKitName.Text.Trim();
+            this.textBoxSegmentName.Text = System.IO.Path.GetFileNameWithoutExtension(this.document.Name);
+            this.testKitName = this.textBoxSegmentName.Text.Trim();
             // Rows and header together fill the client height exactly: one sixth per row,
             // remainder to the header. With 156 px, rows are 26 and the header 156 - 5*26 = 26;
             // with 158, rows are 26 and the header 28.
@@ -523,9 +523,9 @@ namespace CalsaTra
             this.comboBoxSeg4.Text = "None";
         }
 
-        private void TextBoxKitName_TextChanged(object sender, EventArgs e)
+        private void TextBoxSegmentName_TextChanged(object sender, EventArgs e)
         {
-            this.testKitName = this.textBoxKitName.Text.Trim();
+            this.testKitName = this.textBoxSegmentName.Text.Trim();
         }
 
         /// <summary>
@@ -814,7 +814,7 @@ namespace CalsaTra
             if (this.testKitName == "")
             {
                 System.Windows.Forms.MessageBox.Show("Please specific a home segment for this test kit.", "MicroEII", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
-                this.textBoxKitName.Focus();
+                this.textBoxSegmentName.Focus();
                 return;
             }
             if ((this.gridRegions[1, 0].Value == null)
@@ -943,7 +943,7 @@ namespace CalsaTra
                 else
                 {
                     // Declining the overwrite keeps the dialog open so the name can be changed.
-                    this.textBoxKitName.Focus();
+                    this.textBoxSegmentName.Focus();
                 }
             }
             else
