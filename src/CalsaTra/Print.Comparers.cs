@@ -44,7 +44,7 @@ namespace CalsaTra
 
 			public bool MatchesBlockName(BlockAttr p)
 			{
-				return p.BlockName.ToLower() == ((SymbolTableRecord)acBTableRecord).Name.ToLower();
+				return p.BlockName.ToLower() == acBTableRecord.Name.ToLower();
 			}
 		}
 	}
