@@ -269,7 +269,7 @@ namespace CalsaTra
         /// pixel down. For example, a parent spanning Left 100 to Right 1100 and a form 400 wide
         /// give Left = 100 + (1000 - 400) / 2 = 400.
         /// </summary>
-        private void CenterOnParent(object i, System.EventArgs o)
+        private void CenterOnParent(object sender, System.EventArgs e)
         {
             RECT rect = new RECT();
             NativeApi.ControlFlags.GetWindowRect(AppState.SessionState.CadWindowHandle, ref rect);
@@ -281,7 +281,7 @@ namespace CalsaTra
         /// Runs on every close, however the form is closed, and writes every choice under the
         /// SettingsSection.
         /// </summary>
-        private void SaveSettings(object i, FormClosingEventArgs o)
+        private void SaveSettings(object sender, FormClosingEventArgs e)
         {
             // Spaces are removed from every text value before it is written, so no value read back
             // at the next opening contains spaces.
@@ -326,7 +326,7 @@ namespace CalsaTra
 
         // Controles da aba 1
 
-        private void OnUnitScaleChanged(object i, EventArgs o)
+        private void OnUnitScaleChanged(object sender, EventArgs e)
         {
             // Text that does not parse as a double under the current culture leaves DrawingUnitScale
             // unchanged. Partial input while typing therefore does not reset the stored value.
@@ -336,17 +336,17 @@ namespace CalsaTra
                 AppState.SessionState.DrawingUnitScale = scale;
             }
         }
-        private void OnCopiesChanged(object i, EventArgs o)
+        private void OnCopiesChanged(object sender, EventArgs e)
         {
             // Convert.ToInt32 rounds a decimal to the nearest integer, with halves going to the
             // even number, so 2.5 becomes 2.
             AppState.SessionState.CopyCount = System.Convert.ToInt32(copiesUpDown.Value);
         }
-        private void OnCollateChanged(object i, EventArgs o)
+        private void OnCollateChanged(object sender, EventArgs e)
         {
             AppState.SessionState.CollateCopies = collateCheckBox.Checked;
         }
-        private void OnBlockFramesToggled(object i, EventArgs o)
+        private void OnBlockFramesToggled(object sender, EventArgs e)
         {
             AppState.SessionState.FindBlockFrames = blockFramesCheckBox.Checked;
             // The nested-references box and the block names' label and text box can be used only
@@ -355,15 +355,15 @@ namespace CalsaTra
             frameBlockNamesLabel.Enabled = blockFramesCheckBox.Checked;
             frameBlockNamesTextBox.Enabled = blockFramesCheckBox.Checked;
         }
-        private void OnNestedReferencesChanged(object i, EventArgs o)
+        private void OnNestedReferencesChanged(object sender, EventArgs e)
         {
             AppState.SessionState.ScanNestedReferences = nestedReferencesCheckBox.Checked;
         }
-        private void OnPolylineFramesChanged(object i, EventArgs o)
+        private void OnPolylineFramesChanged(object sender, EventArgs e)
         {
             AppState.SessionState.FindPolylineFrames = polylineFramesCheckBox.Checked;
         }
-        private void OnRegionFramesChanged(object i, EventArgs o)
+        private void OnRegionFramesChanged(object sender, EventArgs e)
         {
             AppState.SessionState.FindRegionFrames = regionFramesCheckBox.Checked;
         }
