@@ -102,10 +102,10 @@ namespace CalsaTra
         /// the device box offers a paper size called "custom", compared case-insensitively. The
         /// break keeps it to one entry per call.
         /// </summary>
-        private void AddPaperSizeIfAvailable(int width, int height, string weight)
+        private void AddPaperSizeIfAvailable(int width, int height, string paperName)
         {
-            object[] ooooo = new object[] { AppState.SessionState.PlotDeviceName, width, height };
-            if (((IntPtr)CadInterop.AcadNativeMethods.InvokeBelrevelData(new StringBuilder("shapeCode"), ref ooooo, ooooo.Length)).ToInt32() == 1)
+            object[] args = new object[] { AppState.SessionState.PlotDeviceName, width, height };
+            if (CadInterop.AcadNativeMethods.InvokeBelrevelData(new StringBuilder("shapeCode"), ref args, args.Length).ToInt32() == 1)
             {
                 System.Drawing.Printing.PrinterSettings aa = new System.Drawing.Printing.PrinterSettings();
                 aa.PrinterName = deviceComboBox.Text;
@@ -113,7 +113,7 @@ namespace CalsaTra
                 {
                     if (ss.PaperName.ToLower() == "custom")
                     {
-                        paperSizeComboBox.Items.Add(weight);
+                        paperSizeComboBox.Items.Add(paperName);
                         break;
                     }
                 }
@@ -129,12 +129,12 @@ namespace CalsaTra
             AppState.SessionState.PlotDeviceName = deviceComboBox.Text.Replace("&", "");
             string smallSize = AppState.SessionState.MediaName;
             paperSizeComboBox.Items.Clear();
-            object[] ooooo = new object[] { AppState.SessionState.PlotDeviceName };
-            // The value m picks the source of the fixed entries. A value of 1 adds the whole list
+            object[] args = new object[] { AppState.SessionState.PlotDeviceName };
+            // The value paperModel picks the source of the fixed entries. A value of 1 adds the whole list
             // unconditionally. Values of 2 and 3 test each size through AddPaperSizeIfAvailable.
             // Any other value adds no fixed entries.
-            int m = ((IntPtr)CadInterop.AcadNativeMethods.InvokeBelrevelData(new StringBuilder("paperModel"), ref ooooo, ooooo.Length)).ToInt32();
-            if (m == 1)
+            int paperModel = CadInterop.AcadNativeMethods.InvokeBelrevelData(new StringBuilder("paperModel"), ref args, args.Length).ToInt32();
+            if (paperModel == 1)
             {
                 paperSizeComboBox.Items.Add("A4");
                 paperSizeComboBox.Items.Add("A4 Extra");
@@ -150,7 +150,7 @@ namespace CalsaTra
                 paperSizeComboBox.Items.Add("A6 Transverse");
                 deviceOptionsPanel.Enabled = false;
             }
-            else if (m == 2 || m == 3)
+            else if (paperModel == 2 || paperModel == 3)
             {
                 AddPaperSizeIfAvailable(841, 1189, "A4");
                 AddPaperSizeIfAvailable(594, 841, "A4 Extra");
@@ -166,9 +166,9 @@ namespace CalsaTra
                 AddPaperSizeIfAvailable(250, 353, "A6");
                 AddPaperSizeIfAvailable(176, 250, "A6 Transverse");
             }
-            // deviceOptionsPanel is enabled only for m == 2, and this overrides the assignment in the m ==
-            // 1 branch.
-            if (m == 2)
+            // deviceOptionsPanel is enabled only for paperModel == 2, and this overrides the assignment in the
+            // paperModel == 1 branch.
+            if (paperModel == 2)
             {
                 deviceOptionsPanel.Enabled = true;
             }
