@@ -56,7 +56,7 @@ namespace CalsaTra
             if (File.Exists(path))
             {
                 StreamReader reader = File.OpenText(path);
-                string line = "";
+                string line;
                 while ((line = reader.ReadLine()) != null)
                 {
                     if (line.Trim() != "")
@@ -240,42 +240,42 @@ namespace CalsaTra
         //
         //按照规则过滤文件夹、文件名
         //
-        private List<string> FilterByName(List<string> PLStings)
+        private List<string> FilterByName(List<string> paths)
         {
             // The loop walks backwards so RemoveAt does not shift entries that have not been
             // checked yet. The list passed in is changed and returned.
-            for (int i = PLStings.Count - 1; i >= 0; i--)
+            for (int i = paths.Count - 1; i >= 0; i--)
             {
-                string fileName = Path.GetFileName(PLStings[i]);
+                string fileName = Path.GetFileName(paths[i]);
                 // The exclude and contains tests ignore case. With exclude text "bak",
                 // "Plan_BAK.dwg" is dropped.
                 if (excludeTextBox.Text.Trim() != "" && fileName.ToLower().IndexOf(excludeTextBox.Text.Trim().ToLower()) >= 0)          //忽略文件名含某字符串的文件
                 {
-                    PLStings.RemoveAt(i);
+                    paths.RemoveAt(i);
                 }
                 else if (containsFilterRadio.Checked && containsTextBox.Text.Trim() != "" && fileName.ToLower().IndexOf(containsTextBox.Text.Trim().ToLower()) < 0)         //忽略不含某字符的
                 {
-                    PLStings.RemoveAt(i);
+                    paths.RemoveAt(i);
                 }
                 else if ((fileName[0] >= '0' && fileName[0] <= '9'))        //忽略数字开头的
                 {
                     // With otherFirstRadio checked, both digit-first and letter-first names
                     // are removed, so only names in the other class remain.
                     if (letterFirstRadio.Checked || otherFirstRadio.Checked)
-                        PLStings.RemoveAt(i);
+                        paths.RemoveAt(i);
                 }
                 else if (((fileName[0] >= 'A' && fileName[0] <= 'Z') || (fileName[0] >= 'a' && fileName[0] <= 'z')))        //忽略字母开头的
                 {
                     if (digitFirstRadio.Checked || otherFirstRadio.Checked)
-                        PLStings.RemoveAt(i);
+                        paths.RemoveAt(i);
                 }
                 else if (digitFirstRadio.Checked || letterFirstRadio.Checked)     //忽略非数字、字母开头的
                 {
-                    PLStings.RemoveAt(i);
+                    paths.RemoveAt(i);
                 }
             }
 
-            return PLStings;
+            return paths;
         }
 
 
@@ -731,15 +731,14 @@ namespace CalsaTra
             {
                 AppState.SessionState.FileSortMode = 1;  //判断为转图片
 
-                List<TkStruct> outlines = new List<TkStruct>();
                 // Group code 410 is the DXF layout name, so only outlines on the current layout
                 // are collected.
                 Autodesk.AutoCAD.DatabaseServices.TypedValue[] filter = new Autodesk.AutoCAD.DatabaseServices.TypedValue[]
 				{
-					new Autodesk.AutoCAD.DatabaseServices.TypedValue(410, Autodesk.AutoCAD.DatabaseServices.LayoutManager.Current.CurrentLayout)
+					new Autodesk.AutoCAD.DatabaseServices.TypedValue((int)Autodesk.AutoCAD.DatabaseServices.DxfCode.LayoutName, Autodesk.AutoCAD.DatabaseServices.LayoutManager.Current.CurrentLayout)
 				};
 
-                outlines = CadInterop.AcadNativeMethods.CollectSheetOutlines(true, new Autodesk.AutoCAD.Geometry.Point3d(), new Autodesk.AutoCAD.Geometry.Point3d(), filter);
+                List<TkStruct> outlines = CadInterop.AcadNativeMethods.CollectSheetOutlines(true, new Autodesk.AutoCAD.Geometry.Point3d(), new Autodesk.AutoCAD.Geometry.Point3d(), filter);
 
                 // If nothing is found, the form stays visible and no export starts.
                 if (outlines.Count == 0)
