@@ -11,7 +11,7 @@ namespace CalsaTra
 {
     public partial class Print : Form
     {
-        private void WholeDrawingButtonClick(object i, EventArgs o)
+        private void WholeDrawingButtonClick(object sender, EventArgs e)
         {
             // The frame caches and the cancel flag are reset before any check, so even a
             // rejected click leaves no results from an earlier run.
@@ -47,9 +47,9 @@ namespace CalsaTra
                     // BatchFiles is rebuilt from the list view in display order, replacing any
                     // earlier contents.
                     SessionState.BatchFiles.Clear();
-                    for (int i_ = 0; i_ <= fileListView.Items.Count - 1; i_++)
+                    for (int i = 0; i <= fileListView.Items.Count - 1; i++)
                     {
-                        SessionState.BatchFiles.Add(fileListView.Items[i_].Text);
+                        SessionState.BatchFiles.Add(fileListView.Items[i].Text);
                     }
                     PrepareQueue();
                 }
@@ -67,11 +67,10 @@ namespace CalsaTra
             else
             {
                 SessionState.FileSortMode = 1;
-                List<TkStruct> bComItemInfos = new List<TkStruct>();
                 // The empty filter and default points with true make the collection cover the
                 // whole drawing.
                 TypedValue[] filterList = new TypedValue[] { };
-                bComItemInfos = AcadNativeMethods.CollectSheetOutlines(true, new Point3d(), new Point3d(), filterList);
+                List<TkStruct> bComItemInfos = AcadNativeMethods.CollectSheetOutlines(true, new Point3d(), new Point3d(), filterList);
 
                 if (bComItemInfos.Count == 0)
                 {
@@ -96,7 +95,7 @@ namespace CalsaTra
             }
         }
 
-        private void WindowButtonClick(object i, EventArgs o)
+        private void WindowButtonClick(object sender, EventArgs e)
         {
             SessionState.XrefFrameCache.Clear();
             SessionState.BlockFrameCache.Clear();
@@ -123,9 +122,9 @@ namespace CalsaTra
                 {
                     SessionState.BatchSpace = 1;
                     SessionState.BatchFiles.Clear();
-                    for (int i_ = 0; i_ <= fileListView.Items.Count - 1; i_++)
+                    for (int i = 0; i <= fileListView.Items.Count - 1; i++)
                     {
-                        SessionState.BatchFiles.Add(fileListView.Items[i_].Text);
+                        SessionState.BatchFiles.Add(fileListView.Items[i].Text);
                     }
                     PrepareQueue();
                 }
@@ -145,12 +144,7 @@ namespace CalsaTra
                 // each failure path calls Show to bring it back.
                 Hide();
                 SessionState.FileSortMode = 1;
-                Autodesk.AutoCAD.ApplicationServices.Document dm;
-                Autodesk.AutoCAD.DatabaseServices.Database db;
-                Autodesk.AutoCAD.EditorInput.Editor ed;
-                dm = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument;
-                db = dm.Database;
-                ed = dm.Editor;
+                Autodesk.AutoCAD.EditorInput.Editor ed = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Editor;
                 PromptPointResult pr = ed.GetPoint("\n选择框选的第一个点：");
                 if (pr.Status != PromptStatus.OK)
                 {
@@ -170,10 +164,9 @@ namespace CalsaTra
                 }
                 Point3d ptEnd = pr.Value;
                 ed.WriteMessage("\n请选择构件：");
-                List<TkStruct> bComItemInfos = new List<TkStruct>();
                 // The filter keeps only entities on the current layout.
                 TypedValue[] filterList = new TypedValue[] { new TypedValue((int)DxfCode.LayoutName, LayoutManager.Current.CurrentLayout) };
-                bComItemInfos = AcadNativeMethods.CollectSheetOutlines(false, ptStart, ptEnd, filterList);
+                List<TkStruct> bComItemInfos = AcadNativeMethods.CollectSheetOutlines(false, ptStart, ptEnd, filterList);
                 if (bComItemInfos.Count == 0)
                 {
                     Show();
