@@ -40,8 +40,8 @@ public partial class Print
 			}
 			else
 			{
-				Point3d value = promptPointResult.Value;
-				promptPointResult = editor.GetCorner("请指定出图范围的另一角：", value);
+				Point3d firstCorner = promptPointResult.Value;
+				promptPointResult = editor.GetCorner("请指定出图范围的另一角：", firstCorner);
 				if (promptPointResult.Status != PromptStatus.OK)
 				{
 					Show();
@@ -49,53 +49,53 @@ public partial class Print
 				}
 				else
 				{
-					Point3d point3d = promptPointResult.Value;
+					Point3d otherCorner = promptPointResult.Value;
 					editor.WriteMessage("\r\n【出图范围为】");
 					Transaction transaction = mdiActiveDocument.Database.TransactionManager.StartTransaction();
-					TkStruct item = default(TkStruct);
-					item.MaxX = Math.Max(value.X, point3d.X);
-					item.MaxY = Math.Max(value.Y, point3d.Y);
-					item.MinX = Math.Min(value.X, point3d.X);
-					item.MinY = Math.Min(value.Y, point3d.Y);
-					// A window taller than wide starts PP1 at the bottom-right and makes Length
-					// the vertical extent. Corners (0,0) and (100,300) give Length 300, Width 100
-					// and PP1 (100,0); otherwise PP1 is the bottom-left corner and Length is the
+					TkStruct frame = default(TkStruct);
+					frame.MaxX = Math.Max(firstCorner.X, otherCorner.X);
+					frame.MaxY = Math.Max(firstCorner.Y, otherCorner.Y);
+					frame.MinX = Math.Min(firstCorner.X, otherCorner.X);
+					frame.MinY = Math.Min(firstCorner.Y, otherCorner.Y);
+					// A window taller than wide starts PP1 at the bottom-right and makes Height
+					// the vertical extent. Corners (0,0) and (100,300) give Height 300, Width 100
+					// and PP1 (100,0); otherwise PP1 is the bottom-left corner and Height is the
 					// horizontal extent.
-					if (item.MaxY - item.MinY > item.MaxX - item.MinX)
+					if (frame.MaxY - frame.MinY > frame.MaxX - frame.MinX)
 					{
-						item.PP1 = new Point2d(item.MaxX, item.MinY);
-						item.PP2 = new Point2d(item.MaxX, item.MaxY);
-						item.PP3 = new Point2d(item.MinX, item.MaxY);
-						item.PP4 = new Point2d(item.MinX, item.MinY);
-						item.Height = item.MaxY - item.MinY;
-						item.Width = item.MaxX - item.MinX;
+						frame.PP1 = new Point2d(frame.MaxX, frame.MinY);
+						frame.PP2 = new Point2d(frame.MaxX, frame.MaxY);
+						frame.PP3 = new Point2d(frame.MinX, frame.MaxY);
+						frame.PP4 = new Point2d(frame.MinX, frame.MinY);
+						frame.Height = frame.MaxY - frame.MinY;
+						frame.Width = frame.MaxX - frame.MinX;
 					}
 					else
 					{
-						item.PP1 = new Point2d(item.MinX, item.MinY);
-						item.PP2 = new Point2d(item.MaxX, item.MinY);
-						item.PP3 = new Point2d(item.MaxX, item.MaxY);
-						item.PP4 = new Point2d(item.MinX, item.MaxY);
-						item.Width = item.MaxY - item.MinY;
-						item.Height = item.MaxX - item.MinX;
+						frame.PP1 = new Point2d(frame.MinX, frame.MinY);
+						frame.PP2 = new Point2d(frame.MaxX, frame.MinY);
+						frame.PP3 = new Point2d(frame.MaxX, frame.MaxY);
+						frame.PP4 = new Point2d(frame.MinX, frame.MaxY);
+						frame.Width = frame.MaxY - frame.MinY;
+						frame.Height = frame.MaxX - frame.MinX;
 					}
 					// The picked corners are in the current UCS. Each corner is moved to world
 					// coordinates and reduced to its X and Y.
 					Matrix3d currentUserCoordinateSystem = editor.CurrentUserCoordinateSystem;
-					Point3d point3d2 = new Point3d(item.PP1.X, item.PP1.Y, 0.0);
-					item.PP1 = point3d2.TransformBy(currentUserCoordinateSystem).Convert2d(new Plane());
-					point3d2 = new Point3d(item.PP2.X, item.PP2.Y, 0.0);
-					item.PP2 = point3d2.TransformBy(currentUserCoordinateSystem).Convert2d(new Plane());
-					point3d2 = new Point3d(item.PP3.X, item.PP3.Y, 0.0);
-					item.PP3 = point3d2.TransformBy(currentUserCoordinateSystem).Convert2d(new Plane());
-					point3d2 = new Point3d(item.PP4.X, item.PP4.Y, 0.0);
-					item.PP4 = point3d2.TransformBy(currentUserCoordinateSystem).Convert2d(new Plane());
-					LayoutManager current = LayoutManager.Current;
-					Layout layout = (Layout)transaction.GetObject(current.GetLayoutId(current.CurrentLayout), OpenMode.ForRead);
-					item.TabOrder = layout.TabOrder;
-					item.TkLayout = layout.LayoutName;
+					Point3d corner = new Point3d(frame.PP1.X, frame.PP1.Y, 0.0);
+					frame.PP1 = corner.TransformBy(currentUserCoordinateSystem).Convert2d(new Plane());
+					corner = new Point3d(frame.PP2.X, frame.PP2.Y, 0.0);
+					frame.PP2 = corner.TransformBy(currentUserCoordinateSystem).Convert2d(new Plane());
+					corner = new Point3d(frame.PP3.X, frame.PP3.Y, 0.0);
+					frame.PP3 = corner.TransformBy(currentUserCoordinateSystem).Convert2d(new Plane());
+					corner = new Point3d(frame.PP4.X, frame.PP4.Y, 0.0);
+					frame.PP4 = corner.TransformBy(currentUserCoordinateSystem).Convert2d(new Plane());
+					LayoutManager layoutManager = LayoutManager.Current;
+					Layout layout = (Layout)transaction.GetObject(layoutManager.GetLayoutId(layoutManager.CurrentLayout), OpenMode.ForRead);
+					frame.TabOrder = layout.TabOrder;
+					frame.TkLayout = layout.LayoutName;
 					List<TkStruct> selection = new List<TkStruct>();
-					selection.Add(item);
+					selection.Add(frame);
 					DBDictionary layoutDictionary = (DBDictionary)transaction.GetObject(CoreApp.DocumentManager.MdiActiveDocument.Database.LayoutDictionaryId, OpenMode.ForRead);
 					Layout currentLayout = (Layout)transaction.GetObject(layoutDictionary.GetAt(LayoutManager.Current.CurrentLayout), OpenMode.ForRead);
 					PlotSettingsValidator validator = PlotSettingsValidator.Current;
@@ -157,14 +157,14 @@ public partial class Print
 		// The timer is stopped first so it does not fire again while the dialog is open. An empty
 		// result leaves the combo box unchanged.
 		newTkSetTimer.Enabled = false;
-		string text = AcadNativeMethods.ShowTkSetDialog(openFileDialog.FileName);
-		if (text != "")
+		string tkSetName = AcadNativeMethods.ShowTkSetDialog(openFileDialog.FileName);
+		if (tkSetName != "")
 		{
-			if (!tkSetComboBox.Items.Contains(text))
+			if (!tkSetComboBox.Items.Contains(tkSetName))
 			{
-				tkSetComboBox.Items.Add(text);
+				tkSetComboBox.Items.Add(tkSetName);
 			}
-			tkSetComboBox.Text = text;
+			tkSetComboBox.Text = tkSetName;
 		}
 		// The command string is queued and runs after this handler returns.
 		CoreApp.DocumentManager.MdiActiveDocument.SendStringToExecute("window\n-PLOT\n", true, false, false);
@@ -185,10 +185,10 @@ public partial class Print
 		resultListShown = false;
 		if (SessionState.PlotOpenDrawings)
 		{
-			foreach (Document item in CoreApp.DocumentManager)
+			foreach (Document document in CoreApp.DocumentManager)
 			{
-				openDocuments.Add(item);
-				SessionState.BatchFiles.Add(item.Name);
+				openDocuments.Add(document);
+				SessionState.BatchFiles.Add(document.Name);
 			}
 		}
 		else if (CoreApp.DocumentManager.MdiActiveDocument.Name.ToLower() == "drawing1.dwg" && CoreApp.GetSystemVariable("FILEDIA").ToString() == "1")
@@ -206,36 +206,36 @@ public partial class Print
 		// names.
 		if (!resultListShown)
 		{
-			StringCollection stringCollection = new StringCollection();
+			StringCollection fileNames = new StringCollection();
 			for (int i = 0; i <= SessionState.BatchFiles.Count - 1; i++)
 			{
-				stringCollection.Add(System.IO.Path.GetFileName(SessionState.BatchFiles[i]));
+				fileNames.Add(System.IO.Path.GetFileName(SessionState.BatchFiles[i]));
 			}
 			if (resultList != null)
 			{
 				resultList.Close();
 				resultList.Dispose();
 			}
-			resultList = new PrintRes(stringCollection);
+			resultList = new PrintRes(fileNames);
 			Autodesk.AutoCAD.Windows.Window window = CoreApp.DocumentManager.MdiActiveDocument.Window;
 			AcadApp.ShowModelessDialog(resultList);
 			// These members are looked up by reflection. Only the pair used by the branch taken
 			// has to exist.
-			PropertyInfo propertyInfo = window.GetType().GetProperty("Size");
-			PropertyInfo propertyInfo2 = window.GetType().GetProperty("Location");
-			MethodInfo methodInfo = window.GetType().GetMethod("GetWindowSize");
-			MethodInfo methodInfo2 = window.GetType().GetMethod("GetWindowTopLeft");
+			PropertyInfo sizeProperty = window.GetType().GetProperty("Size");
+			PropertyInfo locationProperty = window.GetType().GetProperty("Location");
+			MethodInfo getWindowSizeMethod = window.GetType().GetMethod("GetWindowSize");
+			MethodInfo getWindowTopLeftMethod = window.GetType().GetMethod("GetWindowTopLeft");
 			Size size = default(Size);
 			Point point = default(Point);
 			if (SessionState.HostVersion <= 182)
 			{
-				size = (Size)propertyInfo.GetValue(window, null);
-				point = (Point)propertyInfo2.GetValue(window, null);
+				size = (Size)sizeProperty.GetValue(window, null);
+				point = (Point)locationProperty.GetValue(window, null);
 			}
 			else
 			{
-				size = (Size)methodInfo.Invoke(window, null);
-				point = (Point)methodInfo2.Invoke(window, null);
+				size = (Size)getWindowSizeMethod.Invoke(window, null);
+				point = (Point)getWindowTopLeftMethod.Invoke(window, null);
 			}
 			// The window sits at the document window's top-right: width 1600, dialog 300 and X 0
 			// give Left 1300.
