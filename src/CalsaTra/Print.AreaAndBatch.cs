@@ -225,22 +225,22 @@ public partial class Print
 			PropertyInfo locationProperty = window.GetType().GetProperty("Location");
 			MethodInfo getWindowSizeMethod = window.GetType().GetMethod("GetWindowSize");
 			MethodInfo getWindowTopLeftMethod = window.GetType().GetMethod("GetWindowTopLeft");
-			Size size = default(Size);
-			Point point = default(Point);
+			Size size;
+			Point topLeft;
 			if (SessionState.HostVersion <= 182)
 			{
 				size = (Size)sizeProperty.GetValue(window, null);
-				point = (Point)locationProperty.GetValue(window, null);
+				topLeft = (Point)locationProperty.GetValue(window, null);
 			}
 			else
 			{
 				size = (Size)getWindowSizeMethod.Invoke(window, null);
-				point = (Point)getWindowTopLeftMethod.Invoke(window, null);
+				topLeft = (Point)getWindowTopLeftMethod.Invoke(window, null);
 			}
 			// The window sits at the document window's top-right: width 1600, dialog 300 and X 0
 			// give Left 1300.
-			resultList.Left = size.Width - resultList.Width + point.X;
-			resultList.Top = point.Y;
+			resultList.Left = size.Width - resultList.Width + topLeft.X;
+			resultList.Top = topLeft.Y;
 			resultListShown = true;
 			// The parent window stays disabled until one of the finishing paths enables it again.
 			NativeApi.ControlFlags.EnableWindow(SessionState.CadWindowHandle, false);
@@ -350,9 +350,9 @@ public partial class Print
 					{
 						Database database = document.Database;
 						AcadNativeMethods.SetDatabaseModified(ref database, 0);
-						// 16 is WM_CLOSE. A document is closed only when the next entry belongs to
-						// another file, so consecutive entries from one file share one open.
-						NativeApi.ControlFlags.SendMessage(document.Window.Handle, 16, IntPtr.Zero, IntPtr.Zero);
+						// A document is closed only when the next entry belongs to another file, so
+						// consecutive entries from one file share one open.
+						NativeApi.ControlFlags.SendMessage(document.Window.Handle, Win32Const.WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
 					}
 					catch
 					{
@@ -371,7 +371,7 @@ public partial class Print
 					{
 						Database database = document.Database;
 						AcadNativeMethods.SetDatabaseModified(ref database, 0);
-						NativeApi.ControlFlags.SendMessage(document.Window.Handle, 16, IntPtr.Zero, IntPtr.Zero);
+						NativeApi.ControlFlags.SendMessage(document.Window.Handle, Win32Const.WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
 					}
 					catch
 					{
