@@ -786,23 +786,23 @@ namespace CalsaTra
                             }
                             else
                             {
-                                // flag stays true until the first visible Polyline, Line or
+                                // boundsUnset stays true until the first visible Polyline, Line or
                                 // Region, or the first usable nested box, seeds the bounds. That
                                 // keeps the default (0,0) out of the union. If nothing qualifies,
                                 // the area test below is zero and the pick is dropped.
-                                bool flag = true;
+                                bool boundsUnset = true;
                                 foreach (ObjectId objectId in blockRecord)
                                 {
-                                    DBObject dBObject = acTrans.GetObject(objectId, OpenMode.ForRead);
-                                    if (dBObject is BlockReference)
+                                    DBObject member = acTrans.GetObject(objectId, OpenMode.ForRead);
+                                    if (member is BlockReference)
                                     {
                                         if (SessionState.ScanNestedReferences)
                                         {
-                                            BlockReference blockReference2 = (BlockReference)dBObject;
+                                            BlockReference nestedRef = (BlockReference)member;
                                             // Nested references count only when their rotation is
                                             // within 0.01 of 0, π/2, π, 3π/2 or 2π. Any other
                                             // rotation is ignored.
-                                            if (Math.Abs(blockReference2.Rotation) < 0.01 || Math.Abs(blockReference2.Rotation - Math.PI / 2) < 0.01 || Math.Abs(blockReference2.Rotation - Math.PI) < 0.01 || Math.Abs(blockReference2.Rotation - 3 * Math.PI / 2) < 0.01 || Math.Abs(blockReference2.Rotation - 2 * Math.PI) < 0.01)
+                                            if (Math.Abs(nestedRef.Rotation) < 0.01 || Math.Abs(nestedRef.Rotation - Math.PI / 2) < 0.01 || Math.Abs(nestedRef.Rotation - Math.PI) < 0.01 || Math.Abs(nestedRef.Rotation - 3 * Math.PI / 2) < 0.01 || Math.Abs(nestedRef.Rotation - 2 * Math.PI) < 0.01)
                                             {
                                                 try
                                                 {
@@ -814,77 +814,77 @@ namespace CalsaTra
                                                     // method. Keep them identical.
                                                     if (SessionState.HostVersion <= 162)
                                                     {
-                                                        PropertyInfo property = dBObject.GetType().GetProperty("GeometricExtents");
-                                                        property.GetValue(dBObject, null);
+                                                        PropertyInfo extentsProperty = member.GetType().GetProperty("GeometricExtents");
+                                                        extentsProperty.GetValue(member, null);
                                                     }
                                                     else if (SessionState.HostVersion <= 172)
                                                     {
-                                                        PropertyInfo property2 = dBObject.GetType().GetProperty("Bounds");
-                                                        property2.GetValue(dBObject, null);
+                                                        PropertyInfo extentsProperty = member.GetType().GetProperty("Bounds");
+                                                        extentsProperty.GetValue(member, null);
                                                     }
                                                     else
                                                     {
-                                                        PropertyInfo property3 = dBObject.GetType().GetProperty("GeometricExtents");
-                                                        property3.GetValue(dBObject, null);
+                                                        PropertyInfo extentsProperty = member.GetType().GetProperty("GeometricExtents");
+                                                        extentsProperty.GetValue(member, null);
                                                     }
                                                 }
                                                 catch
                                                 {
                                                     continue;
                                                 }
-                                                BlockTableRecord blockTableRecord = (BlockTableRecord)acTrans.GetObject(blockReference2.BlockTableRecord, OpenMode.ForRead);
+                                                BlockTableRecord nestedRecord = (BlockTableRecord)acTrans.GetObject(nestedRef.BlockTableRecord, OpenMode.ForRead);
                                                 // Only ordinary blocks and resolved xrefs are
                                                 // walked. Unresolved xrefs have no geometry to
                                                 // measure.
-                                                if (blockTableRecord.XrefStatus == XrefStatus.Resolved || blockTableRecord.XrefStatus == XrefStatus.NotAnXref)
+                                                if (nestedRecord.XrefStatus == XrefStatus.Resolved || nestedRecord.XrefStatus == XrefStatus.NotAnXref)
                                                 {
-                                                    bool flag2 = true;
-                                                    Point2d point2d = default(Point2d);
-                                                    Point2d point2d2 = default(Point2d);
-                                                    foreach (ObjectId objectId2 in blockTableRecord)
+                                                    bool nestedBoundsUnset = true;
+                                                    Point2d nestedMin = default(Point2d);
+                                                    Point2d nestedMax = default(Point2d);
+                                                    foreach (ObjectId nestedId in nestedRecord)
                                                     {
-                                                        DBObject dBObject2 = acTrans.GetObject(objectId2, OpenMode.ForRead);
+                                                        DBObject nestedMember = acTrans.GetObject(nestedId, OpenMode.ForRead);
                                                         // Only Polyline, Line and Region entities on layers
                                                         // that are neither off nor frozen contribute to the
                                                         // extents.
-                                                        if (dBObject2 is Polyline || dBObject2 is Line || dBObject2 is Region)
+                                                        if (nestedMember is Polyline || nestedMember is Line || nestedMember is Region)
                                                         {
-                                                            LayerTableRecord layerTableRecord = (LayerTableRecord)acTrans.GetObject(((Entity)dBObject2).LayerId, OpenMode.ForRead);
-                                                            if (!layerTableRecord.IsOff && !layerTableRecord.IsFrozen)
+                                                            LayerTableRecord layer = (LayerTableRecord)acTrans.GetObject(((Entity)nestedMember).LayerId, OpenMode.ForRead);
+                                                            if (!layer.IsOff && !layer.IsFrozen)
                                                             {
                                                                 Extents3d entityExtents = new Extents3d();
                                                                 if (SessionState.HostVersion <= 162)
                                                                 {
-                                                                    PropertyInfo property4 = dBObject2.GetType().GetProperty("GeometricExtents");
-                                                                    entityExtents = (Extents3d)property4.GetValue(dBObject2, null);
+                                                                    PropertyInfo extentsProperty = nestedMember.GetType().GetProperty("GeometricExtents");
+                                                                    entityExtents = (Extents3d)extentsProperty.GetValue(nestedMember, null);
                                                                 }
                                                                 else if (SessionState.HostVersion <= 172)
                                                                 {
-                                                                    PropertyInfo property5 = dBObject2.GetType().GetProperty("Bounds");
-                                                                    entityExtents = (Extents3d)property5.GetValue(dBObject2, null);
+                                                                    PropertyInfo extentsProperty = nestedMember.GetType().GetProperty("Bounds");
+                                                                    entityExtents = (Extents3d)extentsProperty.GetValue(nestedMember, null);
                                                                 }
                                                                 else
                                                                 {
-                                                                    PropertyInfo property6 = dBObject2.GetType().GetProperty("GeometricExtents");
-                                                                    entityExtents = ((Extents3d?)property6.GetValue(dBObject2, null)).Value;
+                                                                    PropertyInfo extentsProperty = nestedMember.GetType().GetProperty("GeometricExtents");
+                                                                    entityExtents = ((Extents3d?)extentsProperty.GetValue(nestedMember, null)).Value;
                                                                 }
-                                                                if (flag2)
+                                                                if (nestedBoundsUnset)
                                                                 {
-                                                                    flag2 = false;
-                                                                    point2d = entityExtents.MinPoint.Convert2d(new Plane());
-                                                                    point2d2 = entityExtents.MaxPoint.Convert2d(new Plane());
+                                                                    nestedBoundsUnset = false;
+                                                                    nestedMin = entityExtents.MinPoint.Convert2d(new Plane());
+                                                                    nestedMax = entityExtents.MaxPoint.Convert2d(new Plane());
                                                                 }
                                                                 else
                                                                 {
-                                                                    point2d = new Point2d(Math.Min(point2d.X, entityExtents.MinPoint.X), Math.Min(point2d.Y, entityExtents.MinPoint.Y));
-                                                                    point2d2 = new Point2d(Math.Max(point2d2.X, entityExtents.MaxPoint.X), Math.Max(point2d2.Y, entityExtents.MaxPoint.Y));
+                                                                    nestedMin = new Point2d(Math.Min(nestedMin.X, entityExtents.MinPoint.X), Math.Min(nestedMin.Y, entityExtents.MinPoint.Y));
+                                                                    nestedMax = new Point2d(Math.Max(nestedMax.X, entityExtents.MaxPoint.X), Math.Max(nestedMax.Y, entityExtents.MaxPoint.Y));
                                                                 }
                                                             }
                                                         }
                                                     }
                                                     // Nested boxes whose area is under 0.01 are dropped
                                                     // before merging.
-                                                    if (Math.Abs((point2d2.X - point2d.X) * (point2d2.Y - point2d.Y)) >= 0.01)
+                                                    if (Math.Abs((nestedMax.X - nestedMin.X) * (nestedMax.Y - nestedMin.Y)) >= 0.01)
                                                     {
                                                         // The nested block's local box is mapped into the
                                                         // outer block's space the same way as the outer
@@ -896,63 +896,63 @@ namespace CalsaTra
                                                         // the corners into
                                                         // (100,50),(100,60),(95,60),(95,50), giving bounds
                                                         // (95,50)-(100,60).
-                                                        point2d = new Point2d(point2d.X - blockTableRecord.Origin.X, point2d.Y - blockTableRecord.Origin.Y);
-                                                        point2d2 = new Point2d(point2d2.X - blockTableRecord.Origin.X, point2d2.Y - blockTableRecord.Origin.Y);
-                                                        double rotation = blockReference2.Rotation;
-                                                        Point2d point2d3 = blockReference2.Position.Convert2d(new Plane());
-                                                        Point2d point2d4 = new Point2d(point2d3.X + point2d.X * blockReference2.ScaleFactors.X, point2d3.Y + point2d.Y * blockReference2.ScaleFactors.Y).RotateBy(rotation, point2d3);
-                                                        Point2d point2d5 = new Point2d(point2d3.X + point2d2.X * blockReference2.ScaleFactors.X, point2d3.Y + point2d.Y * blockReference2.ScaleFactors.Y).RotateBy(rotation, point2d3);
-                                                        Point2d point2d6 = new Point2d(point2d3.X + point2d2.X * blockReference2.ScaleFactors.X, point2d3.Y + point2d2.Y * blockReference2.ScaleFactors.Y).RotateBy(rotation, point2d3);
-                                                        Point2d point2d7 = new Point2d(point2d3.X + point2d.X * blockReference2.ScaleFactors.X, point2d3.Y + point2d2.Y * blockReference2.ScaleFactors.Y).RotateBy(rotation, point2d3);
-                                                        point2d = new Point2d(Math.Min(Math.Min(point2d4.X, point2d5.X), Math.Min(point2d6.X, point2d7.X)), Math.Min(Math.Min(point2d4.Y, point2d5.Y), Math.Min(point2d6.Y, point2d7.Y)));
-                                                        point2d2 = new Point2d(Math.Max(Math.Max(point2d4.X, point2d5.X), Math.Max(point2d6.X, point2d7.X)), Math.Max(Math.Max(point2d4.Y, point2d5.Y), Math.Max(point2d6.Y, point2d7.Y)));
-                                                        if (flag)
+                                                        nestedMin = new Point2d(nestedMin.X - nestedRecord.Origin.X, nestedMin.Y - nestedRecord.Origin.Y);
+                                                        nestedMax = new Point2d(nestedMax.X - nestedRecord.Origin.X, nestedMax.Y - nestedRecord.Origin.Y);
+                                                        double rotation = nestedRef.Rotation;
+                                                        Point2d nestedInsert = nestedRef.Position.Convert2d(new Plane());
+                                                        Point2d nestedCorner1 = new Point2d(nestedInsert.X + nestedMin.X * nestedRef.ScaleFactors.X, nestedInsert.Y + nestedMin.Y * nestedRef.ScaleFactors.Y).RotateBy(rotation, nestedInsert);
+                                                        Point2d nestedCorner2 = new Point2d(nestedInsert.X + nestedMax.X * nestedRef.ScaleFactors.X, nestedInsert.Y + nestedMin.Y * nestedRef.ScaleFactors.Y).RotateBy(rotation, nestedInsert);
+                                                        Point2d nestedCorner3 = new Point2d(nestedInsert.X + nestedMax.X * nestedRef.ScaleFactors.X, nestedInsert.Y + nestedMax.Y * nestedRef.ScaleFactors.Y).RotateBy(rotation, nestedInsert);
+                                                        Point2d nestedCorner4 = new Point2d(nestedInsert.X + nestedMin.X * nestedRef.ScaleFactors.X, nestedInsert.Y + nestedMax.Y * nestedRef.ScaleFactors.Y).RotateBy(rotation, nestedInsert);
+                                                        nestedMin = new Point2d(Math.Min(Math.Min(nestedCorner1.X, nestedCorner2.X), Math.Min(nestedCorner3.X, nestedCorner4.X)), Math.Min(Math.Min(nestedCorner1.Y, nestedCorner2.Y), Math.Min(nestedCorner3.Y, nestedCorner4.Y)));
+                                                        nestedMax = new Point2d(Math.Max(Math.Max(nestedCorner1.X, nestedCorner2.X), Math.Max(nestedCorner3.X, nestedCorner4.X)), Math.Max(Math.Max(nestedCorner1.Y, nestedCorner2.Y), Math.Max(nestedCorner3.Y, nestedCorner4.Y)));
+                                                        if (boundsUnset)
                                                         {
-                                                            flag = false;
-                                                            point2dMin = point2d;
-                                                            point2dMax = point2d2;
+                                                            boundsUnset = false;
+                                                            point2dMin = nestedMin;
+                                                            point2dMax = nestedMax;
                                                         }
                                                         else
                                                         {
-                                                            point2dMin = new Point2d(Math.Min(point2dMin.X, point2d.X), Math.Min(point2dMin.Y, point2d.Y));
-                                                            point2dMax = new Point2d(Math.Max(point2dMax.X, point2d2.X), Math.Max(point2dMax.Y, point2d2.Y));
+                                                            point2dMin = new Point2d(Math.Min(point2dMin.X, nestedMin.X), Math.Min(point2dMin.Y, nestedMin.Y));
+                                                            point2dMax = new Point2d(Math.Max(point2dMax.X, nestedMax.X), Math.Max(point2dMax.Y, nestedMax.Y));
                                                         }
                                                     }
                                                 }
                                             }
                                         }
                                     }
-                                    else if (dBObject is Polyline || dBObject is Line || dBObject is Region)
+                                    else if (member is Polyline || member is Line || member is Region)
                                     {
-                                        LayerTableRecord layerTableRecord2 = (LayerTableRecord)acTrans.GetObject(((Entity)dBObject).LayerId, OpenMode.ForRead);
-                                        if (!layerTableRecord2.IsOff && !layerTableRecord2.IsFrozen)
+                                        LayerTableRecord layer = (LayerTableRecord)acTrans.GetObject(((Entity)member).LayerId, OpenMode.ForRead);
+                                        if (!layer.IsOff && !layer.IsFrozen)
                                         {
-                                            Extents3d extents3d3 = new Extents3d();
+                                            Extents3d entityExtents = new Extents3d();
                                             if (SessionState.HostVersion <= 162)
                                             {
-                                                PropertyInfo property7 = dBObject.GetType().GetProperty("GeometricExtents");
-                                                extents3d3 = (Extents3d)property7.GetValue(dBObject, null);
+                                                PropertyInfo extentsProperty = member.GetType().GetProperty("GeometricExtents");
+                                                entityExtents = (Extents3d)extentsProperty.GetValue(member, null);
                                             }
                                             else if (SessionState.HostVersion <= 172)
                                             {
-                                                PropertyInfo property8 = dBObject.GetType().GetProperty("Bounds");
-                                                extents3d3 = (Extents3d)property8.GetValue(dBObject, null);
+                                                PropertyInfo extentsProperty = member.GetType().GetProperty("Bounds");
+                                                entityExtents = (Extents3d)extentsProperty.GetValue(member, null);
                                             }
                                             else
                                             {
-                                                PropertyInfo property9 = dBObject.GetType().GetProperty("GeometricExtents");
-                                                extents3d3 = ((Extents3d?)property9.GetValue(dBObject, null)).Value;
+                                                PropertyInfo extentsProperty = member.GetType().GetProperty("GeometricExtents");
+                                                entityExtents = ((Extents3d?)extentsProperty.GetValue(member, null)).Value;
                                             }
-                                            if (flag)
+                                            if (boundsUnset)
                                             {
-                                                flag = false;
-                                                point2dMin = extents3d3.MinPoint.Convert2d(new Plane());
-                                                point2dMax = extents3d3.MaxPoint.Convert2d(new Plane());
+                                                boundsUnset = false;
+                                                point2dMin = entityExtents.MinPoint.Convert2d(new Plane());
+                                                point2dMax = entityExtents.MaxPoint.Convert2d(new Plane());
                                             }
                                             else
                                             {
-                                                point2dMin = new Point2d(Math.Min(point2dMin.X, extents3d3.MinPoint.X), Math.Min(point2dMin.Y, extents3d3.MinPoint.Y));
-                                                point2dMax = new Point2d(Math.Max(point2dMax.X, extents3d3.MaxPoint.X), Math.Max(point2dMax.Y, extents3d3.MaxPoint.Y));
+                                                point2dMin = new Point2d(Math.Min(point2dMin.X, entityExtents.MinPoint.X), Math.Min(point2dMin.Y, entityExtents.MinPoint.Y));
+                                                point2dMax = new Point2d(Math.Max(point2dMax.X, entityExtents.MaxPoint.X), Math.Max(point2dMax.Y, entityExtents.MaxPoint.Y));
                                             }
                                         }
                                     }
@@ -1003,15 +1003,15 @@ namespace CalsaTra
                                                    point2dMax.Y - blockRecord.Origin.Y);
 
                         var beta = blockReference.Rotation;
-                        var _acPt3dCoordOld = blockReference.Position.Convert2d(new Plane());
-                        var _acPt3dCoordNew = new Point2d(_acPt3dCoordOld.X + point2dMin.X * blockReference.ScaleFactors.X, _acPt3dCoordOld.Y + point2dMin.Y * blockReference.ScaleFactors.Y)
-                            .RotateBy(beta, _acPt3dCoordOld);
-                        var _acPt3dCoordNew1 = new Point2d(_acPt3dCoordOld.X + point2dMax.X * blockReference.ScaleFactors.X, _acPt3dCoordOld.Y + point2dMin.Y * blockReference.ScaleFactors.Y)
-                            .RotateBy(beta, _acPt3dCoordOld);
-                        var _acPt3dCoordNew2 = new Point2d(_acPt3dCoordOld.X + point2dMax.X * blockReference.ScaleFactors.X, _acPt3dCoordOld.Y + point2dMax.Y * blockReference.ScaleFactors.Y)
-                            .RotateBy(beta, _acPt3dCoordOld);
-                        var _acPt3dCoordNew3 = new Point2d(_acPt3dCoordOld.X + point2dMin.X * blockReference.ScaleFactors.X, _acPt3dCoordOld.Y + point2dMax.Y * blockReference.ScaleFactors.Y)
-                            .RotateBy(beta, _acPt3dCoordOld);
+                        var insertPoint = blockReference.Position.Convert2d(new Plane());
+                        var corner1 = new Point2d(insertPoint.X + point2dMin.X * blockReference.ScaleFactors.X, insertPoint.Y + point2dMin.Y * blockReference.ScaleFactors.Y)
+                            .RotateBy(beta, insertPoint);
+                        var corner2 = new Point2d(insertPoint.X + point2dMax.X * blockReference.ScaleFactors.X, insertPoint.Y + point2dMin.Y * blockReference.ScaleFactors.Y)
+                            .RotateBy(beta, insertPoint);
+                        var corner3 = new Point2d(insertPoint.X + point2dMax.X * blockReference.ScaleFactors.X, insertPoint.Y + point2dMax.Y * blockReference.ScaleFactors.Y)
+                            .RotateBy(beta, insertPoint);
+                        var corner4 = new Point2d(insertPoint.X + point2dMin.X * blockReference.ScaleFactors.X, insertPoint.Y + point2dMax.Y * blockReference.ScaleFactors.Y)
+                            .RotateBy(beta, insertPoint);
 
                         var btr = (BlockTableRecord)acTrans.GetObject(blockReference.BlockId, OpenMode.ForRead);
                         var acLayout = (Layout)acTrans.GetObject(btr.LayoutId, OpenMode.ForRead);
@@ -1024,16 +1024,16 @@ namespace CalsaTra
 
                             var blockFrame = new TkStruct
                             {
-                                PP1 = _acPt3dCoordNew,
-                                PP2 = _acPt3dCoordNew1,
-                                PP3 = _acPt3dCoordNew2,
-                                PP4 = _acPt3dCoordNew3,
-                                MaxX = Math.Max(Math.Max(_acPt3dCoordNew.X, _acPt3dCoordNew1.X), Math.Max(_acPt3dCoordNew2.X, _acPt3dCoordNew3.X)),
-                                MaxY = Math.Max(Math.Max(_acPt3dCoordNew.Y, _acPt3dCoordNew1.Y), Math.Max(_acPt3dCoordNew2.Y, _acPt3dCoordNew3.Y)),
-                                MinX = Math.Min(Math.Min(_acPt3dCoordNew.X, _acPt3dCoordNew1.X), Math.Min(_acPt3dCoordNew2.X, _acPt3dCoordNew3.X)),
-                                MinY = Math.Min(Math.Min(_acPt3dCoordNew.Y, _acPt3dCoordNew1.Y), Math.Min(_acPt3dCoordNew2.Y, _acPt3dCoordNew3.Y)),
-                                Height = _acPt3dCoordNew.GetDistanceTo(_acPt3dCoordNew1),
-                                Width = _acPt3dCoordNew1.GetDistanceTo(_acPt3dCoordNew2),
+                                PP1 = corner1,
+                                PP2 = corner2,
+                                PP3 = corner3,
+                                PP4 = corner4,
+                                MaxX = Math.Max(Math.Max(corner1.X, corner2.X), Math.Max(corner3.X, corner4.X)),
+                                MaxY = Math.Max(Math.Max(corner1.Y, corner2.Y), Math.Max(corner3.Y, corner4.Y)),
+                                MinX = Math.Min(Math.Min(corner1.X, corner2.X), Math.Min(corner3.X, corner4.X)),
+                                MinY = Math.Min(Math.Min(corner1.Y, corner2.Y), Math.Min(corner3.Y, corner4.Y)),
+                                Height = corner1.GetDistanceTo(corner2),
+                                Width = corner2.GetDistanceTo(corner3),
                                 TabOrder = acLayout.TabOrder,
                                 TkLayout = acLayout.LayoutName
                             };
@@ -1070,22 +1070,22 @@ namespace CalsaTra
                 plSvr.RefreshLists(plSetting);
 
                 //设置详细内容以及如何有效替代“绘图设置”，根据该布局相匹配一个可得到的媒介名称
-                foreach (string m_stringMediaSize in plSvr.GetCanonicalMediaNameList(plSetting))
+                foreach (string canonicalName in plSvr.GetCanonicalMediaNameList(plSetting))
                 {
-                    string str1 = plSvr.GetLocaleMediaName(plSetting, m_stringMediaSize);
+                    string localeName = plSvr.GetLocaleMediaName(plSetting, canonicalName);
                     if (SessionState.MediaName.Contains(@"(自定义)"))
                     {
-                        if (str1.ToLower() == @"(自定义)")
+                        if (localeName.ToLower() == @"(自定义)")
                         {
-                            SessionState.CanonicalMediaName = m_stringMediaSize;
+                            SessionState.CanonicalMediaName = canonicalName;
                             break;
                         }
                     }
                     else
                     {
-                        if (str1.ToLower() == SessionState.MediaName.ToLower())
+                        if (localeName.ToLower() == SessionState.MediaName.ToLower())
                         {
-                            SessionState.CanonicalMediaName = m_stringMediaSize;
+                            SessionState.CanonicalMediaName = canonicalName;
                             break;
                         }
                     }
