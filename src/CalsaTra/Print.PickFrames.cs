@@ -78,11 +78,11 @@ namespace CalsaTra
                 if (per.Status != PromptStatus.OK) break;
                 var acEnt = (Entity)acTrans.GetObject(per.ObjectId, OpenMode.ForRead);
 
-                // A repeat pick with key 16 flagged removes the entity and clears its highlight.
+                // A repeat pick with the Shift key flagged removes the entity and clears its highlight.
                 // Without it, the repeat pick is only reported and the set is unchanged.
                 if (selected.Contains(acEnt))
                 {
-                    if ((NativeApi.ControlFlags.GetKeyState(16) & 32768) != 0)
+                    if ((NativeApi.ControlFlags.GetKeyState((int)Keys.ShiftKey) & 32768) != 0)
                     {
                         ObjectId[] removeIds = { acEnt.ObjectId };
                         FullSubentityPath fullSubentityPath = new FullSubentityPath(removeIds, new SubentityId());
@@ -441,9 +441,9 @@ namespace CalsaTra
                         }
                     }
 
-                    // With key 16 flagged, a new pick that passed every check is still not added,
+                    // With the Shift key flagged, a new pick that passed every check is still not added,
                     // so the flag can only remove entities.
-                    if ((NativeApi.ControlFlags.GetKeyState(16) & 32768) != 0)
+                    if ((NativeApi.ControlFlags.GetKeyState((int)Keys.ShiftKey) & 32768) != 0)
                     {
                         acEnt = null;
                         continue;
@@ -456,9 +456,9 @@ namespace CalsaTra
                     selectedCount++;
                 }
             }
-            // The key-27 flag, read after picking ends, throws away the whole selection. frames
+            // The Escape key flag, read after picking ends, throws away the whole selection. frames
             // then stays empty and the no-frame path below runs.
-            if ((NativeApi.ControlFlags.GetKeyState(27) & 32768) != 0)
+            if ((NativeApi.ControlFlags.GetKeyState((int)Keys.Escape) & 32768) != 0)
             {
                 foreach (Entity item in selected)
                 {
