@@ -127,10 +127,9 @@ namespace CalsaTra
                                 // back anyway. A failure skips the pick without any message.
                                 polyline3d = (Polyline3d)acTrans.GetObject(acEnt.ObjectId, OpenMode.ForWrite, false, true);
                                 polyline3d.ConvertToPolyType(Poly3dType.SimplePoly);
-                                PolylineVertex3d polylineVertex3d = null;
                                 foreach (ObjectId vertexId in polyline3d)
                                 {
-                                    polylineVertex3d =
+                                    PolylineVertex3d polylineVertex3d =
                                         (PolylineVertex3d)acTrans.GetObject(vertexId, OpenMode.ForRead);
                                     points.Add(new Point2d(polylineVertex3d.Position.X, polylineVertex3d.Position.Y));
                                 }
@@ -150,10 +149,9 @@ namespace CalsaTra
                                 var oldType2d = polyline2d.PolyType;
                                 polyline2d = (Polyline2d)acTrans.GetObject(acEnt.ObjectId, OpenMode.ForWrite, false, true);
                                 polyline2d.ConvertToPolyType(Poly2dType.SimplePoly);
-                                Vertex2d vertex2d = null;
                                 foreach (ObjectId vertexId in polyline2d)
                                 {
-                                    vertex2d = (Vertex2d)acTrans.GetObject(vertexId, OpenMode.ForRead);
+                                    Vertex2d vertex2d = (Vertex2d)acTrans.GetObject(vertexId, OpenMode.ForRead);
                                     points.Add(new Point2d(vertex2d.Position.X, vertex2d.Position.Y));
                                 }
                                 polyline2d.ConvertToPolyType(oldType2d);
@@ -280,7 +278,6 @@ namespace CalsaTra
                         var line1 = (Line)col[0];
                         var line2 = (Line)col[1];
                         var line3 = (Line)col[2];
-                        var _ = (Line)col[3];
                         var corner1 = line1.StartPoint.Convert2d(new Plane());
                         var corner2 = line1.EndPoint.Convert2d(new Plane());
                         var corner3 = line2.StartPoint.Convert2d(new Plane());
@@ -498,10 +495,9 @@ namespace CalsaTra
                                 var oldType3d = polyline3d.PolyType;
                                 polyline3d = (Polyline3d)acTrans.GetObject(entity.ObjectId, OpenMode.ForWrite, false, true);
                                 polyline3d.ConvertToPolyType(Poly3dType.SimplePoly);
-                                PolylineVertex3d polylineVertex3d = null;
                                 foreach (ObjectId vertexId in polyline3d)
                                 {
-                                    polylineVertex3d =
+                                    PolylineVertex3d polylineVertex3d =
                                         (PolylineVertex3d)acTrans.GetObject(vertexId, OpenMode.ForRead);
                                     points.Add(new Point2d(polylineVertex3d.Position.X, polylineVertex3d.Position.Y));
                                 }
@@ -520,10 +516,9 @@ namespace CalsaTra
                                 var oldType2d = polyline2d.PolyType;
                                 polyline2d = (Polyline2d)acTrans.GetObject(entity.ObjectId, OpenMode.ForWrite, false, true);
                                 polyline2d.ConvertToPolyType(Poly2dType.SimplePoly);
-                                Vertex2d vertex2d = null;
                                 foreach (ObjectId vertexId in polyline2d)
                                 {
-                                    vertex2d = (Vertex2d)acTrans.GetObject(vertexId, OpenMode.ForRead);
+                                    Vertex2d vertex2d = (Vertex2d)acTrans.GetObject(vertexId, OpenMode.ForRead);
                                     points.Add(new Point2d(vertex2d.Position.X, vertex2d.Position.Y));
                                 }
                                 polyline2d.ConvertToPolyType(oldType2d);
@@ -852,7 +847,7 @@ namespace CalsaTra
                                                             LayerTableRecord layer = (LayerTableRecord)acTrans.GetObject(((Entity)nestedMember).LayerId, OpenMode.ForRead);
                                                             if (!layer.IsOff && !layer.IsFrozen)
                                                             {
-                                                                Extents3d entityExtents = new Extents3d();
+                                                                Extents3d entityExtents;
                                                                 if (SessionState.HostVersion <= 162)
                                                                 {
                                                                     PropertyInfo extentsProperty = nestedMember.GetType().GetProperty("GeometricExtents");
@@ -927,7 +922,7 @@ namespace CalsaTra
                                         LayerTableRecord layer = (LayerTableRecord)acTrans.GetObject(((Entity)member).LayerId, OpenMode.ForRead);
                                         if (!layer.IsOff && !layer.IsFrozen)
                                         {
-                                            Extents3d entityExtents = new Extents3d();
+                                            Extents3d entityExtents;
                                             if (SessionState.HostVersion <= 162)
                                             {
                                                 PropertyInfo extentsProperty = member.GetType().GetProperty("GeometricExtents");
@@ -1015,8 +1010,6 @@ namespace CalsaTra
 
                         var btr = (BlockTableRecord)acTrans.GetObject(blockReference.BlockId, OpenMode.ForRead);
                         var acLayout = (Layout)acTrans.GetObject(btr.LayoutId, OpenMode.ForRead);
-                        Vector2d vector1 = new Vector2d(1, 0);
-                        Vector2d vector2 = new Vector2d(0, 1);
                         // Mirrors the pick filter: frames are only produced in model space or for
                         // near-zero rotation.
                         if (acLayout.TabOrder <= 0 || !(beta > 0.01) || !(beta < 2 * Math.PI - 0.01))
@@ -1054,7 +1047,7 @@ namespace CalsaTra
 
 
                 //声明实物DBDictionary
-                DBDictionary acLyDict = (DBDictionary)acTrans.GetObject(Application.DocumentManager.MdiActiveDocument.Database.LayoutDictionaryId, OpenMode.ForRead); ;
+                DBDictionary acLyDict = (DBDictionary)acTrans.GetObject(Application.DocumentManager.MdiActiveDocument.Database.LayoutDictionaryId, OpenMode.ForRead);
 
                 //和指定的布局名称获取布局
                 var acLayout1 = (Layout)acTrans.GetObject(acLyDict.GetAt(LayoutManager.Current.CurrentLayout), OpenMode.ForRead);
