@@ -29,8 +29,8 @@ namespace CalsaTra
             SessionState.XrefFrameCache.Clear();
             SessionState.BlockFrameCache.Clear();
             SessionState.CancelRequested = false;
-            // PlotDeviceName is used as the plot device at 949, and MediaName is matched against media
-            // names below. Both must be set before picking starts.
+            // PlotDeviceName is used as the plot device when the paper size is read at the end, and
+            // MediaName is matched against media names there. Both must be set before picking starts.
             if (SessionState.PlotDeviceName == "" || SessionState.MediaName.Trim() == "" || SessionState.PlotStyleSheet.Trim() == "")
             {
                 MessageBox.Show("请指定打印机、纸张、打印比例", "提示", MessageBoxButtons.OK,
@@ -429,7 +429,7 @@ namespace CalsaTra
                         var acLayout = (Layout)acTrans.GetObject(ownerRecord.LayoutId, OpenMode.ForRead);
                         // In paper-space layouts a block reference must be unrotated, within 0.01
                         // rad of 0 or 2π. Model space accepts any rotation. The same rule is
-                        // applied again at 906 when frames are built.
+                        // applied again when the block frames are built.
                         if (acLayout.TabOrder > 0 && rotation > 0.01 && rotation < 2 * Math.PI - 0.01)
                         {
                             acDocEd.WriteMessage("\n该图元不符合规则.");
@@ -572,7 +572,7 @@ namespace CalsaTra
                         // points to the right, with an angle outside [π/2, 3π/2). Both branches
                         // rotate the corner order, by one position or by two, and keep it
                         // counter-clockwise. Continuing the example above, 10 is not less than 5
-                        // and (pt2-pt1) has angle 0, so nothing moves: Length 10, Width 5, with
+                        // and (pt2-pt1) has angle 0, so nothing moves: Height 10, Width 5, with
                         // pt1 at the lower left.
                         if (pt1.GetDistanceTo(pt2) < pt1.GetDistanceTo(pt4))
                         {
@@ -607,8 +607,8 @@ namespace CalsaTra
                                 pt4 = temp;
                             }
                         }
-                        // Bounds are the axis-aligned box of the four corners. Length is pt1→pt2
-                        // and Width is pt2→pt3, so for polylines Length ≥ Width.
+                        // Bounds are the axis-aligned box of the four corners. Height is pt1→pt2
+                        // and Width is pt2→pt3, so for polylines Height ≥ Width.
                         var polylineFrame = new TkStruct
                         {
                             PP1 = pt1,
@@ -730,7 +730,7 @@ namespace CalsaTra
                             corner4 = otherStart;
                         }
                         // Region frames keep the chained order from above without the orientation
-                        // step used for polylines. Length is corner1→corner2 and Width is
+                        // step used for polylines. Height is corner1→corner2 and Width is
                         // corner2→corner3.
                         var regionFrame = new TkStruct
                         {
@@ -883,7 +883,7 @@ namespace CalsaTra
                                                     {
                                                         // The nested block's local box is mapped into the
                                                         // outer block's space the same way as the outer
-                                                        // reference at 886. Subtract the definition origin,
+                                                        // reference further below. Subtract the definition origin,
                                                         // scale each axis, rotate the four corners about the
                                                         // insertion point, and then take their axis-aligned
                                                         // bounds. Example: box (0,0)-(10,5), origin (0,0),
@@ -989,7 +989,7 @@ namespace CalsaTra
                         // origin, scaling per axis and rotating about the insertion point maps it
                         // into the owning space. Example: box (0,0)-(400,300), origin (0,0),
                         // insertion (1000,0), scale 1, rotation 0 gives PP1 (1000,0), PP2
-                        // (1400,0), PP3 (1400,300), PP4 (1000,300), Length 400, Width 300. Length
+                        // (1400,0), PP3 (1400,300), PP4 (1000,300), Height 400, Width 300. Height
                         // here always runs along the block's own X axis, so it is not forced to be
                         // the longer side.
                         point2dMin = new Point2d(point2dMin.X - blockRecord.Origin.X,
