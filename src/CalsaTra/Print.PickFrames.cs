@@ -29,8 +29,8 @@ namespace CalsaTra
             SessionState.XrefFrameCache.Clear();
             SessionState.BlockFrameCache.Clear();
             SessionState.CancelRequested = false;
-            // PlotDeviceName is used as the plot device at 949, and MediaName is matched against media
-            // names below. Both must be set before picking starts.
+            // PlotDeviceName is used as the plot device when the paper size is read at the end, and
+            // MediaName is matched against media names there. Both must be set before picking starts.
             if (SessionState.PlotDeviceName == "" || SessionState.MediaName.Trim() == "" || SessionState.PlotStyleSheet.Trim() == "")
             {
                 MessageBox.Show("请指定打印机、纸张、打印比例", "提示", MessageBoxButtons.OK,
@@ -78,11 +78,11 @@ namespace CalsaTra
                 if (per.Status != PromptStatus.OK) break;
                 var acEnt = (Entity)acTrans.GetObject(per.ObjectId, OpenMode.ForRead);
 
-                // A repeat pick with key 16 flagged removes the entity and clears its highlight.
+                // A repeat pick with the Shift key flagged removes the entity and clears its highlight.
                 // Without it, the repeat pick is only reported and the set is unchanged.
                 if (selected.Contains(acEnt))
                 {
-                    if ((NativeApi.ControlFlags.GetKeyState(16) & 32768) != 0)
+                    if ((NativeApi.ControlFlags.GetKeyState((int)Keys.ShiftKey) & 32768) != 0)
                     {
                         ObjectId[] removeIds = { acEnt.ObjectId };
                         FullSubentityPath fullSubentityPath = new FullSubentityPath(removeIds, new SubentityId());
@@ -127,10 +127,9 @@ namespace CalsaTra
                                 // back anyway. A failure skips the pick without any message.
                                 polyline3d = (Polyline3d)acTrans.GetObject(acEnt.ObjectId, OpenMode.ForWrite, false, true);
                                 polyline3d.ConvertToPolyType(Poly3dType.SimplePoly);
-                                PolylineVertex3d polylineVertex3d = null;
                                 foreach (ObjectId vertexId in polyline3d)
                                 {
-                                    polylineVertex3d =
+                                    PolylineVertex3d polylineVertex3d =
                                         (PolylineVertex3d)acTrans.GetObject(vertexId, OpenMode.ForRead);
                                     points.Add(new Point2d(polylineVertex3d.Position.X, polylineVertex3d.Position.Y));
                                 }
@@ -150,10 +149,9 @@ namespace CalsaTra
                                 var oldType2d = polyline2d.PolyType;
                                 polyline2d = (Polyline2d)acTrans.GetObject(acEnt.ObjectId, OpenMode.ForWrite, false, true);
                                 polyline2d.ConvertToPolyType(Poly2dType.SimplePoly);
-                                Vertex2d vertex2d = null;
                                 foreach (ObjectId vertexId in polyline2d)
                                 {
-                                    vertex2d = (Vertex2d)acTrans.GetObject(vertexId, OpenMode.ForRead);
+                                    Vertex2d vertex2d = (Vertex2d)acTrans.GetObject(vertexId, OpenMode.ForRead);
                                     points.Add(new Point2d(vertex2d.Position.X, vertex2d.Position.Y));
                                 }
                                 polyline2d.ConvertToPolyType(oldType2d);
@@ -280,7 +278,6 @@ namespace CalsaTra
                         var line1 = (Line)col[0];
                         var line2 = (Line)col[1];
                         var line3 = (Line)col[2];
-                        var _ = (Line)col[3];
                         var corner1 = line1.StartPoint.Convert2d(new Plane());
                         var corner2 = line1.EndPoint.Convert2d(new Plane());
                         var corner3 = line2.StartPoint.Convert2d(new Plane());
@@ -432,7 +429,7 @@ namespace CalsaTra
                         var acLayout = (Layout)acTrans.GetObject(ownerRecord.LayoutId, OpenMode.ForRead);
                         // In paper-space layouts a block reference must be unrotated, within 0.01
                         // rad of 0 or 2π. Model space accepts any rotation. The same rule is
-                        // applied again at 906 when frames are built.
+                        // applied again when the block frames are built.
                         if (acLayout.TabOrder > 0 && rotation > 0.01 && rotation < 2 * Math.PI - 0.01)
                         {
                             acDocEd.WriteMessage("\n该图元不符合规则.");
@@ -441,9 +438,9 @@ namespace CalsaTra
                         }
                     }
 
-                    // With key 16 flagged, a new pick that passed every check is still not added,
+                    // With the Shift key flagged, a new pick that passed every check is still not added,
                     // so the flag can only remove entities.
-                    if ((NativeApi.ControlFlags.GetKeyState(16) & 32768) != 0)
+                    if ((NativeApi.ControlFlags.GetKeyState((int)Keys.ShiftKey) & 32768) != 0)
                     {
                         acEnt = null;
                         continue;
@@ -456,9 +453,9 @@ namespace CalsaTra
                     selectedCount++;
                 }
             }
-            // The key-27 flag, read after picking ends, throws away the whole selection. frames
+            // The Escape key flag, read after picking ends, throws away the whole selection. frames
             // then stays empty and the no-frame path below runs.
-            if ((NativeApi.ControlFlags.GetKeyState(27) & 32768) != 0)
+            if ((NativeApi.ControlFlags.GetKeyState((int)Keys.Escape) & 32768) != 0)
             {
                 foreach (Entity item in selected)
                 {
@@ -498,10 +495,9 @@ namespace CalsaTra
                                 var oldType3d = polyline3d.PolyType;
                                 polyline3d = (Polyline3d)acTrans.GetObject(entity.ObjectId, OpenMode.ForWrite, false, true);
                                 polyline3d.ConvertToPolyType(Poly3dType.SimplePoly);
-                                PolylineVertex3d polylineVertex3d = null;
                                 foreach (ObjectId vertexId in polyline3d)
                                 {
-                                    polylineVertex3d =
+                                    PolylineVertex3d polylineVertex3d =
                                         (PolylineVertex3d)acTrans.GetObject(vertexId, OpenMode.ForRead);
                                     points.Add(new Point2d(polylineVertex3d.Position.X, polylineVertex3d.Position.Y));
                                 }
@@ -520,10 +516,9 @@ namespace CalsaTra
                                 var oldType2d = polyline2d.PolyType;
                                 polyline2d = (Polyline2d)acTrans.GetObject(entity.ObjectId, OpenMode.ForWrite, false, true);
                                 polyline2d.ConvertToPolyType(Poly2dType.SimplePoly);
-                                Vertex2d vertex2d = null;
                                 foreach (ObjectId vertexId in polyline2d)
                                 {
-                                    vertex2d = (Vertex2d)acTrans.GetObject(vertexId, OpenMode.ForRead);
+                                    Vertex2d vertex2d = (Vertex2d)acTrans.GetObject(vertexId, OpenMode.ForRead);
                                     points.Add(new Point2d(vertex2d.Position.X, vertex2d.Position.Y));
                                 }
                                 polyline2d.ConvertToPolyType(oldType2d);
@@ -577,7 +572,7 @@ namespace CalsaTra
                         // points to the right, with an angle outside [π/2, 3π/2). Both branches
                         // rotate the corner order, by one position or by two, and keep it
                         // counter-clockwise. Continuing the example above, 10 is not less than 5
-                        // and (pt2-pt1) has angle 0, so nothing moves: Length 10, Width 5, with
+                        // and (pt2-pt1) has angle 0, so nothing moves: Height 10, Width 5, with
                         // pt1 at the lower left.
                         if (pt1.GetDistanceTo(pt2) < pt1.GetDistanceTo(pt4))
                         {
@@ -612,8 +607,8 @@ namespace CalsaTra
                                 pt4 = temp;
                             }
                         }
-                        // Bounds are the axis-aligned box of the four corners. Length is pt1→pt2
-                        // and Width is pt2→pt3, so for polylines Length ≥ Width.
+                        // Bounds are the axis-aligned box of the four corners. Height is pt1→pt2
+                        // and Width is pt2→pt3, so for polylines Height ≥ Width.
                         var polylineFrame = new TkStruct
                         {
                             PP1 = pt1,
@@ -735,7 +730,7 @@ namespace CalsaTra
                             corner4 = otherStart;
                         }
                         // Region frames keep the chained order from above without the orientation
-                        // step used for polylines. Length is corner1→corner2 and Width is
+                        // step used for polylines. Height is corner1→corner2 and Width is
                         // corner2→corner3.
                         var regionFrame = new TkStruct
                         {
@@ -786,23 +781,23 @@ namespace CalsaTra
                             }
                             else
                             {
-                                // flag stays true until the first visible Polyline, Line or
+                                // boundsUnset stays true until the first visible Polyline, Line or
                                 // Region, or the first usable nested box, seeds the bounds. That
                                 // keeps the default (0,0) out of the union. If nothing qualifies,
                                 // the area test below is zero and the pick is dropped.
-                                bool flag = true;
+                                bool boundsUnset = true;
                                 foreach (ObjectId objectId in blockRecord)
                                 {
-                                    DBObject dBObject = acTrans.GetObject(objectId, OpenMode.ForRead);
-                                    if (dBObject is BlockReference)
+                                    DBObject member = acTrans.GetObject(objectId, OpenMode.ForRead);
+                                    if (member is BlockReference)
                                     {
                                         if (SessionState.ScanNestedReferences)
                                         {
-                                            BlockReference blockReference2 = (BlockReference)dBObject;
+                                            BlockReference nestedRef = (BlockReference)member;
                                             // Nested references count only when their rotation is
                                             // within 0.01 of 0, π/2, π, 3π/2 or 2π. Any other
                                             // rotation is ignored.
-                                            if (Math.Abs(blockReference2.Rotation) < 0.01 || Math.Abs(blockReference2.Rotation - Math.PI / 2) < 0.01 || Math.Abs(blockReference2.Rotation - Math.PI) < 0.01 || Math.Abs(blockReference2.Rotation - 3 * Math.PI / 2) < 0.01 || Math.Abs(blockReference2.Rotation - 2 * Math.PI) < 0.01)
+                                            if (Math.Abs(nestedRef.Rotation) < 0.01 || Math.Abs(nestedRef.Rotation - Math.PI / 2) < 0.01 || Math.Abs(nestedRef.Rotation - Math.PI) < 0.01 || Math.Abs(nestedRef.Rotation - 3 * Math.PI / 2) < 0.01 || Math.Abs(nestedRef.Rotation - 2 * Math.PI) < 0.01)
                                             {
                                                 try
                                                 {
@@ -814,81 +809,81 @@ namespace CalsaTra
                                                     // method. Keep them identical.
                                                     if (SessionState.HostVersion <= 162)
                                                     {
-                                                        PropertyInfo property = dBObject.GetType().GetProperty("GeometricExtents");
-                                                        property.GetValue(dBObject, null);
+                                                        PropertyInfo extentsProperty = member.GetType().GetProperty("GeometricExtents");
+                                                        extentsProperty.GetValue(member, null);
                                                     }
                                                     else if (SessionState.HostVersion <= 172)
                                                     {
-                                                        PropertyInfo property2 = dBObject.GetType().GetProperty("Bounds");
-                                                        property2.GetValue(dBObject, null);
+                                                        PropertyInfo extentsProperty = member.GetType().GetProperty("Bounds");
+                                                        extentsProperty.GetValue(member, null);
                                                     }
                                                     else
                                                     {
-                                                        PropertyInfo property3 = dBObject.GetType().GetProperty("GeometricExtents");
-                                                        property3.GetValue(dBObject, null);
+                                                        PropertyInfo extentsProperty = member.GetType().GetProperty("GeometricExtents");
+                                                        extentsProperty.GetValue(member, null);
                                                     }
                                                 }
                                                 catch
                                                 {
                                                     continue;
                                                 }
-                                                BlockTableRecord blockTableRecord = (BlockTableRecord)acTrans.GetObject(blockReference2.BlockTableRecord, OpenMode.ForRead);
+                                                BlockTableRecord nestedRecord = (BlockTableRecord)acTrans.GetObject(nestedRef.BlockTableRecord, OpenMode.ForRead);
                                                 // Only ordinary blocks and resolved xrefs are
                                                 // walked. Unresolved xrefs have no geometry to
                                                 // measure.
-                                                if (blockTableRecord.XrefStatus == XrefStatus.Resolved || blockTableRecord.XrefStatus == XrefStatus.NotAnXref)
+                                                if (nestedRecord.XrefStatus == XrefStatus.Resolved || nestedRecord.XrefStatus == XrefStatus.NotAnXref)
                                                 {
-                                                    bool flag2 = true;
-                                                    Point2d point2d = default(Point2d);
-                                                    Point2d point2d2 = default(Point2d);
-                                                    foreach (ObjectId objectId2 in blockTableRecord)
+                                                    bool nestedBoundsUnset = true;
+                                                    Point2d nestedMin = default(Point2d);
+                                                    Point2d nestedMax = default(Point2d);
+                                                    foreach (ObjectId nestedId in nestedRecord)
                                                     {
-                                                        DBObject dBObject2 = acTrans.GetObject(objectId2, OpenMode.ForRead);
+                                                        DBObject nestedMember = acTrans.GetObject(nestedId, OpenMode.ForRead);
                                                         // Only Polyline, Line and Region entities on layers
                                                         // that are neither off nor frozen contribute to the
                                                         // extents.
-                                                        if (dBObject2 is Polyline || dBObject2 is Line || dBObject2 is Region)
+                                                        if (nestedMember is Polyline || nestedMember is Line || nestedMember is Region)
                                                         {
-                                                            LayerTableRecord layerTableRecord = (LayerTableRecord)acTrans.GetObject(((Entity)dBObject2).LayerId, OpenMode.ForRead);
-                                                            if (!layerTableRecord.IsOff && !layerTableRecord.IsFrozen)
+                                                            LayerTableRecord layer = (LayerTableRecord)acTrans.GetObject(((Entity)nestedMember).LayerId, OpenMode.ForRead);
+                                                            if (!layer.IsOff && !layer.IsFrozen)
                                                             {
-                                                                Extents3d entityExtents = new Extents3d();
+                                                                Extents3d entityExtents;
                                                                 if (SessionState.HostVersion <= 162)
                                                                 {
-                                                                    PropertyInfo property4 = dBObject2.GetType().GetProperty("GeometricExtents");
-                                                                    entityExtents = (Extents3d)property4.GetValue(dBObject2, null);
+                                                                    PropertyInfo extentsProperty = nestedMember.GetType().GetProperty("GeometricExtents");
+                                                                    entityExtents = (Extents3d)extentsProperty.GetValue(nestedMember, null);
                                                                 }
                                                                 else if (SessionState.HostVersion <= 172)
                                                                 {
-                                                                    PropertyInfo property5 = dBObject2.GetType().GetProperty("Bounds");
-                                                                    entityExtents = (Extents3d)property5.GetValue(dBObject2, null);
+                                                                    PropertyInfo extentsProperty = nestedMember.GetType().GetProperty("Bounds");
+                                                                    entityExtents = (Extents3d)extentsProperty.GetValue(nestedMember, null);
                                                                 }
                                                                 else
                                                                 {
-                                                                    PropertyInfo property6 = dBObject2.GetType().GetProperty("GeometricExtents");
-                                                                    entityExtents = ((Extents3d?)property6.GetValue(dBObject2, null)).Value;
+                                                                    PropertyInfo extentsProperty = nestedMember.GetType().GetProperty("GeometricExtents");
+                                                                    entityExtents = ((Extents3d?)extentsProperty.GetValue(nestedMember, null)).Value;
                                                                 }
-                                                                if (flag2)
+                                                                if (nestedBoundsUnset)
                                                                 {
-                                                                    flag2 = false;
-                                                                    point2d = entityExtents.MinPoint.Convert2d(new Plane());
-                                                                    point2d2 = entityExtents.MaxPoint.Convert2d(new Plane());
+                                                                    nestedBoundsUnset = false;
+                                                                    nestedMin = entityExtents.MinPoint.Convert2d(new Plane());
+                                                                    nestedMax = entityExtents.MaxPoint.Convert2d(new Plane());
                                                                 }
                                                                 else
                                                                 {
-                                                                    point2d = new Point2d(Math.Min(point2d.X, entityExtents.MinPoint.X), Math.Min(point2d.Y, entityExtents.MinPoint.Y));
-                                                                    point2d2 = new Point2d(Math.Max(point2d2.X, entityExtents.MaxPoint.X), Math.Max(point2d2.Y, entityExtents.MaxPoint.Y));
+                                                                    nestedMin = new Point2d(Math.Min(nestedMin.X, entityExtents.MinPoint.X), Math.Min(nestedMin.Y, entityExtents.MinPoint.Y));
+                                                                    nestedMax = new Point2d(Math.Max(nestedMax.X, entityExtents.MaxPoint.X), Math.Max(nestedMax.Y, entityExtents.MaxPoint.Y));
                                                                 }
                                                             }
                                                         }
                                                     }
                                                     // Nested boxes whose area is under 0.01 are dropped
                                                     // before merging.
-                                                    if (Math.Abs((point2d2.X - point2d.X) * (point2d2.Y - point2d.Y)) >= 0.01)
+                                                    if (Math.Abs((nestedMax.X - nestedMin.X) * (nestedMax.Y - nestedMin.Y)) >= 0.01)
                                                     {
                                                         // The nested block's local box is mapped into the
                                                         // outer block's space the same way as the outer
-                                                        // reference at 886. Subtract the definition origin,
+                                                        // reference further below. Subtract the definition origin,
                                                         // scale each axis, rotate the four corners about the
                                                         // insertion point, and then take their axis-aligned
                                                         // bounds. Example: box (0,0)-(10,5), origin (0,0),
@@ -896,63 +891,63 @@ namespace CalsaTra
                                                         // the corners into
                                                         // (100,50),(100,60),(95,60),(95,50), giving bounds
                                                         // (95,50)-(100,60).
-                                                        point2d = new Point2d(point2d.X - blockTableRecord.Origin.X, point2d.Y - blockTableRecord.Origin.Y);
-                                                        point2d2 = new Point2d(point2d2.X - blockTableRecord.Origin.X, point2d2.Y - blockTableRecord.Origin.Y);
-                                                        double rotation = blockReference2.Rotation;
-                                                        Point2d point2d3 = blockReference2.Position.Convert2d(new Plane());
-                                                        Point2d point2d4 = new Point2d(point2d3.X + point2d.X * blockReference2.ScaleFactors.X, point2d3.Y + point2d.Y * blockReference2.ScaleFactors.Y).RotateBy(rotation, point2d3);
-                                                        Point2d point2d5 = new Point2d(point2d3.X + point2d2.X * blockReference2.ScaleFactors.X, point2d3.Y + point2d.Y * blockReference2.ScaleFactors.Y).RotateBy(rotation, point2d3);
-                                                        Point2d point2d6 = new Point2d(point2d3.X + point2d2.X * blockReference2.ScaleFactors.X, point2d3.Y + point2d2.Y * blockReference2.ScaleFactors.Y).RotateBy(rotation, point2d3);
-                                                        Point2d point2d7 = new Point2d(point2d3.X + point2d.X * blockReference2.ScaleFactors.X, point2d3.Y + point2d2.Y * blockReference2.ScaleFactors.Y).RotateBy(rotation, point2d3);
-                                                        point2d = new Point2d(Math.Min(Math.Min(point2d4.X, point2d5.X), Math.Min(point2d6.X, point2d7.X)), Math.Min(Math.Min(point2d4.Y, point2d5.Y), Math.Min(point2d6.Y, point2d7.Y)));
-                                                        point2d2 = new Point2d(Math.Max(Math.Max(point2d4.X, point2d5.X), Math.Max(point2d6.X, point2d7.X)), Math.Max(Math.Max(point2d4.Y, point2d5.Y), Math.Max(point2d6.Y, point2d7.Y)));
-                                                        if (flag)
+                                                        nestedMin = new Point2d(nestedMin.X - nestedRecord.Origin.X, nestedMin.Y - nestedRecord.Origin.Y);
+                                                        nestedMax = new Point2d(nestedMax.X - nestedRecord.Origin.X, nestedMax.Y - nestedRecord.Origin.Y);
+                                                        double rotation = nestedRef.Rotation;
+                                                        Point2d nestedInsert = nestedRef.Position.Convert2d(new Plane());
+                                                        Point2d nestedCorner1 = new Point2d(nestedInsert.X + nestedMin.X * nestedRef.ScaleFactors.X, nestedInsert.Y + nestedMin.Y * nestedRef.ScaleFactors.Y).RotateBy(rotation, nestedInsert);
+                                                        Point2d nestedCorner2 = new Point2d(nestedInsert.X + nestedMax.X * nestedRef.ScaleFactors.X, nestedInsert.Y + nestedMin.Y * nestedRef.ScaleFactors.Y).RotateBy(rotation, nestedInsert);
+                                                        Point2d nestedCorner3 = new Point2d(nestedInsert.X + nestedMax.X * nestedRef.ScaleFactors.X, nestedInsert.Y + nestedMax.Y * nestedRef.ScaleFactors.Y).RotateBy(rotation, nestedInsert);
+                                                        Point2d nestedCorner4 = new Point2d(nestedInsert.X + nestedMin.X * nestedRef.ScaleFactors.X, nestedInsert.Y + nestedMax.Y * nestedRef.ScaleFactors.Y).RotateBy(rotation, nestedInsert);
+                                                        nestedMin = new Point2d(Math.Min(Math.Min(nestedCorner1.X, nestedCorner2.X), Math.Min(nestedCorner3.X, nestedCorner4.X)), Math.Min(Math.Min(nestedCorner1.Y, nestedCorner2.Y), Math.Min(nestedCorner3.Y, nestedCorner4.Y)));
+                                                        nestedMax = new Point2d(Math.Max(Math.Max(nestedCorner1.X, nestedCorner2.X), Math.Max(nestedCorner3.X, nestedCorner4.X)), Math.Max(Math.Max(nestedCorner1.Y, nestedCorner2.Y), Math.Max(nestedCorner3.Y, nestedCorner4.Y)));
+                                                        if (boundsUnset)
                                                         {
-                                                            flag = false;
-                                                            point2dMin = point2d;
-                                                            point2dMax = point2d2;
+                                                            boundsUnset = false;
+                                                            point2dMin = nestedMin;
+                                                            point2dMax = nestedMax;
                                                         }
                                                         else
                                                         {
-                                                            point2dMin = new Point2d(Math.Min(point2dMin.X, point2d.X), Math.Min(point2dMin.Y, point2d.Y));
-                                                            point2dMax = new Point2d(Math.Max(point2dMax.X, point2d2.X), Math.Max(point2dMax.Y, point2d2.Y));
+                                                            point2dMin = new Point2d(Math.Min(point2dMin.X, nestedMin.X), Math.Min(point2dMin.Y, nestedMin.Y));
+                                                            point2dMax = new Point2d(Math.Max(point2dMax.X, nestedMax.X), Math.Max(point2dMax.Y, nestedMax.Y));
                                                         }
                                                     }
                                                 }
                                             }
                                         }
                                     }
-                                    else if (dBObject is Polyline || dBObject is Line || dBObject is Region)
+                                    else if (member is Polyline || member is Line || member is Region)
                                     {
-                                        LayerTableRecord layerTableRecord2 = (LayerTableRecord)acTrans.GetObject(((Entity)dBObject).LayerId, OpenMode.ForRead);
-                                        if (!layerTableRecord2.IsOff && !layerTableRecord2.IsFrozen)
+                                        LayerTableRecord layer = (LayerTableRecord)acTrans.GetObject(((Entity)member).LayerId, OpenMode.ForRead);
+                                        if (!layer.IsOff && !layer.IsFrozen)
                                         {
-                                            Extents3d extents3d3 = new Extents3d();
+                                            Extents3d entityExtents;
                                             if (SessionState.HostVersion <= 162)
                                             {
-                                                PropertyInfo property7 = dBObject.GetType().GetProperty("GeometricExtents");
-                                                extents3d3 = (Extents3d)property7.GetValue(dBObject, null);
+                                                PropertyInfo extentsProperty = member.GetType().GetProperty("GeometricExtents");
+                                                entityExtents = (Extents3d)extentsProperty.GetValue(member, null);
                                             }
                                             else if (SessionState.HostVersion <= 172)
                                             {
-                                                PropertyInfo property8 = dBObject.GetType().GetProperty("Bounds");
-                                                extents3d3 = (Extents3d)property8.GetValue(dBObject, null);
+                                                PropertyInfo extentsProperty = member.GetType().GetProperty("Bounds");
+                                                entityExtents = (Extents3d)extentsProperty.GetValue(member, null);
                                             }
                                             else
                                             {
-                                                PropertyInfo property9 = dBObject.GetType().GetProperty("GeometricExtents");
-                                                extents3d3 = ((Extents3d?)property9.GetValue(dBObject, null)).Value;
+                                                PropertyInfo extentsProperty = member.GetType().GetProperty("GeometricExtents");
+                                                entityExtents = ((Extents3d?)extentsProperty.GetValue(member, null)).Value;
                                             }
-                                            if (flag)
+                                            if (boundsUnset)
                                             {
-                                                flag = false;
-                                                point2dMin = extents3d3.MinPoint.Convert2d(new Plane());
-                                                point2dMax = extents3d3.MaxPoint.Convert2d(new Plane());
+                                                boundsUnset = false;
+                                                point2dMin = entityExtents.MinPoint.Convert2d(new Plane());
+                                                point2dMax = entityExtents.MaxPoint.Convert2d(new Plane());
                                             }
                                             else
                                             {
-                                                point2dMin = new Point2d(Math.Min(point2dMin.X, extents3d3.MinPoint.X), Math.Min(point2dMin.Y, extents3d3.MinPoint.Y));
-                                                point2dMax = new Point2d(Math.Max(point2dMax.X, extents3d3.MaxPoint.X), Math.Max(point2dMax.Y, extents3d3.MaxPoint.Y));
+                                                point2dMin = new Point2d(Math.Min(point2dMin.X, entityExtents.MinPoint.X), Math.Min(point2dMin.Y, entityExtents.MinPoint.Y));
+                                                point2dMax = new Point2d(Math.Max(point2dMax.X, entityExtents.MaxPoint.X), Math.Max(point2dMax.Y, entityExtents.MaxPoint.Y));
                                             }
                                         }
                                     }
@@ -994,7 +989,7 @@ namespace CalsaTra
                         // origin, scaling per axis and rotating about the insertion point maps it
                         // into the owning space. Example: box (0,0)-(400,300), origin (0,0),
                         // insertion (1000,0), scale 1, rotation 0 gives PP1 (1000,0), PP2
-                        // (1400,0), PP3 (1400,300), PP4 (1000,300), Length 400, Width 300. Length
+                        // (1400,0), PP3 (1400,300), PP4 (1000,300), Height 400, Width 300. Height
                         // here always runs along the block's own X axis, so it is not forced to be
                         // the longer side.
                         point2dMin = new Point2d(point2dMin.X - blockRecord.Origin.X,
@@ -1003,20 +998,18 @@ namespace CalsaTra
                                                    point2dMax.Y - blockRecord.Origin.Y);
 
                         var beta = blockReference.Rotation;
-                        var _acPt3dCoordOld = blockReference.Position.Convert2d(new Plane());
-                        var _acPt3dCoordNew = new Point2d(_acPt3dCoordOld.X + point2dMin.X * blockReference.ScaleFactors.X, _acPt3dCoordOld.Y + point2dMin.Y * blockReference.ScaleFactors.Y)
-                            .RotateBy(beta, _acPt3dCoordOld);
-                        var _acPt3dCoordNew1 = new Point2d(_acPt3dCoordOld.X + point2dMax.X * blockReference.ScaleFactors.X, _acPt3dCoordOld.Y + point2dMin.Y * blockReference.ScaleFactors.Y)
-                            .RotateBy(beta, _acPt3dCoordOld);
-                        var _acPt3dCoordNew2 = new Point2d(_acPt3dCoordOld.X + point2dMax.X * blockReference.ScaleFactors.X, _acPt3dCoordOld.Y + point2dMax.Y * blockReference.ScaleFactors.Y)
-                            .RotateBy(beta, _acPt3dCoordOld);
-                        var _acPt3dCoordNew3 = new Point2d(_acPt3dCoordOld.X + point2dMin.X * blockReference.ScaleFactors.X, _acPt3dCoordOld.Y + point2dMax.Y * blockReference.ScaleFactors.Y)
-                            .RotateBy(beta, _acPt3dCoordOld);
+                        var insertPoint = blockReference.Position.Convert2d(new Plane());
+                        var corner1 = new Point2d(insertPoint.X + point2dMin.X * blockReference.ScaleFactors.X, insertPoint.Y + point2dMin.Y * blockReference.ScaleFactors.Y)
+                            .RotateBy(beta, insertPoint);
+                        var corner2 = new Point2d(insertPoint.X + point2dMax.X * blockReference.ScaleFactors.X, insertPoint.Y + point2dMin.Y * blockReference.ScaleFactors.Y)
+                            .RotateBy(beta, insertPoint);
+                        var corner3 = new Point2d(insertPoint.X + point2dMax.X * blockReference.ScaleFactors.X, insertPoint.Y + point2dMax.Y * blockReference.ScaleFactors.Y)
+                            .RotateBy(beta, insertPoint);
+                        var corner4 = new Point2d(insertPoint.X + point2dMin.X * blockReference.ScaleFactors.X, insertPoint.Y + point2dMax.Y * blockReference.ScaleFactors.Y)
+                            .RotateBy(beta, insertPoint);
 
                         var btr = (BlockTableRecord)acTrans.GetObject(blockReference.BlockId, OpenMode.ForRead);
                         var acLayout = (Layout)acTrans.GetObject(btr.LayoutId, OpenMode.ForRead);
-                        Vector2d vector1 = new Vector2d(1, 0);
-                        Vector2d vector2 = new Vector2d(0, 1);
                         // Mirrors the pick filter: frames are only produced in model space or for
                         // near-zero rotation.
                         if (acLayout.TabOrder <= 0 || !(beta > 0.01) || !(beta < 2 * Math.PI - 0.01))
@@ -1024,16 +1017,16 @@ namespace CalsaTra
 
                             var blockFrame = new TkStruct
                             {
-                                PP1 = _acPt3dCoordNew,
-                                PP2 = _acPt3dCoordNew1,
-                                PP3 = _acPt3dCoordNew2,
-                                PP4 = _acPt3dCoordNew3,
-                                MaxX = Math.Max(Math.Max(_acPt3dCoordNew.X, _acPt3dCoordNew1.X), Math.Max(_acPt3dCoordNew2.X, _acPt3dCoordNew3.X)),
-                                MaxY = Math.Max(Math.Max(_acPt3dCoordNew.Y, _acPt3dCoordNew1.Y), Math.Max(_acPt3dCoordNew2.Y, _acPt3dCoordNew3.Y)),
-                                MinX = Math.Min(Math.Min(_acPt3dCoordNew.X, _acPt3dCoordNew1.X), Math.Min(_acPt3dCoordNew2.X, _acPt3dCoordNew3.X)),
-                                MinY = Math.Min(Math.Min(_acPt3dCoordNew.Y, _acPt3dCoordNew1.Y), Math.Min(_acPt3dCoordNew2.Y, _acPt3dCoordNew3.Y)),
-                                Height = _acPt3dCoordNew.GetDistanceTo(_acPt3dCoordNew1),
-                                Width = _acPt3dCoordNew1.GetDistanceTo(_acPt3dCoordNew2),
+                                PP1 = corner1,
+                                PP2 = corner2,
+                                PP3 = corner3,
+                                PP4 = corner4,
+                                MaxX = Math.Max(Math.Max(corner1.X, corner2.X), Math.Max(corner3.X, corner4.X)),
+                                MaxY = Math.Max(Math.Max(corner1.Y, corner2.Y), Math.Max(corner3.Y, corner4.Y)),
+                                MinX = Math.Min(Math.Min(corner1.X, corner2.X), Math.Min(corner3.X, corner4.X)),
+                                MinY = Math.Min(Math.Min(corner1.Y, corner2.Y), Math.Min(corner3.Y, corner4.Y)),
+                                Height = corner1.GetDistanceTo(corner2),
+                                Width = corner2.GetDistanceTo(corner3),
                                 TabOrder = acLayout.TabOrder,
                                 TkLayout = acLayout.LayoutName
                             };
@@ -1054,7 +1047,7 @@ namespace CalsaTra
 
 
                 //声明实物DBDictionary
-                DBDictionary acLyDict = (DBDictionary)acTrans.GetObject(Application.DocumentManager.MdiActiveDocument.Database.LayoutDictionaryId, OpenMode.ForRead); ;
+                DBDictionary acLyDict = (DBDictionary)acTrans.GetObject(Application.DocumentManager.MdiActiveDocument.Database.LayoutDictionaryId, OpenMode.ForRead);
 
                 //和指定的布局名称获取布局
                 var acLayout1 = (Layout)acTrans.GetObject(acLyDict.GetAt(LayoutManager.Current.CurrentLayout), OpenMode.ForRead);
@@ -1070,22 +1063,22 @@ namespace CalsaTra
                 plSvr.RefreshLists(plSetting);
 
                 //设置详细内容以及如何有效替代“绘图设置”，根据该布局相匹配一个可得到的媒介名称
-                foreach (string m_stringMediaSize in plSvr.GetCanonicalMediaNameList(plSetting))
+                foreach (string canonicalName in plSvr.GetCanonicalMediaNameList(plSetting))
                 {
-                    string str1 = plSvr.GetLocaleMediaName(plSetting, m_stringMediaSize);
+                    string localeName = plSvr.GetLocaleMediaName(plSetting, canonicalName);
                     if (SessionState.MediaName.Contains(@"(自定义)"))
                     {
-                        if (str1.ToLower() == @"(自定义)")
+                        if (localeName.ToLower() == @"(自定义)")
                         {
-                            SessionState.CanonicalMediaName = m_stringMediaSize;
+                            SessionState.CanonicalMediaName = canonicalName;
                             break;
                         }
                     }
                     else
                     {
-                        if (str1.ToLower() == SessionState.MediaName.ToLower())
+                        if (localeName.ToLower() == SessionState.MediaName.ToLower())
                         {
-                            SessionState.CanonicalMediaName = m_stringMediaSize;
+                            SessionState.CanonicalMediaName = canonicalName;
                             break;
                         }
                     }
