@@ -68,7 +68,7 @@ namespace CadInterop
                     List<TkStruct> line;
                     if (SessionState.FrameOrder == 2)
                     {
-                        frames.Sort(new AscendingOrderComparer());
+                        frames.Sort(new MinXComparer());
                         ChainEndContext column = new ChainEndContext { ColumnFilter = tab, Target = frames[0] };
                         line = frames.FindAll(column.MatchesColumnCenter);
                         frames.RemoveAll(column.MatchesColumnCenterAlt);
@@ -81,7 +81,7 @@ namespace CadInterop
                         ChainStartContext row = new ChainStartContext { TabOrderFilter = tab, Target = frames[frames.Count - 1] };
                         line = frames.FindAll(row.MatchesRowCenter);
                         frames.RemoveAll(row.MatchesRowCenterAlt);
-                        line.Sort(new AscendingOrderComparer());
+                        line.Sort(new MinXComparer());
                     }
                     sorted.AddRange(line);
                 }

@@ -199,46 +199,46 @@ namespace CadInterop
         /// </summary>
         class TabOrderComparer : IComparer<TkStruct>
      {
-      public int Compare(TkStruct i, TkStruct o)
+      public int Compare(TkStruct x, TkStruct y)
             {
-                return i.TabOrder.CompareTo(o.TabOrder);
+                return x.TabOrder.CompareTo(y.TabOrder);
             }
 
          }
 
 
-        public class AscendingOrderComparer : IComparer<TkStruct>
+        public class MinXComparer : IComparer<TkStruct>
         {
-            public int Compare(TkStruct i, TkStruct o)
+            public int Compare(TkStruct x, TkStruct y)
             {
-                return i.MinX.CompareTo(o.MinX);
+                return x.MinX.CompareTo(y.MinX);
             }
 
 
         }
-        public class ChainEndComparer : IComparer<TkStruct>
+        public class MinYComparer : IComparer<TkStruct>
         {
-            public int Compare(TkStruct i, TkStruct o)
+            public int Compare(TkStruct x, TkStruct y)
             {
-                return i.MinY.CompareTo(o.MinY);
+                return x.MinY.CompareTo(y.MinY);
             }
 
 
         }
-        public class ChainStartComparer : IComparer<TkStruct>
+        public class MaxXComparer : IComparer<TkStruct>
         {
-            public int Compare(TkStruct i, TkStruct o)
+            public int Compare(TkStruct x, TkStruct y)
             {
-                return i.MaxX.CompareTo(o.MaxX);
+                return x.MaxX.CompareTo(y.MaxX);
             }
 
 
         }
         public class MaxYComparer : IComparer<TkStruct>
         {
-            public int Compare(TkStruct i, TkStruct o)
+            public int Compare(TkStruct x, TkStruct y)
             {
-                return i.MaxY.CompareTo(o.MaxY);
+                return x.MaxY.CompareTo(y.MaxY);
             }
 
 
