@@ -60,7 +60,7 @@ namespace CadInterop
             List<TkStruct> rest = new List<TkStruct>(outlines), sorted = new List<TkStruct>();
             while (rest.Count > 0)
             {
-                TabOrderContext tab = new TabOrderContext { TabOrderValue = rest.Min(x => x.TabOrder) };
+                TabOrderFilter tab = new TabOrderFilter { TabOrderValue = rest.Min(x => x.TabOrder) };
                 List<TkStruct> frames = rest.FindAll(tab.HasTabOrder);
                 rest.RemoveAll(tab.HasTabOrder);
                 while (frames.Count > 0)
@@ -69,7 +69,7 @@ namespace CadInterop
                     if (SessionState.FrameOrder == 2)
                     {
                         frames.Sort(new MinXComparer());
-                        ChainEndContext column = new ChainEndContext { ColumnFilter = tab, Target = frames[0] };
+                        ColumnFilter column = new ColumnFilter { TabFilter = tab, Target = frames[0] };
                         line = frames.FindAll(column.MatchesColumnCenter);
                         frames.RemoveAll(column.MatchesColumnCenterAlt);
                         line.Sort(new MaxYComparer());
@@ -78,7 +78,7 @@ namespace CadInterop
                     else
                     {
                         frames.Sort(new MaxYComparer());
-                        ChainStartContext row = new ChainStartContext { TabOrderFilter = tab, Target = frames[frames.Count - 1] };
+                        RowFilter row = new RowFilter { TabFilter = tab, Target = frames[frames.Count - 1] };
                         line = frames.FindAll(row.MatchesRowCenter);
                         frames.RemoveAll(row.MatchesRowCenterAlt);
                         line.Sort(new MinXComparer());

@@ -261,89 +261,89 @@ namespace CadInterop
             }
         }
 
-        private sealed class TabOrderContext
+        private sealed class TabOrderFilter
         {
             public int TabOrderValue;
 
-            public bool HasTabOrder(TkStruct X)
+            public bool HasTabOrder(TkStruct frame)
             {
-                return X.TabOrder == TabOrderValue;
+                return frame.TabOrder == TabOrderValue;
             }
         }
 
-        private sealed class ChainStartContext
+        private sealed class RowFilter
         {
-            public TabOrderContext TabOrderFilter;
+            public TabOrderFilter TabFilter;
             public TkStruct Target;
 
-            public bool MatchesRowCenter(TkStruct U)
+            public bool MatchesRowCenter(TkStruct frame)
             {
                 // True when the two boxes overlap vertically by more than a 2% margin. With
                 // heights 2 and 2 and centres 1.9 apart, 3.8 < 3.92 holds; centres 2 apart (just
                 // touching) fail.
-                return Math.Abs(U.MinY + U.MaxY - (Target.MaxY + Target.MinY)) < 0.98 * (U.MaxY - U.MinY + (Target.MaxY - Target.MinY));
+                return Math.Abs(frame.MinY + frame.MaxY - (Target.MaxY + Target.MinY)) < 0.98 * (frame.MaxY - frame.MinY + (Target.MaxY - Target.MinY));
             }
 
-            public bool MatchesRowCenterAlt(TkStruct U)
+            public bool MatchesRowCenterAlt(TkStruct frame)
             {
-                return Math.Abs(U.MinY + U.MaxY - (Target.MaxY + Target.MinY)) < 0.98 * (U.MaxY - U.MinY + (Target.MaxY - Target.MinY));
+                return Math.Abs(frame.MinY + frame.MaxY - (Target.MaxY + Target.MinY)) < 0.98 * (frame.MaxY - frame.MinY + (Target.MaxY - Target.MinY));
             }
 
-            public bool ExtendsPastTargetBottom(TkStruct U)
+            public bool ExtendsPastTargetBottom(TkStruct frame)
             {
-                return 0.98 * U.MaxY > Target.MinY;
+                return 0.98 * frame.MaxY > Target.MinY;
             }
 
-            public bool ExtendsPastTargetBottomAlt(TkStruct U)
+            public bool ExtendsPastTargetBottomAlt(TkStruct frame)
             {
-                return 0.98 * U.MaxY > Target.MinY;
+                return 0.98 * frame.MaxY > Target.MinY;
             }
 
-            public bool ExtendsPastTargetBottomSecond(TkStruct U)
+            public bool ExtendsPastTargetBottomSecond(TkStruct frame)
             {
-                return 0.98 * U.MaxY > Target.MinY;
+                return 0.98 * frame.MaxY > Target.MinY;
             }
 
-            public bool ExtendsPastTargetBottomThird(TkStruct U)
+            public bool ExtendsPastTargetBottomThird(TkStruct frame)
             {
-                return 0.98 * U.MaxY > Target.MinY;
+                return 0.98 * frame.MaxY > Target.MinY;
             }
         }
 
-        private sealed class ChainEndContext
+        private sealed class ColumnFilter
         {
-            public TabOrderContext ColumnFilter;
+            public TabOrderFilter TabFilter;
             public TkStruct Target;
 
-            public bool MatchesColumnCenter(TkStruct U)
+            public bool MatchesColumnCenter(TkStruct frame)
             {
                 // The same overlap test as the row check, applied along X.
-                return Math.Abs(U.MinX + U.MaxX - (Target.MaxX + Target.MinX)) < 0.98 * (U.MaxX - U.MinX + (Target.MaxX - Target.MinX));
+                return Math.Abs(frame.MinX + frame.MaxX - (Target.MaxX + Target.MinX)) < 0.98 * (frame.MaxX - frame.MinX + (Target.MaxX - Target.MinX));
             }
 
-            public bool MatchesColumnCenterAlt(TkStruct U)
+            public bool MatchesColumnCenterAlt(TkStruct frame)
             {
-                return Math.Abs(U.MinX + U.MaxX - (Target.MaxX + Target.MinX)) < 0.98 * (U.MaxX - U.MinX + (Target.MaxX - Target.MinX));
+                return Math.Abs(frame.MinX + frame.MaxX - (Target.MaxX + Target.MinX)) < 0.98 * (frame.MaxX - frame.MinX + (Target.MaxX - Target.MinX));
             }
 
-            public bool StartsBeforeTargetEnd(TkStruct U)
+            public bool StartsBeforeTargetEnd(TkStruct frame)
             {
-                return U.MinX < 0.98 * Target.MaxX;
+                return frame.MinX < 0.98 * Target.MaxX;
             }
 
-            public bool StartsBeforeTargetEndAlt(TkStruct U)
+            public bool StartsBeforeTargetEndAlt(TkStruct frame)
             {
-                return U.MinX < 0.98 * Target.MaxX;
+                return frame.MinX < 0.98 * Target.MaxX;
             }
 
-            public bool StartsBeforeTargetEndSecond(TkStruct U)
+            public bool StartsBeforeTargetEndSecond(TkStruct frame)
             {
-                return U.MinX < 0.98 * Target.MaxX;
+                return frame.MinX < 0.98 * Target.MaxX;
             }
 
-            public bool StartsBeforeTargetEndThird(TkStruct U)
+            public bool StartsBeforeTargetEndThird(TkStruct frame)
             {
-                return U.MinX < 0.98 * Target.MaxX;
+                return frame.MinX < 0.98 * Target.MaxX;
             }
         }
 
