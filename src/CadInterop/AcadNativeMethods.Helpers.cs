@@ -29,55 +29,55 @@ namespace CadInterop
             ReservedFour = 0;
         }
 
-        public static void ZoomToExtentsScaled(double i)
+        public static void ZoomToExtentsScaled(double scale)
         {
-            Document o = Application.DocumentManager.MdiActiveDocument;
-            var p  = o.Editor;
-            Database x = o.Database;
-            Point3d y, z;
+            Document document = Application.DocumentManager.MdiActiveDocument;
+            var editor  = document.Editor;
+            Database db = document.Database;
+            Point3d extMin, extMax;
 
             // TileMode true reads the model space extents; otherwise the paper space extents are
             // used.
-            if (x.TileMode)
+            if (db.TileMode)
             {
-                y = x.Extmin;
-                z = x.Extmax;
+                extMin = db.Extmin;
+                extMax = db.Extmax;
             }
             else
             {
-                y = x.Pextmin;
-                z = x.Pextmax;
+                extMin = db.Pextmin;
+                extMax = db.Pextmax;
             }
 
-            Point2d k = new Point2d(y.X, y.Y);
-            Point2d l = new Point2d(z.X, z.Y);
+            Point2d lowerLeft = new Point2d(extMin.X, extMin.Y);
+            Point2d upperRight = new Point2d(extMax.X, extMax.Y);
 
-            ViewTableRecord a= new ViewTableRecord();
+            ViewTableRecord view= new ViewTableRecord();
             // The SessionState.HostVersion threshold picks between a native call and a reflection
-            // call. Both branches leave a in a usable state before its properties are set.
+            // call. Both branches leave view in a usable state before its properties are set.
             if (SessionState.HostVersion <=  162)
-                GetCurrentView(a.UnmanagedObject, IntPtr.Zero);
+                GetCurrentView(view.UnmanagedObject, IntPtr.Zero);
             else
             {
                 // GetMethod returns null when no method matches, and the Invoke below would then
                 // throw NullReferenceException.
-                MethodInfo u = p.GetType().GetMethod(StringTable.Get(15072));
-                a = (ViewTableRecord)u.Invoke(p, null);
+                MethodInfo getView = editor.GetType().GetMethod(StringTable.Get(15072));
+                view = (ViewTableRecord)getView.Invoke(editor, null);
             }
-            // Centre is the midpoint of the extents, and each side is scaled by i. For extents
-            // (0,0)-(100,50) and i = 1.1 the centre is (50,25), the height 55 and the width 110,
+            // Centre is the midpoint of the extents, and each side is scaled by scale. For extents
+            // (0,0)-(100,50) and scale = 1.1 the centre is (50,25), the height 55 and the width 110,
             // so a value above 1 leaves a margin around the drawing.
-            a.CenterPoint = k + (l - k) / 2.0;
-            a.Height = (l.Y - k.Y) * i;
-            a.Width = (l.X - k.X) * i;
-            a.Target = new Point3d(0, 0, 0);
+            view.CenterPoint = lowerLeft + (upperRight - lowerLeft) / 2.0;
+            view.Height = (upperRight.Y - lowerLeft.Y) * scale;
+            view.Width = (upperRight.X - lowerLeft.X) * scale;
+            view.Target = new Point3d(0, 0, 0);
 
             if (SessionState.HostVersion <= 162)
-                SetCurrentView(a.UnmanagedObject, IntPtr.Zero);
+                SetCurrentView(view.UnmanagedObject, IntPtr.Zero);
             else
             {
-                MethodInfo v = p.GetType().GetMethod(StringTable.Get(15104));
-                v.Invoke(p, new object[] { a });
+                MethodInfo setView = editor.GetType().GetMethod(StringTable.Get(15104));
+                setView.Invoke(editor, new object[] { view });
             }
 
         }
