@@ -81,114 +81,112 @@ namespace CadInterop
             }
 
         }
-        public static Extents3d GetTrimmedTextExtents(DBText i)
+        public static Extents3d GetTrimmedTextExtents(DBText text)
         {
-            DBText aa = new DBText();
-            aa.Normal = Vector3d.ZAxis;
-            aa.Position = Point3d.Origin;
+            DBText copy = new DBText();
+            copy.Normal = Vector3d.ZAxis;
+            copy.Position = Point3d.Origin;
             // The first box is measured on a copy holding the trimmed text, at the origin with a Z
             // normal, so the result is in the text's own local frame.
-            aa.TextString = i.TextString.Trim();
+            copy.TextString = text.TextString.Trim();
 
             if (SessionState.HostVersion <= 172)
             {
-                PropertyInfo ab = aa.GetType().GetProperty(StringTable.Get(16204));
-                PropertyInfo ac = i.GetType().GetProperty( StringTable.Get(16204));
-                ab.SetValue(aa, ab.GetValue(i, null), null);
+                PropertyInfo property = copy.GetType().GetProperty(StringTable.Get(16204));
+                property.SetValue(copy, property.GetValue(text, null), null);
             }
             else
             {
-                PropertyInfo ab = aa.GetType().GetProperty(StringTable.Get(16226));
-                PropertyInfo ac = i.GetType().GetProperty(StringTable.Get(16226));
-                ab.SetValue(aa, ab.GetValue(i, null), null);
+                PropertyInfo property = copy.GetType().GetProperty(StringTable.Get(16226));
+                property.SetValue(copy, property.GetValue(text, null), null);
             }
 
-            aa.LineWeight = i.LineWeight;
-            aa.Thickness = i.Thickness;
-            aa.HorizontalMode = i.HorizontalMode;
-            aa.VerticalMode = i.VerticalMode;
-            aa.Height = i.Height;
-            aa.WidthFactor = i.WidthFactor;
-            aa.IsMirroredInX = i.IsMirroredInX;
-            aa.IsMirroredInY = i.IsMirroredInY;
-            aa.Oblique = i.Oblique;
-            Extents3d af = new Extents3d();
+            copy.LineWeight = text.LineWeight;
+            copy.Thickness = text.Thickness;
+            copy.HorizontalMode = text.HorizontalMode;
+            copy.VerticalMode = text.VerticalMode;
+            copy.Height = text.Height;
+            copy.WidthFactor = text.WidthFactor;
+            copy.IsMirroredInX = text.IsMirroredInX;
+            copy.IsMirroredInY = text.IsMirroredInY;
+            copy.Oblique = text.Oblique;
+            Extents3d box = new Extents3d();
             if (SessionState.HostVersion <= 162)
             {
-                PropertyInfo ar = aa.GetType().GetProperty(StringTable.Get(8894));
-                af = (Extents3d)(ar.GetValue(aa, null));
+                PropertyInfo property = copy.GetType().GetProperty(StringTable.Get(8894));
+                box = (Extents3d)(property.GetValue(copy, null));
             }
             else if (SessionState.HostVersion <= 172)
             {
-                PropertyInfo at = aa.GetType().GetProperty(StringTable.Get(8920));
-                af = (Extents3d)(at.GetValue(aa, null));
+                PropertyInfo property = copy.GetType().GetProperty(StringTable.Get(8920));
+                box = (Extents3d)(property.GetValue(copy, null));
             }
             else
             {
 
-                PropertyInfo au = aa.GetType().GetProperty(StringTable.Get(8956));
+                PropertyInfo property = copy.GetType().GetProperty(StringTable.Get(8956));
                 // This branch reads a nullable Extents3d, and .Value throws
                 // InvalidOperationException when it is null.
-                af = ((Extents3d?)(au.GetValue(aa, null))).Value;
+                box = ((Extents3d?)(property.GetValue(copy, null))).Value;
 
             }
-            Point3d ax = af.MinPoint;
-            Point3d ay = af.MaxPoint;
+            Point3d minPoint = box.MinPoint;
+            Point3d maxPoint = box.MaxPoint;
 
             // Runs only when the text has leading whitespace; trailing whitespace alone never
             // moves the box.
-            if (i.TextString != i.TextString.TrimStart())
+            if (text.TextString != text.TextString.TrimStart())
             {
 
-                aa.TextString = i.TextString.TrimEnd();
+                copy.TextString = text.TextString.TrimEnd();
 
 
-                Extents3d ba = new Extents3d();
+                Extents3d paddedBox = new Extents3d();
                 if (SessionState.HostVersion <= 162)
                 {
-                    PropertyInfo bc = aa.GetType().GetProperty(StringTable.Get(8894));
-                    ba = (Extents3d)(bc.GetValue(aa, null));
+                    PropertyInfo property = copy.GetType().GetProperty(StringTable.Get(8894));
+                    paddedBox = (Extents3d)(property.GetValue(copy, null));
 
                 }
                 else if (SessionState.HostVersion <= 172)
                 {
-                    PropertyInfo bd = aa.GetType().GetProperty(StringTable.Get(8920));
-                    ba = (Extents3d)(bd.GetValue(aa, null));
+                    PropertyInfo property = copy.GetType().GetProperty(StringTable.Get(8920));
+                    paddedBox = (Extents3d)(property.GetValue(copy, null));
                 }
                 else
                 {
 
-                    PropertyInfo be = aa.GetType().GetProperty(StringTable.Get(8956));
-                    ba = ((Extents3d?)(be.GetValue(aa, null))).Value;
+                    PropertyInfo property = copy.GetType().GetProperty(StringTable.Get(8956));
+                    paddedBox = ((Extents3d?)(property.GetValue(copy, null))).Value;
 
 
                 }
 
                 // The extra width from the leading spaces shifts the trimmed box to the right. If
-                // the trimmed width is 10 and the width with leading spaces is 14, bb is 4 and
+                // the trimmed width is 10 and the width with leading spaces is 14, shift is 4 and
                 // both corners move 4 units in X.
-                double bb = ba.MaxPoint.X - ba.MinPoint.X - (af.MaxPoint.X - af.MinPoint.X);
-                ax = new Point3d(bb + af.MinPoint.X, af.MinPoint.Y, 0);
-                ay = new Point3d(bb + af.MaxPoint.X, af.MaxPoint.Y, 0);
+                double shift = paddedBox.MaxPoint.X - paddedBox.MinPoint.X - (box.MaxPoint.X - box.MinPoint.X);
+                minPoint = new Point3d(shift + box.MinPoint.X, box.MinPoint.Y, 0);
+                maxPoint = new Point3d(shift + box.MaxPoint.X, box.MaxPoint.Y, 0);
             }
 
             // Corners are rotated by the text rotation about the local origin, placed on the
             // text's plane at its position, then taken into the current UCS.
-            Plane bg = new Plane(i.Position, i.Normal);
-            ax = bg.EvaluatePoint(ax.Convert2d(new Plane()).RotateBy(i.Rotation, Point2d.Origin));
-            ay = bg.EvaluatePoint(ay.Convert2d(new Plane()).RotateBy(i.Rotation, Point2d.Origin));
-            var bh = Application.DocumentManager.MdiActiveDocument.Editor.CurrentUserCoordinateSystem;
-            ax = ax.TransformBy(bh.Inverse());    
-            ay = ay.TransformBy(Application.DocumentManager.MdiActiveDocument.Editor.CurrentUserCoordinateSystem.Inverse());
-            // Keeps the old ax, because ax is overwritten before the max corner is built.
-            Point3d bi = ax;
+            Plane plane = new Plane(text.Position, text.Normal);
+            minPoint = plane.EvaluatePoint(minPoint.Convert2d(new Plane()).RotateBy(text.Rotation, Point2d.Origin));
+            maxPoint = plane.EvaluatePoint(maxPoint.Convert2d(new Plane()).RotateBy(text.Rotation, Point2d.Origin));
+            var ucs = Application.DocumentManager.MdiActiveDocument.Editor.CurrentUserCoordinateSystem;
+            minPoint = minPoint.TransformBy(ucs.Inverse());    
+            maxPoint = maxPoint.TransformBy(Application.DocumentManager.MdiActiveDocument.Editor.CurrentUserCoordinateSystem.Inverse());
+            // Keeps the old minPoint, because minPoint is overwritten before the max corner is built.
+            Point3d oldMin = minPoint;
             // Rotation can swap the corners, so min and max are rebuilt per axis, and Z is dropped
             // to 0.
-            ax = new Point3d(Math.Min(ax.X, ay.X), Math.Min(bi.Y, ay.Y), 0);
-            ay = new Point3d(Math.Max(bi.X, ay.X), Math.Max(bi.Y, ay.Y), 0);
-            af = new Extents3d();
-            af.Set(ax, ay);
-            return af;
+            minPoint = new Point3d(Math.Min(minPoint.X, maxPoint.X), Math.Min(oldMin.Y, maxPoint.Y), 0);
+            maxPoint = new Point3d(Math.Max(oldMin.X, maxPoint.X), Math.Max(oldMin.Y, maxPoint.Y), 0);
+            box = new Extents3d();
+            box.Set(minPoint, maxPoint);
+            return box;
 
 
         }
