@@ -177,7 +177,7 @@ namespace CadInterop
             maxPoint = plane.EvaluatePoint(maxPoint.Convert2d(new Plane()).RotateBy(text.Rotation, Point2d.Origin));
             var ucs = Application.DocumentManager.MdiActiveDocument.Editor.CurrentUserCoordinateSystem;
             minPoint = minPoint.TransformBy(ucs.Inverse());    
-            maxPoint = maxPoint.TransformBy(Application.DocumentManager.MdiActiveDocument.Editor.CurrentUserCoordinateSystem.Inverse());
+            maxPoint = maxPoint.TransformBy(ucs.Inverse());
             // Keeps the old minPoint, because minPoint is overwritten before the max corner is built.
             Point3d oldMin = minPoint;
             // Rotation can swap the corners, so min and max are rebuilt per axis, and Z is dropped
