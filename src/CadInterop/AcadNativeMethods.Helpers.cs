@@ -349,24 +349,24 @@ namespace CadInterop
         public static void RunCursorTracker()
         {
 
-            // Created once before the loop, so every pass reuses the same bj.
-            int bj = NativeApi.ControlFlags.CreateFont(10, 10, 0, 0, 8, 0, 0, 0, 1, 4, 32, 2, 0, new StringBuilder(StringTable.Get(16252)));
+            // Created once before the loop, so every pass reuses the same font.
+            int font = NativeApi.ControlFlags.CreateFont(10, 10, 0, 0, 8, 0, 0, 0, 1, 4, 32, 2, 0, new StringBuilder(StringTable.Get(16252)));
          // This loop never exits, so the caller must run it on its own thread.
          while(true)
             {
                 if (SessionState.ShowCursorText)
                 {
-                IntPtr bk = Marshal.ReadIntPtr(GetAcadDrawingView(), 32);
+                IntPtr hWnd = Marshal.ReadIntPtr(GetAcadDrawingView(), 32);
 
-                IntPtr bl = NativeApi.ControlFlags.GetDC(bk);
-                NativeApi.ControlFlags.SelectObject(bl, bj);
-                NativeApi.ControlFlags.SetTextColor(bl, 0x888888);
-                NativeApi.ControlFlags.SetBkMode(bl, 1);
-                System.Drawing.Point bm = Cursor.Position;
+                IntPtr hdc = NativeApi.ControlFlags.GetDC(hWnd);
+                NativeApi.ControlFlags.SelectObject(hdc, font);
+                NativeApi.ControlFlags.SetTextColor(hdc, 0x888888);
+                NativeApi.ControlFlags.SetBkMode(hdc, 1);
+                System.Drawing.Point point = Cursor.Position;
 
-                NativeApi.ControlFlags.ScreenToClient(bk, ref bm);
-                NativeApi.ControlFlags.TextOut(bl, bm.X, bm.Y, new StringBuilder(SessionState.CursorText), Encoding.Default.GetByteCount(SessionState.CursorText));
-                NativeApi.ControlFlags.ReleaseDC(bk, bl);
+                NativeApi.ControlFlags.ScreenToClient(hWnd, ref point);
+                NativeApi.ControlFlags.TextOut(hdc, point.X, point.Y, new StringBuilder(SessionState.CursorText), Encoding.Default.GetByteCount(SessionState.CursorText));
+                NativeApi.ControlFlags.ReleaseDC(hWnd, hdc);
                 }
 
                 // Polls every 500 ms, also while SessionState.ShowCursorText is false.
