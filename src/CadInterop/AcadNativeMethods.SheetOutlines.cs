@@ -300,8 +300,8 @@ namespace CadInterop
                                                                     DBObject dbo1 = trans.GetObject(id2, OpenMode.ForRead);
                                                                     if (dbo1 is Polyline || dbo1 is Polyline2d || dbo1 is Polyline3d || dbo1 is Line || dbo1 is Mline || dbo1 is Region)
                                                                     {
-                                                                        LayerTableRecord acBlkTblRec = (LayerTableRecord)trans.GetObject(((Entity)dbo1).LayerId, OpenMode.ForRead);
-                                                                        if (acBlkTblRec.IsOff || acBlkTblRec.IsFrozen) continue;
+                                                                        LayerTableRecord layer = (LayerTableRecord)trans.GetObject(((Entity)dbo1).LayerId, OpenMode.ForRead);
+                                                                        if (layer.IsOff || layer.IsFrozen) continue;
                                                                         Extents3d ext = new Extents3d();
                                                                         if (SessionState.HostVersion <= 162)
                                                                         {
@@ -372,8 +372,8 @@ namespace CadInterop
                                                 }
                                                 else if (dbo is Polyline || dbo is Polyline2d || dbo is Polyline3d || dbo is Line || dbo is Mline || dbo is Region)
                                                 {
-                                                    LayerTableRecord acBlkTblRec = (LayerTableRecord)trans.GetObject(((Entity)dbo).LayerId, OpenMode.ForRead);
-                                                    if (acBlkTblRec.IsOff || acBlkTblRec.IsFrozen) continue;
+                                                    LayerTableRecord layer = (LayerTableRecord)trans.GetObject(((Entity)dbo).LayerId, OpenMode.ForRead);
+                                                    if (layer.IsOff || layer.IsFrozen) continue;
                                                     Extents3d ext = new Extents3d();
                                                     if (SessionState.HostVersion <= 162)
                                                     {
@@ -887,11 +887,11 @@ namespace CadInterop
                     {
                         if (trans.GetObject(id, OpenMode.ForRead) is Region)
                         {
-                            Region polyFind = (Region)trans.GetObject(id, OpenMode.ForRead);
+                            Region region = (Region)trans.GetObject(id, OpenMode.ForRead);
                             DBObjectCollection lines = new DBObjectCollection();
                             // A region is treated as a frame only when it explodes into exactly
                             // four lines.
-                            polyFind.Explode(lines);
+                            region.Explode(lines);
                             if (lines.Count == 4 && lines[0] is Line && lines[1] is Line && lines[2] is Line && lines[3] is Line)
                             {
                                 Line line1 = (Line)lines[0];
@@ -1002,7 +1002,7 @@ namespace CadInterop
 
                                 if (vctr1.IsPerpendicularTo(vctr2) && vctr2.IsPerpendicularTo(vctr3) && vctr3.IsPerpendicularTo(vctr4) && vctr4.IsPerpendicularTo(vctr1))
                                 {
-                                    BlockTableRecord btrF = (BlockTableRecord)trans.GetObject(polyFind.BlockId, OpenMode.ForRead);
+                                    BlockTableRecord btrF = (BlockTableRecord)trans.GetObject(region.BlockId, OpenMode.ForRead);
                                     Layout layout = (Layout)trans.GetObject(btrF.LayoutId, OpenMode.ForRead);
                                     Vector2d vtmp = new Vector2d(1, 0);
                                     Vector2d vtrmp = new Vector2d(0, 1);                                    
