@@ -1569,14 +1569,13 @@ namespace CadInterop
 
                 var r1area = region1.Area;
                 Boolean isF = false;
-                var atkstrings = tkstrings;
                 // Walking down from the end means RemoveAt(i) never shifts an entry that has not
                 // been visited yet. Index 0 is the frame being tested and is skipped.
-                for (int i = atkstrings.Count - 1; i >= 1; i--)
+                for (int i = tkstrings.Count - 1; i >= 1; i--)
                 {
                     // Only frames on the same tab are compared, so frames in different layouts
                     // never suppress each other.
-                    if (tkstrings[0].TabOrder == atkstrings[i].TabOrder)
+                    if (tkstrings[0].TabOrder == tkstrings[i].TabOrder)
                     {
                         // region1 is empty after any earlier intersection in this loop, so it is
                         // rebuilt from the same closed polyline polyl. polyl is disposed only
@@ -1589,10 +1588,10 @@ namespace CadInterop
                             region1 = Region.CreateFromCurves(objs)[0] as Region;
                             objs.Dispose();
                         }
-                        var pp1 = atkstrings[i].PP1;
-                        var pp2 = atkstrings[i].PP2;
-                        var pp3 = atkstrings[i].PP3;
-                        var pp4 = atkstrings[i].PP4;
+                        var pp1 = tkstrings[i].PP1;
+                        var pp2 = tkstrings[i].PP2;
+                        var pp3 = tkstrings[i].PP3;
+                        var pp4 = tkstrings[i].PP4;
 
                         Polyline poly = new Polyline();
                         poly.SetDatabaseDefaults();
