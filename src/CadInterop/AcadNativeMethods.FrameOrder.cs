@@ -128,7 +128,7 @@ namespace CadInterop
         {
             Document doc = Application.DocumentManager.MdiActiveDocument;
             List<DBText> texts = new List<DBText>();
-            PromptSelectionResult found = doc.Editor.SelectAll(new SelectionFilter(new TypedValue[] { new TypedValue((int)DxfCode.Start, "TEXT"), new TypedValue(410, layout) }));
+            PromptSelectionResult found = doc.Editor.SelectAll(new SelectionFilter(new TypedValue[] { new TypedValue((int)DxfCode.Start, "TEXT"), new TypedValue((int)DxfCode.LayoutName, layout) }));
             if (found.Status != PromptStatus.OK) return texts;
             Transaction tr = doc.Database.TransactionManager.StartTransaction();
             foreach (ObjectId id in found.Value.GetObjectIds())

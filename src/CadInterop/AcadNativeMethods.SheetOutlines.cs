@@ -166,7 +166,7 @@ namespace CadInterop
                     filList[0] = new TypedValue((int)DxfCode.Start, "INSERT");
                     filList[1] = new TypedValue((int)DxfCode.BlockName, StringTable.Get(15066));
                     // Group code 410 limits the selection to entities in the current layout.
-                    filList[2] = new TypedValue(410, LayoutManager.Current.CurrentLayout);
+                    filList[2] = new TypedValue((int)DxfCode.LayoutName, LayoutManager.Current.CurrentLayout);
                     SelectionFilter filter = new SelectionFilter(filList);
                     SSET = editor.SelectWindow(p1, p2, filter).Value;
                 }
@@ -693,7 +693,7 @@ namespace CadInterop
                         filList[0] = new TypedValue((int)DxfCode.Start, "LWPOLYLINE");
                         filList[1] = new TypedValue(90, 4);
                         filList[2] = new TypedValue(70, 1);
-                        filList[3] = new TypedValue(410, LayoutManager.Current.CurrentLayout);
+                        filList[3] = new TypedValue((int)DxfCode.LayoutName, LayoutManager.Current.CurrentLayout);
 
                         SelectionFilter filter = new SelectionFilter(filList);
                         PolySSet[0] = editor.SelectWindow(p1, p2, filter).Value;
@@ -701,14 +701,14 @@ namespace CadInterop
                         filList[0] = new TypedValue((int)DxfCode.Start, "LWPOLYLINE");
                         filList[1] = new TypedValue(90, 5);
                         filList[2] = new TypedValue(70, 0);
-                        filList[3] = new TypedValue(410, LayoutManager.Current.CurrentLayout);
+                        filList[3] = new TypedValue((int)DxfCode.LayoutName, LayoutManager.Current.CurrentLayout);
 
                         filter = new SelectionFilter(filList);
                         PolySSet[1] = editor.SelectWindow(p1, p2, filter).Value;
 
                         filList = new TypedValue[2];
                         filList[0] = new TypedValue((int)DxfCode.Start, StringTable.Get(15160));
-                        filList[1] = new TypedValue(410, LayoutManager.Current.CurrentLayout);
+                        filList[1] = new TypedValue((int)DxfCode.LayoutName, LayoutManager.Current.CurrentLayout);
                         filter = new SelectionFilter(filList);
                         PolySSet[2] = editor.SelectWindow(p1, p2, filter).Value;
                         #endregion
@@ -728,14 +728,14 @@ namespace CadInterop
                         filList[8] = new TypedValue(70, 0);
                         filList[9] = new TypedValue((int)DxfCode.Operator, StringTable.Get(15202));
                         filList[10] = new TypedValue((int)DxfCode.Operator, StringTable.Get(15214));
-                        filList[11] = new TypedValue(410, LayoutManager.Current.CurrentLayout);
+                        filList[11] = new TypedValue((int)DxfCode.LayoutName, LayoutManager.Current.CurrentLayout);
 
                         SelectionFilter filter = new SelectionFilter(filList);
                         PolySSet[0] = editor.SelectWindow(p1, p2, filter).Value;
 
                         filList = new TypedValue[2];
                         filList[0] = new TypedValue((int)DxfCode.Start, StringTable.Get(15160));
-                        filList[1] = new TypedValue(410, LayoutManager.Current.CurrentLayout);
+                        filList[1] = new TypedValue((int)DxfCode.LayoutName, LayoutManager.Current.CurrentLayout);
 
                         filter = new SelectionFilter(filList);
                         PolySSet[1] = editor.SelectWindow(p1, p2, filter).Value;
@@ -876,7 +876,7 @@ namespace CadInterop
                     }
                     TypedValue[] filList = new TypedValue[2];
                     filList[0] = new TypedValue((int)DxfCode.Start, "REGION");
-                    filList[1] = new TypedValue(410, LayoutManager.Current.CurrentLayout);
+                    filList[1] = new TypedValue((int)DxfCode.LayoutName, LayoutManager.Current.CurrentLayout);
 
                     SelectionFilter filter = new SelectionFilter(filList);
                     SSET = editor.SelectWindow(p1, p2, filter).Value;
@@ -1062,7 +1062,7 @@ namespace CadInterop
                     }
                     TypedValue[] filList = new TypedValue[2];
                     filList[0] = new TypedValue((int)DxfCode.Start, "LINE");
-                    filList[1] = new TypedValue(410, LayoutManager.Current.CurrentLayout);
+                    filList[1] = new TypedValue((int)DxfCode.LayoutName, LayoutManager.Current.CurrentLayout);
                     SelectionFilter filter = new SelectionFilter(filList);
                     SSET = editor.SelectWindow(p1, p2, filter).Value;
                 }
