@@ -76,11 +76,11 @@ namespace CadInterop
             bool splitFiles = false;
             if ((SessionState.MediaName.Contains(StringTable.Get(15966)) == true) && (SelTkLst.Count > 1))
             {
-                double firstScale = Math.Round(SelTkLst[0].Width / (SessionState.PaperShortSide - (double)SessionState.PaperMarginTop / 10 - SessionState.PaperMarginBottom / 10.0), 4);
+                double firstScale = Math.Round(SelTkLst[0].Width / (SessionState.PaperShortSide - SessionState.PaperMarginTop / 10 - SessionState.PaperMarginBottom / 10.0), 4);
                 int firstCount = (int)Math.Round(SelTkLst[0].Height / firstScale + SessionState.WindowMarginLeft / 10.0 + SessionState.WindowMarginRight / 10.0);
                 for (int k = 1; k < SelTkLst.Count; k++)
                 {
-                    double nextScale = Math.Round(SelTkLst[k].Width / (SessionState.PaperShortSide - (double)SessionState.PaperMarginTop / 10 - SessionState.PaperMarginBottom / 10.0), 4);
+                    double nextScale = Math.Round(SelTkLst[k].Width / (SessionState.PaperShortSide - SessionState.PaperMarginTop / 10 - SessionState.PaperMarginBottom / 10.0), 4);
                     int nextCount = (int)Math.Round(SelTkLst[k].Height / nextScale + SessionState.WindowMarginLeft / 10.0 + SessionState.WindowMarginRight / 10.0);
                     if (nextCount != firstCount)
                     {
@@ -152,7 +152,7 @@ namespace CadInterop
                     // divided by 10, say 430, and PaperLongSide becomes -430.
                     if (SessionState.PaperLongSide <= 0)
                     {
-                        plotScale = Math.Round(width / (SessionState.PaperShortSide - (double)SessionState.PaperMarginTop / 10 - SessionState.PaperMarginBottom / 10.0), 3);
+                        plotScale = Math.Round(width / (SessionState.PaperShortSide - SessionState.PaperMarginTop / 10 - SessionState.PaperMarginBottom / 10.0), 3);
                         if ((SessionState.PaperLongSide + (int)Math.Round(length / plotScale + SessionState.WindowMarginLeft / 10.0 + SessionState.WindowMarginRight / 10.0)) != 0)
                         {
                             paperChanged = true;
@@ -165,7 +165,7 @@ namespace CadInterop
                     {
                         // With a fixed paper length, the larger of the two ratios is used so the
                         // frame fits both along its length and across its width.
-                        plotScale = Math.Max((length / (SessionState.PaperLongSide - SessionState.PaperMarginLeft / 10.0 - SessionState.PaperMarginRight / 10.0)), (width / (SessionState.PaperShortSide - (double)SessionState.PaperMarginTop / 10 - SessionState.PaperMarginBottom / 10.0)));
+                        plotScale = Math.Max((length / (SessionState.PaperLongSide - SessionState.PaperMarginLeft / 10.0 - SessionState.PaperMarginRight / 10.0)), (width / (SessionState.PaperShortSide - SessionState.PaperMarginTop / 10 - SessionState.PaperMarginBottom / 10.0)));
                     }
 
                     DBDictionary layoutDict = (DBDictionary)tr.GetObject(Application.DocumentManager.MdiActiveDocument.Database.LayoutDictionaryId, OpenMode.ForRead);
@@ -212,11 +212,11 @@ namespace CadInterop
                     }
                     // The window is widened by the margins times plotScale, plus a tiny amount so
                     // the frame edges fall inside the window.
-                    Point2d lowerLeft = ConvertToUcsPoint(new Point2d(-(double)SessionState.WindowMarginLeft / 10 * plotScale - 0.000000001, -(double)SessionState.WindowMarginBottom / 10 * plotScale - 0.000000001));
-                    Point2d upperRight = ConvertToUcsPoint(new Point2d(length + (double)SessionState.WindowMarginRight / 10 * plotScale + 0.000000001, width + (double)SessionState.WindowMarginTop / 10 * plotScale + 0.000000001));
+                    Point2d lowerLeft = ConvertToUcsPoint(new Point2d(-SessionState.WindowMarginLeft / 10 * plotScale - 0.000000001, -SessionState.WindowMarginBottom / 10 * plotScale - 0.000000001));
+                    Point2d upperRight = ConvertToUcsPoint(new Point2d(length + SessionState.WindowMarginRight / 10 * plotScale + 0.000000001, width + SessionState.WindowMarginTop / 10 * plotScale + 0.000000001));
                     // plotScale is recomputed from the window including its margins, divided by
                     // the paper size, and only this value reaches the custom scale.
-                    plotScale = Math.Max((length + (double)SessionState.WindowMarginLeft / 10 * plotScale + (double)SessionState.WindowMarginRight / 10 * plotScale) / SessionState.PaperLongSide, (width + (double)SessionState.WindowMarginBottom / 10 * plotScale + (double)SessionState.WindowMarginTop / 10 * plotScale) / SessionState.PaperShortSide);
+                    plotScale = Math.Max((length + SessionState.WindowMarginLeft / 10 * plotScale + SessionState.WindowMarginRight / 10 * plotScale) / SessionState.PaperLongSide, (width + SessionState.WindowMarginBottom / 10 * plotScale + SessionState.WindowMarginTop / 10 * plotScale) / SessionState.PaperShortSide);
                     validator.SetPlotWindowArea(settings, new Extents2d(lowerLeft.X, lowerLeft.Y, upperRight.X, upperRight.Y));
                     validator.SetPlotType(settings, Autodesk.AutoCAD.DatabaseServices.PlotType.Window);
                     validator.SetPlotCentered(settings, true);

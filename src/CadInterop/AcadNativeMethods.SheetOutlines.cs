@@ -450,7 +450,7 @@ namespace CadInterop
                                                     // candidate passes within ±10% of it. For example,
                                                     // 420 and 297 with zero margins give 1.414, so any
                                                     // ratio between 1.273 and 1.556 is accepted.
-                                                    double sizeS = (SessionState.PaperLongSide - (double)SessionState.PaperMarginLeft / 10.0f - (double)SessionState.PaperMarginRight / 10.0f) / (SessionState.PaperShortSide - (double)SessionState.PaperMarginTop / 10.0f - (double)SessionState.PaperMarginBottom / 10.0f);
+                                                    double sizeS = (SessionState.PaperLongSide - SessionState.PaperMarginLeft / 10.0 - SessionState.PaperMarginRight / 10.0) / (SessionState.PaperShortSide - SessionState.PaperMarginTop / 10.0 - SessionState.PaperMarginBottom / 10.0);
                                                     if (size > 0.9 * sizeS & size < 1.1 * sizeS) isTK = true;
                                                 }
                                             }
@@ -467,7 +467,7 @@ namespace CadInterop
                                                     // with zero margins and 297, a side of 59.4 gives
                                                     // 0.2 and passes, 60 gives 0.202 and passes, and 65
                                                     // gives 0.219 and fails.
-                                                    var res = ts01 / (upMargen[i] - (double)SessionState.PaperMarginTop / 10.0f - (double)SessionState.PaperMarginBottom / 10.0f);
+                                                    var res = ts01 / (upMargen[i] - SessionState.PaperMarginTop / 10.0 - SessionState.PaperMarginBottom / 10.0);
                                                     if (Math.Round(res, 1) >= 0.1 && Math.Round(res, 1) == Math.Round(res, 2))
                                                     {
                                                         if (SessionState.PaperLongSide <= 0)
@@ -486,7 +486,7 @@ namespace CadInterop
                                                             // decimal, against the paired dwMargeon entry at the
                                                             // same index. For this reason upMargen and dwMargeon
                                                             // are read in pairs by position.
-                                                            if (Math.Round(ts02 / (dwMargeon[i] - (double)SessionState.PaperMarginLeft / 10.0f - (double)SessionState.PaperMarginRight / 10.0f), 1) == Math.Round(res, 1))
+                                                            if (Math.Round(ts02 / (dwMargeon[i] - SessionState.PaperMarginLeft / 10.0 - SessionState.PaperMarginRight / 10.0), 1) == Math.Round(res, 1))
                                                             {
                                                                 isTK = true; break;
                                                             }
@@ -1494,7 +1494,7 @@ namespace CadInterop
                             // This is the ratio form of the paper check used for title blocks,
                             // applied to loose outlines.
                             double size = polyR / polyL;
-                            double sizeS = (SessionState.PaperLongSide - (double)SessionState.PaperMarginLeft / 10.0f - (double)SessionState.PaperMarginRight / 10.0f) / (SessionState.PaperShortSide - (double)SessionState.PaperMarginTop / 10.0f - (double)SessionState.PaperMarginBottom / 10.0f);
+                            double sizeS = (SessionState.PaperLongSide - SessionState.PaperMarginLeft / 10.0 - SessionState.PaperMarginRight / 10.0) / (SessionState.PaperShortSide - SessionState.PaperMarginTop / 10.0 - SessionState.PaperMarginBottom / 10.0);
                             if (size > 0.9 * sizeS & size < 1.1 * sizeS) isTK = true;
                         }
                     }
@@ -1506,7 +1506,7 @@ namespace CadInterop
                             // This is the same test as for title blocks but two decimals finer.
                             // The scale must be a multiple of 0.01, so res is compared at 0.01 and
                             // 0.001, and the long side must agree at 0.01.
-                            var res = polyL / (upMargen[ii] - (double)SessionState.PaperMarginTop / 10.0f - (double)SessionState.PaperMarginBottom / 10.0f);
+                            var res = polyL / (upMargen[ii] - SessionState.PaperMarginTop / 10.0 - SessionState.PaperMarginBottom / 10.0);
                             if (Math.Round(res, 2) >= 0.01 && Math.Round(res, 2) == Math.Round(res, 3))
                             {
                                 if (SessionState.PaperLongSide <= 0)
@@ -1520,7 +1520,7 @@ namespace CadInterop
                                 }
                                 else
                                 {
-                                    if (Math.Round(polyR / (dwMargeon[ii] - (double)SessionState.PaperMarginLeft / 10.0f - (double)SessionState.PaperMarginRight / 10.0f), 2) == Math.Round(res, 2))
+                                    if (Math.Round(polyR / (dwMargeon[ii] - SessionState.PaperMarginLeft / 10.0 - SessionState.PaperMarginRight / 10.0), 2) == Math.Round(res, 2))
                                     {
                                         isTK = true; break;
                                     }
