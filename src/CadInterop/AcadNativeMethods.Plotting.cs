@@ -55,7 +55,7 @@ namespace CadInterop
             args = new object[] { SessionState.PlotDeviceName };
             // The returned handle is read as an integer. Mode 2 adds extra setup here and a
             // matching call after plotting.
-            int printerMode = ((IntPtr)InvokeBelrevelData(new StringBuilder(StringTable.Get(2182)), ref args, args.Length)).ToInt32();
+            int printerMode = InvokeBelrevelData(new StringBuilder(StringTable.Get(2182)), ref args, args.Length).ToInt32();
             if (printerMode == 2)
             {
               args = new object[] { SessionState.ShowDimensions, 
@@ -122,7 +122,7 @@ namespace CadInterop
 
                     if (SessionState.HostVersion <= 162)
                     {
-                       GetCurrentView(view.UnmanagedObject, new System.IntPtr());
+                       GetCurrentView(view.UnmanagedObject, IntPtr.Zero);
                     }
                     else
                     {
@@ -135,7 +135,7 @@ namespace CadInterop
                     view.Target = new Point3d();
                     if (SessionState.HostVersion <= 162)
                     {
-                       SetCurrentView(view.UnmanagedObject, new System.IntPtr());
+                       SetCurrentView(view.UnmanagedObject, IntPtr.Zero);
                     }
                     else
                     {
@@ -168,7 +168,7 @@ namespace CadInterop
                         plotScale = Math.Max((length / (SessionState.PaperLongSide - SessionState.PaperMarginLeft / 10.0 - SessionState.PaperMarginRight / 10.0)), (width / (SessionState.PaperShortSide - SessionState.PaperMarginTop / 10 - SessionState.PaperMarginBottom / 10.0)));
                     }
 
-                    DBDictionary layoutDict = (DBDictionary)tr.GetObject(Application.DocumentManager.MdiActiveDocument.Database.LayoutDictionaryId, OpenMode.ForRead);
+                    DBDictionary layoutDict = (DBDictionary)tr.GetObject(db.LayoutDictionaryId, OpenMode.ForRead);
                     Layout layout = (Layout)tr.GetObject(layoutDict[LayoutManager.Current.CurrentLayout], OpenMode.ForRead);
 
                     PlotSettings settings = new PlotSettings(layout.ModelType);

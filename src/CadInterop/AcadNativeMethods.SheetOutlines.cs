@@ -37,7 +37,7 @@ namespace CadInterop
             Document document = Application.DocumentManager.MdiActiveDocument;
             Editor editor = document.Editor;
             Transaction trans = document.Database.TransactionManager.StartTransaction();
-            DBDictionary LayoutDict = (DBDictionary)trans.GetObject(Application.DocumentManager.MdiActiveDocument.Database.LayoutDictionaryId, OpenMode.ForRead);
+            DBDictionary LayoutDict = (DBDictionary)trans.GetObject(document.Database.LayoutDictionaryId, OpenMode.ForRead);
             Layout LayoutTemp = (Layout)trans.GetObject(LayoutDict[LayoutManager.Current.CurrentLayout], OpenMode.ForRead);
             PlotSettingsValidator PlotSetting = PlotSettingsValidator.Current;
             PlotSettings PrePlotSetting = new PlotSettings(LayoutTemp.ModelType);
