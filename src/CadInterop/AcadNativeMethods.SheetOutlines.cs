@@ -1683,7 +1683,7 @@ namespace CadInterop
                     // After this step PP1→PP2 is always the longer side, and its direction angle
                     // is below π/2 or at least 3π/2, so it points to the right. For an
                     // axis-aligned 420×297 frame, PP1 ends up bottom-left and PP2 bottom-right.
-                    // Length then holds the long side and Width the short side.
+                    // Height then holds the long side and Width the short side.
                     if (tp1.GetDistanceTo(tp2) < tp1.GetDistanceTo(tp4))
                     {
                         var dAngle = (tp1 - tp4).Angle;
