@@ -172,7 +172,7 @@ insert Model 0 TB 1000,0 1,1 0
 
         // The frames CollectSheetOutlines finds in the whole drawing, as the dialog's settings would have it: the
         // plotter's A3 paper, no margins, the size list of the given FrameSizeMode, and the detectors asked for.
-        static string[] Frames(string drawing, int rowCount, bool polylines, bool regions, bool lines, Func<TkStruct, string> show = null)
+        static string[] Frames(string drawing, int frameSizeMode, bool polylines, bool regions, bool lines, Func<TkStruct, string> show = null)
         {
             string[] found = null;
             Cad.Run(() =>
@@ -180,7 +180,7 @@ insert Model 0 TB 1000,0 1,1 0
                 string dir = Start("layout Layout1 1\n" + drawing);
                 SessionState.PlotDeviceName = "Plotter";
                 SessionState.MediaName = "A3";
-                SessionState.FrameSizeMode = rowCount;
+                SessionState.FrameSizeMode = frameSizeMode;
                 SessionState.FindBlockFrames = false;
                 SessionState.FindPolylineFrames = polylines;
                 SessionState.FindRegionFrames = regions;
@@ -232,14 +232,14 @@ line Model 0 1797,-190 1850,-190";
         [InlineData(0, "0,0|1000,0")]
         [InlineData(1, "0,0|1000,0|500,0")]
         [InlineData(2, "0,0|1000,0|2500,0|500,0")]
-        public void TheSizeCheckKeepsPaperSizesAtAScale(int rowCount, string expected)
+        public void TheSizeCheckKeepsPaperSizesAtAScale(int frameSizeMode, string expected)
         {
             const string sizes = @"polyline Model 0 closed 0,0 420,0 420,297 0,297
 polyline Model 0 closed 500,0 797,0 797,210 500,210
 polyline Model 0 closed 1000,0 1840,0 1840,594 1000,594
 polyline Model 0 closed 2000,0 2300,0 2300,100 2000,100
 polyline Model 0 closed 2500,0 2930,0 2930,297 2500,297";
-            Assert.Equal(expected.Split('|'), Frames(sizes, rowCount, true, false, false, f => f.MinX + "," + f.MinY));
+            Assert.Equal(expected.Split('|'), Frames(sizes, frameSizeMode, true, false, false, f => f.MinX + "," + f.MinY));
         }
 
         // A frame inside another goes, two that overlap in part both go, touching ones stay, and frames on
@@ -277,13 +277,13 @@ polyline Layout1 0 closed 10,10 307,10 307,220 10,220";
         [Theory]
         [InlineData(1, "ABCDEF")]
         [InlineData(2, "ADBECF")]
-        public void TheFramesAreOrderedPerLayoutInRowsOrColumns(int zoomLevel, string expected)
+        public void TheFramesAreOrderedPerLayoutInRowsOrColumns(int frameOrder, string expected)
         {
             Func<string, int, double, double, double, double, TkStruct> frame = (name, tab, minX, minY, maxX, maxY) =>
                 new TkStruct { FileName = name, TabOrder = tab, MinX = minX, MinY = minY, MaxX = maxX, MaxY = maxY };
             var frames = new List<TkStruct> { frame("F", 1, 0, 0, 297, 210), frame("E", 0, 500, 0, 797, 210), frame("C", 0, 1000, 300, 1297, 510),
                 frame("A", 0, 0, 300, 420, 597), frame("D", 0, 0, 0, 420, 297), frame("B", 0, 500, 320, 920, 617) };
-            SessionState.FrameOrder = zoomLevel;
+            SessionState.FrameOrder = frameOrder;
             SessionState.FileSortMode = 2;
             SessionState.FileTkList.Clear();
             try
