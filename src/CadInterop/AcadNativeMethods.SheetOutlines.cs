@@ -176,9 +176,9 @@ namespace CadInterop
                     foreach (ObjectId id in SSET.GetObjectIds())
                     {
                         #region
-                        Predicate<RefAttr> t = null;
+                        Predicate<RefAttr> pathMatch = null;
 
-                        Predicate<BlockAttr> u = null;
+                        Predicate<BlockAttr> nameMatch = null;
                         BlockNameFilter nameFilter = new BlockNameFilter();
                         BlockTableRecord btr;
                         // The type is checked before the cast, and anything else in the selection
@@ -228,12 +228,12 @@ namespace CadInterop
                                     Point2d minPoint = new Point2d();
                                     Point2d maxPoint = new Point2d();
 
-                                    if (t == null) t = new Predicate<RefAttr>(nameFilter.MatchesPathName);
+                                    if (pathMatch == null) pathMatch = new Predicate<RefAttr>(nameFilter.MatchesPathName);
                                     // The cache is keyed by xref path, or by block name below.
                                     // List.Find returns the default value when nothing matches,
                                     // and a null FileName or BlockName marks that case. A cached
                                     // non-frame stops the fragment loop at once.
-                                    RefAttr NMS = SessionState.XrefFrameCache.Find(t);
+                                    RefAttr NMS = SessionState.XrefFrameCache.Find(pathMatch);
                                     if (NMS.FileName != null)
                                     {
                                         if (!NMS.IsTk) break;
@@ -242,8 +242,8 @@ namespace CadInterop
                                     }
                                     else
                                     {
-                                        if (u == null) u = new Predicate<BlockAttr>(nameFilter.MatchesBlockName);
-                                        BlockAttr NMB = SessionState.BlockFrameCache.Find(u);
+                                        if (nameMatch == null) nameMatch = new Predicate<BlockAttr>(nameFilter.MatchesBlockName);
+                                        BlockAttr NMB = SessionState.BlockFrameCache.Find(nameMatch);
                                         if (NMB.BlockName != null)
                                         {
                                             if (!NMB.IsTk) break;
