@@ -60,7 +60,7 @@ namespace CadInterop
             List<TkStruct> rest = new List<TkStruct>(outlines), sorted = new List<TkStruct>();
             while (rest.Count > 0)
             {
-                TabOrderContext tab = new TabOrderContext { TabOrderValue = rest.Min(x => x.TabOrder) };
+                TabOrderFilter tab = new TabOrderFilter { TabOrderValue = rest.Min(x => x.TabOrder) };
                 List<TkStruct> frames = rest.FindAll(tab.HasTabOrder);
                 rest.RemoveAll(tab.HasTabOrder);
                 while (frames.Count > 0)
@@ -68,8 +68,8 @@ namespace CadInterop
                     List<TkStruct> line;
                     if (SessionState.FrameOrder == 2)
                     {
-                        frames.Sort(new AscendingOrderComparer());
-                        ChainEndContext column = new ChainEndContext { ColumnFilter = tab, Target = frames[0] };
+                        frames.Sort(new MinXComparer());
+                        ColumnFilter column = new ColumnFilter { TabFilter = tab, Target = frames[0] };
                         line = frames.FindAll(column.MatchesColumnCenter);
                         frames.RemoveAll(column.MatchesColumnCenterAlt);
                         line.Sort(new MaxYComparer());
@@ -78,10 +78,10 @@ namespace CadInterop
                     else
                     {
                         frames.Sort(new MaxYComparer());
-                        ChainStartContext row = new ChainStartContext { TabOrderFilter = tab, Target = frames[frames.Count - 1] };
+                        RowFilter row = new RowFilter { TabFilter = tab, Target = frames[frames.Count - 1] };
                         line = frames.FindAll(row.MatchesRowCenter);
                         frames.RemoveAll(row.MatchesRowCenterAlt);
-                        line.Sort(new AscendingOrderComparer());
+                        line.Sort(new MinXComparer());
                     }
                     sorted.AddRange(line);
                 }
@@ -128,7 +128,7 @@ namespace CadInterop
         {
             Document doc = Application.DocumentManager.MdiActiveDocument;
             List<DBText> texts = new List<DBText>();
-            PromptSelectionResult found = doc.Editor.SelectAll(new SelectionFilter(new TypedValue[] { new TypedValue((int)DxfCode.Start, "TEXT"), new TypedValue(410, layout) }));
+            PromptSelectionResult found = doc.Editor.SelectAll(new SelectionFilter(new TypedValue[] { new TypedValue((int)DxfCode.Start, "TEXT"), new TypedValue((int)DxfCode.LayoutName, layout) }));
             if (found.Status != PromptStatus.OK) return texts;
             Transaction tr = doc.Database.TransactionManager.StartTransaction();
             foreach (ObjectId id in found.Value.GetObjectIds())

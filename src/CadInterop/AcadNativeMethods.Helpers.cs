@@ -29,166 +29,164 @@ namespace CadInterop
             ReservedFour = 0;
         }
 
-        public static void ZoomToExtentsScaled(double i)
+        public static void ZoomToExtentsScaled(double scale)
         {
-            Document o = Application.DocumentManager.MdiActiveDocument;
-            var p  = o.Editor;
-            Database x = o.Database;
-            Point3d y, z;
+            Document document = Application.DocumentManager.MdiActiveDocument;
+            var editor  = document.Editor;
+            Database db = document.Database;
+            Point3d extMin, extMax;
 
             // TileMode true reads the model space extents; otherwise the paper space extents are
             // used.
-            if (x.TileMode)
+            if (db.TileMode)
             {
-                y = x.Extmin;
-                z = x.Extmax;
+                extMin = db.Extmin;
+                extMax = db.Extmax;
             }
             else
             {
-                y = x.Pextmin;
-                z = x.Pextmax;
+                extMin = db.Pextmin;
+                extMax = db.Pextmax;
             }
 
-            Point2d k = new Point2d(y.X, y.Y);
-            Point2d l = new Point2d(z.X, z.Y);
+            Point2d lowerLeft = new Point2d(extMin.X, extMin.Y);
+            Point2d upperRight = new Point2d(extMax.X, extMax.Y);
 
-            ViewTableRecord a= new ViewTableRecord();
+            ViewTableRecord view= new ViewTableRecord();
             // The SessionState.HostVersion threshold picks between a native call and a reflection
-            // call. Both branches leave a in a usable state before its properties are set.
+            // call. Both branches leave view in a usable state before its properties are set.
             if (SessionState.HostVersion <=  162)
-                GetCurrentView(a.UnmanagedObject, IntPtr.Zero);
+                GetCurrentView(view.UnmanagedObject, IntPtr.Zero);
             else
             {
                 // GetMethod returns null when no method matches, and the Invoke below would then
                 // throw NullReferenceException.
-                MethodInfo u = p.GetType().GetMethod(StringTable.Get(15072));
-                a = (ViewTableRecord)u.Invoke(p, null);
+                MethodInfo getView = editor.GetType().GetMethod(StringTable.Get(15072));
+                view = (ViewTableRecord)getView.Invoke(editor, null);
             }
-            // Centre is the midpoint of the extents, and each side is scaled by i. For extents
-            // (0,0)-(100,50) and i = 1.1 the centre is (50,25), the height 55 and the width 110,
+            // Centre is the midpoint of the extents, and each side is scaled by scale. For extents
+            // (0,0)-(100,50) and scale = 1.1 the centre is (50,25), the height 55 and the width 110,
             // so a value above 1 leaves a margin around the drawing.
-            a.CenterPoint = k + (l - k) / 2.0;
-            a.Height = (l.Y - k.Y) * i;
-            a.Width = (l.X - k.X) * i;
-            a.Target = new Point3d(0, 0, 0);
+            view.CenterPoint = lowerLeft + (upperRight - lowerLeft) / 2.0;
+            view.Height = (upperRight.Y - lowerLeft.Y) * scale;
+            view.Width = (upperRight.X - lowerLeft.X) * scale;
+            view.Target = new Point3d(0, 0, 0);
 
             if (SessionState.HostVersion <= 162)
-                SetCurrentView(a.UnmanagedObject, IntPtr.Zero);
+                SetCurrentView(view.UnmanagedObject, IntPtr.Zero);
             else
             {
-                MethodInfo v = p.GetType().GetMethod(StringTable.Get(15104));
-                v.Invoke(p, new object[] { a });
+                MethodInfo setView = editor.GetType().GetMethod(StringTable.Get(15104));
+                setView.Invoke(editor, new object[] { view });
             }
 
         }
-        public static Extents3d GetTrimmedTextExtents(DBText i)
+        public static Extents3d GetTrimmedTextExtents(DBText text)
         {
-            DBText aa = new DBText();
-            aa.Normal = Vector3d.ZAxis;
-            aa.Position = Point3d.Origin;
+            DBText copy = new DBText();
+            copy.Normal = Vector3d.ZAxis;
+            copy.Position = Point3d.Origin;
             // The first box is measured on a copy holding the trimmed text, at the origin with a Z
             // normal, so the result is in the text's own local frame.
-            aa.TextString = i.TextString.Trim();
+            copy.TextString = text.TextString.Trim();
 
             if (SessionState.HostVersion <= 172)
             {
-                PropertyInfo ab = aa.GetType().GetProperty(StringTable.Get(16204));
-                PropertyInfo ac = i.GetType().GetProperty( StringTable.Get(16204));
-                ab.SetValue(aa, ab.GetValue(i, null), null);
+                PropertyInfo property = copy.GetType().GetProperty(StringTable.Get(16204));
+                property.SetValue(copy, property.GetValue(text, null), null);
             }
             else
             {
-                PropertyInfo ab = aa.GetType().GetProperty(StringTable.Get(16226));
-                PropertyInfo ac = i.GetType().GetProperty(StringTable.Get(16226));
-                ab.SetValue(aa, ab.GetValue(i, null), null);
+                PropertyInfo property = copy.GetType().GetProperty(StringTable.Get(16226));
+                property.SetValue(copy, property.GetValue(text, null), null);
             }
 
-            aa.LineWeight = i.LineWeight;
-            aa.Thickness = i.Thickness;
-            aa.HorizontalMode = i.HorizontalMode;
-            aa.VerticalMode = i.VerticalMode;
-            aa.Height = i.Height;
-            aa.WidthFactor = i.WidthFactor;
-            aa.IsMirroredInX = i.IsMirroredInX;
-            aa.IsMirroredInY = i.IsMirroredInY;
-            aa.Oblique = i.Oblique;
-            Extents3d af = new Extents3d();
+            copy.LineWeight = text.LineWeight;
+            copy.Thickness = text.Thickness;
+            copy.HorizontalMode = text.HorizontalMode;
+            copy.VerticalMode = text.VerticalMode;
+            copy.Height = text.Height;
+            copy.WidthFactor = text.WidthFactor;
+            copy.IsMirroredInX = text.IsMirroredInX;
+            copy.IsMirroredInY = text.IsMirroredInY;
+            copy.Oblique = text.Oblique;
+            Extents3d box = new Extents3d();
             if (SessionState.HostVersion <= 162)
             {
-                PropertyInfo ar = aa.GetType().GetProperty(StringTable.Get(8894));
-                af = (Extents3d)(ar.GetValue(aa, null));
+                PropertyInfo property = copy.GetType().GetProperty(StringTable.Get(8894));
+                box = (Extents3d)(property.GetValue(copy, null));
             }
             else if (SessionState.HostVersion <= 172)
             {
-                PropertyInfo at = aa.GetType().GetProperty(StringTable.Get(8920));
-                af = (Extents3d)(at.GetValue(aa, null));
+                PropertyInfo property = copy.GetType().GetProperty(StringTable.Get(8920));
+                box = (Extents3d)(property.GetValue(copy, null));
             }
             else
             {
 
-                PropertyInfo au = aa.GetType().GetProperty(StringTable.Get(8956));
+                PropertyInfo property = copy.GetType().GetProperty(StringTable.Get(8956));
                 // This branch reads a nullable Extents3d, and .Value throws
                 // InvalidOperationException when it is null.
-                af = ((Extents3d?)(au.GetValue(aa, null))).Value;
+                box = ((Extents3d?)(property.GetValue(copy, null))).Value;
 
             }
-            Point3d ax = af.MinPoint;
-            Point3d ay = af.MaxPoint;
+            Point3d minPoint = box.MinPoint;
+            Point3d maxPoint = box.MaxPoint;
 
             // Runs only when the text has leading whitespace; trailing whitespace alone never
             // moves the box.
-            if (i.TextString != i.TextString.TrimStart())
+            if (text.TextString != text.TextString.TrimStart())
             {
 
-                aa.TextString = i.TextString.TrimEnd();
+                copy.TextString = text.TextString.TrimEnd();
 
 
-                Extents3d ba = new Extents3d();
+                Extents3d paddedBox = new Extents3d();
                 if (SessionState.HostVersion <= 162)
                 {
-                    PropertyInfo bc = aa.GetType().GetProperty(StringTable.Get(8894));
-                    ba = (Extents3d)(bc.GetValue(aa, null));
+                    PropertyInfo property = copy.GetType().GetProperty(StringTable.Get(8894));
+                    paddedBox = (Extents3d)(property.GetValue(copy, null));
 
                 }
                 else if (SessionState.HostVersion <= 172)
                 {
-                    PropertyInfo bd = aa.GetType().GetProperty(StringTable.Get(8920));
-                    ba = (Extents3d)(bd.GetValue(aa, null));
+                    PropertyInfo property = copy.GetType().GetProperty(StringTable.Get(8920));
+                    paddedBox = (Extents3d)(property.GetValue(copy, null));
                 }
                 else
                 {
 
-                    PropertyInfo be = aa.GetType().GetProperty(StringTable.Get(8956));
-                    ba = ((Extents3d?)(be.GetValue(aa, null))).Value;
+                    PropertyInfo property = copy.GetType().GetProperty(StringTable.Get(8956));
+                    paddedBox = ((Extents3d?)(property.GetValue(copy, null))).Value;
 
 
                 }
 
                 // The extra width from the leading spaces shifts the trimmed box to the right. If
-                // the trimmed width is 10 and the width with leading spaces is 14, bb is 4 and
+                // the trimmed width is 10 and the width with leading spaces is 14, shift is 4 and
                 // both corners move 4 units in X.
-                double bb = ba.MaxPoint.X - ba.MinPoint.X - (af.MaxPoint.X - af.MinPoint.X);
-                ax = new Point3d(bb + af.MinPoint.X, af.MinPoint.Y, 0);
-                ay = new Point3d(bb + af.MaxPoint.X, af.MaxPoint.Y, 0);
+                double shift = paddedBox.MaxPoint.X - paddedBox.MinPoint.X - (box.MaxPoint.X - box.MinPoint.X);
+                minPoint = new Point3d(shift + box.MinPoint.X, box.MinPoint.Y, 0);
+                maxPoint = new Point3d(shift + box.MaxPoint.X, box.MaxPoint.Y, 0);
             }
 
             // Corners are rotated by the text rotation about the local origin, placed on the
             // text's plane at its position, then taken into the current UCS.
-            Plane bg = new Plane(i.Position, i.Normal);
-            ax = bg.EvaluatePoint(ax.Convert2d(new Plane()).RotateBy(i.Rotation, Point2d.Origin));
-            ay = bg.EvaluatePoint(ay.Convert2d(new Plane()).RotateBy(i.Rotation, Point2d.Origin));
-            var bh = Application.DocumentManager.MdiActiveDocument.Editor.CurrentUserCoordinateSystem;
-            ax = ax.TransformBy(bh.Inverse());    
-            ay = ay.TransformBy(Application.DocumentManager.MdiActiveDocument.Editor.CurrentUserCoordinateSystem.Inverse());
-            // Keeps the old ax, because ax is overwritten before the max corner is built.
-            Point3d bi = ax;
+            Plane plane = new Plane(text.Position, text.Normal);
+            minPoint = plane.EvaluatePoint(minPoint.Convert2d(new Plane()).RotateBy(text.Rotation, Point2d.Origin));
+            maxPoint = plane.EvaluatePoint(maxPoint.Convert2d(new Plane()).RotateBy(text.Rotation, Point2d.Origin));
+            var ucs = Application.DocumentManager.MdiActiveDocument.Editor.CurrentUserCoordinateSystem;
+            minPoint = minPoint.TransformBy(ucs.Inverse());    
+            maxPoint = maxPoint.TransformBy(ucs.Inverse());
+            // Keeps the old minPoint, because minPoint is overwritten before the max corner is built.
+            Point3d oldMin = minPoint;
             // Rotation can swap the corners, so min and max are rebuilt per axis, and Z is dropped
             // to 0.
-            ax = new Point3d(Math.Min(ax.X, ay.X), Math.Min(bi.Y, ay.Y), 0);
-            ay = new Point3d(Math.Max(bi.X, ay.X), Math.Max(bi.Y, ay.Y), 0);
-            af = new Extents3d();
-            af.Set(ax, ay);
-            return af;
+            minPoint = new Point3d(Math.Min(minPoint.X, maxPoint.X), Math.Min(oldMin.Y, maxPoint.Y), 0);
+            maxPoint = new Point3d(Math.Max(oldMin.X, maxPoint.X), Math.Max(oldMin.Y, maxPoint.Y), 0);
+            box = new Extents3d();
+            box.Set(minPoint, maxPoint);
+            return box;
 
 
         }
@@ -199,46 +197,46 @@ namespace CadInterop
         /// </summary>
         class TabOrderComparer : IComparer<TkStruct>
      {
-      public int Compare(TkStruct i, TkStruct o)
+      public int Compare(TkStruct x, TkStruct y)
             {
-                return i.TabOrder.CompareTo(o.TabOrder);
+                return x.TabOrder.CompareTo(y.TabOrder);
             }
 
          }
 
 
-        public class AscendingOrderComparer : IComparer<TkStruct>
+        public class MinXComparer : IComparer<TkStruct>
         {
-            public int Compare(TkStruct i, TkStruct o)
+            public int Compare(TkStruct x, TkStruct y)
             {
-                return i.MinX.CompareTo(o.MinX);
+                return x.MinX.CompareTo(y.MinX);
             }
 
 
         }
-        public class ChainEndComparer : IComparer<TkStruct>
+        public class MinYComparer : IComparer<TkStruct>
         {
-            public int Compare(TkStruct i, TkStruct o)
+            public int Compare(TkStruct x, TkStruct y)
             {
-                return i.MinY.CompareTo(o.MinY);
+                return x.MinY.CompareTo(y.MinY);
             }
 
 
         }
-        public class ChainStartComparer : IComparer<TkStruct>
+        public class MaxXComparer : IComparer<TkStruct>
         {
-            public int Compare(TkStruct i, TkStruct o)
+            public int Compare(TkStruct x, TkStruct y)
             {
-                return i.MaxX.CompareTo(o.MaxX);
+                return x.MaxX.CompareTo(y.MaxX);
             }
 
 
         }
         public class MaxYComparer : IComparer<TkStruct>
         {
-            public int Compare(TkStruct i, TkStruct o)
+            public int Compare(TkStruct x, TkStruct y)
             {
-                return i.MaxY.CompareTo(o.MaxY);
+                return x.MaxY.CompareTo(y.MaxY);
             }
 
 
@@ -261,89 +259,89 @@ namespace CadInterop
             }
         }
 
-        private sealed class TabOrderContext
+        private sealed class TabOrderFilter
         {
             public int TabOrderValue;
 
-            public bool HasTabOrder(TkStruct X)
+            public bool HasTabOrder(TkStruct frame)
             {
-                return X.TabOrder == TabOrderValue;
+                return frame.TabOrder == TabOrderValue;
             }
         }
 
-        private sealed class ChainStartContext
+        private sealed class RowFilter
         {
-            public TabOrderContext TabOrderFilter;
+            public TabOrderFilter TabFilter;
             public TkStruct Target;
 
-            public bool MatchesRowCenter(TkStruct U)
+            public bool MatchesRowCenter(TkStruct frame)
             {
                 // True when the two boxes overlap vertically by more than a 2% margin. With
                 // heights 2 and 2 and centres 1.9 apart, 3.8 < 3.92 holds; centres 2 apart (just
                 // touching) fail.
-                return Math.Abs(U.MinY + U.MaxY - (Target.MaxY + Target.MinY)) < 0.98 * (U.MaxY - U.MinY + (Target.MaxY - Target.MinY));
+                return Math.Abs(frame.MinY + frame.MaxY - (Target.MaxY + Target.MinY)) < 0.98 * (frame.MaxY - frame.MinY + (Target.MaxY - Target.MinY));
             }
 
-            public bool MatchesRowCenterAlt(TkStruct U)
+            public bool MatchesRowCenterAlt(TkStruct frame)
             {
-                return Math.Abs(U.MinY + U.MaxY - (Target.MaxY + Target.MinY)) < 0.98 * (U.MaxY - U.MinY + (Target.MaxY - Target.MinY));
+                return Math.Abs(frame.MinY + frame.MaxY - (Target.MaxY + Target.MinY)) < 0.98 * (frame.MaxY - frame.MinY + (Target.MaxY - Target.MinY));
             }
 
-            public bool ExtendsPastTargetBottom(TkStruct U)
+            public bool ExtendsPastTargetBottom(TkStruct frame)
             {
-                return 0.98 * U.MaxY > Target.MinY;
+                return 0.98 * frame.MaxY > Target.MinY;
             }
 
-            public bool ExtendsPastTargetBottomAlt(TkStruct U)
+            public bool ExtendsPastTargetBottomAlt(TkStruct frame)
             {
-                return 0.98 * U.MaxY > Target.MinY;
+                return 0.98 * frame.MaxY > Target.MinY;
             }
 
-            public bool ExtendsPastTargetBottomSecond(TkStruct U)
+            public bool ExtendsPastTargetBottomSecond(TkStruct frame)
             {
-                return 0.98 * U.MaxY > Target.MinY;
+                return 0.98 * frame.MaxY > Target.MinY;
             }
 
-            public bool ExtendsPastTargetBottomThird(TkStruct U)
+            public bool ExtendsPastTargetBottomThird(TkStruct frame)
             {
-                return 0.98 * U.MaxY > Target.MinY;
+                return 0.98 * frame.MaxY > Target.MinY;
             }
         }
 
-        private sealed class ChainEndContext
+        private sealed class ColumnFilter
         {
-            public TabOrderContext ColumnFilter;
+            public TabOrderFilter TabFilter;
             public TkStruct Target;
 
-            public bool MatchesColumnCenter(TkStruct U)
+            public bool MatchesColumnCenter(TkStruct frame)
             {
                 // The same overlap test as the row check, applied along X.
-                return Math.Abs(U.MinX + U.MaxX - (Target.MaxX + Target.MinX)) < 0.98 * (U.MaxX - U.MinX + (Target.MaxX - Target.MinX));
+                return Math.Abs(frame.MinX + frame.MaxX - (Target.MaxX + Target.MinX)) < 0.98 * (frame.MaxX - frame.MinX + (Target.MaxX - Target.MinX));
             }
 
-            public bool MatchesColumnCenterAlt(TkStruct U)
+            public bool MatchesColumnCenterAlt(TkStruct frame)
             {
-                return Math.Abs(U.MinX + U.MaxX - (Target.MaxX + Target.MinX)) < 0.98 * (U.MaxX - U.MinX + (Target.MaxX - Target.MinX));
+                return Math.Abs(frame.MinX + frame.MaxX - (Target.MaxX + Target.MinX)) < 0.98 * (frame.MaxX - frame.MinX + (Target.MaxX - Target.MinX));
             }
 
-            public bool StartsBeforeTargetEnd(TkStruct U)
+            public bool StartsBeforeTargetEnd(TkStruct frame)
             {
-                return U.MinX < 0.98 * Target.MaxX;
+                return frame.MinX < 0.98 * Target.MaxX;
             }
 
-            public bool StartsBeforeTargetEndAlt(TkStruct U)
+            public bool StartsBeforeTargetEndAlt(TkStruct frame)
             {
-                return U.MinX < 0.98 * Target.MaxX;
+                return frame.MinX < 0.98 * Target.MaxX;
             }
 
-            public bool StartsBeforeTargetEndSecond(TkStruct U)
+            public bool StartsBeforeTargetEndSecond(TkStruct frame)
             {
-                return U.MinX < 0.98 * Target.MaxX;
+                return frame.MinX < 0.98 * Target.MaxX;
             }
 
-            public bool StartsBeforeTargetEndThird(TkStruct U)
+            public bool StartsBeforeTargetEndThird(TkStruct frame)
             {
-                return U.MinX < 0.98 * Target.MaxX;
+                return frame.MinX < 0.98 * Target.MaxX;
             }
         }
 
@@ -351,24 +349,24 @@ namespace CadInterop
         public static void RunCursorTracker()
         {
 
-            // Created once before the loop, so every pass reuses the same bj.
-            int bj = NativeApi.ControlFlags.CreateFont(10, 10, 0, 0, 8, 0, 0, 0, 1, 4, 32, 2, 0, new StringBuilder(StringTable.Get(16252)));
+            // Created once before the loop, so every pass reuses the same font.
+            int font = NativeApi.ControlFlags.CreateFont(10, 10, 0, 0, 8, 0, 0, 0, 1, 4, 32, 2, 0, new StringBuilder(StringTable.Get(16252)));
          // This loop never exits, so the caller must run it on its own thread.
          while(true)
             {
                 if (SessionState.ShowCursorText)
                 {
-                IntPtr bk = Marshal.ReadIntPtr(GetAcadDrawingView(), 32);
+                IntPtr hWnd = Marshal.ReadIntPtr(GetAcadDrawingView(), 32);
 
-                IntPtr bl = NativeApi.ControlFlags.GetDC(bk);
-                NativeApi.ControlFlags.SelectObject(bl, bj);
-                NativeApi.ControlFlags.SetTextColor(bl, 0x888888);
-                NativeApi.ControlFlags.SetBkMode(bl, 1);
-                System.Drawing.Point bm = Cursor.Position;
+                IntPtr hdc = NativeApi.ControlFlags.GetDC(hWnd);
+                NativeApi.ControlFlags.SelectObject(hdc, font);
+                NativeApi.ControlFlags.SetTextColor(hdc, 0x888888);
+                NativeApi.ControlFlags.SetBkMode(hdc, 1);
+                System.Drawing.Point point = Cursor.Position;
 
-                NativeApi.ControlFlags.ScreenToClient(bk, ref bm);
-                NativeApi.ControlFlags.TextOut(bl, bm.X, bm.Y, new StringBuilder(SessionState.CursorText), Encoding.Default.GetByteCount(SessionState.CursorText));
-                NativeApi.ControlFlags.ReleaseDC(bk, bl);
+                NativeApi.ControlFlags.ScreenToClient(hWnd, ref point);
+                NativeApi.ControlFlags.TextOut(hdc, point.X, point.Y, new StringBuilder(SessionState.CursorText), Encoding.Default.GetByteCount(SessionState.CursorText));
+                NativeApi.ControlFlags.ReleaseDC(hWnd, hdc);
                 }
 
                 // Polls every 500 ms, also while SessionState.ShowCursorText is false.

@@ -37,7 +37,7 @@ namespace CadInterop
             Document document = Application.DocumentManager.MdiActiveDocument;
             Editor editor = document.Editor;
             Transaction trans = document.Database.TransactionManager.StartTransaction();
-            DBDictionary LayoutDict = (DBDictionary)trans.GetObject(Application.DocumentManager.MdiActiveDocument.Database.LayoutDictionaryId, OpenMode.ForRead);
+            DBDictionary LayoutDict = (DBDictionary)trans.GetObject(document.Database.LayoutDictionaryId, OpenMode.ForRead);
             Layout LayoutTemp = (Layout)trans.GetObject(LayoutDict[LayoutManager.Current.CurrentLayout], OpenMode.ForRead);
             PlotSettingsValidator PlotSetting = PlotSettingsValidator.Current;
             PlotSettings PrePlotSetting = new PlotSettings(LayoutTemp.ModelType);
@@ -166,7 +166,7 @@ namespace CadInterop
                     filList[0] = new TypedValue((int)DxfCode.Start, "INSERT");
                     filList[1] = new TypedValue((int)DxfCode.BlockName, StringTable.Get(15066));
                     // Group code 410 limits the selection to entities in the current layout.
-                    filList[2] = new TypedValue(410, LayoutManager.Current.CurrentLayout);
+                    filList[2] = new TypedValue((int)DxfCode.LayoutName, LayoutManager.Current.CurrentLayout);
                     SelectionFilter filter = new SelectionFilter(filList);
                     SSET = editor.SelectWindow(p1, p2, filter).Value;
                 }
@@ -176,9 +176,9 @@ namespace CadInterop
                     foreach (ObjectId id in SSET.GetObjectIds())
                     {
                         #region
-                        Predicate<RefAttr> t = null;
+                        Predicate<RefAttr> pathMatch = null;
 
-                        Predicate<BlockAttr> u = null;
+                        Predicate<BlockAttr> nameMatch = null;
                         BlockNameFilter nameFilter = new BlockNameFilter();
                         BlockTableRecord btr;
                         // The type is checked before the cast, and anything else in the selection
@@ -228,12 +228,12 @@ namespace CadInterop
                                     Point2d minPoint = new Point2d();
                                     Point2d maxPoint = new Point2d();
 
-                                    if (t == null) t = new Predicate<RefAttr>(nameFilter.MatchesPathName);
+                                    if (pathMatch == null) pathMatch = new Predicate<RefAttr>(nameFilter.MatchesPathName);
                                     // The cache is keyed by xref path, or by block name below.
                                     // List.Find returns the default value when nothing matches,
                                     // and a null FileName or BlockName marks that case. A cached
                                     // non-frame stops the fragment loop at once.
-                                    RefAttr NMS = SessionState.XrefFrameCache.Find(t);
+                                    RefAttr NMS = SessionState.XrefFrameCache.Find(pathMatch);
                                     if (NMS.FileName != null)
                                     {
                                         if (!NMS.IsTk) break;
@@ -242,8 +242,8 @@ namespace CadInterop
                                     }
                                     else
                                     {
-                                        if (u == null) u = new Predicate<BlockAttr>(nameFilter.MatchesBlockName);
-                                        BlockAttr NMB = SessionState.BlockFrameCache.Find(u);
+                                        if (nameMatch == null) nameMatch = new Predicate<BlockAttr>(nameFilter.MatchesBlockName);
+                                        BlockAttr NMB = SessionState.BlockFrameCache.Find(nameMatch);
                                         if (NMB.BlockName != null)
                                         {
                                             if (!NMB.IsTk) break;
@@ -300,8 +300,8 @@ namespace CadInterop
                                                                     DBObject dbo1 = trans.GetObject(id2, OpenMode.ForRead);
                                                                     if (dbo1 is Polyline || dbo1 is Polyline2d || dbo1 is Polyline3d || dbo1 is Line || dbo1 is Mline || dbo1 is Region)
                                                                     {
-                                                                        LayerTableRecord acBlkTblRec = (LayerTableRecord)trans.GetObject(((Entity)dbo1).LayerId, OpenMode.ForRead);
-                                                                        if (acBlkTblRec.IsOff || acBlkTblRec.IsFrozen) continue;
+                                                                        LayerTableRecord layer = (LayerTableRecord)trans.GetObject(((Entity)dbo1).LayerId, OpenMode.ForRead);
+                                                                        if (layer.IsOff || layer.IsFrozen) continue;
                                                                         Extents3d ext = new Extents3d();
                                                                         if (SessionState.HostVersion <= 162)
                                                                         {
@@ -372,8 +372,8 @@ namespace CadInterop
                                                 }
                                                 else if (dbo is Polyline || dbo is Polyline2d || dbo is Polyline3d || dbo is Line || dbo is Mline || dbo is Region)
                                                 {
-                                                    LayerTableRecord acBlkTblRec = (LayerTableRecord)trans.GetObject(((Entity)dbo).LayerId, OpenMode.ForRead);
-                                                    if (acBlkTblRec.IsOff || acBlkTblRec.IsFrozen) continue;
+                                                    LayerTableRecord layer = (LayerTableRecord)trans.GetObject(((Entity)dbo).LayerId, OpenMode.ForRead);
+                                                    if (layer.IsOff || layer.IsFrozen) continue;
                                                     Extents3d ext = new Extents3d();
                                                     if (SessionState.HostVersion <= 162)
                                                     {
@@ -450,7 +450,7 @@ namespace CadInterop
                                                     // candidate passes within ±10% of it. For example,
                                                     // 420 and 297 with zero margins give 1.414, so any
                                                     // ratio between 1.273 and 1.556 is accepted.
-                                                    double sizeS = (SessionState.PaperLongSide - (double)SessionState.PaperMarginLeft / 10.0f - (double)SessionState.PaperMarginRight / 10.0f) / (SessionState.PaperShortSide - (double)SessionState.PaperMarginTop / 10.0f - (double)SessionState.PaperMarginBottom / 10.0f);
+                                                    double sizeS = (SessionState.PaperLongSide - SessionState.PaperMarginLeft / 10.0 - SessionState.PaperMarginRight / 10.0) / (SessionState.PaperShortSide - SessionState.PaperMarginTop / 10.0 - SessionState.PaperMarginBottom / 10.0);
                                                     if (size > 0.9 * sizeS & size < 1.1 * sizeS) isTK = true;
                                                 }
                                             }
@@ -467,7 +467,7 @@ namespace CadInterop
                                                     // with zero margins and 297, a side of 59.4 gives
                                                     // 0.2 and passes, 60 gives 0.202 and passes, and 65
                                                     // gives 0.219 and fails.
-                                                    var res = ts01 / (upMargen[i] - (double)SessionState.PaperMarginTop / 10.0f - (double)SessionState.PaperMarginBottom / 10.0f);
+                                                    var res = ts01 / (upMargen[i] - SessionState.PaperMarginTop / 10.0 - SessionState.PaperMarginBottom / 10.0);
                                                     if (Math.Round(res, 1) >= 0.1 && Math.Round(res, 1) == Math.Round(res, 2))
                                                     {
                                                         if (SessionState.PaperLongSide <= 0)
@@ -486,7 +486,7 @@ namespace CadInterop
                                                             // decimal, against the paired dwMargeon entry at the
                                                             // same index. For this reason upMargen and dwMargeon
                                                             // are read in pairs by position.
-                                                            if (Math.Round(ts02 / (dwMargeon[i] - (double)SessionState.PaperMarginLeft / 10.0f - (double)SessionState.PaperMarginRight / 10.0f), 1) == Math.Round(res, 1))
+                                                            if (Math.Round(ts02 / (dwMargeon[i] - SessionState.PaperMarginLeft / 10.0 - SessionState.PaperMarginRight / 10.0), 1) == Math.Round(res, 1))
                                                             {
                                                                 isTK = true; break;
                                                             }
@@ -693,7 +693,7 @@ namespace CadInterop
                         filList[0] = new TypedValue((int)DxfCode.Start, "LWPOLYLINE");
                         filList[1] = new TypedValue(90, 4);
                         filList[2] = new TypedValue(70, 1);
-                        filList[3] = new TypedValue(410, LayoutManager.Current.CurrentLayout);
+                        filList[3] = new TypedValue((int)DxfCode.LayoutName, LayoutManager.Current.CurrentLayout);
 
                         SelectionFilter filter = new SelectionFilter(filList);
                         PolySSet[0] = editor.SelectWindow(p1, p2, filter).Value;
@@ -701,14 +701,14 @@ namespace CadInterop
                         filList[0] = new TypedValue((int)DxfCode.Start, "LWPOLYLINE");
                         filList[1] = new TypedValue(90, 5);
                         filList[2] = new TypedValue(70, 0);
-                        filList[3] = new TypedValue(410, LayoutManager.Current.CurrentLayout);
+                        filList[3] = new TypedValue((int)DxfCode.LayoutName, LayoutManager.Current.CurrentLayout);
 
                         filter = new SelectionFilter(filList);
                         PolySSet[1] = editor.SelectWindow(p1, p2, filter).Value;
 
                         filList = new TypedValue[2];
                         filList[0] = new TypedValue((int)DxfCode.Start, StringTable.Get(15160));
-                        filList[1] = new TypedValue(410, LayoutManager.Current.CurrentLayout);
+                        filList[1] = new TypedValue((int)DxfCode.LayoutName, LayoutManager.Current.CurrentLayout);
                         filter = new SelectionFilter(filList);
                         PolySSet[2] = editor.SelectWindow(p1, p2, filter).Value;
                         #endregion
@@ -728,14 +728,14 @@ namespace CadInterop
                         filList[8] = new TypedValue(70, 0);
                         filList[9] = new TypedValue((int)DxfCode.Operator, StringTable.Get(15202));
                         filList[10] = new TypedValue((int)DxfCode.Operator, StringTable.Get(15214));
-                        filList[11] = new TypedValue(410, LayoutManager.Current.CurrentLayout);
+                        filList[11] = new TypedValue((int)DxfCode.LayoutName, LayoutManager.Current.CurrentLayout);
 
                         SelectionFilter filter = new SelectionFilter(filList);
                         PolySSet[0] = editor.SelectWindow(p1, p2, filter).Value;
 
                         filList = new TypedValue[2];
                         filList[0] = new TypedValue((int)DxfCode.Start, StringTable.Get(15160));
-                        filList[1] = new TypedValue(410, LayoutManager.Current.CurrentLayout);
+                        filList[1] = new TypedValue((int)DxfCode.LayoutName, LayoutManager.Current.CurrentLayout);
 
                         filter = new SelectionFilter(filList);
                         PolySSet[1] = editor.SelectWindow(p1, p2, filter).Value;
@@ -876,7 +876,7 @@ namespace CadInterop
                     }
                     TypedValue[] filList = new TypedValue[2];
                     filList[0] = new TypedValue((int)DxfCode.Start, "REGION");
-                    filList[1] = new TypedValue(410, LayoutManager.Current.CurrentLayout);
+                    filList[1] = new TypedValue((int)DxfCode.LayoutName, LayoutManager.Current.CurrentLayout);
 
                     SelectionFilter filter = new SelectionFilter(filList);
                     SSET = editor.SelectWindow(p1, p2, filter).Value;
@@ -887,11 +887,11 @@ namespace CadInterop
                     {
                         if (trans.GetObject(id, OpenMode.ForRead) is Region)
                         {
-                            Region polyFind = (Region)trans.GetObject(id, OpenMode.ForRead);
+                            Region region = (Region)trans.GetObject(id, OpenMode.ForRead);
                             DBObjectCollection lines = new DBObjectCollection();
                             // A region is treated as a frame only when it explodes into exactly
                             // four lines.
-                            polyFind.Explode(lines);
+                            region.Explode(lines);
                             if (lines.Count == 4 && lines[0] is Line && lines[1] is Line && lines[2] is Line && lines[3] is Line)
                             {
                                 Line line1 = (Line)lines[0];
@@ -1002,7 +1002,7 @@ namespace CadInterop
 
                                 if (vctr1.IsPerpendicularTo(vctr2) && vctr2.IsPerpendicularTo(vctr3) && vctr3.IsPerpendicularTo(vctr4) && vctr4.IsPerpendicularTo(vctr1))
                                 {
-                                    BlockTableRecord btrF = (BlockTableRecord)trans.GetObject(polyFind.BlockId, OpenMode.ForRead);
+                                    BlockTableRecord btrF = (BlockTableRecord)trans.GetObject(region.BlockId, OpenMode.ForRead);
                                     Layout layout = (Layout)trans.GetObject(btrF.LayoutId, OpenMode.ForRead);
                                     Vector2d vtmp = new Vector2d(1, 0);
                                     Vector2d vtrmp = new Vector2d(0, 1);                                    
@@ -1062,7 +1062,7 @@ namespace CadInterop
                     }
                     TypedValue[] filList = new TypedValue[2];
                     filList[0] = new TypedValue((int)DxfCode.Start, "LINE");
-                    filList[1] = new TypedValue(410, LayoutManager.Current.CurrentLayout);
+                    filList[1] = new TypedValue((int)DxfCode.LayoutName, LayoutManager.Current.CurrentLayout);
                     SelectionFilter filter = new SelectionFilter(filList);
                     SSET = editor.SelectWindow(p1, p2, filter).Value;
                 }
@@ -1494,7 +1494,7 @@ namespace CadInterop
                             // This is the ratio form of the paper check used for title blocks,
                             // applied to loose outlines.
                             double size = polyR / polyL;
-                            double sizeS = (SessionState.PaperLongSide - (double)SessionState.PaperMarginLeft / 10.0f - (double)SessionState.PaperMarginRight / 10.0f) / (SessionState.PaperShortSide - (double)SessionState.PaperMarginTop / 10.0f - (double)SessionState.PaperMarginBottom / 10.0f);
+                            double sizeS = (SessionState.PaperLongSide - SessionState.PaperMarginLeft / 10.0 - SessionState.PaperMarginRight / 10.0) / (SessionState.PaperShortSide - SessionState.PaperMarginTop / 10.0 - SessionState.PaperMarginBottom / 10.0);
                             if (size > 0.9 * sizeS & size < 1.1 * sizeS) isTK = true;
                         }
                     }
@@ -1506,7 +1506,7 @@ namespace CadInterop
                             // This is the same test as for title blocks but two decimals finer.
                             // The scale must be a multiple of 0.01, so res is compared at 0.01 and
                             // 0.001, and the long side must agree at 0.01.
-                            var res = polyL / (upMargen[ii] - (double)SessionState.PaperMarginTop / 10.0f - (double)SessionState.PaperMarginBottom / 10.0f);
+                            var res = polyL / (upMargen[ii] - SessionState.PaperMarginTop / 10.0 - SessionState.PaperMarginBottom / 10.0);
                             if (Math.Round(res, 2) >= 0.01 && Math.Round(res, 2) == Math.Round(res, 3))
                             {
                                 if (SessionState.PaperLongSide <= 0)
@@ -1520,7 +1520,7 @@ namespace CadInterop
                                 }
                                 else
                                 {
-                                    if (Math.Round(polyR / (dwMargeon[ii] - (double)SessionState.PaperMarginLeft / 10.0f - (double)SessionState.PaperMarginRight / 10.0f), 2) == Math.Round(res, 2))
+                                    if (Math.Round(polyR / (dwMargeon[ii] - SessionState.PaperMarginLeft / 10.0 - SessionState.PaperMarginRight / 10.0), 2) == Math.Round(res, 2))
                                     {
                                         isTK = true; break;
                                     }
@@ -1569,14 +1569,13 @@ namespace CadInterop
 
                 var r1area = region1.Area;
                 Boolean isF = false;
-                var atkstrings = tkstrings;
                 // Walking down from the end means RemoveAt(i) never shifts an entry that has not
                 // been visited yet. Index 0 is the frame being tested and is skipped.
-                for (int i = atkstrings.Count - 1; i >= 1; i--)
+                for (int i = tkstrings.Count - 1; i >= 1; i--)
                 {
                     // Only frames on the same tab are compared, so frames in different layouts
                     // never suppress each other.
-                    if (tkstrings[0].TabOrder == atkstrings[i].TabOrder)
+                    if (tkstrings[0].TabOrder == tkstrings[i].TabOrder)
                     {
                         // region1 is empty after any earlier intersection in this loop, so it is
                         // rebuilt from the same closed polyline polyl. polyl is disposed only
@@ -1589,10 +1588,10 @@ namespace CadInterop
                             region1 = Region.CreateFromCurves(objs)[0] as Region;
                             objs.Dispose();
                         }
-                        var pp1 = atkstrings[i].PP1;
-                        var pp2 = atkstrings[i].PP2;
-                        var pp3 = atkstrings[i].PP3;
-                        var pp4 = atkstrings[i].PP4;
+                        var pp1 = tkstrings[i].PP1;
+                        var pp2 = tkstrings[i].PP2;
+                        var pp3 = tkstrings[i].PP3;
+                        var pp4 = tkstrings[i].PP4;
 
                         Polyline poly = new Polyline();
                         poly.SetDatabaseDefaults();
@@ -1684,7 +1683,7 @@ namespace CadInterop
                     // After this step PP1→PP2 is always the longer side, and its direction angle
                     // is below π/2 or at least 3π/2, so it points to the right. For an
                     // axis-aligned 420×297 frame, PP1 ends up bottom-left and PP2 bottom-right.
-                    // Length then holds the long side and Width the short side.
+                    // Height then holds the long side and Width the short side.
                     if (tp1.GetDistanceTo(tp2) < tp1.GetDistanceTo(tp4))
                     {
                         var dAngle = (tp1 - tp4).Angle;
