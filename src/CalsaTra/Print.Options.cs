@@ -16,8 +16,7 @@ namespace CalsaTra
     {
         
         /// <summary>
-        /// The shown handlers copy each control straight into a differently named
-        /// AppState.SessionState field. Keep these pairings when renaming either side.
+        /// The option handlers copy each control straight into its AppState.SessionState field.
         /// </summary>
         private void OnLineFramesChanged(object sender, EventArgs e)
         {
