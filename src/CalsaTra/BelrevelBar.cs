@@ -21,8 +21,8 @@ namespace CalsaTra
 	public class BelrevelBar : Form
 	{
 		private System.ComponentModel.IContainer components;
-		private ToolStrip Tool1;
-		private ContextMenuStrip contextMenuStrip1;
+		private ToolStrip tabStrip;
+		private ContextMenuStrip tabMenu;
 		private System.Windows.Forms.Timer timer1;
 		private ToolStripMenuItem toolStripMenuItem15;
 		private ToolStripMenuItem ExCADProp;
@@ -44,7 +44,7 @@ namespace CalsaTra
 		private ToolStripSeparator toolStripSeparator3;
 		private ToolStripSeparator toolStripSeparator4;
 		private System.Windows.Forms.Timer timer2;
-		private ToolStrip Tool2;
+		private ToolStrip toolStrip;
 		private ToolStripButton toolStripMenuItem1;
 		private ToolStripButton toolStripMenuItem3;
 		private ToolStripButton toolStripMenuItem5;
@@ -55,8 +55,8 @@ namespace CalsaTra
 		private ToolStripMenuItem toolStripMenuItem16;
 		private ToolStripLabel label1;
 		/// <summary>
-		/// Open documents, in the same order as the tab buttons in Tool1, so index i here is the
-		/// document of Tool1.Items[i]. Every add or remove must change both lists at the same
+		/// Open documents, in the same order as the tab buttons in tabStrip, so index i here is the
+		/// document of tabStrip.Items[i]. Every add or remove must change both lists at the same
 		/// position, or clicks and menu commands act on the wrong drawing.
 		/// </summary>
 		private ArrayList DwgList;
@@ -96,7 +96,7 @@ namespace CalsaTra
 			this.components     = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources
 			                    = new System.ComponentModel.ComponentResourceManager(typeof( BelrevelBar ));
-			this.Tool2    = new System.Windows.Forms.ToolStrip();
+			this.toolStrip    = new System.Windows.Forms.ToolStrip();
 			this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripButton();
 			this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripButton();
 			this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripButton();
@@ -125,8 +125,8 @@ namespace CalsaTra
 			this.toolStripMenuItem23 = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem30 = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem31 = new System.Windows.Forms.ToolStripMenuItem();
-			this.Tool1 = new System.Windows.Forms.ToolStrip();
-			this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
+			this.tabStrip = new System.Windows.Forms.ToolStrip();
+			this.tabMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.toolStripMenuItem24 = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem32 = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem21 = new System.Windows.Forms.ToolStripMenuItem();
@@ -145,17 +145,17 @@ namespace CalsaTra
 			this.toolStripMenuItem7 = new System.Windows.Forms.ToolStripMenuItem();
 			this.timer1 = new System.Windows.Forms.Timer(this.components);
 			this.timer2 = new System.Windows.Forms.Timer(this.components);
-			this.Tool2.SuspendLayout();
-			this.contextMenuStrip1.SuspendLayout();
+			this.toolStrip.SuspendLayout();
+			this.tabMenu.SuspendLayout();
 			this.SuspendLayout();
 			// 
-			// Tool2
+			// toolStrip
 			// 
-			this.Tool2.AutoSize = false;
-			this.Tool2.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
-			this.Tool2.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-			this.Tool2.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-			this.Tool2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.toolStrip.AutoSize = false;
+			this.toolStrip.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
+			this.toolStrip.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.toolStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+			this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripMenuItem1,
             this.toolStripMenuItem3,
             this.toolStripMenuItem5,
@@ -166,13 +166,13 @@ namespace CalsaTra
             this.splitButton2,
             this.splitButton3,
             this.splitButton4});
-			this.Tool2.Location = new System.Drawing.Point(0, 0);
-			this.Tool2.Margin = new System.Windows.Forms.Padding(0, 0, 0, 1);
-			this.Tool2.Name = "Tool2";
-			this.Tool2.Padding = new System.Windows.Forms.Padding(0);
-			this.Tool2.Size = new System.Drawing.Size(923, 25);
-			this.Tool2.TabIndex = 0;
-			this.Tool2.Text = "Tool2";
+			this.toolStrip.Location = new System.Drawing.Point(0, 0);
+			this.toolStrip.Margin = new System.Windows.Forms.Padding(0, 0, 0, 1);
+			this.toolStrip.Name = "toolStrip";
+			this.toolStrip.Padding = new System.Windows.Forms.Padding(0);
+			this.toolStrip.Size = new System.Drawing.Size(923, 25);
+			this.toolStrip.TabIndex = 0;
+			this.toolStrip.Text = "Tool2";
 			// 
 			// toolStripMenuItem1
 			// 
@@ -430,25 +430,25 @@ namespace CalsaTra
 			this.toolStripMenuItem31.Text = "图纸原有目录";
 			this.toolStripMenuItem31.Click += new System.EventHandler(this.toolStripMenuItem31_Click);
 			// 
-			// Tool1
+			// tabStrip
 			// 
-			this.Tool1.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
-			this.Tool1.ContextMenuStrip = this.contextMenuStrip1;
-			this.Tool1.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-			this.Tool1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-			this.Tool1.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
-			this.Tool1.Location = new System.Drawing.Point(0, 25);
-			this.Tool1.MinimumSize = new System.Drawing.Size(0, 25);
-			this.Tool1.Name = "Tool1";
-			this.Tool1.Padding = new System.Windows.Forms.Padding(0);
-			this.Tool1.Size = new System.Drawing.Size(923, 25);
-			this.Tool1.TabIndex = 1;
-			this.Tool1.Text = "Tool1";
-			this.Tool1.Resize += new System.EventHandler(this.Tool1_Resize);
+			this.tabStrip.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
+			this.tabStrip.ContextMenuStrip = this.tabMenu;
+			this.tabStrip.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.tabStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+			this.tabStrip.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
+			this.tabStrip.Location = new System.Drawing.Point(0, 25);
+			this.tabStrip.MinimumSize = new System.Drawing.Size(0, 25);
+			this.tabStrip.Name = "tabStrip";
+			this.tabStrip.Padding = new System.Windows.Forms.Padding(0);
+			this.tabStrip.Size = new System.Drawing.Size(923, 25);
+			this.tabStrip.TabIndex = 1;
+			this.tabStrip.Text = "Tool1";
+			this.tabStrip.Resize += new System.EventHandler(this.tabStrip_Resize);
 			// 
-			// contextMenuStrip1
+			// tabMenu
 			// 
-			this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.tabMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripMenuItem24,
             this.toolStripMenuItem32,
             this.toolStripMenuItem21,
@@ -465,9 +465,9 @@ namespace CalsaTra
             this.toolStripMenuItem13,
             this.toolStripMenuItem33,
             this.toolStripMenuItem7});
-			this.contextMenuStrip1.Name = "contextMenuStrip1";
-			this.contextMenuStrip1.Size = new System.Drawing.Size(161, 308);
-			this.contextMenuStrip1.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStrip1_Opening);
+			this.tabMenu.Name = "tabMenu";
+			this.tabMenu.Size = new System.Drawing.Size(161, 308);
+			this.tabMenu.Opening += new System.ComponentModel.CancelEventHandler(this.tabMenu_Opening);
 			// 
 			// toolStripMenuItem24
 			// 
@@ -589,8 +589,8 @@ namespace CalsaTra
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(923, 210);
-			this.Controls.Add(this.Tool1);
-			this.Controls.Add(this.Tool2);
+			this.Controls.Add(this.tabStrip);
+			this.Controls.Add(this.toolStrip);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 			this.Name = "BelrevelBar";
 			this.ShowInTaskbar = false;
@@ -598,9 +598,9 @@ namespace CalsaTra
 			this.Text = "BelrevelBar";
 			this.Activated += new System.EventHandler(this.BelrevelBar_Activated);
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.BelrevelBar_FormClosing);
-			this.Tool2.ResumeLayout(false);
-			this.Tool2.PerformLayout();
-			this.contextMenuStrip1.ResumeLayout(false);
+			this.toolStrip.ResumeLayout(false);
+			this.toolStrip.PerformLayout();
+			this.tabMenu.ResumeLayout(false);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 
@@ -626,11 +626,11 @@ namespace CalsaTra
 				this.BackColor = System.Drawing.Color.FromArgb(236, 233, 216);
 			}
 
-			this.Tool2.BackColor   = System.Drawing.Color.FromArgb( 57, 121, 185);
-			this.Tool2.ForeColor   = System.Drawing.Color.FromArgb(  0,  32,  96);
+			this.toolStrip.BackColor   = System.Drawing.Color.FromArgb( 57, 121, 185);
+			this.toolStrip.ForeColor   = System.Drawing.Color.FromArgb(  0,  32,  96);
 
-			this.Tool1.BackColor   = System.Drawing.Color.FromArgb( 98, 160, 190);
-			this.Tool1.ForeColor   = System.Drawing.Color.FromArgb(  0,  32,  96);
+			this.tabStrip.BackColor   = System.Drawing.Color.FromArgb( 98, 160, 190);
+			this.tabStrip.ForeColor   = System.Drawing.Color.FromArgb(  0,  32,  96);
 
 			// Fold state is read from the ini file and defaults to unfolded.
 			SessionState.BarUnfolded = SessionState.IniSettings.ReadBool("Tool","BarUnfold",true);
@@ -644,14 +644,14 @@ namespace CalsaTra
 
 			if(SessionState.BarUnfolded == true)
 			{
-				this.Height                 = this.Tool2.Height + this.Tool1.Height;
+				this.Height                 = this.toolStrip.Height + this.tabStrip.Height;
 				this.toolStripMenuItem1.Text = "◀";
 				this.toolStripMenuItem1.ToolTipText
 							                = "缩闭图纸标签栏";
 			}
 			else
 			{
-				this.Height                 = this.Tool2.Height;
+				this.Height                 = this.toolStrip.Height;
 				this.toolStripMenuItem1.Text = ">>";
 				this.toolStripMenuItem1.ToolTipText
 							                = "伸开图纸标签栏";
@@ -763,7 +763,7 @@ namespace CalsaTra
 				DwgButton.Padding         = new Padding(0,3,0,3);
 				DwgButton.Text            = HzChar(Path.GetFileNameWithoutExtension(doc.Name));
 				DwgButton.ToolTipText     = doc.Name;
-				Tool1.Items.Add(DwgButton);
+				tabStrip.Items.Add(DwgButton);
 				DwgButton.Click          += new EventHandler(this.DwgButton_Click);
 				DwgButton.Paint          += new PaintEventHandler(this.DwgButton_Paint);
 				DwgList.Add(doc);
@@ -801,8 +801,8 @@ namespace CalsaTra
 		private void DwgButton_Click(object sender, EventArgs e)
 		{
 			ToolStripButton tsb = (ToolStripButton)sender;
-			// The tab's position in Tool1 doubles as its index into DwgList.
-			int     ItemIndex   = Tool1.Items.IndexOf(tsb);
+			// The tab's position in tabStrip doubles as its index into DwgList.
+			int     ItemIndex   = tabStrip.Items.IndexOf(tsb);
 
 			if(((Document)DwgList[ItemIndex]).IsActive == false)
 			{
@@ -830,8 +830,8 @@ namespace CalsaTra
 			{
 				return;
 			}
-			Tool1.Items[ItemIndex].Text      = HzChar(Path.GetFileNameWithoutExtension(_Document.Name));
-			Tool1.Items[ItemIndex].ToolTipText
+			tabStrip.Items[ItemIndex].Text      = HzChar(Path.GetFileNameWithoutExtension(_Document.Name));
+			tabStrip.Items[ItemIndex].ToolTipText
 				                             = _Document.Name;
 		}
 
@@ -852,7 +852,7 @@ namespace CalsaTra
 			// Both lists drop the same index to stay in step. The save handler is then detached
 			// so the closing document no longer calls back.
 			DwgList.RemoveAt(ItemIndex);
-			Tool1.Items.RemoveAt(ItemIndex);
+			tabStrip.Items.RemoveAt(ItemIndex);
 			_Document.Database.SaveComplete      -= new Autodesk.AutoCAD.DatabaseServices.DatabaseIOEventHandler(this.SaveComplete);
 		}
 
@@ -869,7 +869,7 @@ namespace CalsaTra
 			DwgButton.Text           = HzChar(Path.GetFileNameWithoutExtension(doc.Name));
 			DwgButton.ToolTipText    = doc.Name;
 			DwgButton.BackColor      = System.Drawing.Color.FromArgb(194, 224, 255);
-			Tool1.Items.Add(DwgButton);
+			tabStrip.Items.Add(DwgButton);
 			DwgButton.Click         += new EventHandler(this.DwgButton_Click);
 			DwgButton.Paint         += new PaintEventHandler(this.DwgButton_Paint);
 			doc.Database.SaveComplete+= new DatabaseIOEventHandler(this.SaveComplete);
@@ -888,11 +888,11 @@ namespace CalsaTra
 				return;
 			}
 
-			// Inactive tabs take Tool1's own background so only the active one stands out. This
-			// foreach cast also relies on Tool1 holding only ToolStripButtons.
-			foreach(ToolStripButton DwgButton in Tool1.Items)
+			// Inactive tabs take tabStrip's own background so only the active one stands out. This
+			// foreach cast also relies on tabStrip holding only ToolStripButtons.
+			foreach(ToolStripButton DwgButton in tabStrip.Items)
 			{
-				if(DwgButton == Tool1.Items[ItemIndex])
+				if(DwgButton == tabStrip.Items[ItemIndex])
 				{
 					DwgButton.BackColor = System.Drawing.Color.FromArgb(194, 224, 255);
 				}
@@ -904,18 +904,18 @@ namespace CalsaTra
 		}
 
 		/// <summary>
-		/// Tool1 uses flow layout, so many tabs wrap onto extra rows and the strip grows. The form
-		/// height follows it when unfolded and stays at Tool2's height when folded.
+		/// tabStrip uses flow layout, so many tabs wrap onto extra rows and the strip grows. The form
+		/// height follows it when unfolded and stays at toolStrip's height when folded.
 		/// </summary>
-		private void Tool1_Resize(object sender, System.EventArgs e)
+		private void tabStrip_Resize(object sender, System.EventArgs e)
 		{
 			if(SessionState.BarUnfolded == false)
 			{
-				this.Height = this.Tool2.Height;
+				this.Height = this.toolStrip.Height;
 			}
 			else
 			{
-				this.Height = this.Tool2.Height + this.Tool1.Height;
+				this.Height = this.toolStrip.Height + this.tabStrip.Height;
 			}
 		}
 
@@ -925,7 +925,7 @@ namespace CalsaTra
 			// the same literal "◀", and any other text counts as folded.
 			if(this.toolStripMenuItem1.Text == "◀")
 			{
-				this.Height                 = this.Tool2.Height;
+				this.Height                 = this.toolStrip.Height;
 				this.toolStripMenuItem1.Text = ">>";
 				this.toolStripMenuItem1.ToolTipText
 					                        = "伸开图纸标签栏";
@@ -936,7 +936,7 @@ namespace CalsaTra
 			}
 			else
 			{
-				this.Height                 = this.Tool2.Height + this.Tool1.Height;
+				this.Height                 = this.toolStrip.Height + this.tabStrip.Height;
 				this.toolStripMenuItem1.Text = "◀";
 				this.toolStripMenuItem1.ToolTipText
 					                        = "缩闭图纸标签栏";
@@ -989,20 +989,20 @@ namespace CalsaTra
 			}
 		}
 		
-		private void contextMenuStrip1_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+		private void tabMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			// The mouse pointer, converted to Tool1 coordinates, marks where the right click
+			// The mouse pointer, converted to tabStrip coordinates, marks where the right click
 			// happened, and the item there is the tab the menu refers to; the menu itself may open
-			// elsewhere, shifted near a screen edge. The cast holds only because Tool1 contains
+			// elsewhere, shifted near a screen edge. The cast holds only because tabStrip contains
 			// nothing but ToolStripButtons.
-			ToolStripButton curButton = (ToolStripButton)Tool1.GetItemAt(Tool1.PointToClient(Cursor.Position));
+			ToolStripButton curButton = (ToolStripButton)tabStrip.GetItemAt(tabStrip.PointToClient(Cursor.Position));
 			MenuButton = curButton;
 
 			// On empty strip area only commands that need no particular drawing are shown. With no
 			// tabs at all, only new, open and quit remain.
 			if(curButton == null)
 			{
-				if(Tool1.Items.Count > 0)
+				if(tabStrip.Items.Count > 0)
 				{
 					toolStripMenuItem24.Visible = false;
 					toolStripMenuItem32.Visible = false;
@@ -1064,13 +1064,13 @@ namespace CalsaTra
 		
 		private void toolStripMenuItem24_Click(object sender, System.EventArgs e)
 		{
-			// The tab the menu was opened on is the one kept by contextMenuStrip1_Opening. That
+			// The tab the menu was opened on is the one kept by tabMenu_Opening. That
 			// tab's drawing is made active first because the posted command works on the active
 			// document.
 			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
 			{
-				int tItemIndex         = Tool1.Items.IndexOf(curButton);
+				int tItemIndex         = tabStrip.Items.IndexOf(curButton);
 				if(((Document)DwgList[tItemIndex]).IsActive == false)
 				{
 					Application.DocumentManager.MdiActiveDocument 
@@ -1085,7 +1085,7 @@ namespace CalsaTra
 			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
 			{
-				int tItemIndex         = Tool1.Items.IndexOf(curButton);
+				int tItemIndex         = tabStrip.Items.IndexOf(curButton);
 				Document doc = (Document)DwgList[tItemIndex];
 				// The folder opens only for drawings that exist on disk. A new, never-saved
 				// drawing does nothing.
@@ -1111,7 +1111,7 @@ namespace CalsaTra
 			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
 			{
-				int tItemIndex         = Tool1.Items.IndexOf(curButton);
+				int tItemIndex         = tabStrip.Items.IndexOf(curButton);
 				if(((Document)DwgList[tItemIndex]).IsActive == false)
 				{
 					Application.DocumentManager.MdiActiveDocument 
@@ -1126,7 +1126,7 @@ namespace CalsaTra
 			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
 			{
-				int tItemIndex         = Tool1.Items.IndexOf(curButton);
+				int tItemIndex         = tabStrip.Items.IndexOf(curButton);
 				if(((Document)DwgList[tItemIndex]).IsActive == false)
 				{
 					Application.DocumentManager.MdiActiveDocument 
@@ -1141,7 +1141,7 @@ namespace CalsaTra
 			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
 			{
-				int tItemIndex         = Tool1.Items.IndexOf(curButton);
+				int tItemIndex         = tabStrip.Items.IndexOf(curButton);
 				Document doc = (Document)DwgList[tItemIndex];
 				// A drawing with a file on disk is saved to that same path while closing. One
 				// without a file is made active and closed by the posted CLOSE, which asks whether
@@ -1168,7 +1168,7 @@ namespace CalsaTra
 			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
 			{
-				int tItemIndex         = Tool1.Items.IndexOf(curButton);
+				int tItemIndex         = tabStrip.Items.IndexOf(curButton);
 				Document doc = (Document)DwgList[tItemIndex];
 				doc.CloseAndDiscard();
 			}

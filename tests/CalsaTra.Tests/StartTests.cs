@@ -18,7 +18,7 @@ namespace CalsaTra.Tests
                 BelrevelBar bar = Main.BelrevelBarForm;
                 Assert.True(bar != null, Cad.Log.ToString());
                 Assert.Same(Control.FromHandle(Application.MainWindow.Handle), bar.Parent);
-                Assert.Equal(new[] { "Sample" }, Cad.Get<ToolStrip>(bar, "Tool1").Items.Cast<ToolStripItem>().Select(i => i.Text));
+                Assert.Equal(new[] { "Sample" }, Cad.Get<ToolStrip>(bar, "tabStrip").Items.Cast<ToolStripItem>().Select(i => i.Text));
 
                 Cad.Answer(DialogResult.OK);
                 Host.Execute("CALSATRA");

@@ -27,19 +27,19 @@ namespace CalsaTra.Tests
 
         static BelrevelBar Bar => Main.BelrevelBarForm;
 
-        static string Tabs() => string.Join(",", Cad.Get<ToolStrip>(Bar, "Tool1").Items.Cast<ToolStripItem>().Select(i => i.Text));
+        static string Tabs() => string.Join(",", Cad.Get<ToolStrip>(Bar, "tabStrip").Items.Cast<ToolStripItem>().Select(i => i.Text));
 
         static string Active => Path.GetFileName(Application.DocumentManager.MdiActiveDocument?.Name);
 
         // The bar's height: its tool strip, and the tab strip when unfolded.
-        static bool Unfolded => Bar.Height == Cad.Get<ToolStrip>(Bar, "Tool1").Height + Cad.Get<ToolStrip>(Bar, "Tool2").Height;
+        static bool Unfolded => Bar.Height == Cad.Get<ToolStrip>(Bar, "tabStrip").Height + Cad.Get<ToolStrip>(Bar, "toolStrip").Height;
 
         // Opens the context menu at the mouse pointer put on tab i (-1: on the strip past the tabs), as a right
         // click there does, and calls the item's handler, if one is named.
         static void Menu(int i, string handler = null)
         {
-            ToolStrip strip = Cad.Get<ToolStrip>(Bar, "Tool1");
-            ContextMenuStrip menu = Cad.Get<ContextMenuStrip>(Bar, "contextMenuStrip1");
+            ToolStrip strip = Cad.Get<ToolStrip>(Bar, "tabStrip");
+            ContextMenuStrip menu = Cad.Get<ContextMenuStrip>(Bar, "tabMenu");
             Rectangle r = i < 0 ? new Rectangle(strip.Width - 20, 0, 10, 10) : strip.Items[i].Bounds;
             Point click = new Point(r.Left + r.Width / 2, r.Top + r.Height / 2);
             Cursor.Position = strip.PointToScreen(click);
@@ -64,13 +64,13 @@ namespace CalsaTra.Tests
                 Cad.Start(Sample);
                 Host.Execute("_OPEN\n" + a);
                 Assert.Equal("Sample,A", Tabs());
-                Cad.Get<ToolStrip>(Bar, "Tool1").Items[0].PerformClick();
+                Cad.Get<ToolStrip>(Bar, "tabStrip").Items[0].PerformClick();
                 Assert.Equal("Sample.dwg", Active);
                 Menu(-1, "toolStripMenuItem21_Click");
                 Assert.Equal("Sample,A,Drawing1", Tabs());
                 Host.Execute("_SAVEAS\n" + b);
                 Assert.Equal("Sample,A,B", Tabs());
-                Assert.Equal(b, Cad.Get<ToolStrip>(Bar, "Tool1").Items[2].ToolTipText);
+                Assert.Equal(b, Cad.Get<ToolStrip>(Bar, "tabStrip").Items[2].ToolTipText);
                 Host.Execute("_CLOSE");
                 Assert.Equal("Sample,A", Tabs());
                 // A close cancelled at the question whether to save keeps the drawing and its tab.
@@ -89,10 +89,10 @@ namespace CalsaTra.Tests
                 Cad.Start(Sample);
                 Assert.True(Unfolded);
                 Cad.Click(Bar, "toolStripMenuItem1_Click");
-                Assert.Equal(Cad.Get<ToolStrip>(Bar, "Tool2").Height, Bar.Height);
+                Assert.Equal(Cad.Get<ToolStrip>(Bar, "toolStrip").Height, Bar.Height);
 
                 Cad.Restart(Sample);
-                Assert.Equal(Cad.Get<ToolStrip>(Bar, "Tool2").Height, Bar.Height);
+                Assert.Equal(Cad.Get<ToolStrip>(Bar, "toolStrip").Height, Bar.Height);
                 Cad.Click(Bar, "toolStripMenuItem1_Click");
                 Assert.True(Unfolded);
                 Cad.Answer(DialogResult.OK);
@@ -286,7 +286,7 @@ namespace CalsaTra.Tests
                 if (inCorner) Control.FromHandle(Application.MainWindow.Handle).Location = (Point)Screen.PrimaryScreen.Bounds.Size - new Size(300, 120);
                 if (!drawings) Application.DocumentManager.CloseAll();
                 Menu(tab);
-                Assert.Equal(items, string.Join(" ", Cad.Get<ContextMenuStrip>(Bar, "contextMenuStrip1").Items.Cast<ToolStripItem>()
+                Assert.Equal(items, string.Join(" ", Cad.Get<ContextMenuStrip>(Bar, "tabMenu").Items.Cast<ToolStripItem>()
                     .Where(i => i.Available).Select(i => i.Name.Replace("toolStripMenuItem", "").Replace("toolStripSeparator", "s"))));
             });
         }
