@@ -23,7 +23,7 @@ namespace CalsaTra
 		private System.ComponentModel.IContainer components;
 		private ToolStrip tabStrip;
 		private ContextMenuStrip tabMenu;
-		private System.Windows.Forms.Timer timer1;
+		private System.Windows.Forms.Timer locationTimer;
 		private ToolStripMenuItem toolStripMenuItem15;
 		private ToolStripMenuItem ExCADProp;
 		private ToolStripMenuItem toolStripMenuItem17;
@@ -45,15 +45,15 @@ namespace CalsaTra
 		private ToolStripSeparator toolStripSeparator4;
 		private System.Windows.Forms.Timer timer2;
 		private ToolStrip toolStrip;
-		private ToolStripButton toolStripMenuItem1;
-		private ToolStripButton toolStripMenuItem3;
-		private ToolStripButton toolStripMenuItem5;
+		private ToolStripButton foldButton;
+		private ToolStripButton exBarButton;
+		private ToolStripButton exCadPropButton;
 		private ToolStripMenuItem toolStripMenuItem7;
 		private ToolStripMenuItem toolStripMenuItem11;
 		private ToolStripMenuItem toolStripMenuItem12;
 		private ToolStripMenuItem toolStripMenuItem13;
 		private ToolStripMenuItem toolStripMenuItem16;
-		private ToolStripLabel label1;
+		private ToolStripLabel locationLabel;
 		/// <summary>
 		/// Open documents, in the same order as the tab buttons in tabStrip, so index i here is the
 		/// document of tabStrip.Items[i]. Every add or remove must change both lists at the same
@@ -97,9 +97,9 @@ namespace CalsaTra
 			System.ComponentModel.ComponentResourceManager resources
 			                    = new System.ComponentModel.ComponentResourceManager(typeof( BelrevelBar ));
 			this.toolStrip    = new System.Windows.Forms.ToolStrip();
-			this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripButton();
-			this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripButton();
-			this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripButton();
+			this.foldButton = new System.Windows.Forms.ToolStripButton();
+			this.exBarButton = new System.Windows.Forms.ToolStripButton();
+			this.exCadPropButton = new System.Windows.Forms.ToolStripButton();
 			this.PollButton = new System.Windows.Forms.ToolStripButton();
 			this.splitButton1 = new System.Windows.Forms.ToolStripSplitButton();
 			this.toolStripMenuItem16 = new System.Windows.Forms.ToolStripMenuItem();
@@ -109,7 +109,7 @@ namespace CalsaTra
 			this.toolStripMenuItem10 = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
-			this.label1 = new System.Windows.Forms.ToolStripLabel();
+			this.locationLabel = new System.Windows.Forms.ToolStripLabel();
 			this.splitButton2 = new System.Windows.Forms.ToolStripSplitButton();
 			this.toolStripMenuItem15 = new System.Windows.Forms.ToolStripMenuItem();
 			this.ExCADProp = new System.Windows.Forms.ToolStripMenuItem();
@@ -143,7 +143,7 @@ namespace CalsaTra
 			this.toolStripMenuItem13 = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem33 = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem7 = new System.Windows.Forms.ToolStripMenuItem();
-			this.timer1 = new System.Windows.Forms.Timer(this.components);
+			this.locationTimer = new System.Windows.Forms.Timer(this.components);
 			this.timer2 = new System.Windows.Forms.Timer(this.components);
 			this.toolStrip.SuspendLayout();
 			this.tabMenu.SuspendLayout();
@@ -156,13 +156,13 @@ namespace CalsaTra
 			this.toolStrip.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
 			this.toolStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
 			this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem1,
-            this.toolStripMenuItem3,
-            this.toolStripMenuItem5,
+            this.foldButton,
+            this.exBarButton,
+            this.exCadPropButton,
             this.PollButton,
             this.splitButton1,
             this.toolStripSeparator3,
-            this.label1,
+            this.locationLabel,
             this.splitButton2,
             this.splitButton3,
             this.splitButton4});
@@ -174,38 +174,38 @@ namespace CalsaTra
 			this.toolStrip.TabIndex = 0;
 			this.toolStrip.Text = "Tool2";
 			// 
-			// toolStripMenuItem1
+			// foldButton
 			// 
-			this.toolStripMenuItem1.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-			this.toolStripMenuItem1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-			this.toolStripMenuItem1.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-			this.toolStripMenuItem1.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-			this.toolStripMenuItem1.Size = new System.Drawing.Size(23, 22);
-			this.toolStripMenuItem1.Text = "◀";
-			this.toolStripMenuItem1.TextDirection = System.Windows.Forms.ToolStripTextDirection.Vertical90;
-			this.toolStripMenuItem1.ToolTipText = "伸缩图纸标签栏";
-			this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+			this.foldButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+			this.foldButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.foldButton.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.foldButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.foldButton.Name = "foldButton";
+			this.foldButton.Size = new System.Drawing.Size(23, 22);
+			this.foldButton.Text = "◀";
+			this.foldButton.TextDirection = System.Windows.Forms.ToolStripTextDirection.Vertical90;
+			this.foldButton.ToolTipText = "伸缩图纸标签栏";
+			this.foldButton.Click += new System.EventHandler(this.foldButton_Click);
 			// 
-			// toolStripMenuItem3
+			// exBarButton
 			// 
-			this.toolStripMenuItem3.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-			this.toolStripMenuItem3.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.toolStripMenuItem3.Name = "toolStripMenuItem3";
-			this.toolStripMenuItem3.Size = new System.Drawing.Size(57, 22);
-			this.toolStripMenuItem3.Text = "O&P &Bar";
-			this.toolStripMenuItem3.Click += new System.EventHandler(this.toolStripMenuItem3_Click);
+			this.exBarButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.exBarButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.exBarButton.Name = "exBarButton";
+			this.exBarButton.Size = new System.Drawing.Size(57, 22);
+			this.exBarButton.Text = "O&P &Bar";
+			this.exBarButton.Click += new System.EventHandler(this.exBarButton_Click);
 			// 
-			// toolStripMenuItem5
+			// exCadPropButton
 			// 
-			this.toolStripMenuItem5.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-			this.toolStripMenuItem5.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-			this.toolStripMenuItem5.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.toolStripMenuItem5.Name = "toolStripMenuItem5";
-			this.toolStripMenuItem5.Size = new System.Drawing.Size(69, 22);
-			this.toolStripMenuItem5.Text = "全系统运行";
-			this.toolStripMenuItem5.ToolTipText = "全系统运行";
-			this.toolStripMenuItem5.Click += new System.EventHandler(this.toolStripMenuItem5_Click);
+			this.exCadPropButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+			this.exCadPropButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.exCadPropButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.exCadPropButton.Name = "exCadPropButton";
+			this.exCadPropButton.Size = new System.Drawing.Size(69, 22);
+			this.exCadPropButton.Text = "全系统运行";
+			this.exCadPropButton.ToolTipText = "全系统运行";
+			this.exCadPropButton.Click += new System.EventHandler(this.exCadPropButton_Click);
 			// 
 			// PollButton
 			// 
@@ -282,12 +282,12 @@ namespace CalsaTra
 			this.toolStripSeparator3.Name = "toolStripSeparator3";
 			this.toolStripSeparator3.Size = new System.Drawing.Size(6, 25);
 			// 
-			// label1
+			// locationLabel
 			// 
-			this.label1.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-			this.label1.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(0, 22);
+			this.locationLabel.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+			this.locationLabel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
+			this.locationLabel.Name = "locationLabel";
+			this.locationLabel.Size = new System.Drawing.Size(0, 22);
 			// 
 			// splitButton2
 			// 
@@ -575,10 +575,10 @@ namespace CalsaTra
 			this.toolStripMenuItem7.Text = "全部保存并退出AutoCAD";
 			this.toolStripMenuItem7.Click += new System.EventHandler(this.toolStripMenuItem7_Click);
 			// 
-			// timer1
+			// locationTimer
 			// 
-			this.timer1.Interval = 300000;
-			this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+			this.locationTimer.Interval = 300000;
+			this.locationTimer.Tick += new System.EventHandler(this.locationTimer_Tick);
 			// 
 			// timer2
 			// 
@@ -645,15 +645,15 @@ namespace CalsaTra
 			if(SessionState.BarUnfolded == true)
 			{
 				this.Height                 = this.toolStrip.Height + this.tabStrip.Height;
-				this.toolStripMenuItem1.Text = "◀";
-				this.toolStripMenuItem1.ToolTipText
+				this.foldButton.Text = "◀";
+				this.foldButton.ToolTipText
 							                = "缩闭图纸标签栏";
 			}
 			else
 			{
 				this.Height                 = this.toolStrip.Height;
-				this.toolStripMenuItem1.Text = ">>";
-				this.toolStripMenuItem1.ToolTipText
+				this.foldButton.Text = ">>";
+				this.foldButton.ToolTipText
 							                = "伸开图纸标签栏";
 			}
 
@@ -663,10 +663,10 @@ namespace CalsaTra
 									 + ProductVersionNumber[3].PadLeft(4,'0');
 
 			// The location lookup runs on its own thread so the network request does not hold up
-			// construction. timer1 repeats it every 300000 ms, that is 5 minutes.
-			Thread thread = new Thread(new ThreadStart(Ad));
+			// construction. locationTimer repeats it every 300000 ms, that is 5 minutes.
+			Thread thread = new Thread(new ThreadStart(LookUpLocation));
 			thread.Start();
-			timer1.Enabled = true;
+			locationTimer.Enabled = true;
 
 			if(this.splitButton1.Text.Contains("C#") == true)
 			{
@@ -675,16 +675,16 @@ namespace CalsaTra
 		}
 
 		/// <summary>
-		/// Fills label1 with a location text. Any failure, network or parsing, is swallowed and the
+		/// Fills locationLabel with a location text. Any failure, network or parsing, is swallowed and the
 		/// label keeps its previous text.
 		/// </summary>
-		private void Ad()
+		private void LookUpLocation()
 		{
 			try
 			{
-				object[]       s = new object[] {"0"};
+				object[]    args = new object[] {"0"};
 				
-				IntPtr        iP = AcadNativeMethods.InvokeBelrevelData(new StringBuilder("/#@#/"),ref s,s.Length);
+				IntPtr        iP = AcadNativeMethods.InvokeBelrevelData(new StringBuilder("/#@#/"),ref args,args.Length);
 				String     s_ByIp = Marshal.PtrToStringUni(iP);
 
 				WebRequest wReq  = WebRequest.Create("http://tech.napion.com/history/ip/?action=query&ip=" + s_ByIp);
@@ -696,7 +696,7 @@ namespace CalsaTra
 					String   Address = sR.ReadToEnd().Replace("纯真IP库数据: ","").Split(new char[]{'#'})[0];
 
 					// The label belongs to the form's thread, not to this one.
-					this.BeginInvoke(new MethodInvoker(delegate { label1.Text = Address; }));
+					this.BeginInvoke(new MethodInvoker(delegate { locationLabel.Text = Address; }));
 				}
 			}
 			catch
@@ -704,11 +704,11 @@ namespace CalsaTra
 			}
 		}
 
-		private void timer1_Tick(object sender, System.EventArgs e)
+		private void locationTimer_Tick(object sender, System.EventArgs e)
 		{
 			// As in the constructor, the lookup runs on its own thread so the host does not wait
 			// on the network.
-			new Thread(new ThreadStart(Ad)).Start();
+			new Thread(new ThreadStart(LookUpLocation)).Start();
 		}
 
 		/// <summary>
@@ -919,15 +919,15 @@ namespace CalsaTra
 			}
 		}
 
-		private void toolStripMenuItem1_Click(object sender, System.EventArgs e)
+		private void foldButton_Click(object sender, System.EventArgs e)
 		{
 			// The arrow text is the fold state itself. The constructor and this method must use
 			// the same literal "◀", and any other text counts as folded.
-			if(this.toolStripMenuItem1.Text == "◀")
+			if(this.foldButton.Text == "◀")
 			{
 				this.Height                 = this.toolStrip.Height;
-				this.toolStripMenuItem1.Text = ">>";
-				this.toolStripMenuItem1.ToolTipText
+				this.foldButton.Text = ">>";
+				this.foldButton.ToolTipText
 					                        = "伸开图纸标签栏";
 				// Stored in the ini file so the next session starts in the same state.
 				SessionState.IniSettings.WriteBool("Tool","BarUnfold",false);
@@ -937,8 +937,8 @@ namespace CalsaTra
 			else
 			{
 				this.Height                 = this.toolStrip.Height + this.tabStrip.Height;
-				this.toolStripMenuItem1.Text = "◀";
-				this.toolStripMenuItem1.ToolTipText
+				this.foldButton.Text = "◀";
+				this.foldButton.ToolTipText
 					                        = "缩闭图纸标签栏";
 				SessionState.IniSettings.WriteBool("Tool","BarUnfold",true);
 				SessionState.BarUnfolded      = true;
@@ -955,7 +955,7 @@ namespace CalsaTra
 			NativeApi.ControlFlags.SetFocus(Application.MainWindow.Handle);
 		}
 
-		private void toolStripMenuItem3_Click(object sender, System.EventArgs e)
+		private void exBarButton_Click(object sender, System.EventArgs e)
 		{
 			Document doc = Application.DocumentManager.MdiActiveDocument;
 			if(doc !=null)
@@ -980,7 +980,7 @@ namespace CalsaTra
 			_Documents.DocumentActivated-= new DocumentCollectionEventHandler(this.DwgButton_Activated);
 		}
 		
-		private void toolStripMenuItem5_Click(object sender, System.EventArgs e)
+		private void exCadPropButton_Click(object sender, System.EventArgs e)
 		{
 			Document doc = Application.DocumentManager.MdiActiveDocument;
 			if(doc !=null)

@@ -88,12 +88,12 @@ namespace CalsaTra.Tests
             {
                 Cad.Start(Sample);
                 Assert.True(Unfolded);
-                Cad.Click(Bar, "toolStripMenuItem1_Click");
+                Cad.Click(Bar, "foldButton_Click");
                 Assert.Equal(Cad.Get<ToolStrip>(Bar, "toolStrip").Height, Bar.Height);
 
                 Cad.Restart(Sample);
                 Assert.Equal(Cad.Get<ToolStrip>(Bar, "toolStrip").Height, Bar.Height);
-                Cad.Click(Bar, "toolStripMenuItem1_Click");
+                Cad.Click(Bar, "foldButton_Click");
                 Assert.True(Unfolded);
                 Cad.Answer(DialogResult.OK);
                 Host.Execute("BELREVEL");
@@ -204,14 +204,14 @@ namespace CalsaTra.Tests
             Cad.Run(() =>
             {
                 Cad.Start(Sample);
-                foreach (string h in new[] { "toolStripMenuItem3_Click", "toolStripMenuItem5_Click", "toolStripMenuItem15_Click", "ExCADProp_Click",
+                foreach (string h in new[] { "exBarButton_Click", "exCadPropButton_Click", "toolStripMenuItem15_Click", "ExCADProp_Click",
                     "splitButton2_ButtonClick", "toolStripMenuItem17_Click", "toolStripMenuItem18_Click", "toolStripMenuItem19_Click",
                     "toolStripMenuItem20_Click", "splitButton3_ButtonClick" })
                     Cad.Click(Bar, h);
                 Host.Execute("");
                 // With no drawing open the tool buttons have nothing to post to.
                 Application.DocumentManager.CloseAll();
-                Cad.Click(Bar, "toolStripMenuItem5_Click");
+                Cad.Click(Bar, "exCadPropButton_Click");
                 Assert.Equal(new[] { "EXBAR", "EXCADPROP", "TEXTEDITOR", "BLOCKEDITOR", "BLOCKEDITOR", "LANTIAN", "TRANSBLOCK", "MOLDBLOCK", "DIVIDEBLOCK", "DIVIDEBLOCK" },
                     System.Text.RegularExpressions.Regex.Matches(Cad.Log.ToString(), "Unknown command \"(\\w+)\"").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value));
             });
