@@ -69,8 +69,8 @@ namespace CalsaTra
 		private ToolStripMenuItem toolStripMenuItem8;
 		private ToolStripMenuItem toolStripMenuItem9;
 		private ToolStripMenuItem toolStripMenuItem10;
-		private ToolStripSplitButton splitButton1;
-		private ToolStripSplitButton splitButton2;
+		private ToolStripSplitButton linksSplitButton;
+		private ToolStripSplitButton editorSplitButton;
 		private ToolStripMenuItem toolStripMenuItem22;
 		private ToolStripMenuItem toolStripMenuItem30;
 		private ToolStripMenuItem toolStripMenuItem31;
@@ -79,8 +79,8 @@ namespace CalsaTra
 		private ToolStripMenuItem toolStripMenuItem35;
 		private ToolStripMenuItem toolStripMenuItem36;
 		public ToolStripButton PollButton;
-		private ToolStripSplitButton splitButton3;
-		private ToolStripSplitButton splitButton4;
+		private ToolStripSplitButton blockToolsSplitButton;
+		private ToolStripSplitButton setupSplitButton;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -101,7 +101,7 @@ namespace CalsaTra
 			this.exBarButton = new System.Windows.Forms.ToolStripButton();
 			this.exCadPropButton = new System.Windows.Forms.ToolStripButton();
 			this.PollButton = new System.Windows.Forms.ToolStripButton();
-			this.splitButton1 = new System.Windows.Forms.ToolStripSplitButton();
+			this.linksSplitButton = new System.Windows.Forms.ToolStripSplitButton();
 			this.toolStripMenuItem16 = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem8 = new System.Windows.Forms.ToolStripMenuItem();
@@ -110,15 +110,15 @@ namespace CalsaTra
 			this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
 			this.locationLabel = new System.Windows.Forms.ToolStripLabel();
-			this.splitButton2 = new System.Windows.Forms.ToolStripSplitButton();
+			this.editorSplitButton = new System.Windows.Forms.ToolStripSplitButton();
 			this.toolStripMenuItem15 = new System.Windows.Forms.ToolStripMenuItem();
 			this.ExCADProp = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem17 = new System.Windows.Forms.ToolStripMenuItem();
-			this.splitButton3 = new System.Windows.Forms.ToolStripSplitButton();
+			this.blockToolsSplitButton = new System.Windows.Forms.ToolStripSplitButton();
 			this.toolStripMenuItem18 = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem19 = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem20 = new System.Windows.Forms.ToolStripMenuItem();
-			this.splitButton4 = new System.Windows.Forms.ToolStripSplitButton();
+			this.setupSplitButton = new System.Windows.Forms.ToolStripSplitButton();
 			this.toolStripMenuItem22 = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem35 = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem36 = new System.Windows.Forms.ToolStripMenuItem();
@@ -160,12 +160,12 @@ namespace CalsaTra
             this.exBarButton,
             this.exCadPropButton,
             this.PollButton,
-            this.splitButton1,
+            this.linksSplitButton,
             this.toolStripSeparator3,
             this.locationLabel,
-            this.splitButton2,
-            this.splitButton3,
-            this.splitButton4});
+            this.editorSplitButton,
+            this.blockToolsSplitButton,
+            this.setupSplitButton});
 			this.toolStrip.Location = new System.Drawing.Point(0, 0);
 			this.toolStrip.Margin = new System.Windows.Forms.Padding(0, 0, 0, 1);
 			this.toolStrip.Name = "toolStrip";
@@ -217,24 +217,24 @@ namespace CalsaTra
 			this.PollButton.Text = "肥";
 			this.PollButton.Click += new System.EventHandler(this.PollButton_Click);
 			// 
-			// splitButton1
+			// linksSplitButton
 			// 
-			this.splitButton1.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-			this.splitButton1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-			this.splitButton1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.linksSplitButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+			this.linksSplitButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.linksSplitButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripMenuItem16,
             this.toolStripMenuItem4,
             this.toolStripMenuItem8,
             this.toolStripMenuItem9,
             this.toolStripMenuItem10,
             this.toolStripMenuItem2});
-			this.splitButton1.Image = ((System.Drawing.Image)(resources.GetObject("splitButton1.Image")));
-			this.splitButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.splitButton1.Name = "splitButton1";
-			this.splitButton1.Size = new System.Drawing.Size(45, 22);
-			this.splitButton1.Text = "快捷";
-			this.splitButton1.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
-			this.splitButton1.ButtonClick += new System.EventHandler(this.splitButton1_ButtonClick);
+			this.linksSplitButton.Image = ((System.Drawing.Image)(resources.GetObject("splitButton1.Image")));
+			this.linksSplitButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.linksSplitButton.Name = "linksSplitButton";
+			this.linksSplitButton.Size = new System.Drawing.Size(45, 22);
+			this.linksSplitButton.Text = "快捷";
+			this.linksSplitButton.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
+			this.linksSplitButton.ButtonClick += new System.EventHandler(this.linksSplitButton_ButtonClick);
 			// 
 			// toolStripMenuItem16
 			// 
@@ -289,20 +289,20 @@ namespace CalsaTra
 			this.locationLabel.Name = "locationLabel";
 			this.locationLabel.Size = new System.Drawing.Size(0, 22);
 			// 
-			// splitButton2
+			// editorSplitButton
 			// 
-			this.splitButton2.AutoSize = false;
-			this.splitButton2.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.splitButton2.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.editorSplitButton.AutoSize = false;
+			this.editorSplitButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.editorSplitButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripMenuItem15,
             this.ExCADProp,
             this.toolStripMenuItem17});
-			this.splitButton2.Image = global::CalsaTra.Properties.Resources.GetFourthBitmap();
-			this.splitButton2.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.splitButton2.Name = "splitButton2";
-			this.splitButton2.Size = new System.Drawing.Size(32, 22);
-			this.splitButton2.ToolTipText = "文本增强编辑器";
-			this.splitButton2.ButtonClick += new System.EventHandler(this.splitButton2_ButtonClick);
+			this.editorSplitButton.Image = global::CalsaTra.Properties.Resources.GetFourthBitmap();
+			this.editorSplitButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.editorSplitButton.Name = "editorSplitButton";
+			this.editorSplitButton.Size = new System.Drawing.Size(32, 22);
+			this.editorSplitButton.ToolTipText = "文本增强编辑器";
+			this.editorSplitButton.ButtonClick += new System.EventHandler(this.editorSplitButton_ButtonClick);
 			// 
 			// toolStripMenuItem15
 			// 
@@ -328,20 +328,20 @@ namespace CalsaTra
 			this.toolStripMenuItem17.Text = "揽天监视器";
 			this.toolStripMenuItem17.Click += new System.EventHandler(this.toolStripMenuItem17_Click);
 			// 
-			// splitButton3
+			// blockToolsSplitButton
 			// 
-			this.splitButton3.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.splitButton3.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.blockToolsSplitButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.blockToolsSplitButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripMenuItem18,
             this.toolStripMenuItem19,
             this.toolStripMenuItem20});
-			this.splitButton3.Image = ((System.Drawing.Image)(resources.GetObject("splitButton3.Image")));
-			this.splitButton3.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.splitButton3.Name = "splitButton3";
-			this.splitButton3.Size = new System.Drawing.Size(32, 22);
-			this.splitButton3.Text = "超级图块增强编辑器";
-			this.splitButton3.ToolTipText = "译码&分割";
-			this.splitButton3.ButtonClick += new System.EventHandler(this.splitButton3_ButtonClick);
+			this.blockToolsSplitButton.Image = ((System.Drawing.Image)(resources.GetObject("splitButton3.Image")));
+			this.blockToolsSplitButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.blockToolsSplitButton.Name = "blockToolsSplitButton";
+			this.blockToolsSplitButton.Size = new System.Drawing.Size(32, 22);
+			this.blockToolsSplitButton.Text = "超级图块增强编辑器";
+			this.blockToolsSplitButton.ToolTipText = "译码&分割";
+			this.blockToolsSplitButton.ButtonClick += new System.EventHandler(this.blockToolsSplitButton_ButtonClick);
 			// 
 			// toolStripMenuItem18
 			// 
@@ -367,20 +367,20 @@ namespace CalsaTra
 			this.toolStripMenuItem20.Text = "仕组等分";
 			this.toolStripMenuItem20.Click += new System.EventHandler(this.toolStripMenuItem20_Click);
 			// 
-			// splitButton4
+			// setupSplitButton
 			// 
-			this.splitButton4.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-			this.splitButton4.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-			this.splitButton4.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.setupSplitButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+			this.setupSplitButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.setupSplitButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripMenuItem22,
             this.toolStripMenuItem23});
-			this.splitButton4.Image = ((System.Drawing.Image)(resources.GetObject("splitButton4.Image")));
-			this.splitButton4.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.splitButton4.Name = "splitButton4";
-			this.splitButton4.Size = new System.Drawing.Size(57, 22);
-			this.splitButton4.Text = "设置";
-			this.splitButton4.Visible = false;
-			this.splitButton4.ButtonClick += new System.EventHandler(this.splitButton4_ButtonClick);
+			this.setupSplitButton.Image = ((System.Drawing.Image)(resources.GetObject("splitButton4.Image")));
+			this.setupSplitButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.setupSplitButton.Name = "setupSplitButton";
+			this.setupSplitButton.Size = new System.Drawing.Size(57, 22);
+			this.setupSplitButton.Text = "设置";
+			this.setupSplitButton.Visible = false;
+			this.setupSplitButton.ButtonClick += new System.EventHandler(this.setupSplitButton_ButtonClick);
 			// 
 			// toolStripMenuItem22
 			// 
@@ -668,7 +668,7 @@ namespace CalsaTra
 			thread.Start();
 			locationTimer.Enabled = true;
 
-			if(this.splitButton1.Text.Contains("C#") == true)
+			if(this.linksSplitButton.Text.Contains("C#") == true)
 			{
 				SessionState.IsDirty = true;
 			}
@@ -1254,30 +1254,30 @@ namespace CalsaTra
 			System.Diagnostics.Process.Start ("http://help.example/cad-toolbar");
 		}
 		
-		private void splitButton1_ButtonClick(object sender, EventArgs e)
+		private void linksSplitButton_ButtonClick(object sender, EventArgs e)
 		{
 			// The main part of this split button only opens its drop-down.
-			splitButton1.ShowDropDown();
+			linksSplitButton.ShowDropDown();
 		}
 		
-		private void splitButton2_ButtonClick(object sender, EventArgs e)
+		private void editorSplitButton_ButtonClick(object sender, EventArgs e)
 		{
 			// The main button repeats whichever tool was last picked from the drop-down, found by
 			// its tooltip. These literals must match the ones set in the item handlers exactly, or
 			// the click does nothing.
-			if(splitButton2.ToolTipText == "文本增强编辑器")
+			if(editorSplitButton.ToolTipText == "文本增强编辑器")
 			{
 				ViewModeService.TextEditor();
 			}
 			else
 			{
-				if(splitButton2.ToolTipText == "图块编辑器")
+				if(editorSplitButton.ToolTipText == "图块编辑器")
 				{
 					ViewModeService.BlockEditor();
 				}
 				else
 				{
-					if(splitButton2.ToolTipText == "揽天监视器")
+					if(editorSplitButton.ToolTipText == "揽天监视器")
 					{
 						ViewModeService.LanTian();
 					}
@@ -1285,22 +1285,22 @@ namespace CalsaTra
 			}
 		}
 		
-		private void splitButton3_ButtonClick(object sender, EventArgs e)
+		private void blockToolsSplitButton_ButtonClick(object sender, EventArgs e)
 		{
-			// Uses the same tooltip scheme as splitButton2.
-			if(splitButton3.ToolTipText == "译码&分割")
+			// Uses the same tooltip scheme as editorSplitButton.
+			if(blockToolsSplitButton.ToolTipText == "译码&分割")
 			{
 				ViewModeService.TransBlock();
 			}
 			else
 			{
-				if(splitButton3.ToolTipText == "万全模具")
+				if(blockToolsSplitButton.ToolTipText == "万全模具")
 				{
 					ViewModeService.MoldBlock();
 				}
 				else
 				{
-					if(splitButton3.ToolTipText == "仕组等分")
+					if(blockToolsSplitButton.ToolTipText == "仕组等分")
 					{
 						ViewModeService.DivideBlock();
 					}
@@ -1312,22 +1312,22 @@ namespace CalsaTra
 		{
 			// Picking an item also makes it the split button's default by swapping in its image
 			// and tooltip.
-			this.splitButton2.Image               = global::CalsaTra.Properties.Resources.GetFourthBitmap();
-			this.splitButton2.ToolTipText         = "文本增强编辑器";
+			this.editorSplitButton.Image               = global::CalsaTra.Properties.Resources.GetFourthBitmap();
+			this.editorSplitButton.ToolTipText         = "文本增强编辑器";
 			ViewModeService.TextEditor();
 		}
 		
 		private void ExCADProp_Click(object sender, EventArgs e)
 		{
-			this.splitButton2.Image               = global::CalsaTra.Properties.Resources.GetSixthBitmap();
-			this.splitButton2.ToolTipText         = "图块编辑器";
+			this.editorSplitButton.Image               = global::CalsaTra.Properties.Resources.GetSixthBitmap();
+			this.editorSplitButton.ToolTipText         = "图块编辑器";
 			ViewModeService.BlockEditor();
 		}
 
 		private void toolStripMenuItem17_Click(object sender, EventArgs e)
 		{
-			this.splitButton2.Image               = global::CalsaTra.Properties.Resources.GetFifthBitmap();
-			this.splitButton2.ToolTipText         = "揽天监视器";
+			this.editorSplitButton.Image               = global::CalsaTra.Properties.Resources.GetFifthBitmap();
+			this.editorSplitButton.ToolTipText         = "揽天监视器";
 			ViewModeService.LanTian();
 		}
 
@@ -1335,22 +1335,22 @@ namespace CalsaTra
 		{
 			// Picking an item also makes it the split button's default by swapping in its image
 			// and tooltip.
-			this.splitButton3.Image               = global::CalsaTra.Properties.Resources.GetThirdBitmap();
-			this.splitButton3.ToolTipText         = "译码&分割";
+			this.blockToolsSplitButton.Image               = global::CalsaTra.Properties.Resources.GetThirdBitmap();
+			this.blockToolsSplitButton.ToolTipText         = "译码&分割";
 			ViewModeService.TransBlock();
 		}
 
 		private void toolStripMenuItem19_Click(object sender, EventArgs e)
 		{
-			this.splitButton3.Image               = global::CalsaTra.Properties.Resources.GetSecondBitmap();
-			this.splitButton3.ToolTipText         = "万全模具";
+			this.blockToolsSplitButton.Image               = global::CalsaTra.Properties.Resources.GetSecondBitmap();
+			this.blockToolsSplitButton.ToolTipText         = "万全模具";
 			ViewModeService.MoldBlock();
 		}
 
 		private void toolStripMenuItem20_Click(object sender, EventArgs e)
 		{
-			this.splitButton3.Image               = global::CalsaTra.Properties.Resources.GetFirstBitmap();
-			this.splitButton3.ToolTipText         = "仕组等分";
+			this.blockToolsSplitButton.Image               = global::CalsaTra.Properties.Resources.GetFirstBitmap();
+			this.blockToolsSplitButton.ToolTipText         = "仕组等分";
 			ViewModeService.DivideBlock();
 		}
 		
@@ -1376,7 +1376,7 @@ namespace CalsaTra
 			Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(new LayReatorSet());
 		}
 
-		private void splitButton4_ButtonClick(object sender, EventArgs e)
+		private void setupSplitButton_ButtonClick(object sender, EventArgs e)
 		{
 			object[] args = new object[] { true, "CalsaTra Setup", 8 };
 			AcadNativeMethods.InvokeBelrevelData(new StringBuilder("/#$#/"), ref args, args.Length).ToInt32();

@@ -205,8 +205,8 @@ namespace CalsaTra.Tests
             {
                 Cad.Start(Sample);
                 foreach (string h in new[] { "exBarButton_Click", "exCadPropButton_Click", "toolStripMenuItem15_Click", "ExCADProp_Click",
-                    "splitButton2_ButtonClick", "toolStripMenuItem17_Click", "toolStripMenuItem18_Click", "toolStripMenuItem19_Click",
-                    "toolStripMenuItem20_Click", "splitButton3_ButtonClick" })
+                    "editorSplitButton_ButtonClick", "toolStripMenuItem17_Click", "toolStripMenuItem18_Click", "toolStripMenuItem19_Click",
+                    "toolStripMenuItem20_Click", "blockToolsSplitButton_ButtonClick" })
                     Cad.Click(Bar, h);
                 Host.Execute("");
                 // With no drawing open the tool buttons have nothing to post to.
