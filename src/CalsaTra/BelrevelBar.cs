@@ -24,21 +24,21 @@ namespace CalsaTra
 		private ToolStrip tabStrip;
 		private ContextMenuStrip tabMenu;
 		private System.Windows.Forms.Timer locationTimer;
-		private ToolStripMenuItem toolStripMenuItem15;
-		private ToolStripMenuItem ExCADProp;
-		private ToolStripMenuItem toolStripMenuItem17;
-		private ToolStripMenuItem toolStripMenuItem18;
-		private ToolStripMenuItem toolStripMenuItem19;
-		private ToolStripMenuItem toolStripMenuItem20;
+		private ToolStripMenuItem textEditorMenuItem;
+		private ToolStripMenuItem blockEditorMenuItem;
+		private ToolStripMenuItem lanTianMenuItem;
+		private ToolStripMenuItem transBlockMenuItem;
+		private ToolStripMenuItem moldBlockMenuItem;
+		private ToolStripMenuItem divideBlockMenuItem;
 		private ToolStripMenuItem toolStripMenuItem21;
-		private ToolStripMenuItem toolStripMenuItem23;
+		private ToolStripMenuItem imeReatorSetMenuItem;
 		private ToolStripMenuItem toolStripMenuItem24;
 		private ToolStripMenuItem toolStripMenuItem25;
 		private ToolStripMenuItem toolStripMenuItem26;
 		private ToolStripMenuItem toolStripMenuItem27;
 		private ToolStripMenuItem toolStripMenuItem28;
 		private ToolStripMenuItem toolStripMenuItem29;
-		private ToolStripMenuItem toolStripMenuItem2;
+		private ToolStripMenuItem versionMenuItem;
 		private ToolStripSeparator toolStripSeparator1;
 		private ToolStripSeparator toolStripSeparator2;
 		private ToolStripSeparator toolStripSeparator3;
@@ -52,7 +52,7 @@ namespace CalsaTra
 		private ToolStripMenuItem toolStripMenuItem11;
 		private ToolStripMenuItem toolStripMenuItem12;
 		private ToolStripMenuItem toolStripMenuItem13;
-		private ToolStripMenuItem toolStripMenuItem16;
+		private ToolStripMenuItem opCenterMenuItem;
 		private ToolStripLabel locationLabel;
 		/// <summary>
 		/// Open documents, in the same order as the tab buttons in tabStrip, so index i here is the
@@ -65,19 +65,19 @@ namespace CalsaTra
 		/// act on its drawing.
 		/// </summary>
 		private ToolStripButton MenuButton;
-		private ToolStripMenuItem toolStripMenuItem4;
-		private ToolStripMenuItem toolStripMenuItem8;
-		private ToolStripMenuItem toolStripMenuItem9;
-		private ToolStripMenuItem toolStripMenuItem10;
+		private ToolStripMenuItem optionsMenuItem;
+		private ToolStripMenuItem shortcutsMenuItem;
+		private ToolStripMenuItem manualMenuItem;
+		private ToolStripMenuItem helpSiteMenuItem;
 		private ToolStripSplitButton linksSplitButton;
 		private ToolStripSplitButton editorSplitButton;
-		private ToolStripMenuItem toolStripMenuItem22;
-		private ToolStripMenuItem toolStripMenuItem30;
-		private ToolStripMenuItem toolStripMenuItem31;
+		private ToolStripMenuItem workFolderMenuItem;
+		private ToolStripMenuItem saveFolderDefaultMenuItem;
+		private ToolStripMenuItem layReatorSetMenuItem;
 		private ToolStripMenuItem toolStripMenuItem32;
 		private ToolStripMenuItem toolStripMenuItem33;
-		private ToolStripMenuItem toolStripMenuItem35;
-		private ToolStripMenuItem toolStripMenuItem36;
+		private ToolStripMenuItem workFolderDefaultMenuItem;
+		private ToolStripMenuItem workFolderOwnMenuItem;
 		public ToolStripButton PollButton;
 		private ToolStripSplitButton blockToolsSplitButton;
 		private ToolStripSplitButton setupSplitButton;
@@ -102,29 +102,29 @@ namespace CalsaTra
 			this.exCadPropButton = new System.Windows.Forms.ToolStripButton();
 			this.PollButton = new System.Windows.Forms.ToolStripButton();
 			this.linksSplitButton = new System.Windows.Forms.ToolStripSplitButton();
-			this.toolStripMenuItem16 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem8 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem9 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem10 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+			this.opCenterMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.optionsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.shortcutsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.manualMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.helpSiteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.versionMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
 			this.locationLabel = new System.Windows.Forms.ToolStripLabel();
 			this.editorSplitButton = new System.Windows.Forms.ToolStripSplitButton();
-			this.toolStripMenuItem15 = new System.Windows.Forms.ToolStripMenuItem();
-			this.ExCADProp = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem17 = new System.Windows.Forms.ToolStripMenuItem();
+			this.textEditorMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.blockEditorMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.lanTianMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.blockToolsSplitButton = new System.Windows.Forms.ToolStripSplitButton();
-			this.toolStripMenuItem18 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem19 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem20 = new System.Windows.Forms.ToolStripMenuItem();
+			this.transBlockMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.moldBlockMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.divideBlockMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.setupSplitButton = new System.Windows.Forms.ToolStripSplitButton();
-			this.toolStripMenuItem22 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem35 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem36 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem23 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem30 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem31 = new System.Windows.Forms.ToolStripMenuItem();
+			this.workFolderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.workFolderDefaultMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.workFolderOwnMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.imeReatorSetMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveFolderDefaultMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.layReatorSetMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.tabStrip = new System.Windows.Forms.ToolStrip();
 			this.tabMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.toolStripMenuItem24 = new System.Windows.Forms.ToolStripMenuItem();
@@ -222,12 +222,12 @@ namespace CalsaTra
 			this.linksSplitButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
 			this.linksSplitButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
 			this.linksSplitButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem16,
-            this.toolStripMenuItem4,
-            this.toolStripMenuItem8,
-            this.toolStripMenuItem9,
-            this.toolStripMenuItem10,
-            this.toolStripMenuItem2});
+            this.opCenterMenuItem,
+            this.optionsMenuItem,
+            this.shortcutsMenuItem,
+            this.manualMenuItem,
+            this.helpSiteMenuItem,
+            this.versionMenuItem});
 			this.linksSplitButton.Image = ((System.Drawing.Image)(resources.GetObject("splitButton1.Image")));
 			this.linksSplitButton.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.linksSplitButton.Name = "linksSplitButton";
@@ -236,46 +236,46 @@ namespace CalsaTra
 			this.linksSplitButton.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
 			this.linksSplitButton.ButtonClick += new System.EventHandler(this.linksSplitButton_ButtonClick);
 			// 
-			// toolStripMenuItem16
+			// opCenterMenuItem
 			// 
-			this.toolStripMenuItem16.Name = "toolStripMenuItem16";
-			this.toolStripMenuItem16.Size = new System.Drawing.Size(166, 22);
-			this.toolStripMenuItem16.Text = "O.P.中心(&C)";
-			this.toolStripMenuItem16.Click += new System.EventHandler(this.toolStripMenuItem16_Click);
+			this.opCenterMenuItem.Name = "opCenterMenuItem";
+			this.opCenterMenuItem.Size = new System.Drawing.Size(166, 22);
+			this.opCenterMenuItem.Text = "O.P.中心(&C)";
+			this.opCenterMenuItem.Click += new System.EventHandler(this.opCenterMenuItem_Click);
 			// 
-			// toolStripMenuItem4
+			// optionsMenuItem
 			// 
-			this.toolStripMenuItem4.Name = "toolStripMenuItem4";
-			this.toolStripMenuItem4.Size = new System.Drawing.Size(166, 22);
-			this.toolStripMenuItem4.Text = "选项(&O)";
-			this.toolStripMenuItem4.Click += new System.EventHandler(this.toolStripMenuItem4_Click);
+			this.optionsMenuItem.Name = "optionsMenuItem";
+			this.optionsMenuItem.Size = new System.Drawing.Size(166, 22);
+			this.optionsMenuItem.Text = "选项(&O)";
+			this.optionsMenuItem.Click += new System.EventHandler(this.optionsMenuItem_Click);
 			// 
-			// toolStripMenuItem8
+			// shortcutsMenuItem
 			// 
-			this.toolStripMenuItem8.Name = "toolStripMenuItem8";
-			this.toolStripMenuItem8.Size = new System.Drawing.Size(166, 22);
-			this.toolStripMenuItem8.Text = "自定义快捷键(&Z)...";
-			this.toolStripMenuItem8.Click += new System.EventHandler(this.toolStripMenuItem8_Click);
+			this.shortcutsMenuItem.Name = "shortcutsMenuItem";
+			this.shortcutsMenuItem.Size = new System.Drawing.Size(166, 22);
+			this.shortcutsMenuItem.Text = "自定义快捷键(&Z)...";
+			this.shortcutsMenuItem.Click += new System.EventHandler(this.shortcutsMenuItem_Click);
 			// 
-			// toolStripMenuItem9
+			// manualMenuItem
 			// 
-			this.toolStripMenuItem9.Name = "toolStripMenuItem9";
-			this.toolStripMenuItem9.Size = new System.Drawing.Size(166, 22);
-			this.toolStripMenuItem9.Text = "阅读帮助手册(&H)";
-			this.toolStripMenuItem9.Click += new System.EventHandler(this.toolStripMenuItem9_Click);
+			this.manualMenuItem.Name = "manualMenuItem";
+			this.manualMenuItem.Size = new System.Drawing.Size(166, 22);
+			this.manualMenuItem.Text = "阅读帮助手册(&H)";
+			this.manualMenuItem.Click += new System.EventHandler(this.manualMenuItem_Click);
 			// 
-			// toolStripMenuItem10
+			// helpSiteMenuItem
 			// 
-			this.toolStripMenuItem10.Name = "toolStripMenuItem10";
-			this.toolStripMenuItem10.Size = new System.Drawing.Size(166, 22);
-			this.toolStripMenuItem10.Text = "插入块(&I)...";
-			this.toolStripMenuItem10.Click += new System.EventHandler(this.toolStripMenuItem10_Click);
+			this.helpSiteMenuItem.Name = "helpSiteMenuItem";
+			this.helpSiteMenuItem.Size = new System.Drawing.Size(166, 22);
+			this.helpSiteMenuItem.Text = "插入块(&I)...";
+			this.helpSiteMenuItem.Click += new System.EventHandler(this.helpSiteMenuItem_Click);
 			// 
-			// toolStripMenuItem2
+			// versionMenuItem
 			// 
-			this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-			this.toolStripMenuItem2.Size = new System.Drawing.Size(166, 22);
-			this.toolStripMenuItem2.Text = "插入外部参照(&E)...";
+			this.versionMenuItem.Name = "versionMenuItem";
+			this.versionMenuItem.Size = new System.Drawing.Size(166, 22);
+			this.versionMenuItem.Text = "插入外部参照(&E)...";
 			// 
 			// toolStripSeparator3
 			// 
@@ -294,9 +294,9 @@ namespace CalsaTra
 			this.editorSplitButton.AutoSize = false;
 			this.editorSplitButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
 			this.editorSplitButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem15,
-            this.ExCADProp,
-            this.toolStripMenuItem17});
+            this.textEditorMenuItem,
+            this.blockEditorMenuItem,
+            this.lanTianMenuItem});
 			this.editorSplitButton.Image = global::CalsaTra.Properties.Resources.GetFourthBitmap();
 			this.editorSplitButton.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.editorSplitButton.Name = "editorSplitButton";
@@ -304,37 +304,37 @@ namespace CalsaTra
 			this.editorSplitButton.ToolTipText = "文本增强编辑器";
 			this.editorSplitButton.ButtonClick += new System.EventHandler(this.editorSplitButton_ButtonClick);
 			// 
-			// toolStripMenuItem15
+			// textEditorMenuItem
 			// 
-			this.toolStripMenuItem15.Image = global::CalsaTra.Properties.Resources.GetFourthBitmap();
-			this.toolStripMenuItem15.Name = "toolStripMenuItem15";
-			this.toolStripMenuItem15.Size = new System.Drawing.Size(118, 22);
-			this.toolStripMenuItem15.Text = "文本增强编辑器";
-			this.toolStripMenuItem15.Click += new System.EventHandler(this.toolStripMenuItem15_Click);
+			this.textEditorMenuItem.Image = global::CalsaTra.Properties.Resources.GetFourthBitmap();
+			this.textEditorMenuItem.Name = "textEditorMenuItem";
+			this.textEditorMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.textEditorMenuItem.Text = "文本增强编辑器";
+			this.textEditorMenuItem.Click += new System.EventHandler(this.textEditorMenuItem_Click);
 			// 
-			// ExCADProp
+			// blockEditorMenuItem
 			// 
-			this.ExCADProp.Image = global::CalsaTra.Properties.Resources.GetSixthBitmap();
-			this.ExCADProp.Name = "ExCADProp";
-			this.ExCADProp.Size = new System.Drawing.Size(118, 22);
-			this.ExCADProp.Text = "图块编辑器";
-			this.ExCADProp.Click += new System.EventHandler(this.ExCADProp_Click);
+			this.blockEditorMenuItem.Image = global::CalsaTra.Properties.Resources.GetSixthBitmap();
+			this.blockEditorMenuItem.Name = "blockEditorMenuItem";
+			this.blockEditorMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.blockEditorMenuItem.Text = "图块编辑器";
+			this.blockEditorMenuItem.Click += new System.EventHandler(this.blockEditorMenuItem_Click);
 			// 
-			// toolStripMenuItem17
+			// lanTianMenuItem
 			// 
-			this.toolStripMenuItem17.Image = global::CalsaTra.Properties.Resources.GetFifthBitmap();
-			this.toolStripMenuItem17.Name = "toolStripMenuItem17";
-			this.toolStripMenuItem17.Size = new System.Drawing.Size(118, 22);
-			this.toolStripMenuItem17.Text = "揽天监视器";
-			this.toolStripMenuItem17.Click += new System.EventHandler(this.toolStripMenuItem17_Click);
+			this.lanTianMenuItem.Image = global::CalsaTra.Properties.Resources.GetFifthBitmap();
+			this.lanTianMenuItem.Name = "lanTianMenuItem";
+			this.lanTianMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.lanTianMenuItem.Text = "揽天监视器";
+			this.lanTianMenuItem.Click += new System.EventHandler(this.lanTianMenuItem_Click);
 			// 
 			// blockToolsSplitButton
 			// 
 			this.blockToolsSplitButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
 			this.blockToolsSplitButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem18,
-            this.toolStripMenuItem19,
-            this.toolStripMenuItem20});
+            this.transBlockMenuItem,
+            this.moldBlockMenuItem,
+            this.divideBlockMenuItem});
 			this.blockToolsSplitButton.Image = ((System.Drawing.Image)(resources.GetObject("splitButton3.Image")));
 			this.blockToolsSplitButton.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.blockToolsSplitButton.Name = "blockToolsSplitButton";
@@ -343,37 +343,37 @@ namespace CalsaTra
 			this.blockToolsSplitButton.ToolTipText = "译码&分割";
 			this.blockToolsSplitButton.ButtonClick += new System.EventHandler(this.blockToolsSplitButton_ButtonClick);
 			// 
-			// toolStripMenuItem18
+			// transBlockMenuItem
 			// 
-			this.toolStripMenuItem18.Image = global::CalsaTra.Properties.Resources.GetThirdBitmap();
-			this.toolStripMenuItem18.Name = "toolStripMenuItem18";
-			this.toolStripMenuItem18.Size = new System.Drawing.Size(118, 22);
-			this.toolStripMenuItem18.Text = "译码&分割";
-			this.toolStripMenuItem18.Click += new System.EventHandler(this.toolStripMenuItem18_Click);
+			this.transBlockMenuItem.Image = global::CalsaTra.Properties.Resources.GetThirdBitmap();
+			this.transBlockMenuItem.Name = "transBlockMenuItem";
+			this.transBlockMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.transBlockMenuItem.Text = "译码&分割";
+			this.transBlockMenuItem.Click += new System.EventHandler(this.transBlockMenuItem_Click);
 			// 
-			// toolStripMenuItem19
+			// moldBlockMenuItem
 			// 
-			this.toolStripMenuItem19.Image = global::CalsaTra.Properties.Resources.GetSecondBitmap();
-			this.toolStripMenuItem19.Name = "toolStripMenuItem19";
-			this.toolStripMenuItem19.Size = new System.Drawing.Size(118, 22);
-			this.toolStripMenuItem19.Text = "万全模具";
-			this.toolStripMenuItem19.Click += new System.EventHandler(this.toolStripMenuItem19_Click);
+			this.moldBlockMenuItem.Image = global::CalsaTra.Properties.Resources.GetSecondBitmap();
+			this.moldBlockMenuItem.Name = "moldBlockMenuItem";
+			this.moldBlockMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.moldBlockMenuItem.Text = "万全模具";
+			this.moldBlockMenuItem.Click += new System.EventHandler(this.moldBlockMenuItem_Click);
 			// 
-			// toolStripMenuItem20
+			// divideBlockMenuItem
 			// 
-			this.toolStripMenuItem20.Image = global::CalsaTra.Properties.Resources.GetFirstBitmap();
-			this.toolStripMenuItem20.Name = "toolStripMenuItem20";
-			this.toolStripMenuItem20.Size = new System.Drawing.Size(118, 22);
-			this.toolStripMenuItem20.Text = "仕组等分";
-			this.toolStripMenuItem20.Click += new System.EventHandler(this.toolStripMenuItem20_Click);
+			this.divideBlockMenuItem.Image = global::CalsaTra.Properties.Resources.GetFirstBitmap();
+			this.divideBlockMenuItem.Name = "divideBlockMenuItem";
+			this.divideBlockMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.divideBlockMenuItem.Text = "仕组等分";
+			this.divideBlockMenuItem.Click += new System.EventHandler(this.divideBlockMenuItem_Click);
 			// 
 			// setupSplitButton
 			// 
 			this.setupSplitButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
 			this.setupSplitButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
 			this.setupSplitButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem22,
-            this.toolStripMenuItem23});
+            this.workFolderMenuItem,
+            this.imeReatorSetMenuItem});
 			this.setupSplitButton.Image = ((System.Drawing.Image)(resources.GetObject("splitButton4.Image")));
 			this.setupSplitButton.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.setupSplitButton.Name = "setupSplitButton";
@@ -382,53 +382,53 @@ namespace CalsaTra
 			this.setupSplitButton.Visible = false;
 			this.setupSplitButton.ButtonClick += new System.EventHandler(this.setupSplitButton_ButtonClick);
 			// 
-			// toolStripMenuItem22
+			// workFolderMenuItem
 			// 
-			this.toolStripMenuItem22.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem35,
-            this.toolStripMenuItem36});
-			this.toolStripMenuItem22.Name = "toolStripMenuItem22";
-			this.toolStripMenuItem22.Size = new System.Drawing.Size(142, 22);
-			this.toolStripMenuItem22.Text = "工作目录设置";
+			this.workFolderMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.workFolderDefaultMenuItem,
+            this.workFolderOwnMenuItem});
+			this.workFolderMenuItem.Name = "workFolderMenuItem";
+			this.workFolderMenuItem.Size = new System.Drawing.Size(142, 22);
+			this.workFolderMenuItem.Text = "工作目录设置";
 			// 
-			// toolStripMenuItem35
+			// workFolderDefaultMenuItem
 			// 
-			this.toolStripMenuItem35.Checked = true;
-			this.toolStripMenuItem35.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.toolStripMenuItem35.Name = "toolStripMenuItem35";
-			this.toolStripMenuItem35.Size = new System.Drawing.Size(118, 22);
-			this.toolStripMenuItem35.Text = "选项默认目录";
+			this.workFolderDefaultMenuItem.Checked = true;
+			this.workFolderDefaultMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.workFolderDefaultMenuItem.Name = "workFolderDefaultMenuItem";
+			this.workFolderDefaultMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.workFolderDefaultMenuItem.Text = "选项默认目录";
 			// 
-			// toolStripMenuItem36
+			// workFolderOwnMenuItem
 			// 
-			this.toolStripMenuItem36.Name = "toolStripMenuItem36";
-			this.toolStripMenuItem36.Size = new System.Drawing.Size(118, 22);
-			this.toolStripMenuItem36.Text = "图纸原有目录";
+			this.workFolderOwnMenuItem.Name = "workFolderOwnMenuItem";
+			this.workFolderOwnMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.workFolderOwnMenuItem.Text = "图纸原有目录";
 			// 
-			// toolStripMenuItem23
+			// imeReatorSetMenuItem
 			// 
-			this.toolStripMenuItem23.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem30,
-            this.toolStripMenuItem31});
-			this.toolStripMenuItem23.Name = "toolStripMenuItem23";
-			this.toolStripMenuItem23.Size = new System.Drawing.Size(142, 22);
-			this.toolStripMenuItem23.Text = "图纸保存设置";
-			this.toolStripMenuItem23.Click += new System.EventHandler(this.toolStripMenuItem23_Click);
+			this.imeReatorSetMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.saveFolderDefaultMenuItem,
+            this.layReatorSetMenuItem});
+			this.imeReatorSetMenuItem.Name = "imeReatorSetMenuItem";
+			this.imeReatorSetMenuItem.Size = new System.Drawing.Size(142, 22);
+			this.imeReatorSetMenuItem.Text = "图纸保存设置";
+			this.imeReatorSetMenuItem.Click += new System.EventHandler(this.imeReatorSetMenuItem_Click);
 			// 
-			// toolStripMenuItem30
+			// saveFolderDefaultMenuItem
 			// 
-			this.toolStripMenuItem30.Checked = true;
-			this.toolStripMenuItem30.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.toolStripMenuItem30.Name = "toolStripMenuItem30";
-			this.toolStripMenuItem30.Size = new System.Drawing.Size(118, 22);
-			this.toolStripMenuItem30.Text = "选项默认目录";
+			this.saveFolderDefaultMenuItem.Checked = true;
+			this.saveFolderDefaultMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.saveFolderDefaultMenuItem.Name = "saveFolderDefaultMenuItem";
+			this.saveFolderDefaultMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.saveFolderDefaultMenuItem.Text = "选项默认目录";
 			// 
-			// toolStripMenuItem31
+			// layReatorSetMenuItem
 			// 
-			this.toolStripMenuItem31.Name = "toolStripMenuItem31";
-			this.toolStripMenuItem31.Size = new System.Drawing.Size(118, 22);
-			this.toolStripMenuItem31.Text = "图纸原有目录";
-			this.toolStripMenuItem31.Click += new System.EventHandler(this.toolStripMenuItem31_Click);
+			this.layReatorSetMenuItem.Name = "layReatorSetMenuItem";
+			this.layReatorSetMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.layReatorSetMenuItem.Text = "图纸原有目录";
+			this.layReatorSetMenuItem.Click += new System.EventHandler(this.layReatorSetMenuItem_Click);
 			// 
 			// tabStrip
 			// 
@@ -658,7 +658,7 @@ namespace CalsaTra
 			}
 
 			string[] ProductVersionNumber = this.ProductVersion.Split(new char[] {'.'});
-			toolStripMenuItem2.Text = "插入块(&I)... " + ProductVersionNumber[0] + ".."
+			versionMenuItem.Text = "插入块(&I)... " + ProductVersionNumber[0] + ".."
 				                     + ProductVersionNumber[1] + " Build" + ProductVersionNumber[2]
 									 + ProductVersionNumber[3].PadLeft(4,'0');
 
@@ -1229,27 +1229,27 @@ namespace CalsaTra
 			Application.Quit();
 		}
 		
-		private void toolStripMenuItem16_Click(object sender, System.EventArgs e)
+		private void opCenterMenuItem_Click(object sender, System.EventArgs e)
 		{
 			System.Diagnostics.Process.Start ("http://wenku.baidu.com/view/cc962d66f18583d049645901.html");
 		}
 		
-		private void toolStripMenuItem4_Click(object sender, System.EventArgs e)
+		private void optionsMenuItem_Click(object sender, System.EventArgs e)
 		{
 			System.Diagnostics.Process.Start ("http://space.example/user/infocenter");
 		}
 		
-		private void toolStripMenuItem8_Click(object sender, System.EventArgs e)
+		private void shortcutsMenuItem_Click(object sender, System.EventArgs e)
 		{
 			System.Diagnostics.Process.Start ("http://blog.example/cad-toolbar/shortcuts");
 		}
 		
-		private void toolStripMenuItem9_Click(object sender, System.EventArgs e)
+		private void manualMenuItem_Click(object sender, System.EventArgs e)
 		{
 			System.Diagnostics.Process.Start ("https://wiki.example/cad-toolbar/guide");
 		}
 		
-		private void toolStripMenuItem10_Click(object sender, System.EventArgs e)
+		private void helpSiteMenuItem_Click(object sender, System.EventArgs e)
 		{
 			System.Diagnostics.Process.Start ("http://help.example/cad-toolbar");
 		}
@@ -1308,7 +1308,7 @@ namespace CalsaTra
 			}
 		}
 		
-		private void toolStripMenuItem15_Click(object sender, EventArgs e)
+		private void textEditorMenuItem_Click(object sender, EventArgs e)
 		{
 			// Picking an item also makes it the split button's default by swapping in its image
 			// and tooltip.
@@ -1317,21 +1317,21 @@ namespace CalsaTra
 			ViewModeService.TextEditor();
 		}
 		
-		private void ExCADProp_Click(object sender, EventArgs e)
+		private void blockEditorMenuItem_Click(object sender, EventArgs e)
 		{
 			this.editorSplitButton.Image               = global::CalsaTra.Properties.Resources.GetSixthBitmap();
 			this.editorSplitButton.ToolTipText         = "图块编辑器";
 			ViewModeService.BlockEditor();
 		}
 
-		private void toolStripMenuItem17_Click(object sender, EventArgs e)
+		private void lanTianMenuItem_Click(object sender, EventArgs e)
 		{
 			this.editorSplitButton.Image               = global::CalsaTra.Properties.Resources.GetFifthBitmap();
 			this.editorSplitButton.ToolTipText         = "揽天监视器";
 			ViewModeService.LanTian();
 		}
 
-		private void toolStripMenuItem18_Click(object sender, EventArgs e)
+		private void transBlockMenuItem_Click(object sender, EventArgs e)
 		{
 			// Picking an item also makes it the split button's default by swapping in its image
 			// and tooltip.
@@ -1340,14 +1340,14 @@ namespace CalsaTra
 			ViewModeService.TransBlock();
 		}
 
-		private void toolStripMenuItem19_Click(object sender, EventArgs e)
+		private void moldBlockMenuItem_Click(object sender, EventArgs e)
 		{
 			this.blockToolsSplitButton.Image               = global::CalsaTra.Properties.Resources.GetSecondBitmap();
 			this.blockToolsSplitButton.ToolTipText         = "万全模具";
 			ViewModeService.MoldBlock();
 		}
 
-		private void toolStripMenuItem20_Click(object sender, EventArgs e)
+		private void divideBlockMenuItem_Click(object sender, EventArgs e)
 		{
 			this.blockToolsSplitButton.Image               = global::CalsaTra.Properties.Resources.GetFirstBitmap();
 			this.blockToolsSplitButton.ToolTipText         = "仕组等分";
@@ -1362,7 +1362,7 @@ namespace CalsaTra
 			}
 		}
 		
-		private void toolStripMenuItem23_Click(object sender, EventArgs e)
+		private void imeReatorSetMenuItem_Click(object sender, EventArgs e)
 		{
 			Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(new ImeReatorSet());
 		}
@@ -1371,7 +1371,7 @@ namespace CalsaTra
 		{
 		}
 		
-		private void toolStripMenuItem31_Click(object sender, EventArgs e)
+		private void layReatorSetMenuItem_Click(object sender, EventArgs e)
 		{
 			Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(new LayReatorSet());
 		}

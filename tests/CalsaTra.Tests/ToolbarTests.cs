@@ -204,9 +204,9 @@ namespace CalsaTra.Tests
             Cad.Run(() =>
             {
                 Cad.Start(Sample);
-                foreach (string h in new[] { "exBarButton_Click", "exCadPropButton_Click", "toolStripMenuItem15_Click", "ExCADProp_Click",
-                    "editorSplitButton_ButtonClick", "toolStripMenuItem17_Click", "toolStripMenuItem18_Click", "toolStripMenuItem19_Click",
-                    "toolStripMenuItem20_Click", "blockToolsSplitButton_ButtonClick" })
+                foreach (string h in new[] { "exBarButton_Click", "exCadPropButton_Click", "textEditorMenuItem_Click", "blockEditorMenuItem_Click",
+                    "editorSplitButton_ButtonClick", "lanTianMenuItem_Click", "transBlockMenuItem_Click", "moldBlockMenuItem_Click",
+                    "divideBlockMenuItem_Click", "blockToolsSplitButton_ButtonClick" })
                     Cad.Click(Bar, h);
                 Host.Execute("");
                 // With no drawing open the tool buttons have nothing to post to.
@@ -244,7 +244,7 @@ namespace CalsaTra.Tests
                     Cad.Get<ComboBox>(f, "cbMenuAtrLang").SelectedIndex = 0;
                     Cad.Get<ComboBox>(f, "cbMenuComandLang").SelectedIndex = 0;
                 });
-                Cad.Click(Bar, "toolStripMenuItem23_Click");
+                Cad.Click(Bar, "imeReatorSetMenuItem_Click");
                 IniFiles ini = AppState.SessionState.IniSettings;
                 Assert.Equal(InputLanguage.InstalledInputLanguages[0].LayoutName, ini.ReadString("ImeReatorSet", "MenuImeLang", null));
                 Assert.Equal(InputLanguage.InstalledInputLanguages[0].LayoutName, ini.ReadString("ImeReatorSet", "MenuAtrLang", null));
@@ -253,7 +253,7 @@ namespace CalsaTra.Tests
                 Assert.Equal("ITEXT", ini.ReadString("ImeReatorSet", "MenuCommandName", null));
                 int columns = 0;
                 OnDialog<LayReatorSet>(f => columns = f.Controls.OfType<DataGridView>().Single().Columns.Count);
-                Cad.Click(Bar, "toolStripMenuItem31_Click");
+                Cad.Click(Bar, "layReatorSetMenuItem_Click");
                 Assert.Equal(7, columns);
             });
         }
