@@ -30,14 +30,14 @@ namespace CalsaTra
 		private ToolStripMenuItem transBlockMenuItem;
 		private ToolStripMenuItem moldBlockMenuItem;
 		private ToolStripMenuItem divideBlockMenuItem;
-		private ToolStripMenuItem toolStripMenuItem21;
+		private ToolStripMenuItem newMenuItem;
 		private ToolStripMenuItem imeReatorSetMenuItem;
-		private ToolStripMenuItem toolStripMenuItem24;
-		private ToolStripMenuItem toolStripMenuItem25;
-		private ToolStripMenuItem toolStripMenuItem26;
-		private ToolStripMenuItem toolStripMenuItem27;
-		private ToolStripMenuItem toolStripMenuItem28;
-		private ToolStripMenuItem toolStripMenuItem29;
+		private ToolStripMenuItem closeMenuItem;
+		private ToolStripMenuItem openMenuItem;
+		private ToolStripMenuItem saveMenuItem;
+		private ToolStripMenuItem saveAndCloseMenuItem;
+		private ToolStripMenuItem closeWithoutSavingMenuItem;
+		private ToolStripMenuItem saveAllMenuItem;
 		private ToolStripMenuItem versionMenuItem;
 		private ToolStripSeparator toolStripSeparator1;
 		private ToolStripSeparator toolStripSeparator2;
@@ -48,10 +48,10 @@ namespace CalsaTra
 		private ToolStripButton foldButton;
 		private ToolStripButton exBarButton;
 		private ToolStripButton exCadPropButton;
-		private ToolStripMenuItem toolStripMenuItem7;
-		private ToolStripMenuItem toolStripMenuItem11;
-		private ToolStripMenuItem toolStripMenuItem12;
-		private ToolStripMenuItem toolStripMenuItem13;
+		private ToolStripMenuItem quitMenuItem;
+		private ToolStripMenuItem saveAsMenuItem;
+		private ToolStripMenuItem menuBarMenuItem;
+		private ToolStripMenuItem saveAllAndCloseMenuItem;
 		private ToolStripMenuItem opCenterMenuItem;
 		private ToolStripLabel locationLabel;
 		/// <summary>
@@ -74,8 +74,8 @@ namespace CalsaTra
 		private ToolStripMenuItem workFolderMenuItem;
 		private ToolStripMenuItem saveFolderDefaultMenuItem;
 		private ToolStripMenuItem layReatorSetMenuItem;
-		private ToolStripMenuItem toolStripMenuItem32;
-		private ToolStripMenuItem toolStripMenuItem33;
+		private ToolStripMenuItem openFolderMenuItem;
+		private ToolStripMenuItem closeAllMenuItem;
 		private ToolStripMenuItem workFolderDefaultMenuItem;
 		private ToolStripMenuItem workFolderOwnMenuItem;
 		public ToolStripButton PollButton;
@@ -127,22 +127,22 @@ namespace CalsaTra
 			this.layReatorSetMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.tabStrip = new System.Windows.Forms.ToolStrip();
 			this.tabMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-			this.toolStripMenuItem24 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem32 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem21 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem25 = new System.Windows.Forms.ToolStripMenuItem();
+			this.closeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.openFolderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.newMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.openMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-			this.toolStripMenuItem26 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem11 = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveAsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-			this.toolStripMenuItem27 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem28 = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveAndCloseMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.closeWithoutSavingMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
-			this.toolStripMenuItem12 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem29 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem13 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem33 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem7 = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuBarMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveAllMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveAllAndCloseMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.closeAllMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.quitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.locationTimer = new System.Windows.Forms.Timer(this.components);
 			this.timer2 = new System.Windows.Forms.Timer(this.components);
 			this.toolStrip.SuspendLayout();
@@ -449,131 +449,131 @@ namespace CalsaTra
 			// tabMenu
 			// 
 			this.tabMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem24,
-            this.toolStripMenuItem32,
-            this.toolStripMenuItem21,
-            this.toolStripMenuItem25,
+            this.closeMenuItem,
+            this.openFolderMenuItem,
+            this.newMenuItem,
+            this.openMenuItem,
             this.toolStripSeparator1,
-            this.toolStripMenuItem26,
-            this.toolStripMenuItem11,
+            this.saveMenuItem,
+            this.saveAsMenuItem,
             this.toolStripSeparator2,
-            this.toolStripMenuItem27,
-            this.toolStripMenuItem28,
+            this.saveAndCloseMenuItem,
+            this.closeWithoutSavingMenuItem,
             this.toolStripSeparator4,
-            this.toolStripMenuItem12,
-            this.toolStripMenuItem29,
-            this.toolStripMenuItem13,
-            this.toolStripMenuItem33,
-            this.toolStripMenuItem7});
+            this.menuBarMenuItem,
+            this.saveAllMenuItem,
+            this.saveAllAndCloseMenuItem,
+            this.closeAllMenuItem,
+            this.quitMenuItem});
 			this.tabMenu.Name = "tabMenu";
 			this.tabMenu.Size = new System.Drawing.Size(161, 308);
 			this.tabMenu.Opening += new System.ComponentModel.CancelEventHandler(this.tabMenu_Opening);
 			// 
-			// toolStripMenuItem24
+			// closeMenuItem
 			// 
-			this.toolStripMenuItem24.Name = "toolStripMenuItem24";
-			this.toolStripMenuItem24.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem24.Text = "关闭图纸(&C)";
-			this.toolStripMenuItem24.Click += new System.EventHandler(this.toolStripMenuItem24_Click);
+			this.closeMenuItem.Name = "closeMenuItem";
+			this.closeMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.closeMenuItem.Text = "关闭图纸(&C)";
+			this.closeMenuItem.Click += new System.EventHandler(this.closeMenuItem_Click);
 			// 
-			// toolStripMenuItem32
+			// openFolderMenuItem
 			// 
-			this.toolStripMenuItem32.Name = "toolStripMenuItem32";
-			this.toolStripMenuItem32.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem32.Text = "打开图纸目录";
-			this.toolStripMenuItem32.Click += new System.EventHandler(this.toolStripMenuItem32_Click);
+			this.openFolderMenuItem.Name = "openFolderMenuItem";
+			this.openFolderMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.openFolderMenuItem.Text = "打开图纸目录";
+			this.openFolderMenuItem.Click += new System.EventHandler(this.openFolderMenuItem_Click);
 			// 
-			// toolStripMenuItem21
+			// newMenuItem
 			// 
-			this.toolStripMenuItem21.Name = "toolStripMenuItem21";
-			this.toolStripMenuItem21.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem21.Text = "新建图纸(&N)";
-			this.toolStripMenuItem21.Click += new System.EventHandler(this.toolStripMenuItem21_Click);
+			this.newMenuItem.Name = "newMenuItem";
+			this.newMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.newMenuItem.Text = "新建图纸(&N)";
+			this.newMenuItem.Click += new System.EventHandler(this.newMenuItem_Click);
 			// 
-			// toolStripMenuItem25
+			// openMenuItem
 			// 
-			this.toolStripMenuItem25.Name = "toolStripMenuItem25";
-			this.toolStripMenuItem25.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem25.Text = "打开图纸目录...";
-			this.toolStripMenuItem25.Click += new System.EventHandler(this.toolStripMenuItem25_Click);
+			this.openMenuItem.Name = "openMenuItem";
+			this.openMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.openMenuItem.Text = "打开图纸目录...";
+			this.openMenuItem.Click += new System.EventHandler(this.openMenuItem_Click);
 			// 
 			// toolStripSeparator1
 			// 
 			this.toolStripSeparator1.Name = "toolStripSeparator1";
 			this.toolStripSeparator1.Size = new System.Drawing.Size(157, 6);
 			// 
-			// toolStripMenuItem26
+			// saveMenuItem
 			// 
-			this.toolStripMenuItem26.Name = "toolStripMenuItem26";
-			this.toolStripMenuItem26.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem26.Text = "保存当前图纸(&S)";
-			this.toolStripMenuItem26.Click += new System.EventHandler(this.toolStripMenuItem26_Click);
+			this.saveMenuItem.Name = "saveMenuItem";
+			this.saveMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.saveMenuItem.Text = "保存当前图纸(&S)";
+			this.saveMenuItem.Click += new System.EventHandler(this.saveMenuItem_Click);
 			// 
-			// toolStripMenuItem11
+			// saveAsMenuItem
 			// 
-			this.toolStripMenuItem11.Name = "toolStripMenuItem11";
-			this.toolStripMenuItem11.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem11.Text = "另存为...(&Q)";
-			this.toolStripMenuItem11.Click += new System.EventHandler(this.toolStripMenuItem11_Click);
+			this.saveAsMenuItem.Name = "saveAsMenuItem";
+			this.saveAsMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.saveAsMenuItem.Text = "另存为...(&Q)";
+			this.saveAsMenuItem.Click += new System.EventHandler(this.saveAsMenuItem_Click);
 			// 
 			// toolStripSeparator2
 			// 
 			this.toolStripSeparator2.Name = "toolStripSeparator2";
 			this.toolStripSeparator2.Size = new System.Drawing.Size(157, 6);
 			// 
-			// toolStripMenuItem27
+			// saveAndCloseMenuItem
 			// 
-			this.toolStripMenuItem27.Name = "toolStripMenuItem27";
-			this.toolStripMenuItem27.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem27.Text = "保存并关闭";
-			this.toolStripMenuItem27.Click += new System.EventHandler(this.toolStripMenuItem27_Click);
+			this.saveAndCloseMenuItem.Name = "saveAndCloseMenuItem";
+			this.saveAndCloseMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.saveAndCloseMenuItem.Text = "保存并关闭";
+			this.saveAndCloseMenuItem.Click += new System.EventHandler(this.saveAndCloseMenuItem_Click);
 			// 
-			// toolStripMenuItem28
+			// closeWithoutSavingMenuItem
 			// 
-			this.toolStripMenuItem28.Name = "toolStripMenuItem28";
-			this.toolStripMenuItem28.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem28.Text = "关闭不保存";
-			this.toolStripMenuItem28.Click += new System.EventHandler(this.toolStripMenuItem28_Click);
+			this.closeWithoutSavingMenuItem.Name = "closeWithoutSavingMenuItem";
+			this.closeWithoutSavingMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.closeWithoutSavingMenuItem.Text = "关闭不保存";
+			this.closeWithoutSavingMenuItem.Click += new System.EventHandler(this.closeWithoutSavingMenuItem_Click);
 			// 
 			// toolStripSeparator4
 			// 
 			this.toolStripSeparator4.Name = "toolStripSeparator4";
 			this.toolStripSeparator4.Size = new System.Drawing.Size(157, 6);
 			// 
-			// toolStripMenuItem12
+			// menuBarMenuItem
 			// 
-			this.toolStripMenuItem12.Name = "toolStripMenuItem12";
-			this.toolStripMenuItem12.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem12.Text = "菜单栏在此打开/关闭(&D)";
-			this.toolStripMenuItem12.Click += new System.EventHandler(this.toolStripMenuItem12_Click);
+			this.menuBarMenuItem.Name = "menuBarMenuItem";
+			this.menuBarMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.menuBarMenuItem.Text = "菜单栏在此打开/关闭(&D)";
+			this.menuBarMenuItem.Click += new System.EventHandler(this.menuBarMenuItem_Click);
 			// 
-			// toolStripMenuItem29
+			// saveAllMenuItem
 			// 
-			this.toolStripMenuItem29.Name = "toolStripMenuItem29";
-			this.toolStripMenuItem29.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem29.Text = "全部保存";
-			this.toolStripMenuItem29.Click += new System.EventHandler(this.toolStripMenuItem29_Click);
+			this.saveAllMenuItem.Name = "saveAllMenuItem";
+			this.saveAllMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.saveAllMenuItem.Text = "全部保存";
+			this.saveAllMenuItem.Click += new System.EventHandler(this.saveAllMenuItem_Click);
 			// 
-			// toolStripMenuItem13
+			// saveAllAndCloseMenuItem
 			// 
-			this.toolStripMenuItem13.Name = "toolStripMenuItem13";
-			this.toolStripMenuItem13.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem13.Text = "全部保存并关闭";
-			this.toolStripMenuItem13.Click += new System.EventHandler(this.toolStripMenuItem13_Click);
+			this.saveAllAndCloseMenuItem.Name = "saveAllAndCloseMenuItem";
+			this.saveAllAndCloseMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.saveAllAndCloseMenuItem.Text = "全部保存并关闭";
+			this.saveAllAndCloseMenuItem.Click += new System.EventHandler(this.saveAllAndCloseMenuItem_Click);
 			// 
-			// toolStripMenuItem33
+			// closeAllMenuItem
 			// 
-			this.toolStripMenuItem33.Name = "toolStripMenuItem33";
-			this.toolStripMenuItem33.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem33.Text = "全部关闭";
-			this.toolStripMenuItem33.Click += new System.EventHandler(this.toolStripMenuItem33_Click);
+			this.closeAllMenuItem.Name = "closeAllMenuItem";
+			this.closeAllMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.closeAllMenuItem.Text = "全部关闭";
+			this.closeAllMenuItem.Click += new System.EventHandler(this.closeAllMenuItem_Click);
 			// 
-			// toolStripMenuItem7
+			// quitMenuItem
 			// 
-			this.toolStripMenuItem7.Name = "toolStripMenuItem7";
-			this.toolStripMenuItem7.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem7.Text = "全部保存并退出AutoCAD";
-			this.toolStripMenuItem7.Click += new System.EventHandler(this.toolStripMenuItem7_Click);
+			this.quitMenuItem.Name = "quitMenuItem";
+			this.quitMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.quitMenuItem.Text = "全部保存并退出AutoCAD";
+			this.quitMenuItem.Click += new System.EventHandler(this.quitMenuItem_Click);
 			// 
 			// locationTimer
 			// 
@@ -1004,65 +1004,65 @@ namespace CalsaTra
 			{
 				if(tabStrip.Items.Count > 0)
 				{
-					toolStripMenuItem24.Visible = false;
-					toolStripMenuItem32.Visible = false;
-					toolStripMenuItem21.Visible = true;
-					toolStripMenuItem25.Visible = true;
+					closeMenuItem.Visible = false;
+					openFolderMenuItem.Visible = false;
+					newMenuItem.Visible = true;
+					openMenuItem.Visible = true;
 					toolStripSeparator1.Visible = true;
-					toolStripMenuItem26.Visible = false;
-					toolStripMenuItem11.Visible = false;
+					saveMenuItem.Visible = false;
+					saveAsMenuItem.Visible = false;
 					toolStripSeparator2.Visible = false;
-					toolStripMenuItem27.Visible = false;
-					toolStripMenuItem28.Visible = false;
+					saveAndCloseMenuItem.Visible = false;
+					closeWithoutSavingMenuItem.Visible = false;
 					toolStripSeparator4.Visible = false;
-					toolStripMenuItem12.Visible = true;
-					toolStripMenuItem29.Visible = true;
-					toolStripMenuItem13.Visible = true;
-					toolStripMenuItem33.Visible = true;
-					toolStripMenuItem7.Visible  = true;
+					menuBarMenuItem.Visible = true;
+					saveAllMenuItem.Visible = true;
+					saveAllAndCloseMenuItem.Visible = true;
+					closeAllMenuItem.Visible = true;
+					quitMenuItem.Visible  = true;
 				}
 				else
 				{
-					toolStripMenuItem24.Visible = false;
-					toolStripMenuItem32.Visible = false;
-					toolStripMenuItem21.Visible = true;
-					toolStripMenuItem25.Visible = true;
+					closeMenuItem.Visible = false;
+					openFolderMenuItem.Visible = false;
+					newMenuItem.Visible = true;
+					openMenuItem.Visible = true;
 					toolStripSeparator1.Visible = true;
-					toolStripMenuItem26.Visible = false;
-					toolStripMenuItem11.Visible = false;
+					saveMenuItem.Visible = false;
+					saveAsMenuItem.Visible = false;
 					toolStripSeparator2.Visible = false;
-					toolStripMenuItem27.Visible = false;
-					toolStripMenuItem28.Visible = false;
+					saveAndCloseMenuItem.Visible = false;
+					closeWithoutSavingMenuItem.Visible = false;
 					toolStripSeparator4.Visible = false;
-					toolStripMenuItem12.Visible = false;
-					toolStripMenuItem29.Visible = false;
-					toolStripMenuItem13.Visible = false;
-					toolStripMenuItem33.Visible = false;
-					toolStripMenuItem7.Visible  = true;
+					menuBarMenuItem.Visible = false;
+					saveAllMenuItem.Visible = false;
+					saveAllAndCloseMenuItem.Visible = false;
+					closeAllMenuItem.Visible = false;
+					quitMenuItem.Visible  = true;
 				}
 			}
 			else
 			{
-					toolStripMenuItem24.Visible = true;
-					toolStripMenuItem32.Visible = true;
-					toolStripMenuItem21.Visible = true;
-					toolStripMenuItem25.Visible = true;
+					closeMenuItem.Visible = true;
+					openFolderMenuItem.Visible = true;
+					newMenuItem.Visible = true;
+					openMenuItem.Visible = true;
 					toolStripSeparator1.Visible = true;
-					toolStripMenuItem26.Visible = true;
-					toolStripMenuItem11.Visible = true;
+					saveMenuItem.Visible = true;
+					saveAsMenuItem.Visible = true;
 					toolStripSeparator2.Visible = true;
-					toolStripMenuItem27.Visible = true;
-					toolStripMenuItem28.Visible = true;
+					saveAndCloseMenuItem.Visible = true;
+					closeWithoutSavingMenuItem.Visible = true;
 					toolStripSeparator4.Visible = true;
-					toolStripMenuItem12.Visible = true;
-					toolStripMenuItem29.Visible = true;
-					toolStripMenuItem13.Visible = true;
-					toolStripMenuItem33.Visible = true;
-					toolStripMenuItem7.Visible  = true;
+					menuBarMenuItem.Visible = true;
+					saveAllMenuItem.Visible = true;
+					saveAllAndCloseMenuItem.Visible = true;
+					closeAllMenuItem.Visible = true;
+					quitMenuItem.Visible  = true;
 			}
 		}
 		
-		private void toolStripMenuItem24_Click(object sender, System.EventArgs e)
+		private void closeMenuItem_Click(object sender, System.EventArgs e)
 		{
 			// The tab the menu was opened on is the one kept by tabMenu_Opening. That
 			// tab's drawing is made active first because the posted command works on the active
@@ -1080,7 +1080,7 @@ namespace CalsaTra
 			}
 		}
 		
-		private void toolStripMenuItem32_Click(object sender, System.EventArgs e)
+		private void openFolderMenuItem_Click(object sender, System.EventArgs e)
 		{
 			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
@@ -1096,17 +1096,17 @@ namespace CalsaTra
 			}
 		}
 		
-		private void toolStripMenuItem21_Click(object sender, System.EventArgs e)
+		private void newMenuItem_Click(object sender, System.EventArgs e)
 		{
 			Application.DocumentManager.Add("");
 		}
 		
-		private void toolStripMenuItem25_Click(object sender, System.EventArgs e)
+		private void openMenuItem_Click(object sender, System.EventArgs e)
 		{
 			AcadNativeMethods.PostAcadCommand("_OPEN ");
 		}
 		
-		private void toolStripMenuItem26_Click(object sender, System.EventArgs e)
+		private void saveMenuItem_Click(object sender, System.EventArgs e)
 		{
 			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
@@ -1121,7 +1121,7 @@ namespace CalsaTra
 			}
 		}
 
-		private void toolStripMenuItem11_Click(object sender, System.EventArgs e)
+		private void saveAsMenuItem_Click(object sender, System.EventArgs e)
 		{
 			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
@@ -1136,7 +1136,7 @@ namespace CalsaTra
 			}
 		}
 		
-		private void toolStripMenuItem27_Click(object sender, System.EventArgs e)
+		private void saveAndCloseMenuItem_Click(object sender, System.EventArgs e)
 		{
 			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
@@ -1163,7 +1163,7 @@ namespace CalsaTra
 			}
 		}
 		
-		private void toolStripMenuItem28_Click(object sender, System.EventArgs e)
+		private void closeWithoutSavingMenuItem_Click(object sender, System.EventArgs e)
 		{
 			ToolStripButton curButton = MenuButton;
 			if(curButton != null)
@@ -1174,13 +1174,13 @@ namespace CalsaTra
 			}
 		}
 
-		private void toolStripMenuItem12_Click(object sender, System.EventArgs e)
+		private void menuBarMenuItem_Click(object sender, System.EventArgs e)
 		{
 			Application.DocumentManager.MdiActiveDocument.SendStringToExecute("ExCADF ",
 				true,false,false);
 		}
 		
-		private void toolStripMenuItem29_Click(object sender, System.EventArgs e)
+		private void saveAllMenuItem_Click(object sender, System.EventArgs e)
 		{
 			// Each drawing is made active and QSAVE is queued to that drawing itself, since a
 			// posted command would run later on whichever drawing is active then.
@@ -1195,7 +1195,7 @@ namespace CalsaTra
 			}
 		}
 		
-		private void toolStripMenuItem13_Click(object sender, System.EventArgs e)
+		private void saveAllAndCloseMenuItem_Click(object sender, System.EventArgs e)
 		{
 			// Each drawing is made active in turn, because DWGTITLED and the posted command
 			// apply to the active document.
@@ -1219,12 +1219,12 @@ namespace CalsaTra
 			}
 		}
 		
-		private void toolStripMenuItem33_Click(object sender, System.EventArgs e)
+		private void closeAllMenuItem_Click(object sender, System.EventArgs e)
 		{
 			Application.DocumentManager.CloseAll();
 		}
 		
-		private void toolStripMenuItem7_Click(object sender, System.EventArgs e)
+		private void quitMenuItem_Click(object sender, System.EventArgs e)
 		{
 			Application.Quit();
 		}

@@ -66,7 +66,7 @@ namespace CalsaTra.Tests
                 Assert.Equal("Sample,A", Tabs());
                 Cad.Get<ToolStrip>(Bar, "tabStrip").Items[0].PerformClick();
                 Assert.Equal("Sample.dwg", Active);
-                Menu(-1, "toolStripMenuItem21_Click");
+                Menu(-1, "newMenuItem_Click");
                 Assert.Equal("Sample,A,Drawing1", Tabs());
                 Host.Execute("_SAVEAS\n" + b);
                 Assert.Equal("Sample,A,B", Tabs());
@@ -124,29 +124,29 @@ namespace CalsaTra.Tests
                 Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
                 Cad.Start(a, b, c);
 
-                Menu(0, "toolStripMenuItem32_Click");
+                Menu(0, "openFolderMenuItem_Click");
                 Assert.True(SpinWait.SpinUntil(() => File.Exists(opened) && File.ReadAllText(opened) != "", 10000));
                 Assert.Equal(Work, File.ReadAllText(opened).Trim());
                 File.Delete(a);
-                Menu(0, "toolStripMenuItem26_Click");
+                Menu(0, "saveMenuItem_Click");
                 Host.Execute("");
                 Assert.True(File.Exists(a), Cad.Log.ToString());
-                Menu(1, "toolStripMenuItem11_Click");
+                Menu(1, "saveAsMenuItem_Click");
                 Host.Execute(d);
                 Assert.Equal("A,D,C", Tabs());
                 File.SetLastWriteTime(a, new DateTime(2000, 1, 1));
-                Menu(0, "toolStripMenuItem27_Click");
+                Menu(0, "saveAndCloseMenuItem_Click");
                 Assert.True(File.GetLastWriteTime(a).Year > 2000);
-                Menu(1, "toolStripMenuItem28_Click");
+                Menu(1, "closeWithoutSavingMenuItem_Click");
                 Assert.Equal("D", Tabs());
-                Menu(0, "toolStripMenuItem24_Click");
+                Menu(0, "closeMenuItem_Click");
                 Host.Execute("");
                 Assert.Equal("", Tabs());
 
                 // A new drawing is closed after it is given a name to be saved under.
-                Menu(-1, "toolStripMenuItem21_Click");
+                Menu(-1, "newMenuItem_Click");
                 Host.SetDbmod(Application.DocumentManager.MdiActiveDocument.Database, 1);
-                Menu(0, "toolStripMenuItem27_Click");
+                Menu(0, "saveAndCloseMenuItem_Click");
                 Host.Execute("Y\n" + e);
                 Assert.True(File.Exists(e));
                 Assert.Equal("", Tabs());
@@ -163,37 +163,37 @@ namespace CalsaTra.Tests
                 File.Delete(d2);
                 File.Delete(Path.GetFullPath("Drawing2.dwg"));
                 Cad.Start(a);
-                Menu(-1, "toolStripMenuItem21_Click");
-                Menu(-1, "toolStripMenuItem25_Click");
+                Menu(-1, "newMenuItem_Click");
+                Menu(-1, "openMenuItem_Click");
                 Host.Execute(b);
                 Assert.Equal("A,Drawing1,B", Tabs());
-                Menu(-1, "toolStripMenuItem12_Click");
+                Menu(-1, "menuBarMenuItem_Click");
                 Host.Execute("");
                 Assert.Contains("Unknown command \"EXCADF\"", Cad.Log.ToString());
 
                 // Save all: the named drawings under their names, the new one under the name typed.
                 File.Delete(a);
                 File.Delete(b);
-                Menu(-1, "toolStripMenuItem29_Click");
+                Menu(-1, "saveAllMenuItem_Click");
                 Host.Execute(d1);
                 Assert.True(File.Exists(a) && File.Exists(b) && File.Exists(d1), Cad.Log.ToString());
                 Assert.Equal("A,N1,B", Tabs());
 
                 // Save all and close: a new drawing is asked for its name, none is saved as a bare Drawing2.dwg.
-                Menu(-1, "toolStripMenuItem21_Click");
+                Menu(-1, "newMenuItem_Click");
                 Host.SetDbmod(Application.DocumentManager.MdiActiveDocument.Database, 1);
                 File.SetLastWriteTime(a, new DateTime(2000, 1, 1));
-                Menu(-1, "toolStripMenuItem13_Click");
+                Menu(-1, "saveAllAndCloseMenuItem_Click");
                 Host.Execute("Y\n" + d2);
                 Assert.Equal(0, Application.DocumentManager.Count);
                 Assert.True(File.GetLastWriteTime(a).Year > 2000 && File.Exists(d2), Cad.Log.ToString());
                 Assert.False(File.Exists(Path.GetFullPath("Drawing2.dwg")));
 
-                Menu(-1, "toolStripMenuItem21_Click");
+                Menu(-1, "newMenuItem_Click");
                 Host.Execute("_OPEN\n" + a);
-                Menu(-1, "toolStripMenuItem33_Click");
+                Menu(-1, "closeAllMenuItem_Click");
                 Assert.Equal("", Tabs());
-                Menu(-1, "toolStripMenuItem7_Click");
+                Menu(-1, "quitMenuItem_Click");
                 Assert.False(Host.IsRunning);
             });
         }
@@ -274,10 +274,10 @@ namespace CalsaTra.Tests
         // Also with the host window in the screen's bottom right corner, where the menu opens shifted away
         // from the pointer.
         [Theory]
-        [InlineData(0, true, false, "24 32 21 25 s1 26 11 s2 27 28 s4 12 29 13 33 7")]
-        [InlineData(0, true, true, "24 32 21 25 s1 26 11 s2 27 28 s4 12 29 13 33 7")]
-        [InlineData(-1, true, false, "21 25 s1 12 29 13 33 7")]
-        [InlineData(-1, false, false, "21 25 s1 7")]
+        [InlineData(0, true, false, "close openFolder new open s1 save saveAs s2 saveAndClose closeWithoutSaving s4 menuBar saveAll saveAllAndClose closeAll quit")]
+        [InlineData(0, true, true, "close openFolder new open s1 save saveAs s2 saveAndClose closeWithoutSaving s4 menuBar saveAll saveAllAndClose closeAll quit")]
+        [InlineData(-1, true, false, "new open s1 menuBar saveAll saveAllAndClose closeAll quit")]
+        [InlineData(-1, false, false, "new open s1 quit")]
         public void ContextMenuShowsTheItemsForWhatIsUnderThePointer(int tab, bool drawings, bool inCorner, string items)
         {
             Cad.Run(() =>
@@ -287,7 +287,7 @@ namespace CalsaTra.Tests
                 if (!drawings) Application.DocumentManager.CloseAll();
                 Menu(tab);
                 Assert.Equal(items, string.Join(" ", Cad.Get<ContextMenuStrip>(Bar, "tabMenu").Items.Cast<ToolStripItem>()
-                    .Where(i => i.Available).Select(i => i.Name.Replace("toolStripMenuItem", "").Replace("toolStripSeparator", "s"))));
+                    .Where(i => i.Available).Select(i => i.Name.Replace("MenuItem", "").Replace("toolStripSeparator", "s"))));
             });
         }
     }
