@@ -634,7 +634,7 @@ namespace CalsaTra
 
 			// Fold state is read from the ini file and defaults to unfolded.
 			SessionState.BarUnfolded = SessionState.IniSettings.ReadBool("Tool","BarUnfold",true);
-			AddToolStripButton();
+			AddDrawingTabs();
 
 			// Width matches the parent window's client area. Height is one strip when folded and
 			// two when unfolded.
@@ -716,10 +716,10 @@ namespace CalsaTra
 		/// are judged by width rather than by character count. Text of 32 bytes or fewer comes back
 		/// unchanged.
 		/// </summary>
-		private string HzChar(string i)
+		private string ShortenTabText(string text)
 		{
-			int        Length = System.Text.Encoding.Default.GetBytes(i).Length;
-			string    NewText = i;
+			int        Length = System.Text.Encoding.Default.GetBytes(text).Length;
+			string    NewText = text;
 
 			if(Length > 32)
 			{
@@ -728,9 +728,9 @@ namespace CalsaTra
 				// this stops at a tail of 25, giving 4 + 3 + 25 = 32. If no tail reaches 32 or 33,
 				// the last candidate tried is returned: a 40-character ASCII name ends at a tail
 				// of 20, 27 characters in all.
-				for(int c=11; c<=i.Length/2; c++)
+				for(int c=11; c<=text.Length/2; c++)
 				{
-					NewText = i.Substring(0,4) + "..." + i.Substring(i.Length-c);
+					NewText = text.Substring(0,4) + "..." + text.Substring(text.Length-c);
 					if(System.Text.Encoding.Default.GetBytes(NewText).Length == 32)
 					{
 						break;
@@ -741,7 +741,7 @@ namespace CalsaTra
 						// Dropping one dot brings it back to 32.
 						if(System.Text.Encoding.Default.GetBytes(NewText).Length == 33)
 						{
-							NewText = i.Substring(0,4) + ".." + i.Substring(i.Length-c);
+							NewText = text.Substring(0,4) + ".." + text.Substring(text.Length-c);
 							break;
 						}
 					}
@@ -750,7 +750,7 @@ namespace CalsaTra
 			return NewText;
 		}
 
-		private void AddToolStripButton()
+		private void AddDrawingTabs()
 		{
 			// Creates one tab per document already open. Later documents arrive through
 			// DocumentCreated, and activation recolours the tabs through DocumentActivated.
@@ -761,7 +761,7 @@ namespace CalsaTra
 				DwgButton.DisplayStyle    = ToolStripItemDisplayStyle.Text;
 				DwgButton.Margin          = new Padding(0,2,0,1);
 				DwgButton.Padding         = new Padding(0,3,0,3);
-				DwgButton.Text            = HzChar(Path.GetFileNameWithoutExtension(doc.Name));
+				DwgButton.Text            = ShortenTabText(Path.GetFileNameWithoutExtension(doc.Name));
 				DwgButton.ToolTipText     = doc.Name;
 				tabStrip.Items.Add(DwgButton);
 				DwgButton.Click          += new EventHandler(this.DwgButton_Click);
@@ -776,7 +776,7 @@ namespace CalsaTra
 				}
 			    doc.Database.SaveComplete+= new DatabaseIOEventHandler(this.SaveComplete);
 			}
-			_Documents.DocumentToBeDestroyed+= new DocumentCollectionEventHandler(this.DocManager_BeginClose);
+			_Documents.DocumentToBeDestroyed+= new DocumentCollectionEventHandler(this.DocManager_DocumentToBeDestroyed);
 			_Documents.DocumentCreated  += new DocumentCollectionEventHandler(this.DwgButton_Create);
 			_Documents.DocumentActivated+= new DocumentCollectionEventHandler(this.DwgButton_Activated);
 		}
@@ -830,7 +830,7 @@ namespace CalsaTra
 			{
 				return;
 			}
-			tabStrip.Items[ItemIndex].Text      = HzChar(Path.GetFileNameWithoutExtension(_Document.Name));
+			tabStrip.Items[ItemIndex].Text      = ShortenTabText(Path.GetFileNameWithoutExtension(_Document.Name));
 			tabStrip.Items[ItemIndex].ToolTipText
 				                             = _Document.Name;
 		}
@@ -839,7 +839,7 @@ namespace CalsaTra
 		/// Runs when a document is really going away, so a close that the user cancels at the
 		/// question whether to save leaves its tab in place.
 		/// </summary>
-		private void DocManager_BeginClose(object sender, DocumentCollectionEventArgs e)
+		private void DocManager_DocumentToBeDestroyed(object sender, DocumentCollectionEventArgs e)
 		{
 			DocumentCollection _Documents = Application.DocumentManager;
 			Document _Document = e.Document;
@@ -866,7 +866,7 @@ namespace CalsaTra
 			DwgButton.DisplayStyle   = ToolStripItemDisplayStyle.Text;
 			DwgButton.Margin         = new Padding(0,2,0,1);
 			DwgButton.Padding        = new Padding(0,3,0,3);
-			DwgButton.Text           = HzChar(Path.GetFileNameWithoutExtension(doc.Name));
+			DwgButton.Text           = ShortenTabText(Path.GetFileNameWithoutExtension(doc.Name));
 			DwgButton.ToolTipText    = doc.Name;
 			DwgButton.BackColor      = System.Drawing.Color.FromArgb(194, 224, 255);
 			tabStrip.Items.Add(DwgButton);
@@ -966,7 +966,7 @@ namespace CalsaTra
 		
 		/// <summary>
 		/// The document manager and its documents outlive this form, so every handler added in
-		/// AddToolStripButton and DwgButton_Create is removed here.
+		/// AddDrawingTabs and DwgButton_Create is removed here.
 		/// </summary>
 		private void BelrevelBar_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
@@ -975,7 +975,7 @@ namespace CalsaTra
 			{
 			    doc.Database.SaveComplete-= new DatabaseIOEventHandler(this.SaveComplete);
 			}
-			_Documents.DocumentToBeDestroyed-= new DocumentCollectionEventHandler(this.DocManager_BeginClose);
+			_Documents.DocumentToBeDestroyed-= new DocumentCollectionEventHandler(this.DocManager_DocumentToBeDestroyed);
 			_Documents.DocumentCreated  -= new DocumentCollectionEventHandler(this.DwgButton_Create);
 			_Documents.DocumentActivated-= new DocumentCollectionEventHandler(this.DwgButton_Activated);
 		}

@@ -262,12 +262,12 @@ namespace CalsaTra.Tests
         [InlineData("Sample", "Sample")]
         [InlineData("ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz01234567", "ABCD...jklmnopqrstuvwxyz01234567")]
         [InlineData("ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmn", "ABCD...UVWXYZabcdefghijklmn")]
-        public void HzCharShortensLongNamesToTheirHeadAndTail(string name, string tab)
+        public void ShortenTabTextCutsLongNamesToTheirHeadAndTail(string name, string tab)
         {
             Cad.Run(() =>
             {
                 if (!Host.IsRunning || Bar == null || Bar.IsDisposed) Cad.Start(Sample);
-                Assert.Equal(tab, typeof(BelrevelBar).GetMethod("HzChar", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Bar, new object[] { name }));
+                Assert.Equal(tab, typeof(BelrevelBar).GetMethod("ShortenTabText", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Bar, new object[] { name }));
             });
         }
 
