@@ -297,7 +297,7 @@ namespace CalsaTra
             this.textEditorMenuItem,
             this.blockEditorMenuItem,
             this.lanTianMenuItem});
-			this.editorSplitButton.Image = global::CalsaTra.Properties.Resources.GetFourthBitmap();
+			this.editorSplitButton.Image = global::CalsaTra.Properties.Resources.GetTextEditorBitmap();
 			this.editorSplitButton.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.editorSplitButton.Name = "editorSplitButton";
 			this.editorSplitButton.Size = new System.Drawing.Size(32, 22);
@@ -306,7 +306,7 @@ namespace CalsaTra
 			// 
 			// textEditorMenuItem
 			// 
-			this.textEditorMenuItem.Image = global::CalsaTra.Properties.Resources.GetFourthBitmap();
+			this.textEditorMenuItem.Image = global::CalsaTra.Properties.Resources.GetTextEditorBitmap();
 			this.textEditorMenuItem.Name = "textEditorMenuItem";
 			this.textEditorMenuItem.Size = new System.Drawing.Size(118, 22);
 			this.textEditorMenuItem.Text = "文本增强编辑器";
@@ -314,7 +314,7 @@ namespace CalsaTra
 			// 
 			// blockEditorMenuItem
 			// 
-			this.blockEditorMenuItem.Image = global::CalsaTra.Properties.Resources.GetSixthBitmap();
+			this.blockEditorMenuItem.Image = global::CalsaTra.Properties.Resources.GetBlockEditorBitmap();
 			this.blockEditorMenuItem.Name = "blockEditorMenuItem";
 			this.blockEditorMenuItem.Size = new System.Drawing.Size(118, 22);
 			this.blockEditorMenuItem.Text = "图块编辑器";
@@ -322,7 +322,7 @@ namespace CalsaTra
 			// 
 			// lanTianMenuItem
 			// 
-			this.lanTianMenuItem.Image = global::CalsaTra.Properties.Resources.GetFifthBitmap();
+			this.lanTianMenuItem.Image = global::CalsaTra.Properties.Resources.GetLanTianBitmap();
 			this.lanTianMenuItem.Name = "lanTianMenuItem";
 			this.lanTianMenuItem.Size = new System.Drawing.Size(118, 22);
 			this.lanTianMenuItem.Text = "揽天监视器";
@@ -345,7 +345,7 @@ namespace CalsaTra
 			// 
 			// transBlockMenuItem
 			// 
-			this.transBlockMenuItem.Image = global::CalsaTra.Properties.Resources.GetThirdBitmap();
+			this.transBlockMenuItem.Image = global::CalsaTra.Properties.Resources.GetTransBlockBitmap();
 			this.transBlockMenuItem.Name = "transBlockMenuItem";
 			this.transBlockMenuItem.Size = new System.Drawing.Size(118, 22);
 			this.transBlockMenuItem.Text = "译码&分割";
@@ -353,7 +353,7 @@ namespace CalsaTra
 			// 
 			// moldBlockMenuItem
 			// 
-			this.moldBlockMenuItem.Image = global::CalsaTra.Properties.Resources.GetSecondBitmap();
+			this.moldBlockMenuItem.Image = global::CalsaTra.Properties.Resources.GetMoldBlockBitmap();
 			this.moldBlockMenuItem.Name = "moldBlockMenuItem";
 			this.moldBlockMenuItem.Size = new System.Drawing.Size(118, 22);
 			this.moldBlockMenuItem.Text = "万全模具";
@@ -361,7 +361,7 @@ namespace CalsaTra
 			// 
 			// divideBlockMenuItem
 			// 
-			this.divideBlockMenuItem.Image = global::CalsaTra.Properties.Resources.GetFirstBitmap();
+			this.divideBlockMenuItem.Image = global::CalsaTra.Properties.Resources.GetDivideBlockBitmap();
 			this.divideBlockMenuItem.Name = "divideBlockMenuItem";
 			this.divideBlockMenuItem.Size = new System.Drawing.Size(118, 22);
 			this.divideBlockMenuItem.Text = "仕组等分";
@@ -1312,21 +1312,21 @@ namespace CalsaTra
 		{
 			// Picking an item also makes it the split button's default by swapping in its image
 			// and tooltip.
-			this.editorSplitButton.Image               = global::CalsaTra.Properties.Resources.GetFourthBitmap();
+			this.editorSplitButton.Image               = global::CalsaTra.Properties.Resources.GetTextEditorBitmap();
 			this.editorSplitButton.ToolTipText         = "文本增强编辑器";
 			ViewModeService.TextEditor();
 		}
 		
 		private void blockEditorMenuItem_Click(object sender, EventArgs e)
 		{
-			this.editorSplitButton.Image               = global::CalsaTra.Properties.Resources.GetSixthBitmap();
+			this.editorSplitButton.Image               = global::CalsaTra.Properties.Resources.GetBlockEditorBitmap();
 			this.editorSplitButton.ToolTipText         = "图块编辑器";
 			ViewModeService.BlockEditor();
 		}
 
 		private void lanTianMenuItem_Click(object sender, EventArgs e)
 		{
-			this.editorSplitButton.Image               = global::CalsaTra.Properties.Resources.GetFifthBitmap();
+			this.editorSplitButton.Image               = global::CalsaTra.Properties.Resources.GetLanTianBitmap();
 			this.editorSplitButton.ToolTipText         = "揽天监视器";
 			ViewModeService.LanTian();
 		}
@@ -1335,21 +1335,21 @@ namespace CalsaTra
 		{
 			// Picking an item also makes it the split button's default by swapping in its image
 			// and tooltip.
-			this.blockToolsSplitButton.Image               = global::CalsaTra.Properties.Resources.GetThirdBitmap();
+			this.blockToolsSplitButton.Image               = global::CalsaTra.Properties.Resources.GetTransBlockBitmap();
 			this.blockToolsSplitButton.ToolTipText         = "译码&分割";
 			ViewModeService.TransBlock();
 		}
 
 		private void moldBlockMenuItem_Click(object sender, EventArgs e)
 		{
-			this.blockToolsSplitButton.Image               = global::CalsaTra.Properties.Resources.GetSecondBitmap();
+			this.blockToolsSplitButton.Image               = global::CalsaTra.Properties.Resources.GetMoldBlockBitmap();
 			this.blockToolsSplitButton.ToolTipText         = "万全模具";
 			ViewModeService.MoldBlock();
 		}
 
 		private void divideBlockMenuItem_Click(object sender, EventArgs e)
 		{
-			this.blockToolsSplitButton.Image               = global::CalsaTra.Properties.Resources.GetFirstBitmap();
+			this.blockToolsSplitButton.Image               = global::CalsaTra.Properties.Resources.GetDivideBlockBitmap();
 			this.blockToolsSplitButton.ToolTipText         = "仕组等分";
 			ViewModeService.DivideBlock();
 		}

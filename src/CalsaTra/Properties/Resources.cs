@@ -48,7 +48,7 @@ namespace CalsaTra.Properties
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        internal static global::System.Drawing.Bitmap GetFirstBitmap()
+        internal static global::System.Drawing.Bitmap GetDivideBlockBitmap()
         {
             // The resource name comes from the string table by numeric key. A missing name returns
             // null, which the cast passes on as null; a resource of another type makes the cast
@@ -58,35 +58,35 @@ namespace CalsaTra.Properties
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        internal static global::System.Drawing.Bitmap GetSecondBitmap()
+        internal static global::System.Drawing.Bitmap GetMoldBlockBitmap()
         {
             object obj = Manager.GetObject(global::StringTable.Get(14664), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        internal static global::System.Drawing.Bitmap GetThirdBitmap()
+        internal static global::System.Drawing.Bitmap GetTransBlockBitmap()
         {
             object obj = Manager.GetObject(global::StringTable.Get(14680), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        internal static global::System.Drawing.Bitmap GetFourthBitmap()
+        internal static global::System.Drawing.Bitmap GetTextEditorBitmap()
         {
             object obj = Manager.GetObject(global::StringTable.Get(14694), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        internal static global::System.Drawing.Bitmap GetFifthBitmap()
+        internal static global::System.Drawing.Bitmap GetLanTianBitmap()
         {
             object obj = Manager.GetObject(global::StringTable.Get(14706), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        internal static global::System.Drawing.Bitmap GetSixthBitmap()
+        internal static global::System.Drawing.Bitmap GetBlockEditorBitmap()
         {
             object obj = Manager.GetObject(global::StringTable.Get(14730), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
