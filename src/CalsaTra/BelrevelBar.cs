@@ -664,7 +664,7 @@ namespace CalsaTra
 
 			// The location lookup runs on its own thread so the network request does not hold up
 			// construction. locationTimer repeats it every 300000 ms, that is 5 minutes.
-			Thread thread = new Thread(new ThreadStart(LookUpLocation));
+			Thread thread = new Thread(LookUpLocation);
 			thread.Start();
 			locationTimer.Enabled = true;
 
@@ -708,7 +708,7 @@ namespace CalsaTra
 		{
 			// As in the constructor, the lookup runs on its own thread so the host does not wait
 			// on the network.
-			new Thread(new ThreadStart(LookUpLocation)).Start();
+			new Thread(LookUpLocation).Start();
 		}
 
 		/// <summary>
@@ -841,7 +841,6 @@ namespace CalsaTra
 		/// </summary>
 		private void DocManager_DocumentToBeDestroyed(object sender, DocumentCollectionEventArgs e)
 		{
-			DocumentCollection _Documents = Application.DocumentManager;
 			Document _Document = e.Document;
 			int ItemIndex = DwgList.IndexOf(_Document);
 
@@ -1067,10 +1066,9 @@ namespace CalsaTra
 			// The tab the menu was opened on is the one kept by tabMenu_Opening. That
 			// tab's drawing is made active first because the posted command works on the active
 			// document.
-			ToolStripButton curButton = MenuButton;
-			if(curButton != null)
+			if(MenuButton != null)
 			{
-				int tItemIndex         = tabStrip.Items.IndexOf(curButton);
+				int tItemIndex         = tabStrip.Items.IndexOf(MenuButton);
 				if(((Document)DwgList[tItemIndex]).IsActive == false)
 				{
 					Application.DocumentManager.MdiActiveDocument 
@@ -1082,10 +1080,9 @@ namespace CalsaTra
 		
 		private void openFolderMenuItem_Click(object sender, System.EventArgs e)
 		{
-			ToolStripButton curButton = MenuButton;
-			if(curButton != null)
+			if(MenuButton != null)
 			{
-				int tItemIndex         = tabStrip.Items.IndexOf(curButton);
+				int tItemIndex         = tabStrip.Items.IndexOf(MenuButton);
 				Document doc = (Document)DwgList[tItemIndex];
 				// The folder opens only for drawings that exist on disk. A new, never-saved
 				// drawing does nothing.
@@ -1108,10 +1105,9 @@ namespace CalsaTra
 		
 		private void saveMenuItem_Click(object sender, System.EventArgs e)
 		{
-			ToolStripButton curButton = MenuButton;
-			if(curButton != null)
+			if(MenuButton != null)
 			{
-				int tItemIndex         = tabStrip.Items.IndexOf(curButton);
+				int tItemIndex         = tabStrip.Items.IndexOf(MenuButton);
 				if(((Document)DwgList[tItemIndex]).IsActive == false)
 				{
 					Application.DocumentManager.MdiActiveDocument 
@@ -1123,10 +1119,9 @@ namespace CalsaTra
 
 		private void saveAsMenuItem_Click(object sender, System.EventArgs e)
 		{
-			ToolStripButton curButton = MenuButton;
-			if(curButton != null)
+			if(MenuButton != null)
 			{
-				int tItemIndex         = tabStrip.Items.IndexOf(curButton);
+				int tItemIndex         = tabStrip.Items.IndexOf(MenuButton);
 				if(((Document)DwgList[tItemIndex]).IsActive == false)
 				{
 					Application.DocumentManager.MdiActiveDocument 
@@ -1138,10 +1133,9 @@ namespace CalsaTra
 		
 		private void saveAndCloseMenuItem_Click(object sender, System.EventArgs e)
 		{
-			ToolStripButton curButton = MenuButton;
-			if(curButton != null)
+			if(MenuButton != null)
 			{
-				int tItemIndex         = tabStrip.Items.IndexOf(curButton);
+				int tItemIndex         = tabStrip.Items.IndexOf(MenuButton);
 				Document doc = (Document)DwgList[tItemIndex];
 				// A drawing with a file on disk is saved to that same path while closing. One
 				// without a file is made active and closed by the posted CLOSE, which asks whether
@@ -1165,10 +1159,9 @@ namespace CalsaTra
 		
 		private void closeWithoutSavingMenuItem_Click(object sender, System.EventArgs e)
 		{
-			ToolStripButton curButton = MenuButton;
-			if(curButton != null)
+			if(MenuButton != null)
 			{
-				int tItemIndex         = tabStrip.Items.IndexOf(curButton);
+				int tItemIndex         = tabStrip.Items.IndexOf(MenuButton);
 				Document doc = (Document)DwgList[tItemIndex];
 				doc.CloseAndDiscard();
 			}
