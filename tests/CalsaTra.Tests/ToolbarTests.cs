@@ -11,7 +11,7 @@ using Application = Autodesk.AutoCAD.ApplicationServices.Application;
 
 namespace CalsaTra.Tests
 {
-    /// <summary>The toolbar's jobs, run from the bar's own handlers in the host (issue 3).</summary>
+    /// <summary>The toolbar's jobs, run from the bar's own handlers in the host.</summary>
     public class ToolbarTests
     {
         static readonly string Work = Path.Combine(Path.GetTempPath(), "calsatra-bar"), Sample = Path.Combine(Cad.Samples, "Sample.dwg");
