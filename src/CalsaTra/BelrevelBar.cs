@@ -21,42 +21,42 @@ namespace CalsaTra
 	public class BelrevelBar : Form
 	{
 		private System.ComponentModel.IContainer components;
-		private ToolStrip Tool1;
-		private ContextMenuStrip contextMenuStrip1;
-		private System.Windows.Forms.Timer timer1;
-		private ToolStripMenuItem toolStripMenuItem15;
-		private ToolStripMenuItem ExCADProp;
-		private ToolStripMenuItem toolStripMenuItem17;
-		private ToolStripMenuItem toolStripMenuItem18;
-		private ToolStripMenuItem toolStripMenuItem19;
-		private ToolStripMenuItem toolStripMenuItem20;
-		private ToolStripMenuItem toolStripMenuItem21;
-		private ToolStripMenuItem toolStripMenuItem23;
-		private ToolStripMenuItem toolStripMenuItem24;
-		private ToolStripMenuItem toolStripMenuItem25;
-		private ToolStripMenuItem toolStripMenuItem26;
-		private ToolStripMenuItem toolStripMenuItem27;
-		private ToolStripMenuItem toolStripMenuItem28;
-		private ToolStripMenuItem toolStripMenuItem29;
-		private ToolStripMenuItem toolStripMenuItem2;
+		private ToolStrip tabStrip;
+		private ContextMenuStrip tabMenu;
+		private System.Windows.Forms.Timer locationTimer;
+		private ToolStripMenuItem textEditorMenuItem;
+		private ToolStripMenuItem blockEditorMenuItem;
+		private ToolStripMenuItem lanTianMenuItem;
+		private ToolStripMenuItem transBlockMenuItem;
+		private ToolStripMenuItem moldBlockMenuItem;
+		private ToolStripMenuItem divideBlockMenuItem;
+		private ToolStripMenuItem newMenuItem;
+		private ToolStripMenuItem imeReatorSetMenuItem;
+		private ToolStripMenuItem closeMenuItem;
+		private ToolStripMenuItem openMenuItem;
+		private ToolStripMenuItem saveMenuItem;
+		private ToolStripMenuItem saveAndCloseMenuItem;
+		private ToolStripMenuItem closeWithoutSavingMenuItem;
+		private ToolStripMenuItem saveAllMenuItem;
+		private ToolStripMenuItem versionMenuItem;
 		private ToolStripSeparator toolStripSeparator1;
 		private ToolStripSeparator toolStripSeparator2;
 		private ToolStripSeparator toolStripSeparator3;
 		private ToolStripSeparator toolStripSeparator4;
 		private System.Windows.Forms.Timer timer2;
-		private ToolStrip Tool2;
-		private ToolStripButton toolStripMenuItem1;
-		private ToolStripButton toolStripMenuItem3;
-		private ToolStripButton toolStripMenuItem5;
-		private ToolStripMenuItem toolStripMenuItem7;
-		private ToolStripMenuItem toolStripMenuItem11;
-		private ToolStripMenuItem toolStripMenuItem12;
-		private ToolStripMenuItem toolStripMenuItem13;
-		private ToolStripMenuItem toolStripMenuItem16;
-		private ToolStripLabel label1;
+		private ToolStrip toolStrip;
+		private ToolStripButton foldButton;
+		private ToolStripButton exBarButton;
+		private ToolStripButton exCadPropButton;
+		private ToolStripMenuItem quitMenuItem;
+		private ToolStripMenuItem saveAsMenuItem;
+		private ToolStripMenuItem menuBarMenuItem;
+		private ToolStripMenuItem saveAllAndCloseMenuItem;
+		private ToolStripMenuItem opCenterMenuItem;
+		private ToolStripLabel locationLabel;
 		/// <summary>
-		/// Open documents, in the same order as the tab buttons in Tool1, so index i here is the
-		/// document of Tool1.Items[i]. Every add or remove must change both lists at the same
+		/// Open documents, in the same order as the tab buttons in tabStrip, so index i here is the
+		/// document of tabStrip.Items[i]. Every add or remove must change both lists at the same
 		/// position, or clicks and menu commands act on the wrong drawing.
 		/// </summary>
 		private ArrayList DwgList;
@@ -65,22 +65,22 @@ namespace CalsaTra
 		/// act on its drawing.
 		/// </summary>
 		private ToolStripButton MenuButton;
-		private ToolStripMenuItem toolStripMenuItem4;
-		private ToolStripMenuItem toolStripMenuItem8;
-		private ToolStripMenuItem toolStripMenuItem9;
-		private ToolStripMenuItem toolStripMenuItem10;
-		private ToolStripSplitButton splitButton1;
-		private ToolStripSplitButton splitButton2;
-		private ToolStripMenuItem toolStripMenuItem22;
-		private ToolStripMenuItem toolStripMenuItem30;
-		private ToolStripMenuItem toolStripMenuItem31;
-		private ToolStripMenuItem toolStripMenuItem32;
-		private ToolStripMenuItem toolStripMenuItem33;
-		private ToolStripMenuItem toolStripMenuItem35;
-		private ToolStripMenuItem toolStripMenuItem36;
+		private ToolStripMenuItem optionsMenuItem;
+		private ToolStripMenuItem shortcutsMenuItem;
+		private ToolStripMenuItem manualMenuItem;
+		private ToolStripMenuItem helpSiteMenuItem;
+		private ToolStripSplitButton linksSplitButton;
+		private ToolStripSplitButton editorSplitButton;
+		private ToolStripMenuItem workFolderMenuItem;
+		private ToolStripMenuItem saveFolderDefaultMenuItem;
+		private ToolStripMenuItem layReatorSetMenuItem;
+		private ToolStripMenuItem openFolderMenuItem;
+		private ToolStripMenuItem closeAllMenuItem;
+		private ToolStripMenuItem workFolderDefaultMenuItem;
+		private ToolStripMenuItem workFolderOwnMenuItem;
 		public ToolStripButton PollButton;
-		private ToolStripSplitButton splitButton3;
-		private ToolStripSplitButton splitButton4;
+		private ToolStripSplitButton blockToolsSplitButton;
+		private ToolStripSplitButton setupSplitButton;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -96,116 +96,116 @@ namespace CalsaTra
 			this.components     = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources
 			                    = new System.ComponentModel.ComponentResourceManager(typeof( BelrevelBar ));
-			this.Tool2    = new System.Windows.Forms.ToolStrip();
-			this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripButton();
-			this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripButton();
-			this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripButton();
+			this.toolStrip    = new System.Windows.Forms.ToolStrip();
+			this.foldButton = new System.Windows.Forms.ToolStripButton();
+			this.exBarButton = new System.Windows.Forms.ToolStripButton();
+			this.exCadPropButton = new System.Windows.Forms.ToolStripButton();
 			this.PollButton = new System.Windows.Forms.ToolStripButton();
-			this.splitButton1 = new System.Windows.Forms.ToolStripSplitButton();
-			this.toolStripMenuItem16 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem8 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem9 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem10 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+			this.linksSplitButton = new System.Windows.Forms.ToolStripSplitButton();
+			this.opCenterMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.optionsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.shortcutsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.manualMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.helpSiteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.versionMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
-			this.label1 = new System.Windows.Forms.ToolStripLabel();
-			this.splitButton2 = new System.Windows.Forms.ToolStripSplitButton();
-			this.toolStripMenuItem15 = new System.Windows.Forms.ToolStripMenuItem();
-			this.ExCADProp = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem17 = new System.Windows.Forms.ToolStripMenuItem();
-			this.splitButton3 = new System.Windows.Forms.ToolStripSplitButton();
-			this.toolStripMenuItem18 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem19 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem20 = new System.Windows.Forms.ToolStripMenuItem();
-			this.splitButton4 = new System.Windows.Forms.ToolStripSplitButton();
-			this.toolStripMenuItem22 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem35 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem36 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem23 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem30 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem31 = new System.Windows.Forms.ToolStripMenuItem();
-			this.Tool1 = new System.Windows.Forms.ToolStrip();
-			this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
-			this.toolStripMenuItem24 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem32 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem21 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem25 = new System.Windows.Forms.ToolStripMenuItem();
+			this.locationLabel = new System.Windows.Forms.ToolStripLabel();
+			this.editorSplitButton = new System.Windows.Forms.ToolStripSplitButton();
+			this.textEditorMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.blockEditorMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.lanTianMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.blockToolsSplitButton = new System.Windows.Forms.ToolStripSplitButton();
+			this.transBlockMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.moldBlockMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.divideBlockMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.setupSplitButton = new System.Windows.Forms.ToolStripSplitButton();
+			this.workFolderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.workFolderDefaultMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.workFolderOwnMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.imeReatorSetMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveFolderDefaultMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.layReatorSetMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.tabStrip = new System.Windows.Forms.ToolStrip();
+			this.tabMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+			this.closeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.openFolderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.newMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.openMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-			this.toolStripMenuItem26 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem11 = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveAsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-			this.toolStripMenuItem27 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem28 = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveAndCloseMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.closeWithoutSavingMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
-			this.toolStripMenuItem12 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem29 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem13 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem33 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem7 = new System.Windows.Forms.ToolStripMenuItem();
-			this.timer1 = new System.Windows.Forms.Timer(this.components);
+			this.menuBarMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveAllMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveAllAndCloseMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.closeAllMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.quitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.locationTimer = new System.Windows.Forms.Timer(this.components);
 			this.timer2 = new System.Windows.Forms.Timer(this.components);
-			this.Tool2.SuspendLayout();
-			this.contextMenuStrip1.SuspendLayout();
+			this.toolStrip.SuspendLayout();
+			this.tabMenu.SuspendLayout();
 			this.SuspendLayout();
 			// 
-			// Tool2
+			// toolStrip
 			// 
-			this.Tool2.AutoSize = false;
-			this.Tool2.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
-			this.Tool2.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-			this.Tool2.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-			this.Tool2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem1,
-            this.toolStripMenuItem3,
-            this.toolStripMenuItem5,
+			this.toolStrip.AutoSize = false;
+			this.toolStrip.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
+			this.toolStrip.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.toolStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+			this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.foldButton,
+            this.exBarButton,
+            this.exCadPropButton,
             this.PollButton,
-            this.splitButton1,
+            this.linksSplitButton,
             this.toolStripSeparator3,
-            this.label1,
-            this.splitButton2,
-            this.splitButton3,
-            this.splitButton4});
-			this.Tool2.Location = new System.Drawing.Point(0, 0);
-			this.Tool2.Margin = new System.Windows.Forms.Padding(0, 0, 0, 1);
-			this.Tool2.Name = "Tool2";
-			this.Tool2.Padding = new System.Windows.Forms.Padding(0);
-			this.Tool2.Size = new System.Drawing.Size(923, 25);
-			this.Tool2.TabIndex = 0;
-			this.Tool2.Text = "Tool2";
+            this.locationLabel,
+            this.editorSplitButton,
+            this.blockToolsSplitButton,
+            this.setupSplitButton});
+			this.toolStrip.Location = new System.Drawing.Point(0, 0);
+			this.toolStrip.Margin = new System.Windows.Forms.Padding(0, 0, 0, 1);
+			this.toolStrip.Name = "toolStrip";
+			this.toolStrip.Padding = new System.Windows.Forms.Padding(0);
+			this.toolStrip.Size = new System.Drawing.Size(923, 25);
+			this.toolStrip.TabIndex = 0;
+			this.toolStrip.Text = "Tool2";
 			// 
-			// toolStripMenuItem1
+			// foldButton
 			// 
-			this.toolStripMenuItem1.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-			this.toolStripMenuItem1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-			this.toolStripMenuItem1.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-			this.toolStripMenuItem1.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-			this.toolStripMenuItem1.Size = new System.Drawing.Size(23, 22);
-			this.toolStripMenuItem1.Text = "◀";
-			this.toolStripMenuItem1.TextDirection = System.Windows.Forms.ToolStripTextDirection.Vertical90;
-			this.toolStripMenuItem1.ToolTipText = "伸缩图纸标签栏";
-			this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+			this.foldButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+			this.foldButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.foldButton.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.foldButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.foldButton.Name = "foldButton";
+			this.foldButton.Size = new System.Drawing.Size(23, 22);
+			this.foldButton.Text = "◀";
+			this.foldButton.TextDirection = System.Windows.Forms.ToolStripTextDirection.Vertical90;
+			this.foldButton.ToolTipText = "伸缩图纸标签栏";
+			this.foldButton.Click += new System.EventHandler(this.foldButton_Click);
 			// 
-			// toolStripMenuItem3
+			// exBarButton
 			// 
-			this.toolStripMenuItem3.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-			this.toolStripMenuItem3.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.toolStripMenuItem3.Name = "toolStripMenuItem3";
-			this.toolStripMenuItem3.Size = new System.Drawing.Size(57, 22);
-			this.toolStripMenuItem3.Text = "O&P &Bar";
-			this.toolStripMenuItem3.Click += new System.EventHandler(this.toolStripMenuItem3_Click);
+			this.exBarButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.exBarButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.exBarButton.Name = "exBarButton";
+			this.exBarButton.Size = new System.Drawing.Size(57, 22);
+			this.exBarButton.Text = "O&P &Bar";
+			this.exBarButton.Click += new System.EventHandler(this.exBarButton_Click);
 			// 
-			// toolStripMenuItem5
+			// exCadPropButton
 			// 
-			this.toolStripMenuItem5.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-			this.toolStripMenuItem5.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-			this.toolStripMenuItem5.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.toolStripMenuItem5.Name = "toolStripMenuItem5";
-			this.toolStripMenuItem5.Size = new System.Drawing.Size(69, 22);
-			this.toolStripMenuItem5.Text = "全系统运行";
-			this.toolStripMenuItem5.ToolTipText = "全系统运行";
-			this.toolStripMenuItem5.Click += new System.EventHandler(this.toolStripMenuItem5_Click);
+			this.exCadPropButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+			this.exCadPropButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.exCadPropButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.exCadPropButton.Name = "exCadPropButton";
+			this.exCadPropButton.Size = new System.Drawing.Size(69, 22);
+			this.exCadPropButton.Text = "全系统运行";
+			this.exCadPropButton.ToolTipText = "全系统运行";
+			this.exCadPropButton.Click += new System.EventHandler(this.exCadPropButton_Click);
 			// 
 			// PollButton
 			// 
@@ -217,368 +217,368 @@ namespace CalsaTra
 			this.PollButton.Text = "肥";
 			this.PollButton.Click += new System.EventHandler(this.PollButton_Click);
 			// 
-			// splitButton1
+			// linksSplitButton
 			// 
-			this.splitButton1.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-			this.splitButton1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-			this.splitButton1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem16,
-            this.toolStripMenuItem4,
-            this.toolStripMenuItem8,
-            this.toolStripMenuItem9,
-            this.toolStripMenuItem10,
-            this.toolStripMenuItem2});
-			this.splitButton1.Image = ((System.Drawing.Image)(resources.GetObject("splitButton1.Image")));
-			this.splitButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.splitButton1.Name = "splitButton1";
-			this.splitButton1.Size = new System.Drawing.Size(45, 22);
-			this.splitButton1.Text = "快捷";
-			this.splitButton1.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
-			this.splitButton1.ButtonClick += new System.EventHandler(this.splitButton1_ButtonClick);
+			this.linksSplitButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+			this.linksSplitButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.linksSplitButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.opCenterMenuItem,
+            this.optionsMenuItem,
+            this.shortcutsMenuItem,
+            this.manualMenuItem,
+            this.helpSiteMenuItem,
+            this.versionMenuItem});
+			this.linksSplitButton.Image = ((System.Drawing.Image)(resources.GetObject("splitButton1.Image")));
+			this.linksSplitButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.linksSplitButton.Name = "linksSplitButton";
+			this.linksSplitButton.Size = new System.Drawing.Size(45, 22);
+			this.linksSplitButton.Text = "快捷";
+			this.linksSplitButton.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
+			this.linksSplitButton.ButtonClick += new System.EventHandler(this.linksSplitButton_ButtonClick);
 			// 
-			// toolStripMenuItem16
+			// opCenterMenuItem
 			// 
-			this.toolStripMenuItem16.Name = "toolStripMenuItem16";
-			this.toolStripMenuItem16.Size = new System.Drawing.Size(166, 22);
-			this.toolStripMenuItem16.Text = "O.P.中心(&C)";
-			this.toolStripMenuItem16.Click += new System.EventHandler(this.toolStripMenuItem16_Click);
+			this.opCenterMenuItem.Name = "opCenterMenuItem";
+			this.opCenterMenuItem.Size = new System.Drawing.Size(166, 22);
+			this.opCenterMenuItem.Text = "O.P.中心(&C)";
+			this.opCenterMenuItem.Click += new System.EventHandler(this.opCenterMenuItem_Click);
 			// 
-			// toolStripMenuItem4
+			// optionsMenuItem
 			// 
-			this.toolStripMenuItem4.Name = "toolStripMenuItem4";
-			this.toolStripMenuItem4.Size = new System.Drawing.Size(166, 22);
-			this.toolStripMenuItem4.Text = "选项(&O)";
-			this.toolStripMenuItem4.Click += new System.EventHandler(this.toolStripMenuItem4_Click);
+			this.optionsMenuItem.Name = "optionsMenuItem";
+			this.optionsMenuItem.Size = new System.Drawing.Size(166, 22);
+			this.optionsMenuItem.Text = "选项(&O)";
+			this.optionsMenuItem.Click += new System.EventHandler(this.optionsMenuItem_Click);
 			// 
-			// toolStripMenuItem8
+			// shortcutsMenuItem
 			// 
-			this.toolStripMenuItem8.Name = "toolStripMenuItem8";
-			this.toolStripMenuItem8.Size = new System.Drawing.Size(166, 22);
-			this.toolStripMenuItem8.Text = "自定义快捷键(&Z)...";
-			this.toolStripMenuItem8.Click += new System.EventHandler(this.toolStripMenuItem8_Click);
+			this.shortcutsMenuItem.Name = "shortcutsMenuItem";
+			this.shortcutsMenuItem.Size = new System.Drawing.Size(166, 22);
+			this.shortcutsMenuItem.Text = "自定义快捷键(&Z)...";
+			this.shortcutsMenuItem.Click += new System.EventHandler(this.shortcutsMenuItem_Click);
 			// 
-			// toolStripMenuItem9
+			// manualMenuItem
 			// 
-			this.toolStripMenuItem9.Name = "toolStripMenuItem9";
-			this.toolStripMenuItem9.Size = new System.Drawing.Size(166, 22);
-			this.toolStripMenuItem9.Text = "阅读帮助手册(&H)";
-			this.toolStripMenuItem9.Click += new System.EventHandler(this.toolStripMenuItem9_Click);
+			this.manualMenuItem.Name = "manualMenuItem";
+			this.manualMenuItem.Size = new System.Drawing.Size(166, 22);
+			this.manualMenuItem.Text = "阅读帮助手册(&H)";
+			this.manualMenuItem.Click += new System.EventHandler(this.manualMenuItem_Click);
 			// 
-			// toolStripMenuItem10
+			// helpSiteMenuItem
 			// 
-			this.toolStripMenuItem10.Name = "toolStripMenuItem10";
-			this.toolStripMenuItem10.Size = new System.Drawing.Size(166, 22);
-			this.toolStripMenuItem10.Text = "插入块(&I)...";
-			this.toolStripMenuItem10.Click += new System.EventHandler(this.toolStripMenuItem10_Click);
+			this.helpSiteMenuItem.Name = "helpSiteMenuItem";
+			this.helpSiteMenuItem.Size = new System.Drawing.Size(166, 22);
+			this.helpSiteMenuItem.Text = "插入块(&I)...";
+			this.helpSiteMenuItem.Click += new System.EventHandler(this.helpSiteMenuItem_Click);
 			// 
-			// toolStripMenuItem2
+			// versionMenuItem
 			// 
-			this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-			this.toolStripMenuItem2.Size = new System.Drawing.Size(166, 22);
-			this.toolStripMenuItem2.Text = "插入外部参照(&E)...";
+			this.versionMenuItem.Name = "versionMenuItem";
+			this.versionMenuItem.Size = new System.Drawing.Size(166, 22);
+			this.versionMenuItem.Text = "插入外部参照(&E)...";
 			// 
 			// toolStripSeparator3
 			// 
 			this.toolStripSeparator3.Name = "toolStripSeparator3";
 			this.toolStripSeparator3.Size = new System.Drawing.Size(6, 25);
 			// 
-			// label1
+			// locationLabel
 			// 
-			this.label1.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-			this.label1.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(0, 22);
+			this.locationLabel.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+			this.locationLabel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
+			this.locationLabel.Name = "locationLabel";
+			this.locationLabel.Size = new System.Drawing.Size(0, 22);
 			// 
-			// splitButton2
+			// editorSplitButton
 			// 
-			this.splitButton2.AutoSize = false;
-			this.splitButton2.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.splitButton2.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem15,
-            this.ExCADProp,
-            this.toolStripMenuItem17});
-			this.splitButton2.Image = global::CalsaTra.Properties.Resources.GetFourthBitmap();
-			this.splitButton2.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.splitButton2.Name = "splitButton2";
-			this.splitButton2.Size = new System.Drawing.Size(32, 22);
-			this.splitButton2.ToolTipText = "文本增强编辑器";
-			this.splitButton2.ButtonClick += new System.EventHandler(this.splitButton2_ButtonClick);
+			this.editorSplitButton.AutoSize = false;
+			this.editorSplitButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.editorSplitButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.textEditorMenuItem,
+            this.blockEditorMenuItem,
+            this.lanTianMenuItem});
+			this.editorSplitButton.Image = global::CalsaTra.Properties.Resources.GetTextEditorBitmap();
+			this.editorSplitButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.editorSplitButton.Name = "editorSplitButton";
+			this.editorSplitButton.Size = new System.Drawing.Size(32, 22);
+			this.editorSplitButton.ToolTipText = "文本增强编辑器";
+			this.editorSplitButton.ButtonClick += new System.EventHandler(this.editorSplitButton_ButtonClick);
 			// 
-			// toolStripMenuItem15
+			// textEditorMenuItem
 			// 
-			this.toolStripMenuItem15.Image = global::CalsaTra.Properties.Resources.GetFourthBitmap();
-			this.toolStripMenuItem15.Name = "toolStripMenuItem15";
-			this.toolStripMenuItem15.Size = new System.Drawing.Size(118, 22);
-			this.toolStripMenuItem15.Text = "文本增强编辑器";
-			this.toolStripMenuItem15.Click += new System.EventHandler(this.toolStripMenuItem15_Click);
+			this.textEditorMenuItem.Image = global::CalsaTra.Properties.Resources.GetTextEditorBitmap();
+			this.textEditorMenuItem.Name = "textEditorMenuItem";
+			this.textEditorMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.textEditorMenuItem.Text = "文本增强编辑器";
+			this.textEditorMenuItem.Click += new System.EventHandler(this.textEditorMenuItem_Click);
 			// 
-			// ExCADProp
+			// blockEditorMenuItem
 			// 
-			this.ExCADProp.Image = global::CalsaTra.Properties.Resources.GetSixthBitmap();
-			this.ExCADProp.Name = "ExCADProp";
-			this.ExCADProp.Size = new System.Drawing.Size(118, 22);
-			this.ExCADProp.Text = "图块编辑器";
-			this.ExCADProp.Click += new System.EventHandler(this.ExCADProp_Click);
+			this.blockEditorMenuItem.Image = global::CalsaTra.Properties.Resources.GetBlockEditorBitmap();
+			this.blockEditorMenuItem.Name = "blockEditorMenuItem";
+			this.blockEditorMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.blockEditorMenuItem.Text = "图块编辑器";
+			this.blockEditorMenuItem.Click += new System.EventHandler(this.blockEditorMenuItem_Click);
 			// 
-			// toolStripMenuItem17
+			// lanTianMenuItem
 			// 
-			this.toolStripMenuItem17.Image = global::CalsaTra.Properties.Resources.GetFifthBitmap();
-			this.toolStripMenuItem17.Name = "toolStripMenuItem17";
-			this.toolStripMenuItem17.Size = new System.Drawing.Size(118, 22);
-			this.toolStripMenuItem17.Text = "揽天监视器";
-			this.toolStripMenuItem17.Click += new System.EventHandler(this.toolStripMenuItem17_Click);
+			this.lanTianMenuItem.Image = global::CalsaTra.Properties.Resources.GetLanTianBitmap();
+			this.lanTianMenuItem.Name = "lanTianMenuItem";
+			this.lanTianMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.lanTianMenuItem.Text = "揽天监视器";
+			this.lanTianMenuItem.Click += new System.EventHandler(this.lanTianMenuItem_Click);
 			// 
-			// splitButton3
+			// blockToolsSplitButton
 			// 
-			this.splitButton3.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.splitButton3.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem18,
-            this.toolStripMenuItem19,
-            this.toolStripMenuItem20});
-			this.splitButton3.Image = ((System.Drawing.Image)(resources.GetObject("splitButton3.Image")));
-			this.splitButton3.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.splitButton3.Name = "splitButton3";
-			this.splitButton3.Size = new System.Drawing.Size(32, 22);
-			this.splitButton3.Text = "超级图块增强编辑器";
-			this.splitButton3.ToolTipText = "译码&分割";
-			this.splitButton3.ButtonClick += new System.EventHandler(this.splitButton3_ButtonClick);
+			this.blockToolsSplitButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.blockToolsSplitButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.transBlockMenuItem,
+            this.moldBlockMenuItem,
+            this.divideBlockMenuItem});
+			this.blockToolsSplitButton.Image = ((System.Drawing.Image)(resources.GetObject("splitButton3.Image")));
+			this.blockToolsSplitButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.blockToolsSplitButton.Name = "blockToolsSplitButton";
+			this.blockToolsSplitButton.Size = new System.Drawing.Size(32, 22);
+			this.blockToolsSplitButton.Text = "超级图块增强编辑器";
+			this.blockToolsSplitButton.ToolTipText = "译码&分割";
+			this.blockToolsSplitButton.ButtonClick += new System.EventHandler(this.blockToolsSplitButton_ButtonClick);
 			// 
-			// toolStripMenuItem18
+			// transBlockMenuItem
 			// 
-			this.toolStripMenuItem18.Image = global::CalsaTra.Properties.Resources.GetThirdBitmap();
-			this.toolStripMenuItem18.Name = "toolStripMenuItem18";
-			this.toolStripMenuItem18.Size = new System.Drawing.Size(118, 22);
-			this.toolStripMenuItem18.Text = "译码&分割";
-			this.toolStripMenuItem18.Click += new System.EventHandler(this.toolStripMenuItem18_Click);
+			this.transBlockMenuItem.Image = global::CalsaTra.Properties.Resources.GetTransBlockBitmap();
+			this.transBlockMenuItem.Name = "transBlockMenuItem";
+			this.transBlockMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.transBlockMenuItem.Text = "译码&分割";
+			this.transBlockMenuItem.Click += new System.EventHandler(this.transBlockMenuItem_Click);
 			// 
-			// toolStripMenuItem19
+			// moldBlockMenuItem
 			// 
-			this.toolStripMenuItem19.Image = global::CalsaTra.Properties.Resources.GetSecondBitmap();
-			this.toolStripMenuItem19.Name = "toolStripMenuItem19";
-			this.toolStripMenuItem19.Size = new System.Drawing.Size(118, 22);
-			this.toolStripMenuItem19.Text = "万全模具";
-			this.toolStripMenuItem19.Click += new System.EventHandler(this.toolStripMenuItem19_Click);
+			this.moldBlockMenuItem.Image = global::CalsaTra.Properties.Resources.GetMoldBlockBitmap();
+			this.moldBlockMenuItem.Name = "moldBlockMenuItem";
+			this.moldBlockMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.moldBlockMenuItem.Text = "万全模具";
+			this.moldBlockMenuItem.Click += new System.EventHandler(this.moldBlockMenuItem_Click);
 			// 
-			// toolStripMenuItem20
+			// divideBlockMenuItem
 			// 
-			this.toolStripMenuItem20.Image = global::CalsaTra.Properties.Resources.GetFirstBitmap();
-			this.toolStripMenuItem20.Name = "toolStripMenuItem20";
-			this.toolStripMenuItem20.Size = new System.Drawing.Size(118, 22);
-			this.toolStripMenuItem20.Text = "仕组等分";
-			this.toolStripMenuItem20.Click += new System.EventHandler(this.toolStripMenuItem20_Click);
+			this.divideBlockMenuItem.Image = global::CalsaTra.Properties.Resources.GetDivideBlockBitmap();
+			this.divideBlockMenuItem.Name = "divideBlockMenuItem";
+			this.divideBlockMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.divideBlockMenuItem.Text = "仕组等分";
+			this.divideBlockMenuItem.Click += new System.EventHandler(this.divideBlockMenuItem_Click);
 			// 
-			// splitButton4
+			// setupSplitButton
 			// 
-			this.splitButton4.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-			this.splitButton4.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-			this.splitButton4.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem22,
-            this.toolStripMenuItem23});
-			this.splitButton4.Image = ((System.Drawing.Image)(resources.GetObject("splitButton4.Image")));
-			this.splitButton4.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.splitButton4.Name = "splitButton4";
-			this.splitButton4.Size = new System.Drawing.Size(57, 22);
-			this.splitButton4.Text = "设置";
-			this.splitButton4.Visible = false;
-			this.splitButton4.ButtonClick += new System.EventHandler(this.splitButton4_ButtonClick);
+			this.setupSplitButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+			this.setupSplitButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.setupSplitButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.workFolderMenuItem,
+            this.imeReatorSetMenuItem});
+			this.setupSplitButton.Image = ((System.Drawing.Image)(resources.GetObject("splitButton4.Image")));
+			this.setupSplitButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.setupSplitButton.Name = "setupSplitButton";
+			this.setupSplitButton.Size = new System.Drawing.Size(57, 22);
+			this.setupSplitButton.Text = "设置";
+			this.setupSplitButton.Visible = false;
+			this.setupSplitButton.ButtonClick += new System.EventHandler(this.setupSplitButton_ButtonClick);
 			// 
-			// toolStripMenuItem22
+			// workFolderMenuItem
 			// 
-			this.toolStripMenuItem22.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem35,
-            this.toolStripMenuItem36});
-			this.toolStripMenuItem22.Name = "toolStripMenuItem22";
-			this.toolStripMenuItem22.Size = new System.Drawing.Size(142, 22);
-			this.toolStripMenuItem22.Text = "工作目录设置";
+			this.workFolderMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.workFolderDefaultMenuItem,
+            this.workFolderOwnMenuItem});
+			this.workFolderMenuItem.Name = "workFolderMenuItem";
+			this.workFolderMenuItem.Size = new System.Drawing.Size(142, 22);
+			this.workFolderMenuItem.Text = "工作目录设置";
 			// 
-			// toolStripMenuItem35
+			// workFolderDefaultMenuItem
 			// 
-			this.toolStripMenuItem35.Checked = true;
-			this.toolStripMenuItem35.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.toolStripMenuItem35.Name = "toolStripMenuItem35";
-			this.toolStripMenuItem35.Size = new System.Drawing.Size(118, 22);
-			this.toolStripMenuItem35.Text = "选项默认目录";
+			this.workFolderDefaultMenuItem.Checked = true;
+			this.workFolderDefaultMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.workFolderDefaultMenuItem.Name = "workFolderDefaultMenuItem";
+			this.workFolderDefaultMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.workFolderDefaultMenuItem.Text = "选项默认目录";
 			// 
-			// toolStripMenuItem36
+			// workFolderOwnMenuItem
 			// 
-			this.toolStripMenuItem36.Name = "toolStripMenuItem36";
-			this.toolStripMenuItem36.Size = new System.Drawing.Size(118, 22);
-			this.toolStripMenuItem36.Text = "图纸原有目录";
+			this.workFolderOwnMenuItem.Name = "workFolderOwnMenuItem";
+			this.workFolderOwnMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.workFolderOwnMenuItem.Text = "图纸原有目录";
 			// 
-			// toolStripMenuItem23
+			// imeReatorSetMenuItem
 			// 
-			this.toolStripMenuItem23.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem30,
-            this.toolStripMenuItem31});
-			this.toolStripMenuItem23.Name = "toolStripMenuItem23";
-			this.toolStripMenuItem23.Size = new System.Drawing.Size(142, 22);
-			this.toolStripMenuItem23.Text = "图纸保存设置";
-			this.toolStripMenuItem23.Click += new System.EventHandler(this.toolStripMenuItem23_Click);
+			this.imeReatorSetMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.saveFolderDefaultMenuItem,
+            this.layReatorSetMenuItem});
+			this.imeReatorSetMenuItem.Name = "imeReatorSetMenuItem";
+			this.imeReatorSetMenuItem.Size = new System.Drawing.Size(142, 22);
+			this.imeReatorSetMenuItem.Text = "图纸保存设置";
+			this.imeReatorSetMenuItem.Click += new System.EventHandler(this.imeReatorSetMenuItem_Click);
 			// 
-			// toolStripMenuItem30
+			// saveFolderDefaultMenuItem
 			// 
-			this.toolStripMenuItem30.Checked = true;
-			this.toolStripMenuItem30.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.toolStripMenuItem30.Name = "toolStripMenuItem30";
-			this.toolStripMenuItem30.Size = new System.Drawing.Size(118, 22);
-			this.toolStripMenuItem30.Text = "选项默认目录";
+			this.saveFolderDefaultMenuItem.Checked = true;
+			this.saveFolderDefaultMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.saveFolderDefaultMenuItem.Name = "saveFolderDefaultMenuItem";
+			this.saveFolderDefaultMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.saveFolderDefaultMenuItem.Text = "选项默认目录";
 			// 
-			// toolStripMenuItem31
+			// layReatorSetMenuItem
 			// 
-			this.toolStripMenuItem31.Name = "toolStripMenuItem31";
-			this.toolStripMenuItem31.Size = new System.Drawing.Size(118, 22);
-			this.toolStripMenuItem31.Text = "图纸原有目录";
-			this.toolStripMenuItem31.Click += new System.EventHandler(this.toolStripMenuItem31_Click);
+			this.layReatorSetMenuItem.Name = "layReatorSetMenuItem";
+			this.layReatorSetMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.layReatorSetMenuItem.Text = "图纸原有目录";
+			this.layReatorSetMenuItem.Click += new System.EventHandler(this.layReatorSetMenuItem_Click);
 			// 
-			// Tool1
+			// tabStrip
 			// 
-			this.Tool1.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
-			this.Tool1.ContextMenuStrip = this.contextMenuStrip1;
-			this.Tool1.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-			this.Tool1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-			this.Tool1.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
-			this.Tool1.Location = new System.Drawing.Point(0, 25);
-			this.Tool1.MinimumSize = new System.Drawing.Size(0, 25);
-			this.Tool1.Name = "Tool1";
-			this.Tool1.Padding = new System.Windows.Forms.Padding(0);
-			this.Tool1.Size = new System.Drawing.Size(923, 25);
-			this.Tool1.TabIndex = 1;
-			this.Tool1.Text = "Tool1";
-			this.Tool1.Resize += new System.EventHandler(this.Tool1_Resize);
+			this.tabStrip.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
+			this.tabStrip.ContextMenuStrip = this.tabMenu;
+			this.tabStrip.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.tabStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+			this.tabStrip.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
+			this.tabStrip.Location = new System.Drawing.Point(0, 25);
+			this.tabStrip.MinimumSize = new System.Drawing.Size(0, 25);
+			this.tabStrip.Name = "tabStrip";
+			this.tabStrip.Padding = new System.Windows.Forms.Padding(0);
+			this.tabStrip.Size = new System.Drawing.Size(923, 25);
+			this.tabStrip.TabIndex = 1;
+			this.tabStrip.Text = "Tool1";
+			this.tabStrip.Resize += new System.EventHandler(this.tabStrip_Resize);
 			// 
-			// contextMenuStrip1
+			// tabMenu
 			// 
-			this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem24,
-            this.toolStripMenuItem32,
-            this.toolStripMenuItem21,
-            this.toolStripMenuItem25,
+			this.tabMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.closeMenuItem,
+            this.openFolderMenuItem,
+            this.newMenuItem,
+            this.openMenuItem,
             this.toolStripSeparator1,
-            this.toolStripMenuItem26,
-            this.toolStripMenuItem11,
+            this.saveMenuItem,
+            this.saveAsMenuItem,
             this.toolStripSeparator2,
-            this.toolStripMenuItem27,
-            this.toolStripMenuItem28,
+            this.saveAndCloseMenuItem,
+            this.closeWithoutSavingMenuItem,
             this.toolStripSeparator4,
-            this.toolStripMenuItem12,
-            this.toolStripMenuItem29,
-            this.toolStripMenuItem13,
-            this.toolStripMenuItem33,
-            this.toolStripMenuItem7});
-			this.contextMenuStrip1.Name = "contextMenuStrip1";
-			this.contextMenuStrip1.Size = new System.Drawing.Size(161, 308);
-			this.contextMenuStrip1.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStrip1_Opening);
+            this.menuBarMenuItem,
+            this.saveAllMenuItem,
+            this.saveAllAndCloseMenuItem,
+            this.closeAllMenuItem,
+            this.quitMenuItem});
+			this.tabMenu.Name = "tabMenu";
+			this.tabMenu.Size = new System.Drawing.Size(161, 308);
+			this.tabMenu.Opening += new System.ComponentModel.CancelEventHandler(this.tabMenu_Opening);
 			// 
-			// toolStripMenuItem24
+			// closeMenuItem
 			// 
-			this.toolStripMenuItem24.Name = "toolStripMenuItem24";
-			this.toolStripMenuItem24.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem24.Text = "关闭图纸(&C)";
-			this.toolStripMenuItem24.Click += new System.EventHandler(this.toolStripMenuItem24_Click);
+			this.closeMenuItem.Name = "closeMenuItem";
+			this.closeMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.closeMenuItem.Text = "关闭图纸(&C)";
+			this.closeMenuItem.Click += new System.EventHandler(this.closeMenuItem_Click);
 			// 
-			// toolStripMenuItem32
+			// openFolderMenuItem
 			// 
-			this.toolStripMenuItem32.Name = "toolStripMenuItem32";
-			this.toolStripMenuItem32.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem32.Text = "打开图纸目录";
-			this.toolStripMenuItem32.Click += new System.EventHandler(this.toolStripMenuItem32_Click);
+			this.openFolderMenuItem.Name = "openFolderMenuItem";
+			this.openFolderMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.openFolderMenuItem.Text = "打开图纸目录";
+			this.openFolderMenuItem.Click += new System.EventHandler(this.openFolderMenuItem_Click);
 			// 
-			// toolStripMenuItem21
+			// newMenuItem
 			// 
-			this.toolStripMenuItem21.Name = "toolStripMenuItem21";
-			this.toolStripMenuItem21.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem21.Text = "新建图纸(&N)";
-			this.toolStripMenuItem21.Click += new System.EventHandler(this.toolStripMenuItem21_Click);
+			this.newMenuItem.Name = "newMenuItem";
+			this.newMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.newMenuItem.Text = "新建图纸(&N)";
+			this.newMenuItem.Click += new System.EventHandler(this.newMenuItem_Click);
 			// 
-			// toolStripMenuItem25
+			// openMenuItem
 			// 
-			this.toolStripMenuItem25.Name = "toolStripMenuItem25";
-			this.toolStripMenuItem25.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem25.Text = "打开图纸目录...";
-			this.toolStripMenuItem25.Click += new System.EventHandler(this.toolStripMenuItem25_Click);
+			this.openMenuItem.Name = "openMenuItem";
+			this.openMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.openMenuItem.Text = "打开图纸目录...";
+			this.openMenuItem.Click += new System.EventHandler(this.openMenuItem_Click);
 			// 
 			// toolStripSeparator1
 			// 
 			this.toolStripSeparator1.Name = "toolStripSeparator1";
 			this.toolStripSeparator1.Size = new System.Drawing.Size(157, 6);
 			// 
-			// toolStripMenuItem26
+			// saveMenuItem
 			// 
-			this.toolStripMenuItem26.Name = "toolStripMenuItem26";
-			this.toolStripMenuItem26.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem26.Text = "保存当前图纸(&S)";
-			this.toolStripMenuItem26.Click += new System.EventHandler(this.toolStripMenuItem26_Click);
+			this.saveMenuItem.Name = "saveMenuItem";
+			this.saveMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.saveMenuItem.Text = "保存当前图纸(&S)";
+			this.saveMenuItem.Click += new System.EventHandler(this.saveMenuItem_Click);
 			// 
-			// toolStripMenuItem11
+			// saveAsMenuItem
 			// 
-			this.toolStripMenuItem11.Name = "toolStripMenuItem11";
-			this.toolStripMenuItem11.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem11.Text = "另存为...(&Q)";
-			this.toolStripMenuItem11.Click += new System.EventHandler(this.toolStripMenuItem11_Click);
+			this.saveAsMenuItem.Name = "saveAsMenuItem";
+			this.saveAsMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.saveAsMenuItem.Text = "另存为...(&Q)";
+			this.saveAsMenuItem.Click += new System.EventHandler(this.saveAsMenuItem_Click);
 			// 
 			// toolStripSeparator2
 			// 
 			this.toolStripSeparator2.Name = "toolStripSeparator2";
 			this.toolStripSeparator2.Size = new System.Drawing.Size(157, 6);
 			// 
-			// toolStripMenuItem27
+			// saveAndCloseMenuItem
 			// 
-			this.toolStripMenuItem27.Name = "toolStripMenuItem27";
-			this.toolStripMenuItem27.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem27.Text = "保存并关闭";
-			this.toolStripMenuItem27.Click += new System.EventHandler(this.toolStripMenuItem27_Click);
+			this.saveAndCloseMenuItem.Name = "saveAndCloseMenuItem";
+			this.saveAndCloseMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.saveAndCloseMenuItem.Text = "保存并关闭";
+			this.saveAndCloseMenuItem.Click += new System.EventHandler(this.saveAndCloseMenuItem_Click);
 			// 
-			// toolStripMenuItem28
+			// closeWithoutSavingMenuItem
 			// 
-			this.toolStripMenuItem28.Name = "toolStripMenuItem28";
-			this.toolStripMenuItem28.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem28.Text = "关闭不保存";
-			this.toolStripMenuItem28.Click += new System.EventHandler(this.toolStripMenuItem28_Click);
+			this.closeWithoutSavingMenuItem.Name = "closeWithoutSavingMenuItem";
+			this.closeWithoutSavingMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.closeWithoutSavingMenuItem.Text = "关闭不保存";
+			this.closeWithoutSavingMenuItem.Click += new System.EventHandler(this.closeWithoutSavingMenuItem_Click);
 			// 
 			// toolStripSeparator4
 			// 
 			this.toolStripSeparator4.Name = "toolStripSeparator4";
 			this.toolStripSeparator4.Size = new System.Drawing.Size(157, 6);
 			// 
-			// toolStripMenuItem12
+			// menuBarMenuItem
 			// 
-			this.toolStripMenuItem12.Name = "toolStripMenuItem12";
-			this.toolStripMenuItem12.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem12.Text = "菜单栏在此打开/关闭(&D)";
-			this.toolStripMenuItem12.Click += new System.EventHandler(this.toolStripMenuItem12_Click);
+			this.menuBarMenuItem.Name = "menuBarMenuItem";
+			this.menuBarMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.menuBarMenuItem.Text = "菜单栏在此打开/关闭(&D)";
+			this.menuBarMenuItem.Click += new System.EventHandler(this.menuBarMenuItem_Click);
 			// 
-			// toolStripMenuItem29
+			// saveAllMenuItem
 			// 
-			this.toolStripMenuItem29.Name = "toolStripMenuItem29";
-			this.toolStripMenuItem29.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem29.Text = "全部保存";
-			this.toolStripMenuItem29.Click += new System.EventHandler(this.toolStripMenuItem29_Click);
+			this.saveAllMenuItem.Name = "saveAllMenuItem";
+			this.saveAllMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.saveAllMenuItem.Text = "全部保存";
+			this.saveAllMenuItem.Click += new System.EventHandler(this.saveAllMenuItem_Click);
 			// 
-			// toolStripMenuItem13
+			// saveAllAndCloseMenuItem
 			// 
-			this.toolStripMenuItem13.Name = "toolStripMenuItem13";
-			this.toolStripMenuItem13.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem13.Text = "全部保存并关闭";
-			this.toolStripMenuItem13.Click += new System.EventHandler(this.toolStripMenuItem13_Click);
+			this.saveAllAndCloseMenuItem.Name = "saveAllAndCloseMenuItem";
+			this.saveAllAndCloseMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.saveAllAndCloseMenuItem.Text = "全部保存并关闭";
+			this.saveAllAndCloseMenuItem.Click += new System.EventHandler(this.saveAllAndCloseMenuItem_Click);
 			// 
-			// toolStripMenuItem33
+			// closeAllMenuItem
 			// 
-			this.toolStripMenuItem33.Name = "toolStripMenuItem33";
-			this.toolStripMenuItem33.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem33.Text = "全部关闭";
-			this.toolStripMenuItem33.Click += new System.EventHandler(this.toolStripMenuItem33_Click);
+			this.closeAllMenuItem.Name = "closeAllMenuItem";
+			this.closeAllMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.closeAllMenuItem.Text = "全部关闭";
+			this.closeAllMenuItem.Click += new System.EventHandler(this.closeAllMenuItem_Click);
 			// 
-			// toolStripMenuItem7
+			// quitMenuItem
 			// 
-			this.toolStripMenuItem7.Name = "toolStripMenuItem7";
-			this.toolStripMenuItem7.Size = new System.Drawing.Size(160, 22);
-			this.toolStripMenuItem7.Text = "全部保存并退出AutoCAD";
-			this.toolStripMenuItem7.Click += new System.EventHandler(this.toolStripMenuItem7_Click);
+			this.quitMenuItem.Name = "quitMenuItem";
+			this.quitMenuItem.Size = new System.Drawing.Size(160, 22);
+			this.quitMenuItem.Text = "全部保存并退出AutoCAD";
+			this.quitMenuItem.Click += new System.EventHandler(this.quitMenuItem_Click);
 			// 
-			// timer1
+			// locationTimer
 			// 
-			this.timer1.Interval = 300000;
-			this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+			this.locationTimer.Interval = 300000;
+			this.locationTimer.Tick += new System.EventHandler(this.locationTimer_Tick);
 			// 
 			// timer2
 			// 
@@ -589,8 +589,8 @@ namespace CalsaTra
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(923, 210);
-			this.Controls.Add(this.Tool1);
-			this.Controls.Add(this.Tool2);
+			this.Controls.Add(this.tabStrip);
+			this.Controls.Add(this.toolStrip);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 			this.Name = "BelrevelBar";
 			this.ShowInTaskbar = false;
@@ -598,9 +598,9 @@ namespace CalsaTra
 			this.Text = "BelrevelBar";
 			this.Activated += new System.EventHandler(this.BelrevelBar_Activated);
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.BelrevelBar_FormClosing);
-			this.Tool2.ResumeLayout(false);
-			this.Tool2.PerformLayout();
-			this.contextMenuStrip1.ResumeLayout(false);
+			this.toolStrip.ResumeLayout(false);
+			this.toolStrip.PerformLayout();
+			this.tabMenu.ResumeLayout(false);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 
@@ -626,15 +626,15 @@ namespace CalsaTra
 				this.BackColor = System.Drawing.Color.FromArgb(236, 233, 216);
 			}
 
-			this.Tool2.BackColor   = System.Drawing.Color.FromArgb( 57, 121, 185);
-			this.Tool2.ForeColor   = System.Drawing.Color.FromArgb(  0,  32,  96);
+			this.toolStrip.BackColor   = System.Drawing.Color.FromArgb( 57, 121, 185);
+			this.toolStrip.ForeColor   = System.Drawing.Color.FromArgb(  0,  32,  96);
 
-			this.Tool1.BackColor   = System.Drawing.Color.FromArgb( 98, 160, 190);
-			this.Tool1.ForeColor   = System.Drawing.Color.FromArgb(  0,  32,  96);
+			this.tabStrip.BackColor   = System.Drawing.Color.FromArgb( 98, 160, 190);
+			this.tabStrip.ForeColor   = System.Drawing.Color.FromArgb(  0,  32,  96);
 
 			// Fold state is read from the ini file and defaults to unfolded.
 			SessionState.BarUnfolded = SessionState.IniSettings.ReadBool("Tool","BarUnfold",true);
-			AddToolStripButton();
+			AddDrawingTabs();
 
 			// Width matches the parent window's client area. Height is one strip when folded and
 			// two when unfolded.
@@ -644,47 +644,47 @@ namespace CalsaTra
 
 			if(SessionState.BarUnfolded == true)
 			{
-				this.Height                 = this.Tool2.Height + this.Tool1.Height;
-				this.toolStripMenuItem1.Text = "◀";
-				this.toolStripMenuItem1.ToolTipText
+				this.Height                 = this.toolStrip.Height + this.tabStrip.Height;
+				this.foldButton.Text = "◀";
+				this.foldButton.ToolTipText
 							                = "缩闭图纸标签栏";
 			}
 			else
 			{
-				this.Height                 = this.Tool2.Height;
-				this.toolStripMenuItem1.Text = ">>";
-				this.toolStripMenuItem1.ToolTipText
+				this.Height                 = this.toolStrip.Height;
+				this.foldButton.Text = ">>";
+				this.foldButton.ToolTipText
 							                = "伸开图纸标签栏";
 			}
 
 			string[] ProductVersionNumber = this.ProductVersion.Split(new char[] {'.'});
-			toolStripMenuItem2.Text = "插入块(&I)... " + ProductVersionNumber[0] + ".."
+			versionMenuItem.Text = "插入块(&I)... " + ProductVersionNumber[0] + ".."
 				                     + ProductVersionNumber[1] + " Build" + ProductVersionNumber[2]
 									 + ProductVersionNumber[3].PadLeft(4,'0');
 
 			// The location lookup runs on its own thread so the network request does not hold up
-			// construction. timer1 repeats it every 300000 ms, that is 5 minutes.
-			Thread thread = new Thread(new ThreadStart(Ad));
+			// construction. locationTimer repeats it every 300000 ms, that is 5 minutes.
+			Thread thread = new Thread(LookUpLocation);
 			thread.Start();
-			timer1.Enabled = true;
+			locationTimer.Enabled = true;
 
-			if(this.splitButton1.Text.Contains("C#") == true)
+			if(this.linksSplitButton.Text.Contains("C#") == true)
 			{
 				SessionState.IsDirty = true;
 			}
 		}
 
 		/// <summary>
-		/// Fills label1 with a location text. Any failure, network or parsing, is swallowed and the
+		/// Fills locationLabel with a location text. Any failure, network or parsing, is swallowed and the
 		/// label keeps its previous text.
 		/// </summary>
-		private void Ad()
+		private void LookUpLocation()
 		{
 			try
 			{
-				object[]       s = new object[] {"0"};
+				object[]    args = new object[] {"0"};
 				
-				IntPtr        iP = AcadNativeMethods.InvokeBelrevelData(new StringBuilder("/#@#/"),ref s,s.Length);
+				IntPtr        iP = AcadNativeMethods.InvokeBelrevelData(new StringBuilder("/#@#/"),ref args,args.Length);
 				String     s_ByIp = Marshal.PtrToStringUni(iP);
 
 				WebRequest wReq  = WebRequest.Create("http://tech.napion.com/history/ip/?action=query&ip=" + s_ByIp);
@@ -696,7 +696,7 @@ namespace CalsaTra
 					String   Address = sR.ReadToEnd().Replace("纯真IP库数据: ","").Split(new char[]{'#'})[0];
 
 					// The label belongs to the form's thread, not to this one.
-					this.BeginInvoke(new MethodInvoker(delegate { label1.Text = Address; }));
+					this.BeginInvoke(new MethodInvoker(delegate { locationLabel.Text = Address; }));
 				}
 			}
 			catch
@@ -704,11 +704,11 @@ namespace CalsaTra
 			}
 		}
 
-		private void timer1_Tick(object sender, System.EventArgs e)
+		private void locationTimer_Tick(object sender, System.EventArgs e)
 		{
 			// As in the constructor, the lookup runs on its own thread so the host does not wait
 			// on the network.
-			new Thread(new ThreadStart(Ad)).Start();
+			new Thread(LookUpLocation).Start();
 		}
 
 		/// <summary>
@@ -716,10 +716,10 @@ namespace CalsaTra
 		/// are judged by width rather than by character count. Text of 32 bytes or fewer comes back
 		/// unchanged.
 		/// </summary>
-		private string HzChar(string i)
+		private string ShortenTabText(string text)
 		{
-			int        Length = System.Text.Encoding.Default.GetBytes(i).Length;
-			string    NewText = i;
+			int        Length = System.Text.Encoding.Default.GetBytes(text).Length;
+			string    NewText = text;
 
 			if(Length > 32)
 			{
@@ -728,9 +728,9 @@ namespace CalsaTra
 				// this stops at a tail of 25, giving 4 + 3 + 25 = 32. If no tail reaches 32 or 33,
 				// the last candidate tried is returned: a 40-character ASCII name ends at a tail
 				// of 20, 27 characters in all.
-				for(int c=11; c<=i.Length/2; c++)
+				for(int c=11; c<=text.Length/2; c++)
 				{
-					NewText = i.Substring(0,4) + "..." + i.Substring(i.Length-c);
+					NewText = text.Substring(0,4) + "..." + text.Substring(text.Length-c);
 					if(System.Text.Encoding.Default.GetBytes(NewText).Length == 32)
 					{
 						break;
@@ -741,7 +741,7 @@ namespace CalsaTra
 						// Dropping one dot brings it back to 32.
 						if(System.Text.Encoding.Default.GetBytes(NewText).Length == 33)
 						{
-							NewText = i.Substring(0,4) + ".." + i.Substring(i.Length-c);
+							NewText = text.Substring(0,4) + ".." + text.Substring(text.Length-c);
 							break;
 						}
 					}
@@ -750,7 +750,7 @@ namespace CalsaTra
 			return NewText;
 		}
 
-		private void AddToolStripButton()
+		private void AddDrawingTabs()
 		{
 			// Creates one tab per document already open. Later documents arrive through
 			// DocumentCreated, and activation recolours the tabs through DocumentActivated.
@@ -761,9 +761,9 @@ namespace CalsaTra
 				DwgButton.DisplayStyle    = ToolStripItemDisplayStyle.Text;
 				DwgButton.Margin          = new Padding(0,2,0,1);
 				DwgButton.Padding         = new Padding(0,3,0,3);
-				DwgButton.Text            = HzChar(Path.GetFileNameWithoutExtension(doc.Name));
+				DwgButton.Text            = ShortenTabText(Path.GetFileNameWithoutExtension(doc.Name));
 				DwgButton.ToolTipText     = doc.Name;
-				Tool1.Items.Add(DwgButton);
+				tabStrip.Items.Add(DwgButton);
 				DwgButton.Click          += new EventHandler(this.DwgButton_Click);
 				DwgButton.Paint          += new PaintEventHandler(this.DwgButton_Paint);
 				DwgList.Add(doc);
@@ -776,7 +776,7 @@ namespace CalsaTra
 				}
 			    doc.Database.SaveComplete+= new DatabaseIOEventHandler(this.SaveComplete);
 			}
-			_Documents.DocumentToBeDestroyed+= new DocumentCollectionEventHandler(this.DocManager_BeginClose);
+			_Documents.DocumentToBeDestroyed+= new DocumentCollectionEventHandler(this.DocManager_DocumentToBeDestroyed);
 			_Documents.DocumentCreated  += new DocumentCollectionEventHandler(this.DwgButton_Create);
 			_Documents.DocumentActivated+= new DocumentCollectionEventHandler(this.DwgButton_Activated);
 		}
@@ -801,8 +801,8 @@ namespace CalsaTra
 		private void DwgButton_Click(object sender, EventArgs e)
 		{
 			ToolStripButton tsb = (ToolStripButton)sender;
-			// The tab's position in Tool1 doubles as its index into DwgList.
-			int     ItemIndex   = Tool1.Items.IndexOf(tsb);
+			// The tab's position in tabStrip doubles as its index into DwgList.
+			int     ItemIndex   = tabStrip.Items.IndexOf(tsb);
 
 			if(((Document)DwgList[ItemIndex]).IsActive == false)
 			{
@@ -830,8 +830,8 @@ namespace CalsaTra
 			{
 				return;
 			}
-			Tool1.Items[ItemIndex].Text      = HzChar(Path.GetFileNameWithoutExtension(_Document.Name));
-			Tool1.Items[ItemIndex].ToolTipText
+			tabStrip.Items[ItemIndex].Text      = ShortenTabText(Path.GetFileNameWithoutExtension(_Document.Name));
+			tabStrip.Items[ItemIndex].ToolTipText
 				                             = _Document.Name;
 		}
 
@@ -839,9 +839,8 @@ namespace CalsaTra
 		/// Runs when a document is really going away, so a close that the user cancels at the
 		/// question whether to save leaves its tab in place.
 		/// </summary>
-		private void DocManager_BeginClose(object sender, DocumentCollectionEventArgs e)
+		private void DocManager_DocumentToBeDestroyed(object sender, DocumentCollectionEventArgs e)
 		{
-			DocumentCollection _Documents = Application.DocumentManager;
 			Document _Document = e.Document;
 			int ItemIndex = DwgList.IndexOf(_Document);
 
@@ -852,7 +851,7 @@ namespace CalsaTra
 			// Both lists drop the same index to stay in step. The save handler is then detached
 			// so the closing document no longer calls back.
 			DwgList.RemoveAt(ItemIndex);
-			Tool1.Items.RemoveAt(ItemIndex);
+			tabStrip.Items.RemoveAt(ItemIndex);
 			_Document.Database.SaveComplete      -= new Autodesk.AutoCAD.DatabaseServices.DatabaseIOEventHandler(this.SaveComplete);
 		}
 
@@ -866,10 +865,10 @@ namespace CalsaTra
 			DwgButton.DisplayStyle   = ToolStripItemDisplayStyle.Text;
 			DwgButton.Margin         = new Padding(0,2,0,1);
 			DwgButton.Padding        = new Padding(0,3,0,3);
-			DwgButton.Text           = HzChar(Path.GetFileNameWithoutExtension(doc.Name));
+			DwgButton.Text           = ShortenTabText(Path.GetFileNameWithoutExtension(doc.Name));
 			DwgButton.ToolTipText    = doc.Name;
 			DwgButton.BackColor      = System.Drawing.Color.FromArgb(194, 224, 255);
-			Tool1.Items.Add(DwgButton);
+			tabStrip.Items.Add(DwgButton);
 			DwgButton.Click         += new EventHandler(this.DwgButton_Click);
 			DwgButton.Paint         += new PaintEventHandler(this.DwgButton_Paint);
 			doc.Database.SaveComplete+= new DatabaseIOEventHandler(this.SaveComplete);
@@ -888,11 +887,11 @@ namespace CalsaTra
 				return;
 			}
 
-			// Inactive tabs take Tool1's own background so only the active one stands out. This
-			// foreach cast also relies on Tool1 holding only ToolStripButtons.
-			foreach(ToolStripButton DwgButton in Tool1.Items)
+			// Inactive tabs take tabStrip's own background so only the active one stands out. This
+			// foreach cast also relies on tabStrip holding only ToolStripButtons.
+			foreach(ToolStripButton DwgButton in tabStrip.Items)
 			{
-				if(DwgButton == Tool1.Items[ItemIndex])
+				if(DwgButton == tabStrip.Items[ItemIndex])
 				{
 					DwgButton.BackColor = System.Drawing.Color.FromArgb(194, 224, 255);
 				}
@@ -904,30 +903,30 @@ namespace CalsaTra
 		}
 
 		/// <summary>
-		/// Tool1 uses flow layout, so many tabs wrap onto extra rows and the strip grows. The form
-		/// height follows it when unfolded and stays at Tool2's height when folded.
+		/// tabStrip uses flow layout, so many tabs wrap onto extra rows and the strip grows. The form
+		/// height follows it when unfolded and stays at toolStrip's height when folded.
 		/// </summary>
-		private void Tool1_Resize(object sender, System.EventArgs e)
+		private void tabStrip_Resize(object sender, System.EventArgs e)
 		{
 			if(SessionState.BarUnfolded == false)
 			{
-				this.Height = this.Tool2.Height;
+				this.Height = this.toolStrip.Height;
 			}
 			else
 			{
-				this.Height = this.Tool2.Height + this.Tool1.Height;
+				this.Height = this.toolStrip.Height + this.tabStrip.Height;
 			}
 		}
 
-		private void toolStripMenuItem1_Click(object sender, System.EventArgs e)
+		private void foldButton_Click(object sender, System.EventArgs e)
 		{
 			// The arrow text is the fold state itself. The constructor and this method must use
 			// the same literal "◀", and any other text counts as folded.
-			if(this.toolStripMenuItem1.Text == "◀")
+			if(this.foldButton.Text == "◀")
 			{
-				this.Height                 = this.Tool2.Height;
-				this.toolStripMenuItem1.Text = ">>";
-				this.toolStripMenuItem1.ToolTipText
+				this.Height                 = this.toolStrip.Height;
+				this.foldButton.Text = ">>";
+				this.foldButton.ToolTipText
 					                        = "伸开图纸标签栏";
 				// Stored in the ini file so the next session starts in the same state.
 				SessionState.IniSettings.WriteBool("Tool","BarUnfold",false);
@@ -936,9 +935,9 @@ namespace CalsaTra
 			}
 			else
 			{
-				this.Height                 = this.Tool2.Height + this.Tool1.Height;
-				this.toolStripMenuItem1.Text = "◀";
-				this.toolStripMenuItem1.ToolTipText
+				this.Height                 = this.toolStrip.Height + this.tabStrip.Height;
+				this.foldButton.Text = "◀";
+				this.foldButton.ToolTipText
 					                        = "缩闭图纸标签栏";
 				SessionState.IniSettings.WriteBool("Tool","BarUnfold",true);
 				SessionState.BarUnfolded      = true;
@@ -955,7 +954,7 @@ namespace CalsaTra
 			NativeApi.ControlFlags.SetFocus(Application.MainWindow.Handle);
 		}
 
-		private void toolStripMenuItem3_Click(object sender, System.EventArgs e)
+		private void exBarButton_Click(object sender, System.EventArgs e)
 		{
 			Document doc = Application.DocumentManager.MdiActiveDocument;
 			if(doc !=null)
@@ -966,7 +965,7 @@ namespace CalsaTra
 		
 		/// <summary>
 		/// The document manager and its documents outlive this form, so every handler added in
-		/// AddToolStripButton and DwgButton_Create is removed here.
+		/// AddDrawingTabs and DwgButton_Create is removed here.
 		/// </summary>
 		private void BelrevelBar_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
@@ -975,12 +974,12 @@ namespace CalsaTra
 			{
 			    doc.Database.SaveComplete-= new DatabaseIOEventHandler(this.SaveComplete);
 			}
-			_Documents.DocumentToBeDestroyed-= new DocumentCollectionEventHandler(this.DocManager_BeginClose);
+			_Documents.DocumentToBeDestroyed-= new DocumentCollectionEventHandler(this.DocManager_DocumentToBeDestroyed);
 			_Documents.DocumentCreated  -= new DocumentCollectionEventHandler(this.DwgButton_Create);
 			_Documents.DocumentActivated-= new DocumentCollectionEventHandler(this.DwgButton_Activated);
 		}
 		
-		private void toolStripMenuItem5_Click(object sender, System.EventArgs e)
+		private void exCadPropButton_Click(object sender, System.EventArgs e)
 		{
 			Document doc = Application.DocumentManager.MdiActiveDocument;
 			if(doc !=null)
@@ -989,88 +988,87 @@ namespace CalsaTra
 			}
 		}
 		
-		private void contextMenuStrip1_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+		private void tabMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			// The mouse pointer, converted to Tool1 coordinates, marks where the right click
+			// The mouse pointer, converted to tabStrip coordinates, marks where the right click
 			// happened, and the item there is the tab the menu refers to; the menu itself may open
-			// elsewhere, shifted near a screen edge. The cast holds only because Tool1 contains
+			// elsewhere, shifted near a screen edge. The cast holds only because tabStrip contains
 			// nothing but ToolStripButtons.
-			ToolStripButton curButton = (ToolStripButton)Tool1.GetItemAt(Tool1.PointToClient(Cursor.Position));
+			ToolStripButton curButton = (ToolStripButton)tabStrip.GetItemAt(tabStrip.PointToClient(Cursor.Position));
 			MenuButton = curButton;
 
 			// On empty strip area only commands that need no particular drawing are shown. With no
 			// tabs at all, only new, open and quit remain.
 			if(curButton == null)
 			{
-				if(Tool1.Items.Count > 0)
+				if(tabStrip.Items.Count > 0)
 				{
-					toolStripMenuItem24.Visible = false;
-					toolStripMenuItem32.Visible = false;
-					toolStripMenuItem21.Visible = true;
-					toolStripMenuItem25.Visible = true;
+					closeMenuItem.Visible = false;
+					openFolderMenuItem.Visible = false;
+					newMenuItem.Visible = true;
+					openMenuItem.Visible = true;
 					toolStripSeparator1.Visible = true;
-					toolStripMenuItem26.Visible = false;
-					toolStripMenuItem11.Visible = false;
+					saveMenuItem.Visible = false;
+					saveAsMenuItem.Visible = false;
 					toolStripSeparator2.Visible = false;
-					toolStripMenuItem27.Visible = false;
-					toolStripMenuItem28.Visible = false;
+					saveAndCloseMenuItem.Visible = false;
+					closeWithoutSavingMenuItem.Visible = false;
 					toolStripSeparator4.Visible = false;
-					toolStripMenuItem12.Visible = true;
-					toolStripMenuItem29.Visible = true;
-					toolStripMenuItem13.Visible = true;
-					toolStripMenuItem33.Visible = true;
-					toolStripMenuItem7.Visible  = true;
+					menuBarMenuItem.Visible = true;
+					saveAllMenuItem.Visible = true;
+					saveAllAndCloseMenuItem.Visible = true;
+					closeAllMenuItem.Visible = true;
+					quitMenuItem.Visible  = true;
 				}
 				else
 				{
-					toolStripMenuItem24.Visible = false;
-					toolStripMenuItem32.Visible = false;
-					toolStripMenuItem21.Visible = true;
-					toolStripMenuItem25.Visible = true;
+					closeMenuItem.Visible = false;
+					openFolderMenuItem.Visible = false;
+					newMenuItem.Visible = true;
+					openMenuItem.Visible = true;
 					toolStripSeparator1.Visible = true;
-					toolStripMenuItem26.Visible = false;
-					toolStripMenuItem11.Visible = false;
+					saveMenuItem.Visible = false;
+					saveAsMenuItem.Visible = false;
 					toolStripSeparator2.Visible = false;
-					toolStripMenuItem27.Visible = false;
-					toolStripMenuItem28.Visible = false;
+					saveAndCloseMenuItem.Visible = false;
+					closeWithoutSavingMenuItem.Visible = false;
 					toolStripSeparator4.Visible = false;
-					toolStripMenuItem12.Visible = false;
-					toolStripMenuItem29.Visible = false;
-					toolStripMenuItem13.Visible = false;
-					toolStripMenuItem33.Visible = false;
-					toolStripMenuItem7.Visible  = true;
+					menuBarMenuItem.Visible = false;
+					saveAllMenuItem.Visible = false;
+					saveAllAndCloseMenuItem.Visible = false;
+					closeAllMenuItem.Visible = false;
+					quitMenuItem.Visible  = true;
 				}
 			}
 			else
 			{
-					toolStripMenuItem24.Visible = true;
-					toolStripMenuItem32.Visible = true;
-					toolStripMenuItem21.Visible = true;
-					toolStripMenuItem25.Visible = true;
+					closeMenuItem.Visible = true;
+					openFolderMenuItem.Visible = true;
+					newMenuItem.Visible = true;
+					openMenuItem.Visible = true;
 					toolStripSeparator1.Visible = true;
-					toolStripMenuItem26.Visible = true;
-					toolStripMenuItem11.Visible = true;
+					saveMenuItem.Visible = true;
+					saveAsMenuItem.Visible = true;
 					toolStripSeparator2.Visible = true;
-					toolStripMenuItem27.Visible = true;
-					toolStripMenuItem28.Visible = true;
+					saveAndCloseMenuItem.Visible = true;
+					closeWithoutSavingMenuItem.Visible = true;
 					toolStripSeparator4.Visible = true;
-					toolStripMenuItem12.Visible = true;
-					toolStripMenuItem29.Visible = true;
-					toolStripMenuItem13.Visible = true;
-					toolStripMenuItem33.Visible = true;
-					toolStripMenuItem7.Visible  = true;
+					menuBarMenuItem.Visible = true;
+					saveAllMenuItem.Visible = true;
+					saveAllAndCloseMenuItem.Visible = true;
+					closeAllMenuItem.Visible = true;
+					quitMenuItem.Visible  = true;
 			}
 		}
 		
-		private void toolStripMenuItem24_Click(object sender, System.EventArgs e)
+		private void closeMenuItem_Click(object sender, System.EventArgs e)
 		{
-			// The tab the menu was opened on is the one kept by contextMenuStrip1_Opening. That
+			// The tab the menu was opened on is the one kept by tabMenu_Opening. That
 			// tab's drawing is made active first because the posted command works on the active
 			// document.
-			ToolStripButton curButton = MenuButton;
-			if(curButton != null)
+			if(MenuButton != null)
 			{
-				int tItemIndex         = Tool1.Items.IndexOf(curButton);
+				int tItemIndex         = tabStrip.Items.IndexOf(MenuButton);
 				if(((Document)DwgList[tItemIndex]).IsActive == false)
 				{
 					Application.DocumentManager.MdiActiveDocument 
@@ -1080,12 +1078,11 @@ namespace CalsaTra
 			}
 		}
 		
-		private void toolStripMenuItem32_Click(object sender, System.EventArgs e)
+		private void openFolderMenuItem_Click(object sender, System.EventArgs e)
 		{
-			ToolStripButton curButton = MenuButton;
-			if(curButton != null)
+			if(MenuButton != null)
 			{
-				int tItemIndex         = Tool1.Items.IndexOf(curButton);
+				int tItemIndex         = tabStrip.Items.IndexOf(MenuButton);
 				Document doc = (Document)DwgList[tItemIndex];
 				// The folder opens only for drawings that exist on disk. A new, never-saved
 				// drawing does nothing.
@@ -1096,22 +1093,21 @@ namespace CalsaTra
 			}
 		}
 		
-		private void toolStripMenuItem21_Click(object sender, System.EventArgs e)
+		private void newMenuItem_Click(object sender, System.EventArgs e)
 		{
 			Application.DocumentManager.Add("");
 		}
 		
-		private void toolStripMenuItem25_Click(object sender, System.EventArgs e)
+		private void openMenuItem_Click(object sender, System.EventArgs e)
 		{
 			AcadNativeMethods.PostAcadCommand("_OPEN ");
 		}
 		
-		private void toolStripMenuItem26_Click(object sender, System.EventArgs e)
+		private void saveMenuItem_Click(object sender, System.EventArgs e)
 		{
-			ToolStripButton curButton = MenuButton;
-			if(curButton != null)
+			if(MenuButton != null)
 			{
-				int tItemIndex         = Tool1.Items.IndexOf(curButton);
+				int tItemIndex         = tabStrip.Items.IndexOf(MenuButton);
 				if(((Document)DwgList[tItemIndex]).IsActive == false)
 				{
 					Application.DocumentManager.MdiActiveDocument 
@@ -1121,12 +1117,11 @@ namespace CalsaTra
 			}
 		}
 
-		private void toolStripMenuItem11_Click(object sender, System.EventArgs e)
+		private void saveAsMenuItem_Click(object sender, System.EventArgs e)
 		{
-			ToolStripButton curButton = MenuButton;
-			if(curButton != null)
+			if(MenuButton != null)
 			{
-				int tItemIndex         = Tool1.Items.IndexOf(curButton);
+				int tItemIndex         = tabStrip.Items.IndexOf(MenuButton);
 				if(((Document)DwgList[tItemIndex]).IsActive == false)
 				{
 					Application.DocumentManager.MdiActiveDocument 
@@ -1136,12 +1131,11 @@ namespace CalsaTra
 			}
 		}
 		
-		private void toolStripMenuItem27_Click(object sender, System.EventArgs e)
+		private void saveAndCloseMenuItem_Click(object sender, System.EventArgs e)
 		{
-			ToolStripButton curButton = MenuButton;
-			if(curButton != null)
+			if(MenuButton != null)
 			{
-				int tItemIndex         = Tool1.Items.IndexOf(curButton);
+				int tItemIndex         = tabStrip.Items.IndexOf(MenuButton);
 				Document doc = (Document)DwgList[tItemIndex];
 				// A drawing with a file on disk is saved to that same path while closing. One
 				// without a file is made active and closed by the posted CLOSE, which asks whether
@@ -1163,24 +1157,23 @@ namespace CalsaTra
 			}
 		}
 		
-		private void toolStripMenuItem28_Click(object sender, System.EventArgs e)
+		private void closeWithoutSavingMenuItem_Click(object sender, System.EventArgs e)
 		{
-			ToolStripButton curButton = MenuButton;
-			if(curButton != null)
+			if(MenuButton != null)
 			{
-				int tItemIndex         = Tool1.Items.IndexOf(curButton);
+				int tItemIndex         = tabStrip.Items.IndexOf(MenuButton);
 				Document doc = (Document)DwgList[tItemIndex];
 				doc.CloseAndDiscard();
 			}
 		}
 
-		private void toolStripMenuItem12_Click(object sender, System.EventArgs e)
+		private void menuBarMenuItem_Click(object sender, System.EventArgs e)
 		{
 			Application.DocumentManager.MdiActiveDocument.SendStringToExecute("ExCADF ",
 				true,false,false);
 		}
 		
-		private void toolStripMenuItem29_Click(object sender, System.EventArgs e)
+		private void saveAllMenuItem_Click(object sender, System.EventArgs e)
 		{
 			// Each drawing is made active and QSAVE is queued to that drawing itself, since a
 			// posted command would run later on whichever drawing is active then.
@@ -1195,7 +1188,7 @@ namespace CalsaTra
 			}
 		}
 		
-		private void toolStripMenuItem13_Click(object sender, System.EventArgs e)
+		private void saveAllAndCloseMenuItem_Click(object sender, System.EventArgs e)
 		{
 			// Each drawing is made active in turn, because DWGTITLED and the posted command
 			// apply to the active document.
@@ -1219,65 +1212,65 @@ namespace CalsaTra
 			}
 		}
 		
-		private void toolStripMenuItem33_Click(object sender, System.EventArgs e)
+		private void closeAllMenuItem_Click(object sender, System.EventArgs e)
 		{
 			Application.DocumentManager.CloseAll();
 		}
 		
-		private void toolStripMenuItem7_Click(object sender, System.EventArgs e)
+		private void quitMenuItem_Click(object sender, System.EventArgs e)
 		{
 			Application.Quit();
 		}
 		
-		private void toolStripMenuItem16_Click(object sender, System.EventArgs e)
+		private void opCenterMenuItem_Click(object sender, System.EventArgs e)
 		{
 			System.Diagnostics.Process.Start ("http://wenku.baidu.com/view/cc962d66f18583d049645901.html");
 		}
 		
-		private void toolStripMenuItem4_Click(object sender, System.EventArgs e)
+		private void optionsMenuItem_Click(object sender, System.EventArgs e)
 		{
 			System.Diagnostics.Process.Start ("http://space.example/user/infocenter");
 		}
 		
-		private void toolStripMenuItem8_Click(object sender, System.EventArgs e)
+		private void shortcutsMenuItem_Click(object sender, System.EventArgs e)
 		{
 			System.Diagnostics.Process.Start ("http://blog.example/cad-toolbar/shortcuts");
 		}
 		
-		private void toolStripMenuItem9_Click(object sender, System.EventArgs e)
+		private void manualMenuItem_Click(object sender, System.EventArgs e)
 		{
 			System.Diagnostics.Process.Start ("https://wiki.example/cad-toolbar/guide");
 		}
 		
-		private void toolStripMenuItem10_Click(object sender, System.EventArgs e)
+		private void helpSiteMenuItem_Click(object sender, System.EventArgs e)
 		{
 			System.Diagnostics.Process.Start ("http://help.example/cad-toolbar");
 		}
 		
-		private void splitButton1_ButtonClick(object sender, EventArgs e)
+		private void linksSplitButton_ButtonClick(object sender, EventArgs e)
 		{
 			// The main part of this split button only opens its drop-down.
-			splitButton1.ShowDropDown();
+			linksSplitButton.ShowDropDown();
 		}
 		
-		private void splitButton2_ButtonClick(object sender, EventArgs e)
+		private void editorSplitButton_ButtonClick(object sender, EventArgs e)
 		{
 			// The main button repeats whichever tool was last picked from the drop-down, found by
 			// its tooltip. These literals must match the ones set in the item handlers exactly, or
 			// the click does nothing.
-			if(splitButton2.ToolTipText == "文本增强编辑器")
+			if(editorSplitButton.ToolTipText == "文本增强编辑器")
 			{
 				ViewModeService.TextEditor();
 			}
 			else
 			{
-				if(splitButton2.ToolTipText == "图块编辑器")
+				if(editorSplitButton.ToolTipText == "图块编辑器")
 				{
 					ViewModeService.BlockEditor();
 				}
 				else
 				{
-					if(splitButton2.ToolTipText == "揽天监视器")
+					if(editorSplitButton.ToolTipText == "揽天监视器")
 					{
 						ViewModeService.LanTian();
 					}
@@ -1285,22 +1278,22 @@ namespace CalsaTra
 			}
 		}
 		
-		private void splitButton3_ButtonClick(object sender, EventArgs e)
+		private void blockToolsSplitButton_ButtonClick(object sender, EventArgs e)
 		{
-			// Uses the same tooltip scheme as splitButton2.
-			if(splitButton3.ToolTipText == "译码&分割")
+			// Uses the same tooltip scheme as editorSplitButton.
+			if(blockToolsSplitButton.ToolTipText == "译码&分割")
 			{
 				ViewModeService.TransBlock();
 			}
 			else
 			{
-				if(splitButton3.ToolTipText == "万全模具")
+				if(blockToolsSplitButton.ToolTipText == "万全模具")
 				{
 					ViewModeService.MoldBlock();
 				}
 				else
 				{
-					if(splitButton3.ToolTipText == "仕组等分")
+					if(blockToolsSplitButton.ToolTipText == "仕组等分")
 					{
 						ViewModeService.DivideBlock();
 					}
@@ -1308,49 +1301,49 @@ namespace CalsaTra
 			}
 		}
 		
-		private void toolStripMenuItem15_Click(object sender, EventArgs e)
+		private void textEditorMenuItem_Click(object sender, EventArgs e)
 		{
 			// Picking an item also makes it the split button's default by swapping in its image
 			// and tooltip.
-			this.splitButton2.Image               = global::CalsaTra.Properties.Resources.GetFourthBitmap();
-			this.splitButton2.ToolTipText         = "文本增强编辑器";
+			this.editorSplitButton.Image               = global::CalsaTra.Properties.Resources.GetTextEditorBitmap();
+			this.editorSplitButton.ToolTipText         = "文本增强编辑器";
 			ViewModeService.TextEditor();
 		}
 		
-		private void ExCADProp_Click(object sender, EventArgs e)
+		private void blockEditorMenuItem_Click(object sender, EventArgs e)
 		{
-			this.splitButton2.Image               = global::CalsaTra.Properties.Resources.GetSixthBitmap();
-			this.splitButton2.ToolTipText         = "图块编辑器";
+			this.editorSplitButton.Image               = global::CalsaTra.Properties.Resources.GetBlockEditorBitmap();
+			this.editorSplitButton.ToolTipText         = "图块编辑器";
 			ViewModeService.BlockEditor();
 		}
 
-		private void toolStripMenuItem17_Click(object sender, EventArgs e)
+		private void lanTianMenuItem_Click(object sender, EventArgs e)
 		{
-			this.splitButton2.Image               = global::CalsaTra.Properties.Resources.GetFifthBitmap();
-			this.splitButton2.ToolTipText         = "揽天监视器";
+			this.editorSplitButton.Image               = global::CalsaTra.Properties.Resources.GetLanTianBitmap();
+			this.editorSplitButton.ToolTipText         = "揽天监视器";
 			ViewModeService.LanTian();
 		}
 
-		private void toolStripMenuItem18_Click(object sender, EventArgs e)
+		private void transBlockMenuItem_Click(object sender, EventArgs e)
 		{
 			// Picking an item also makes it the split button's default by swapping in its image
 			// and tooltip.
-			this.splitButton3.Image               = global::CalsaTra.Properties.Resources.GetThirdBitmap();
-			this.splitButton3.ToolTipText         = "译码&分割";
+			this.blockToolsSplitButton.Image               = global::CalsaTra.Properties.Resources.GetTransBlockBitmap();
+			this.blockToolsSplitButton.ToolTipText         = "译码&分割";
 			ViewModeService.TransBlock();
 		}
 
-		private void toolStripMenuItem19_Click(object sender, EventArgs e)
+		private void moldBlockMenuItem_Click(object sender, EventArgs e)
 		{
-			this.splitButton3.Image               = global::CalsaTra.Properties.Resources.GetSecondBitmap();
-			this.splitButton3.ToolTipText         = "万全模具";
+			this.blockToolsSplitButton.Image               = global::CalsaTra.Properties.Resources.GetMoldBlockBitmap();
+			this.blockToolsSplitButton.ToolTipText         = "万全模具";
 			ViewModeService.MoldBlock();
 		}
 
-		private void toolStripMenuItem20_Click(object sender, EventArgs e)
+		private void divideBlockMenuItem_Click(object sender, EventArgs e)
 		{
-			this.splitButton3.Image               = global::CalsaTra.Properties.Resources.GetFirstBitmap();
-			this.splitButton3.ToolTipText         = "仕组等分";
+			this.blockToolsSplitButton.Image               = global::CalsaTra.Properties.Resources.GetDivideBlockBitmap();
+			this.blockToolsSplitButton.ToolTipText         = "仕组等分";
 			ViewModeService.DivideBlock();
 		}
 		
@@ -1362,7 +1355,7 @@ namespace CalsaTra
 			}
 		}
 		
-		private void toolStripMenuItem23_Click(object sender, EventArgs e)
+		private void imeReatorSetMenuItem_Click(object sender, EventArgs e)
 		{
 			Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(new ImeReatorSet());
 		}
@@ -1371,12 +1364,12 @@ namespace CalsaTra
 		{
 		}
 		
-		private void toolStripMenuItem31_Click(object sender, EventArgs e)
+		private void layReatorSetMenuItem_Click(object sender, EventArgs e)
 		{
 			Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(new LayReatorSet());
 		}
 
-		private void splitButton4_ButtonClick(object sender, EventArgs e)
+		private void setupSplitButton_ButtonClick(object sender, EventArgs e)
 		{
 			object[] args = new object[] { true, "CalsaTra Setup", 8 };
 			AcadNativeMethods.InvokeBelrevelData(new StringBuilder("/#$#/"), ref args, args.Length).ToInt32();

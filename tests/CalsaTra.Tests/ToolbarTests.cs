@@ -11,7 +11,7 @@ using Application = Autodesk.AutoCAD.ApplicationServices.Application;
 
 namespace CalsaTra.Tests
 {
-    /// <summary>The toolbar's jobs, run from the bar's own handlers in the host (issue 3).</summary>
+    /// <summary>The toolbar's jobs, run from the bar's own handlers in the host.</summary>
     public class ToolbarTests
     {
         static readonly string Work = Path.Combine(Path.GetTempPath(), "calsatra-bar"), Sample = Path.Combine(Cad.Samples, "Sample.dwg");
@@ -27,19 +27,19 @@ namespace CalsaTra.Tests
 
         static BelrevelBar Bar => Main.BelrevelBarForm;
 
-        static string Tabs() => string.Join(",", Cad.Get<ToolStrip>(Bar, "Tool1").Items.Cast<ToolStripItem>().Select(i => i.Text));
+        static string Tabs() => string.Join(",", Cad.Get<ToolStrip>(Bar, "tabStrip").Items.Cast<ToolStripItem>().Select(i => i.Text));
 
         static string Active => Path.GetFileName(Application.DocumentManager.MdiActiveDocument?.Name);
 
         // The bar's height: its tool strip, and the tab strip when unfolded.
-        static bool Unfolded => Bar.Height == Cad.Get<ToolStrip>(Bar, "Tool1").Height + Cad.Get<ToolStrip>(Bar, "Tool2").Height;
+        static bool Unfolded => Bar.Height == Cad.Get<ToolStrip>(Bar, "tabStrip").Height + Cad.Get<ToolStrip>(Bar, "toolStrip").Height;
 
         // Opens the context menu at the mouse pointer put on tab i (-1: on the strip past the tabs), as a right
         // click there does, and calls the item's handler, if one is named.
         static void Menu(int i, string handler = null)
         {
-            ToolStrip strip = Cad.Get<ToolStrip>(Bar, "Tool1");
-            ContextMenuStrip menu = Cad.Get<ContextMenuStrip>(Bar, "contextMenuStrip1");
+            ToolStrip strip = Cad.Get<ToolStrip>(Bar, "tabStrip");
+            ContextMenuStrip menu = Cad.Get<ContextMenuStrip>(Bar, "tabMenu");
             Rectangle r = i < 0 ? new Rectangle(strip.Width - 20, 0, 10, 10) : strip.Items[i].Bounds;
             Point click = new Point(r.Left + r.Width / 2, r.Top + r.Height / 2);
             Cursor.Position = strip.PointToScreen(click);
@@ -64,13 +64,13 @@ namespace CalsaTra.Tests
                 Cad.Start(Sample);
                 Host.Execute("_OPEN\n" + a);
                 Assert.Equal("Sample,A", Tabs());
-                Cad.Get<ToolStrip>(Bar, "Tool1").Items[0].PerformClick();
+                Cad.Get<ToolStrip>(Bar, "tabStrip").Items[0].PerformClick();
                 Assert.Equal("Sample.dwg", Active);
-                Menu(-1, "toolStripMenuItem21_Click");
+                Menu(-1, "newMenuItem_Click");
                 Assert.Equal("Sample,A,Drawing1", Tabs());
                 Host.Execute("_SAVEAS\n" + b);
                 Assert.Equal("Sample,A,B", Tabs());
-                Assert.Equal(b, Cad.Get<ToolStrip>(Bar, "Tool1").Items[2].ToolTipText);
+                Assert.Equal(b, Cad.Get<ToolStrip>(Bar, "tabStrip").Items[2].ToolTipText);
                 Host.Execute("_CLOSE");
                 Assert.Equal("Sample,A", Tabs());
                 // A close cancelled at the question whether to save keeps the drawing and its tab.
@@ -88,12 +88,12 @@ namespace CalsaTra.Tests
             {
                 Cad.Start(Sample);
                 Assert.True(Unfolded);
-                Cad.Click(Bar, "toolStripMenuItem1_Click");
-                Assert.Equal(Cad.Get<ToolStrip>(Bar, "Tool2").Height, Bar.Height);
+                Cad.Click(Bar, "foldButton_Click");
+                Assert.Equal(Cad.Get<ToolStrip>(Bar, "toolStrip").Height, Bar.Height);
 
                 Cad.Restart(Sample);
-                Assert.Equal(Cad.Get<ToolStrip>(Bar, "Tool2").Height, Bar.Height);
-                Cad.Click(Bar, "toolStripMenuItem1_Click");
+                Assert.Equal(Cad.Get<ToolStrip>(Bar, "toolStrip").Height, Bar.Height);
+                Cad.Click(Bar, "foldButton_Click");
                 Assert.True(Unfolded);
                 Cad.Answer(DialogResult.OK);
                 Host.Execute("BELREVEL");
@@ -124,29 +124,29 @@ namespace CalsaTra.Tests
                 Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
                 Cad.Start(a, b, c);
 
-                Menu(0, "toolStripMenuItem32_Click");
+                Menu(0, "openFolderMenuItem_Click");
                 Assert.True(SpinWait.SpinUntil(() => File.Exists(opened) && File.ReadAllText(opened) != "", 10000));
                 Assert.Equal(Work, File.ReadAllText(opened).Trim());
                 File.Delete(a);
-                Menu(0, "toolStripMenuItem26_Click");
+                Menu(0, "saveMenuItem_Click");
                 Host.Execute("");
                 Assert.True(File.Exists(a), Cad.Log.ToString());
-                Menu(1, "toolStripMenuItem11_Click");
+                Menu(1, "saveAsMenuItem_Click");
                 Host.Execute(d);
                 Assert.Equal("A,D,C", Tabs());
                 File.SetLastWriteTime(a, new DateTime(2000, 1, 1));
-                Menu(0, "toolStripMenuItem27_Click");
+                Menu(0, "saveAndCloseMenuItem_Click");
                 Assert.True(File.GetLastWriteTime(a).Year > 2000);
-                Menu(1, "toolStripMenuItem28_Click");
+                Menu(1, "closeWithoutSavingMenuItem_Click");
                 Assert.Equal("D", Tabs());
-                Menu(0, "toolStripMenuItem24_Click");
+                Menu(0, "closeMenuItem_Click");
                 Host.Execute("");
                 Assert.Equal("", Tabs());
 
                 // A new drawing is closed after it is given a name to be saved under.
-                Menu(-1, "toolStripMenuItem21_Click");
+                Menu(-1, "newMenuItem_Click");
                 Host.SetDbmod(Application.DocumentManager.MdiActiveDocument.Database, 1);
-                Menu(0, "toolStripMenuItem27_Click");
+                Menu(0, "saveAndCloseMenuItem_Click");
                 Host.Execute("Y\n" + e);
                 Assert.True(File.Exists(e));
                 Assert.Equal("", Tabs());
@@ -163,37 +163,37 @@ namespace CalsaTra.Tests
                 File.Delete(d2);
                 File.Delete(Path.GetFullPath("Drawing2.dwg"));
                 Cad.Start(a);
-                Menu(-1, "toolStripMenuItem21_Click");
-                Menu(-1, "toolStripMenuItem25_Click");
+                Menu(-1, "newMenuItem_Click");
+                Menu(-1, "openMenuItem_Click");
                 Host.Execute(b);
                 Assert.Equal("A,Drawing1,B", Tabs());
-                Menu(-1, "toolStripMenuItem12_Click");
+                Menu(-1, "menuBarMenuItem_Click");
                 Host.Execute("");
                 Assert.Contains("Unknown command \"EXCADF\"", Cad.Log.ToString());
 
                 // Save all: the named drawings under their names, the new one under the name typed.
                 File.Delete(a);
                 File.Delete(b);
-                Menu(-1, "toolStripMenuItem29_Click");
+                Menu(-1, "saveAllMenuItem_Click");
                 Host.Execute(d1);
                 Assert.True(File.Exists(a) && File.Exists(b) && File.Exists(d1), Cad.Log.ToString());
                 Assert.Equal("A,N1,B", Tabs());
 
                 // Save all and close: a new drawing is asked for its name, none is saved as a bare Drawing2.dwg.
-                Menu(-1, "toolStripMenuItem21_Click");
+                Menu(-1, "newMenuItem_Click");
                 Host.SetDbmod(Application.DocumentManager.MdiActiveDocument.Database, 1);
                 File.SetLastWriteTime(a, new DateTime(2000, 1, 1));
-                Menu(-1, "toolStripMenuItem13_Click");
+                Menu(-1, "saveAllAndCloseMenuItem_Click");
                 Host.Execute("Y\n" + d2);
                 Assert.Equal(0, Application.DocumentManager.Count);
                 Assert.True(File.GetLastWriteTime(a).Year > 2000 && File.Exists(d2), Cad.Log.ToString());
                 Assert.False(File.Exists(Path.GetFullPath("Drawing2.dwg")));
 
-                Menu(-1, "toolStripMenuItem21_Click");
+                Menu(-1, "newMenuItem_Click");
                 Host.Execute("_OPEN\n" + a);
-                Menu(-1, "toolStripMenuItem33_Click");
+                Menu(-1, "closeAllMenuItem_Click");
                 Assert.Equal("", Tabs());
-                Menu(-1, "toolStripMenuItem7_Click");
+                Menu(-1, "quitMenuItem_Click");
                 Assert.False(Host.IsRunning);
             });
         }
@@ -204,14 +204,14 @@ namespace CalsaTra.Tests
             Cad.Run(() =>
             {
                 Cad.Start(Sample);
-                foreach (string h in new[] { "toolStripMenuItem3_Click", "toolStripMenuItem5_Click", "toolStripMenuItem15_Click", "ExCADProp_Click",
-                    "splitButton2_ButtonClick", "toolStripMenuItem17_Click", "toolStripMenuItem18_Click", "toolStripMenuItem19_Click",
-                    "toolStripMenuItem20_Click", "splitButton3_ButtonClick" })
+                foreach (string h in new[] { "exBarButton_Click", "exCadPropButton_Click", "textEditorMenuItem_Click", "blockEditorMenuItem_Click",
+                    "editorSplitButton_ButtonClick", "lanTianMenuItem_Click", "transBlockMenuItem_Click", "moldBlockMenuItem_Click",
+                    "divideBlockMenuItem_Click", "blockToolsSplitButton_ButtonClick" })
                     Cad.Click(Bar, h);
                 Host.Execute("");
                 // With no drawing open the tool buttons have nothing to post to.
                 Application.DocumentManager.CloseAll();
-                Cad.Click(Bar, "toolStripMenuItem5_Click");
+                Cad.Click(Bar, "exCadPropButton_Click");
                 Assert.Equal(new[] { "EXBAR", "EXCADPROP", "TEXTEDITOR", "BLOCKEDITOR", "BLOCKEDITOR", "LANTIAN", "TRANSBLOCK", "MOLDBLOCK", "DIVIDEBLOCK", "DIVIDEBLOCK" },
                     System.Text.RegularExpressions.Regex.Matches(Cad.Log.ToString(), "Unknown command \"(\\w+)\"").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value));
             });
@@ -244,7 +244,7 @@ namespace CalsaTra.Tests
                     Cad.Get<ComboBox>(f, "cbMenuAtrLang").SelectedIndex = 0;
                     Cad.Get<ComboBox>(f, "cbMenuComandLang").SelectedIndex = 0;
                 });
-                Cad.Click(Bar, "toolStripMenuItem23_Click");
+                Cad.Click(Bar, "imeReatorSetMenuItem_Click");
                 IniFiles ini = AppState.SessionState.IniSettings;
                 Assert.Equal(InputLanguage.InstalledInputLanguages[0].LayoutName, ini.ReadString("ImeReatorSet", "MenuImeLang", null));
                 Assert.Equal(InputLanguage.InstalledInputLanguages[0].LayoutName, ini.ReadString("ImeReatorSet", "MenuAtrLang", null));
@@ -253,7 +253,7 @@ namespace CalsaTra.Tests
                 Assert.Equal("ITEXT", ini.ReadString("ImeReatorSet", "MenuCommandName", null));
                 int columns = 0;
                 OnDialog<LayReatorSet>(f => columns = f.Controls.OfType<DataGridView>().Single().Columns.Count);
-                Cad.Click(Bar, "toolStripMenuItem31_Click");
+                Cad.Click(Bar, "layReatorSetMenuItem_Click");
                 Assert.Equal(7, columns);
             });
         }
@@ -262,22 +262,22 @@ namespace CalsaTra.Tests
         [InlineData("Sample", "Sample")]
         [InlineData("ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz01234567", "ABCD...jklmnopqrstuvwxyz01234567")]
         [InlineData("ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmn", "ABCD...UVWXYZabcdefghijklmn")]
-        public void HzCharShortensLongNamesToTheirHeadAndTail(string name, string tab)
+        public void ShortenTabTextCutsLongNamesToTheirHeadAndTail(string name, string tab)
         {
             Cad.Run(() =>
             {
                 if (!Host.IsRunning || Bar == null || Bar.IsDisposed) Cad.Start(Sample);
-                Assert.Equal(tab, typeof(BelrevelBar).GetMethod("HzChar", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Bar, new object[] { name }));
+                Assert.Equal(tab, typeof(BelrevelBar).GetMethod("ShortenTabText", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Bar, new object[] { name }));
             });
         }
 
         // Also with the host window in the screen's bottom right corner, where the menu opens shifted away
         // from the pointer.
         [Theory]
-        [InlineData(0, true, false, "24 32 21 25 s1 26 11 s2 27 28 s4 12 29 13 33 7")]
-        [InlineData(0, true, true, "24 32 21 25 s1 26 11 s2 27 28 s4 12 29 13 33 7")]
-        [InlineData(-1, true, false, "21 25 s1 12 29 13 33 7")]
-        [InlineData(-1, false, false, "21 25 s1 7")]
+        [InlineData(0, true, false, "close openFolder new open s1 save saveAs s2 saveAndClose closeWithoutSaving s4 menuBar saveAll saveAllAndClose closeAll quit")]
+        [InlineData(0, true, true, "close openFolder new open s1 save saveAs s2 saveAndClose closeWithoutSaving s4 menuBar saveAll saveAllAndClose closeAll quit")]
+        [InlineData(-1, true, false, "new open s1 menuBar saveAll saveAllAndClose closeAll quit")]
+        [InlineData(-1, false, false, "new open s1 quit")]
         public void ContextMenuShowsTheItemsForWhatIsUnderThePointer(int tab, bool drawings, bool inCorner, string items)
         {
             Cad.Run(() =>
@@ -286,8 +286,8 @@ namespace CalsaTra.Tests
                 if (inCorner) Control.FromHandle(Application.MainWindow.Handle).Location = (Point)Screen.PrimaryScreen.Bounds.Size - new Size(300, 120);
                 if (!drawings) Application.DocumentManager.CloseAll();
                 Menu(tab);
-                Assert.Equal(items, string.Join(" ", Cad.Get<ContextMenuStrip>(Bar, "contextMenuStrip1").Items.Cast<ToolStripItem>()
-                    .Where(i => i.Available).Select(i => i.Name.Replace("toolStripMenuItem", "").Replace("toolStripSeparator", "s"))));
+                Assert.Equal(items, string.Join(" ", Cad.Get<ContextMenuStrip>(Bar, "tabMenu").Items.Cast<ToolStripItem>()
+                    .Where(i => i.Available).Select(i => i.Name.Replace("MenuItem", "").Replace("toolStripSeparator", "s"))));
             });
         }
     }
