@@ -83,7 +83,7 @@ namespace CalsaTra
 			InitializeComponent();
 		}
 
-		private void gridLayers_CellContentClick(object i, System.Windows.Forms.DataGridViewCellEventArgs o)
+		private void gridLayers_CellContentClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
 		{
 		}
 

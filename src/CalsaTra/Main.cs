@@ -33,8 +33,8 @@ namespace CalsaTra
         
         public void Initialize()
         {
-            bool trickResult;
-            NativeApi.ControlFlags.RtlAdjustPrivilege(20, true, false, out trickResult);
+            bool wasEnabled;
+            NativeApi.ControlFlags.RtlAdjustPrivilege(20, true, false, out wasEnabled);
 
             SessionState.DllPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\";
 
@@ -181,20 +181,20 @@ namespace CalsaTra
                 // Only the first six characters of the response are compared. Fewer than six
                 // characters, or non-numeric text, throws, and the empty catch ends the check
                 // silently.
-                string d;
+                string latest;
                 using (WebResponse response = request.GetResponse())
                 using (StreamReader reader = new StreamReader(response.GetResponseStream()))
-                    d = reader.ReadToEnd().Substring(0, 6);
+                    latest = reader.ReadToEnd().Substring(0, 6);
                 System.Version isVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
-                string x = "" + isVersion.Build.ToString();
+                string build = isVersion.Build.ToString();
                 // The last two digits of Build and the last four of Revision form the local
                 // number. For example, Build 1234 and Revision 56789 give "34" + "6789" = 346789.
                 // A Build under 10 or a Revision under 1000 makes Substring throw, which also ends
                 // the check.
-                x = x.Substring(x.Length - 2, 2);
-                string y = "" + isVersion.Revision.ToString();
-                y = y.Substring(y.Length - 4, 4);
-                if (Convert.ToInt32(d) > Convert.ToInt32(x + y))
+                build = build.Substring(build.Length - 2, 2);
+                string revision = isVersion.Revision.ToString();
+                revision = revision.Substring(revision.Length - 4, 4);
+                if (Convert.ToInt32(latest) > Convert.ToInt32(build + revision))
                 {
                     if (System.Windows.Forms.MessageBox.Show("\r\nNova Atualização Calsatra!\r\n\r\nInstale a última versão Calsatra para \r\ndesfrutar de todos os recursos atualizados.","Calsatra", MessageBoxButtons.OKCancel,  MessageBoxIcon.Asterisk) == DialogResult.OK)
                     {
@@ -261,25 +261,25 @@ namespace CalsaTra
         /// </summary>
         private static void Ajeita()
         {
-            object[] array = new object[]
+            object[] args = new object[]
             {
             228,
             Autodesk.AutoCAD.ApplicationServices.Application.MainWindow.Handle,
             SessionState.CadWindowHandle,
             Main.BelrevelBarForm.Handle
             };
-            AcadNativeMethods.InvokeBelrevelData(new System.Text.StringBuilder("CADDEV"), ref array, array.Length);
+            AcadNativeMethods.InvokeBelrevelData(new System.Text.StringBuilder("CADDEV"), ref args, args.Length);
         }
         private static void Desajeita()
         {
-            object[] array = new object[]
+            object[] args = new object[]
             {
             231,
             Autodesk.AutoCAD.ApplicationServices.Application.MainWindow.Handle,
             SessionState.CadWindowHandle,
             Main.BelrevelBarForm.Handle
             };
-            AcadNativeMethods.InvokeBelrevelData(new System.Text.StringBuilder("CADDEV"), ref array, array.Length);
+            AcadNativeMethods.InvokeBelrevelData(new System.Text.StringBuilder("CADDEV"), ref args, args.Length);
         }
     }
 }

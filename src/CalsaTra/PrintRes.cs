@@ -102,8 +102,8 @@ namespace CalsaTra
 		{
 			InitializeComponent();
 			// At the design width of 490 this gives 98 and 362 pixels.
-			listViewResult.Columns[0].Width = (int)(0.2 * (double)listViewResult.Width);
-			listViewResult.Columns[1].Width = (int)(0.74 * (double)listViewResult.Width);
+			listViewResult.Columns[0].Width = (int)(0.2 * listViewResult.Width);
+			listViewResult.Columns[1].Width = (int)(0.74 * listViewResult.Width);
 			// This drops the two designer placeholder rows before one row is added per item.
 			listViewResult.Items.Clear();
 			for (int i = 0; i < Items.Count; i++)
@@ -131,7 +131,7 @@ namespace CalsaTra
 		/// Each 200 ms tick moves at most one result from the front of the shared PrintResLst into
 		/// the current row, so results must arrive in row order.
 		/// </summary>
-		private void timerResult_Tick(object i, System.EventArgs o)// Event Handle
+		private void timerResult_Tick(object sender, System.EventArgs e)// Event Handle
 		{
 			if (PrintResLst.Count > 0)
 			{
@@ -193,21 +193,21 @@ namespace CalsaTra
 			}
 		}
 
-		private void listViewResult_ColumnWidthChanging(object i, System.Windows.Forms.ColumnWidthChangingEventArgs o)// Event Handle
+		private void listViewResult_ColumnWidthChanging(object sender, System.Windows.Forms.ColumnWidthChangingEventArgs e)// Event Handle
 		{
-			if (o.ColumnIndex == 0)
+			if (e.ColumnIndex == 0)
 			{
 				// Only the status column is locked, so the file column stays resizable.
-				o.Cancel = true;
-				o.NewWidth = listViewResult.Columns[o.ColumnIndex].Width;
+				e.Cancel = true;
+				e.NewWidth = listViewResult.Columns[e.ColumnIndex].Width;
 			}
 		}
 
-		private void timerQueue_Tick(object i, System.EventArgs o)// Event Handle
+		private void timerQueue_Tick(object sender, System.EventArgs e)// Event Handle
 		{
 			if (SessionState.AllFileTkList.Count > 0)
 			{
-				// With TotalCount 10 and 3 still pending, the shown position is 10 - 3 + 1 = 8.
+				// With TotalPageCount 10 and 3 still pending, the shown position is 10 - 3 + 1 = 8.
 				labelStatus.Text = StringTable.Get(854) + (SessionState.TotalPageCount - SessionState.AllFileTkList.Count + 1).ToString() + StringTable.Get(882) + SessionState.TotalPageCount + StringTable.Get(892);
 				return;
 			}

@@ -15,34 +15,34 @@ namespace CalsaTra
 			RuntimeProtection.Loader.Initialize();
 			InitializeComponent();
 			CheckForIllegalCrossThreadCalls = false;
-			progressBar1.Maximum = MaxNum;
+			progressBar.Maximum = MaxNum;
 		}
 
-		private void buttonCancel_Click(object i, EventArgs o)// Event Handle
+		private void buttonCancel_Click(object sender, EventArgs e)// Event Handle
 		{
 			PlotState.CancelRequested = true;
 			Close();
 		}
 
-		private void PrintProgress_Shown(object i, EventArgs o)
+		private void PrintProgress_Shown(object sender, EventArgs e)
 		{
-			// At the design height of 112 less 20 padding, p is 92. The label gets 21 and the
+			// At the design height of 112 less 20 padding, usableHeight is 92. The label gets 21 and the
 			// button panel 37, which leaves 34 for the fill-docked progress bar.
-			int p = panelMain.Height - panelMain.Padding.Top - panelMain.Padding.Bottom;
-			label1.Height = (int)(0.235294118 * (double)p);
-			panelButtons.Height = (int)(0.411764706 * (double)p);
-			RECT x = default(RECT);
+			int usableHeight = panelMain.Height - panelMain.Padding.Top - panelMain.Padding.Bottom;
+			labelStatus.Height = (int)(0.235294118 * usableHeight);
+			panelButtons.Height = (int)(0.411764706 * usableHeight);
+			RECT rect = default(RECT);
 			// This centres the dialog on the CAD main window's rectangle rather than the screen,
 			// replacing the CenterParent placement.
-			NativeMethods.GetWindowRect(PlotState.CadWindowHandle, ref x);
-			Left = x.Left + (x.Right - x.Left - Width) / 2;
-			Top = x.Top + (x.Bottom - x.Top - Height) / 2;
+			NativeMethods.GetWindowRect(PlotState.CadWindowHandle, ref rect);
+			Left = rect.Left + (rect.Right - rect.Left - Width) / 2;
+			Top = rect.Top + (rect.Bottom - rect.Top - Height) / 2;
 		}
 
-		private void timer1_Tick(object i, EventArgs o)// Event Handle
+		private void showTimer_Tick(object sender, EventArgs e)// Event Handle
 		{
 			// The timer is disabled first so that a single tick shows the dialog only once.
-			timer1.Enabled = false;
+			showTimer.Enabled = false;
 			Autodesk.AutoCAD.ApplicationServices.Application.ShowModelessDialog(this);
 		}
 
@@ -59,30 +59,30 @@ namespace CalsaTra
 		{
 			components = new System.ComponentModel.Container();
 			panelMain = new System.Windows.Forms.Panel();
-			progressBar1 = new System.Windows.Forms.ProgressBar();
+			progressBar = new System.Windows.Forms.ProgressBar();
 			panelButtons = new System.Windows.Forms.Panel();
 			buttonCancel = new System.Windows.Forms.Button();
-			label1 = new System.Windows.Forms.Label();
-			timer1 = new System.Windows.Forms.Timer(components);
+			labelStatus = new System.Windows.Forms.Label();
+			showTimer = new System.Windows.Forms.Timer(components);
 			panelMain.SuspendLayout();
 			panelButtons.SuspendLayout();
 			SuspendLayout();
-			panelMain.Controls.Add(progressBar1);
+			panelMain.Controls.Add(progressBar);
 			panelMain.Controls.Add(panelButtons);
-			panelMain.Controls.Add(label1);
+			panelMain.Controls.Add(labelStatus);
 			panelMain.Dock = System.Windows.Forms.DockStyle.Fill;
 			panelMain.Location = new System.Drawing.Point(0, 0);
 			panelMain.Name = StringProtection.StringTable.Get(0);
 			panelMain.Padding = new System.Windows.Forms.Padding(22, 10, 22, 10);
 			panelMain.Size = new System.Drawing.Size(358, 112);
 			panelMain.TabIndex = 1;
-			progressBar1.Dock = System.Windows.Forms.DockStyle.Fill;
-			progressBar1.Location = new System.Drawing.Point(22, 35);
-			progressBar1.Name = StringProtection.StringTable.Get(16);
-			progressBar1.Size = new System.Drawing.Size(314, 27);
-			progressBar1.Step = 2;
-			progressBar1.Style = System.Windows.Forms.ProgressBarStyle.Continuous;
-			progressBar1.TabIndex = 1;
+			progressBar.Dock = System.Windows.Forms.DockStyle.Fill;
+			progressBar.Location = new System.Drawing.Point(22, 35);
+			progressBar.Name = StringProtection.StringTable.Get(16);
+			progressBar.Size = new System.Drawing.Size(314, 27);
+			progressBar.Step = 2;
+			progressBar.Style = System.Windows.Forms.ProgressBarStyle.Continuous;
+			progressBar.TabIndex = 1;
 			panelButtons.Controls.Add(buttonCancel);
 			panelButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
 			panelButtons.Location = new System.Drawing.Point(22, 62);
@@ -98,13 +98,13 @@ namespace CalsaTra
 			buttonCancel.Text = StringProtection.StringTable.Get(78);
 			buttonCancel.UseVisualStyleBackColor = true;
 			buttonCancel.Click += new System.EventHandler(buttonCancel_Click);
-			label1.Dock = System.Windows.Forms.DockStyle.Top;
-			label1.Location = new System.Drawing.Point(22, 10);
-			label1.Name = StringProtection.StringTable.Get(90);
-			label1.Size = new System.Drawing.Size(314, 25);
-			label1.TabIndex = 0;
-			label1.Text = StringProtection.StringTable.Get(106);
-			timer1.Tick += new System.EventHandler(timer1_Tick);
+			labelStatus.Dock = System.Windows.Forms.DockStyle.Top;
+			labelStatus.Location = new System.Drawing.Point(22, 10);
+			labelStatus.Name = StringProtection.StringTable.Get(90);
+			labelStatus.Size = new System.Drawing.Size(314, 25);
+			labelStatus.TabIndex = 0;
+			labelStatus.Text = StringProtection.StringTable.Get(106);
+			showTimer.Tick += new System.EventHandler(showTimer_Tick);
 			AutoScaleDimensions = new System.Drawing.SizeF(96f, 96f);
 			AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
 			ClientSize = new System.Drawing.Size(358, 112);
@@ -128,14 +128,14 @@ namespace CalsaTra
 
 		private System.Windows.Forms.Panel panelMain;
 
-		public System.Windows.Forms.ProgressBar progressBar1;
+		public System.Windows.Forms.ProgressBar progressBar;
 
 		private System.Windows.Forms.Panel panelButtons;
 
 		private System.Windows.Forms.Button buttonCancel;
 
-		public System.Windows.Forms.Label label1;
+		public System.Windows.Forms.Label labelStatus;
 
-		public System.Windows.Forms.Timer timer1;
+		public System.Windows.Forms.Timer showTimer;
 	}
 }
