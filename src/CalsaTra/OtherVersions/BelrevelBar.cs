@@ -20,12 +20,12 @@ namespace CalsaTra
     public class BelrevelBar : Form
     {
         private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.ToolStrip toolStrip1;
+        private System.Windows.Forms.ToolStrip toolStrip;
         private System.Windows.Forms.ToolStripButton ShowTab;
-        private System.Windows.Forms.ToolStrip toolStrip2;
-        private System.Windows.Forms.ToolStripButton toolStripButton1;
+        private System.Windows.Forms.ToolStrip tabStrip;
+        private System.Windows.Forms.ToolStripButton printButton;
         private System.Windows.Forms.ToolStripButton HideBelrevelBar;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
+        private System.Windows.Forms.ContextMenuStrip tabMenu;
         private System.Windows.Forms.ToolStripMenuItem 关闭ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 保存ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 另存ToolStripMenuItem;
@@ -49,7 +49,7 @@ namespace CalsaTra
         private System.Windows.Forms.ToolStripMenuItem VerMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
         private System.Windows.Forms.ToolStripLabel UsersInfoLabel;
-        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.Timer usersInfoTimer;
 
         protected override void Dispose(bool disposing)
         {
@@ -64,9 +64,9 @@ namespace CalsaTra
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BelrevelBar));
-            this.toolStrip1 = new System.Windows.Forms.ToolStrip();
+            this.toolStrip = new System.Windows.Forms.ToolStrip();
             this.ShowTab = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
+            this.printButton = new System.Windows.Forms.ToolStripButton();
             this.HideBelrevelBar = new System.Windows.Forms.ToolStripButton();
             this.AboutButton = new System.Windows.Forms.ToolStripSplitButton();
             this.SiteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -75,8 +75,8 @@ namespace CalsaTra
             this.VerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
             this.UsersInfoLabel = new System.Windows.Forms.ToolStripLabel();
-            this.toolStrip2 = new System.Windows.Forms.ToolStrip();
-            this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.tabStrip = new System.Windows.Forms.ToolStrip();
+            this.tabMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.新建ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.打开ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
@@ -93,31 +93,31 @@ namespace CalsaTra
             this.全部保存关闭ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.全部不保存关闭ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.关闭AutoCADToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.timer1 = new System.Windows.Forms.Timer(this.components);
-            this.toolStrip1.SuspendLayout();
-            this.contextMenuStrip1.SuspendLayout();
+            this.usersInfoTimer = new System.Windows.Forms.Timer(this.components);
+            this.toolStrip.SuspendLayout();
+            this.tabMenu.SuspendLayout();
             this.SuspendLayout();
             // 
-            // toolStrip1
+            // toolStrip
             // 
-            this.toolStrip1.AutoSize = false;
-            this.toolStrip1.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
-            this.toolStrip1.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.toolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStrip.AutoSize = false;
+            this.toolStrip.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
+            this.toolStrip.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.toolStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+            this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ShowTab,
-            this.toolStripButton1,
+            this.printButton,
             this.HideBelrevelBar,
             this.AboutButton,
             this.toolStripSeparator4,
             this.UsersInfoLabel});
-            this.toolStrip1.Location = new System.Drawing.Point(0, 0);
-            this.toolStrip1.Margin = new System.Windows.Forms.Padding(0, 0, 0, 1);
-            this.toolStrip1.Name = "toolStrip1";
-            this.toolStrip1.Padding = new System.Windows.Forms.Padding(0);
-            this.toolStrip1.Size = new System.Drawing.Size(923, 25);
-            this.toolStrip1.TabIndex = 0;
-            this.toolStrip1.Text = "toolStrip1";
+            this.toolStrip.Location = new System.Drawing.Point(0, 0);
+            this.toolStrip.Margin = new System.Windows.Forms.Padding(0, 0, 0, 1);
+            this.toolStrip.Name = "toolStrip";
+            this.toolStrip.Padding = new System.Windows.Forms.Padding(0);
+            this.toolStrip.Size = new System.Drawing.Size(923, 25);
+            this.toolStrip.TabIndex = 0;
+            this.toolStrip.Text = "toolStrip1";
             // 
             // ShowTab
             // 
@@ -130,16 +130,16 @@ namespace CalsaTra
             this.ShowTab.Text = "<<";
             this.ShowTab.TextDirection = System.Windows.Forms.ToolStripTextDirection.Vertical90;
             this.ShowTab.ToolTipText = "关闭文档Tab";
-            this.ShowTab.Click += new System.EventHandler(this.toolStripButton2_Click);
+            this.ShowTab.Click += new System.EventHandler(this.ShowTab_Click);
             // 
-            // toolStripButton1
+            // printButton
             // 
-            this.toolStripButton1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.toolStripButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButton1.Name = "toolStripButton1";
-            this.toolStripButton1.Size = new System.Drawing.Size(57, 22);
-            this.toolStripButton1.Text = "打印图纸";
-            this.toolStripButton1.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.printButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.printButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.printButton.Name = "printButton";
+            this.printButton.Size = new System.Drawing.Size(57, 22);
+            this.printButton.Text = "打印图纸";
+            this.printButton.Click += new System.EventHandler(this.printButton_Click);
             // 
             // HideBelrevelBar
             // 
@@ -208,25 +208,25 @@ namespace CalsaTra
             this.UsersInfoLabel.Name = "UsersInfoLabel";
             this.UsersInfoLabel.Size = new System.Drawing.Size(0, 22);
             // 
-            // toolStrip2
+            // tabStrip
             // 
-            this.toolStrip2.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
-            this.toolStrip2.ContextMenuStrip = this.contextMenuStrip1;
-            this.toolStrip2.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.toolStrip2.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-            this.toolStrip2.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
-            this.toolStrip2.Location = new System.Drawing.Point(0, 25);
-            this.toolStrip2.MinimumSize = new System.Drawing.Size(0, 25);
-            this.toolStrip2.Name = "toolStrip2";
-            this.toolStrip2.Padding = new System.Windows.Forms.Padding(0);
-            this.toolStrip2.Size = new System.Drawing.Size(923, 25);
-            this.toolStrip2.TabIndex = 1;
-            this.toolStrip2.Text = "toolStrip2";
-            this.toolStrip2.Resize += new System.EventHandler(this.toolStrip2_Resize);
+            this.tabStrip.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
+            this.tabStrip.ContextMenuStrip = this.tabMenu;
+            this.tabStrip.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.tabStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+            this.tabStrip.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
+            this.tabStrip.Location = new System.Drawing.Point(0, 25);
+            this.tabStrip.MinimumSize = new System.Drawing.Size(0, 25);
+            this.tabStrip.Name = "tabStrip";
+            this.tabStrip.Padding = new System.Windows.Forms.Padding(0);
+            this.tabStrip.Size = new System.Drawing.Size(923, 25);
+            this.tabStrip.TabIndex = 1;
+            this.tabStrip.Text = "toolStrip2";
+            this.tabStrip.Resize += new System.EventHandler(this.tabStrip_Resize);
             // 
-            // contextMenuStrip1
+            // tabMenu
             // 
-            this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tabMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.新建ToolStripMenuItem,
             this.打开ToolStripMenuItem,
             this.toolStripSeparator1,
@@ -243,9 +243,9 @@ namespace CalsaTra
             this.全部保存关闭ToolStripMenuItem,
             this.全部不保存关闭ToolStripMenuItem,
             this.关闭AutoCADToolStripMenuItem});
-            this.contextMenuStrip1.Name = "contextMenuStrip1";
-            this.contextMenuStrip1.Size = new System.Drawing.Size(161, 308);
-            this.contextMenuStrip1.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStrip1_Opening);
+            this.tabMenu.Name = "tabMenu";
+            this.tabMenu.Size = new System.Drawing.Size(161, 308);
+            this.tabMenu.Opening += new System.ComponentModel.CancelEventHandler(this.tabMenu_Opening);
             // 
             // 新建ToolStripMenuItem
             // 
@@ -353,18 +353,18 @@ namespace CalsaTra
             this.关闭AutoCADToolStripMenuItem.Text = "关闭AutoCAD";
             this.关闭AutoCADToolStripMenuItem.Click += new System.EventHandler(this.关闭AutoCADToolStripMenuItem_Click);
             // 
-            // timer1
+            // usersInfoTimer
             // 
-            this.timer1.Interval = 300000;
-            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            this.usersInfoTimer.Interval = 300000;
+            this.usersInfoTimer.Tick += new System.EventHandler(this.usersInfoTimer_Tick);
             // 
             // BelrevelBar
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(923, 210);
-            this.Controls.Add(this.toolStrip2);
-            this.Controls.Add(this.toolStrip1);
+            this.Controls.Add(this.tabStrip);
+            this.Controls.Add(this.toolStrip);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "BelrevelBar";
             this.ShowInTaskbar = false;
@@ -372,9 +372,9 @@ namespace CalsaTra
             this.Text = "BelrevelBar";
             this.Activated += new System.EventHandler(this.BelrevelBar_Activated);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.BelrevelBar_FormClosing);
-            this.toolStrip1.ResumeLayout(false);
-            this.toolStrip1.PerformLayout();
-            this.contextMenuStrip1.ResumeLayout(false);
+            this.toolStrip.ResumeLayout(false);
+            this.toolStrip.PerformLayout();
+            this.tabMenu.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -395,10 +395,10 @@ namespace CalsaTra
             else
                 this.BackColor = Color.FromArgb(0xEC, 0xE9, 0xD8);
             // These colours replace the ones set in InitializeComponent.
-            toolStrip1.BackColor = Color.FromArgb(0x39, 0x79, 0xB9);
-            toolStrip1.ForeColor = Color.FromArgb(0x00, 0x20, 0x60);
-            toolStrip2.BackColor = Color.FromArgb(0x62, 0xA0, 0xBE);
-            toolStrip2.ForeColor = Color.FromArgb(0x00, 0x20, 0x60);
+            toolStrip.BackColor = Color.FromArgb(0x39, 0x79, 0xB9);
+            toolStrip.ForeColor = Color.FromArgb(0x00, 0x20, 0x60);
+            tabStrip.BackColor = Color.FromArgb(0x62, 0xA0, 0xBE);
+            tabStrip.ForeColor = Color.FromArgb(0x00, 0x20, 0x60);
 
             // Defaults to showing the tabs when the config file has no value.
             Common.acShowTab = Common.ConfigFileST.ReadBool("Main", "acShowTab", true);
@@ -412,13 +412,13 @@ namespace CalsaTra
             this.Width = ClientRect.Right - ClientRect.Left;
             if (Common.acShowTab)
             {
-                this.Height = toolStrip1.Height + toolStrip2.Height;
+                this.Height = toolStrip.Height + tabStrip.Height;
                 ShowTab.Text = "<<";
                 ShowTab.ToolTipText = "关闭文档标签";
             }
             else
             {
-                this.Height = toolStrip1.Height;
+                this.Height = toolStrip.Height;
                 ShowTab.Text = ">>";
                 ShowTab.ToolTipText = "打开文档标签";
             }
@@ -435,7 +435,7 @@ namespace CalsaTra
             // minutes.
             new System.Threading.Thread(GetUsersInfo).Start();
 
-            timer1.Enabled = true;
+            usersInfoTimer.Enabled = true;
         }
 
         //显示文档Tab
@@ -484,7 +484,7 @@ namespace CalsaTra
                 NewDocTab.Padding = new System.Windows.Forms.Padding(0, 3, 0, 3);
                 NewDocTab.Text = GetNameStr(System.IO.Path.GetFileNameWithoutExtension(acDoc.Name));
                 NewDocTab.ToolTipText = acDoc.Name;
-                this.toolStrip2.Items.Add(NewDocTab);
+                this.tabStrip.Items.Add(NewDocTab);
                 NewDocTab.Click += new System.EventHandler(this.toolTab_Click);
                 NewDocTab.Paint += new System.Windows.Forms.PaintEventHandler(this.toolTab_Paint);
                 acDocList.Add(acDoc);
@@ -494,7 +494,7 @@ namespace CalsaTra
             }
             // These three handlers stay attached until the form closes, where FormClosing removes
             // them.
-            acDocMgr.DocumentToBeDestroyed += new DocumentCollectionEventHandler(this.acDoc_BeginDocumentClose);
+            acDocMgr.DocumentToBeDestroyed += new DocumentCollectionEventHandler(this.acDocs_DocumentToBeDestroyed);
             acDocMgr.DocumentCreated += new DocumentCollectionEventHandler(this.acDocs_DocumentCreated);
             acDocMgr.DocumentActivated += new DocumentCollectionEventHandler(this.acDocs_DocumentActivated);
         }
@@ -515,7 +515,7 @@ namespace CalsaTra
         {
             ToolStripButton tab = (ToolStripButton)sender;
             // The tab's position in the strip is its index into acDocList.
-            int i = this.toolStrip2.Items.IndexOf(tab);
+            int i = this.tabStrip.Items.IndexOf(tab);
             if (!((Document)(acDocList[i])).IsActive)
                 Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument = ((Document)acDocList[i]);
         }
@@ -533,11 +533,11 @@ namespace CalsaTra
             if (i < 0)
                 return;
             // Refreshes the label after a save, since save-as can change the document name.
-            this.toolStrip2.Items[i].Text = GetNameStr(System.IO.Path.GetFileNameWithoutExtension(acDoc.Name));
-            this.toolStrip2.Items[i].ToolTipText = acDoc.Name;
+            this.tabStrip.Items[i].Text = GetNameStr(System.IO.Path.GetFileNameWithoutExtension(acDoc.Name));
+            this.tabStrip.Items[i].ToolTipText = acDoc.Name;
         }
 
-        private void acDoc_BeginDocumentClose(object sender, DocumentCollectionEventArgs e)
+        private void acDocs_DocumentToBeDestroyed(object sender, DocumentCollectionEventArgs e)
         {
             DocumentCollection acDocMgr = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager;
             Document acDoc = e.Document;
@@ -549,7 +549,7 @@ namespace CalsaTra
             // same index to keep the two aligned. It then detaches the save handler so a closed
             // document holds no reference to this form.
             acDocList.RemoveAt(i);
-            this.toolStrip2.Items.RemoveAt(i);
+            this.tabStrip.Items.RemoveAt(i);
             acDoc.Database.SaveComplete -= new DatabaseIOEventHandler(this.Database_SaveComplete);
         }
 
@@ -565,7 +565,7 @@ namespace CalsaTra
             NewDocTab.Text = GetNameStr(System.IO.Path.GetFileNameWithoutExtension(acDoc.Name));
             NewDocTab.ToolTipText = acDoc.Name;
             NewDocTab.BackColor = Color.FromArgb(0xC2, 0xE0, 0xFF);
-            this.toolStrip2.Items.Add(NewDocTab);
+            this.tabStrip.Items.Add(NewDocTab);
             NewDocTab.Click += new System.EventHandler(this.toolTab_Click);
             NewDocTab.Paint += new System.Windows.Forms.PaintEventHandler(this.toolTab_Paint);
             acDoc.Database.SaveComplete += new DatabaseIOEventHandler(this.Database_SaveComplete);
@@ -581,30 +581,30 @@ namespace CalsaTra
                 return;
             // Exactly one tab, the active document's, gets the highlight colour; the rest get the
             // strip's own background colour.
-            foreach (ToolStripButton acTab in this.toolStrip2.Items)
-                if (acTab == this.toolStrip2.Items[i])
+            foreach (ToolStripButton acTab in this.tabStrip.Items)
+                if (acTab == this.tabStrip.Items[i])
                     acTab.BackColor = Color.FromArgb(0xC2, 0xE0, 0xFF);
                 else
                     acTab.BackColor = Color.FromArgb(0x62, 0xA0, 0xBE);
         }
 
         //显示文档Tab
-        private void toolStrip2_Resize(object sender, EventArgs e)
+        private void tabStrip_Resize(object sender, EventArgs e)
         {
-            // toolStrip2 uses flow layout, so extra tabs wrap onto new rows and grow its height;
+            // tabStrip uses flow layout, so extra tabs wrap onto new rows and grow its height;
             // the form follows. With tabs hidden, only the top strip shows.
             if (Common.acShowTab)
-                this.Height = toolStrip1.Height + toolStrip2.Height;
+                this.Height = toolStrip.Height + tabStrip.Height;
             else
-                this.Height = toolStrip1.Height;
+                this.Height = toolStrip.Height;
         }
-        private void toolStripButton2_Click(object sender, EventArgs e)
+        private void ShowTab_Click(object sender, EventArgs e)
         {
             // The "<<" or ">>" text is the only record of the current state. The choice is saved
             // to the config file so the next start reads it back.
             if (ShowTab.Text == "<<")
             {
-                this.Height = toolStrip1.Height;
+                this.Height = toolStrip.Height;
                 ShowTab.Text = ">>";
                 ShowTab.ToolTipText = "打开文档标签";
                 Common.ConfigFileST.WriteBool("Main", "acShowTab", false);
@@ -614,7 +614,7 @@ namespace CalsaTra
             }
             else
             {
-                this.Height = toolStrip1.Height + toolStrip2.Height;
+                this.Height = toolStrip.Height + tabStrip.Height;
                 ShowTab.Text = "<<";
                 ShowTab.ToolTipText = "关闭文档标签";
                 Common.ConfigFileST.WriteBool("Main", "acShowTab", true);
@@ -631,7 +631,7 @@ namespace CalsaTra
             WinAPI.SetForegroundWindow(acadHwnd);
         }
 
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void printButton_Click(object sender, EventArgs e)
         {
             Document acDoc = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument;
 
@@ -649,7 +649,7 @@ namespace CalsaTra
             {
                 acDoc.Database.SaveComplete -= new DatabaseIOEventHandler(this.Database_SaveComplete);
             }
-            acDocMgr.DocumentToBeDestroyed -= new DocumentCollectionEventHandler(this.acDoc_BeginDocumentClose);
+            acDocMgr.DocumentToBeDestroyed -= new DocumentCollectionEventHandler(this.acDocs_DocumentToBeDestroyed);
             acDocMgr.DocumentCreated -= new DocumentCollectionEventHandler(this.acDocs_DocumentCreated);
             acDocMgr.DocumentActivated -= new DocumentCollectionEventHandler(this.acDocs_DocumentActivated);
         }
@@ -661,14 +661,14 @@ namespace CalsaTra
             acDoc.SendStringToExecute("CalsaTraBar ", true, false, true);
         }
 
-        private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
+        private void tabMenu_Opening(object sender, CancelEventArgs e)
         {
             // The tab under the mouse pointer is kept in menuTab for the item handlers. No tab there
             // means per-document items are hidden; with no tabs at all, only New and Quit remain.
-            menuTab = toolStrip2.GetItemAt(toolStrip2.PointToClient(System.Windows.Forms.Cursor.Position));
+            menuTab = tabStrip.GetItemAt(tabStrip.PointToClient(System.Windows.Forms.Cursor.Position));
             if (menuTab == null)
             {
-                if (toolStrip2.Items.Count > 0)
+                if (tabStrip.Items.Count > 0)
                 {
                     this.新建ToolStripMenuItem.Visible = true;
                     this.打开ToolStripMenuItem.Visible = true;
@@ -746,7 +746,7 @@ namespace CalsaTra
             ToolStripButton tab = (ToolStripButton)menuTab;
             if (tab != null)
             {
-                int i = this.toolStrip2.Items.IndexOf(tab);
+                int i = this.tabStrip.Items.IndexOf(tab);
                 if (!((Document)(acDocList[i])).IsActive)
                     Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument = ((Document)acDocList[i]);
             }
@@ -757,7 +757,7 @@ namespace CalsaTra
             ToolStripButton tab = (ToolStripButton)menuTab;
             if (tab != null)
             {
-                int i = this.toolStrip2.Items.IndexOf(tab);
+                int i = this.tabStrip.Items.IndexOf(tab);
                 // The posted commands act on the active document, so the chosen drawing is
                 // activated first.
                 if (!((Document)(acDocList[i])).IsActive)
@@ -771,7 +771,7 @@ namespace CalsaTra
             ToolStripButton tab = (ToolStripButton)menuTab;
             if (tab != null)
             {
-                int i = this.toolStrip2.Items.IndexOf(tab);
+                int i = this.tabStrip.Items.IndexOf(tab);
                 if (!((Document)(acDocList[i])).IsActive)
                     Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument = ((Document)acDocList[i]);
                 Common.acedPostCommand("_SAVE ");
@@ -783,7 +783,7 @@ namespace CalsaTra
             ToolStripButton tab = (ToolStripButton)menuTab;
             if (tab != null)
             {
-                int i = this.toolStrip2.Items.IndexOf(tab);
+                int i = this.tabStrip.Items.IndexOf(tab);
                 if (!((Document)(acDocList[i])).IsActive)
                     Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument = ((Document)acDocList[i]);
                 Common.acedPostCommand("_SAVEAS ");
@@ -795,7 +795,7 @@ namespace CalsaTra
             ToolStripButton tab = (ToolStripButton)menuTab;
             if (tab != null)
             {
-                int i = this.toolStrip2.Items.IndexOf(tab);
+                int i = this.tabStrip.Items.IndexOf(tab);
                 Document acDoc = (Document)(acDocList[i]);
                 // A drawing with a file on disk is saved in place under its own name. One never
                 // saved is activated and closed by the posted _CLOSE, which asks whether to save it
@@ -817,7 +817,7 @@ namespace CalsaTra
             ToolStripButton tab = (ToolStripButton)menuTab;
             if (tab != null)
             {
-                int i = this.toolStrip2.Items.IndexOf(tab);
+                int i = this.tabStrip.Items.IndexOf(tab);
                 ((Document)(acDocList[i])).CloseAndDiscard();
             }
         }
@@ -917,7 +917,7 @@ namespace CalsaTra
             catch { }
         }
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void usersInfoTimer_Tick(object sender, EventArgs e)
         {
             // Fetched on its own thread, as in the constructor, so a slow server does not hold up
             // AutoCAD.

@@ -28,23 +28,23 @@ namespace CalsaTra
             try
             {
                 WebRequest webRequest = WebRequest.Create("http://www.vendor-updates.example/GetCalsaTraVer.asp");
-                string text;
+                string latest;
                 // The reply's first six characters are compared with two build digits plus four
                 // revision digits. For example, Build 3, Revision 215 gives "030215", which is
                 // 30215, so a reply of "030216" triggers the prompt. Response and reader are closed
                 // once read.
                 using (WebResponse webResponse = webRequest.GetResponse())
                 using (StreamReader streamReader = new StreamReader(webResponse.GetResponseStream()))
-                    text = streamReader.ReadToEnd().Substring(0, 6);
+                    latest = streamReader.ReadToEnd().Substring(0, 6);
                 Version version = Assembly.GetExecutingAssembly().GetName().Version;
-                string text2 = "00" + version.Build.ToString();
+                string build = "00" + version.Build.ToString();
                 // Only the last two digits are kept, so a Build of 123 reads as 23.
-                text2 = text2.Substring(text2.Length - 2, 2);
-                string text3 = "0000" + version.Revision.ToString();
-                text3 = text3.Substring(text3.Length - 4, 4);
-                int num = Convert.ToInt32(text + "");
-                int num2 = Convert.ToInt32(text2 + text3);
-                if (num > num2 && MessageBox.Show("发现CALSATRA新版本，是否进行更新", "提示信息", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.OK)
+                build = build.Substring(build.Length - 2, 2);
+                string revision = "0000" + version.Revision.ToString();
+                revision = revision.Substring(revision.Length - 4, 4);
+                int latestNumber = Convert.ToInt32(latest);
+                int ownNumber = Convert.ToInt32(build + revision);
+                if (latestNumber > ownNumber && MessageBox.Show("发现CALSATRA新版本，是否进行更新", "提示信息", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.OK)
                 {
                     Process.Start("http://www.vendor-updates.example/");
                 }
@@ -56,8 +56,8 @@ namespace CalsaTra
 
         public void Initialize()
         {
-            bool flag;
-            WinAPI.RtlAdjustPrivilege(20, true, false, out flag);
+            bool wasEnabled;
+            WinAPI.RtlAdjustPrivilege(20, true, false, out wasEnabled);
             Thread thread = new Thread(new ThreadStart(this.CheckUpdate));
             thread.Start();
             Common.DllPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\";

@@ -6,7 +6,7 @@ namespace CalsaTra
     partial class WndProc
     {
         private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.Timer outPrintTimer;
 
         protected override void Dispose(bool disposing)
         {
@@ -20,13 +20,13 @@ namespace CalsaTra
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.outPrintTimer = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
-            // timer1
+            // outPrintTimer
             // 
-            this.timer1.Interval = 50;
-            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            this.outPrintTimer.Interval = 50;
+            this.outPrintTimer.Tick += new System.EventHandler(this.outPrintTimer_Tick);
             // 
             // WndProc
             // 

@@ -209,7 +209,7 @@ namespace CalsaTra
                         // Printing is deferred to the timer so this handler returns at once.
                         // WM_COPYDATA arrives by SendMessage, which blocks the sender until the
                         // handler returns.
-                        timer1.Enabled = true;
+                        outPrintTimer.Enabled = true;
                         break;
                     //中断打印
                     case 122012:
@@ -352,10 +352,10 @@ namespace CalsaTra
             }
             else base.DefWndProc(ref MyMsg);
         }        
-        private void timer1_Tick(object sender, EventArgs e)
+        private void outPrintTimer_Tick(object sender, EventArgs e)
         {
             // The timer is switched off first, so each request runs Belrevel_OutPrint only once.
-            timer1.Enabled = false;
+            outPrintTimer.Enabled = false;
             Belrevel_OutPrint();
         }
     }
